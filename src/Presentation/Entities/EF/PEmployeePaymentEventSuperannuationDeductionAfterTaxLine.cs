@@ -1,0 +1,210 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data.Common;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using VALNEVIK.Huxley.Utilities;
+using VALNEVIK.Huxley.Utilities.Context;
+using VALNEVIK.Huxley.API;
+
+namespace VALNEVIK.Huxley.Presentation.Entities.EF
+{
+	/// <summary>
+	/// Entity type for the &quot;EmployeePaymentEventSuperannuationDeductionAfterTaxLine&quot; table.
+	/// </summary>
+	[Serializable]
+	public class PEmployeePaymentEventSuperannuationDeductionAfterTaxLine : VALNEVIK.Huxley.Presentation.Entities.EF.PEmployeePaymentEventFinancialLine
+	{
+		#region Constructors
+		/// <summary>
+		/// <see cref="PEmployeePaymentEventSuperannuationDeductionAfterTaxLine" /> constructor
+		/// </summary>
+		public PEmployeePaymentEventSuperannuationDeductionAfterTaxLine()
+			: base()
+		{
+			// Starts with no category; PayrollCategoryId stays 0 until a category is assigned.
+			_PayrollCategory = null;
+			// Discriminator value shared with
+			// PEmployeePaymentEventSuperannuationDeductionAfterTaxLine_TypeId; the two must stay
+			// equal.
+			_Type = 8;
+			// The attach and detach callbacks keep each detail's EmployeePaymentEventLine pointing
+			// back at this line as items are added or removed.
+			_PayLiabilityDetails = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<VALNEVIK.Huxley.Presentation.Entities.EF.PPayLiabilityDetails>(this, attach_PayLiabilityDetails, detach_PayLiabilityDetails);
+		}
+
+		/// <summary>
+		/// <see cref="PEmployeePaymentEventSuperannuationDeductionAfterTaxLine"/> constructor
+		/// Called by the Entity Framework.
+		/// </summary>
+		public PEmployeePaymentEventSuperannuationDeductionAfterTaxLine(ILazyLoader lazyLoader, ILoadInvoker loadInvoker) : this()
+		{
+			// Services passed in here are kept, so a later SetServices call leaves them as they
+			// are if it only fills null slots.
+			_LazyLoader = lazyLoader;
+			_LoadInvoker = loadInvoker;
+		}
+		#endregion
+		#region Implementation of IEnlistedObject
+		#endregion
+		#region Property Getters and Setters
+		/// <summary>
+		/// Sets a value indicating whether liability is paid for this line
+		/// </summary>
+		private bool _IsLiabilityPaid;
+		/// <summary>
+		/// Gets or sets a value indicating whether liability is paid for this line
+		/// </summary>
+		/// <value>The value for <see cref="PEmployeePaymentEventSuperannuationDeductionAfterTaxLine"/>.<c>IsLiabilityPaid</c> service property</value>
+		/// <remarks>This service property is stored in column &quot;IsLiabilityPaid&quot;.</remarks>
+		[Mapped]
+		[Column("IsLiabilityPaid")]
+		public bool IsLiabilityPaid
+		{
+			get
+			{
+				return _IsLiabilityPaid;
+			}
+			set
+			{
+				if (_IsLiabilityPaid != value)
+				{
+					SendPropertyChanging();
+					_IsLiabilityPaid = value;
+					SendPropertyChanged("IsLiabilityPaid");
+					((VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Retrieves the related <see cref="PSuperannuationDeductionAfterTaxPayrollCategory"/> instance via the &quot;PayrollCategory&quot; relationship.
+		/// May cause data access.
+		/// </summary>
+		[Mapped]
+		public PSuperannuationDeductionAfterTaxPayrollCategory PayrollCategory
+		{
+			get
+			{
+				_LazyLoader?.Load(this, nameof(PayrollCategory));
+				_LoadInvoker?.Invoke(_PayrollCategory);
+				return _PayrollCategory;
+			}
+			set
+			{
+				// The old category is captured before the field changes so this line can be taken
+				// out of that category's collection.
+				var previousValue = _PayrollCategory;
+				if (previousValue != value)
+				{
+					SendPropertyChanging();
+					if (previousValue != null)
+					{
+						// The field is cleared before Remove so that any callback raised by the
+						// old category's collection sees no current category and does not recurse
+						// back into this setter.
+						_PayrollCategory = null;
+						previousValue.EmployeePaymentEventSuperannuationDeductionAfterTaxLine.Remove(this);
+					}
+
+					_PayrollCategory = value;
+					if (value != null)
+					{
+						// Adding to the new category's collection keeps both ends of the
+						// relationship in step in memory.
+						value.EmployeePaymentEventSuperannuationDeductionAfterTaxLine.Add(this);
+						// The key comes from RealId; an entity not yet saved may still carry its
+						// default id here.
+						_PayrollCategoryId = (value as IEntityServices).RealId;
+					}
+					else
+					{
+						// Clearing the category writes 0, not null, because the key column is a
+						// non-nullable int.
+						_PayrollCategoryId = default(int);
+					}
+
+					SendPropertyChanged("PayrollCategory");
+					((VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
+				}
+			}
+		}
+
+		private int _PayrollCategoryId;
+		/// <summary>
+		/// Sets the Id for <see cref="PayrollCategory"/> association
+		/// </summary>
+		[Mapped]
+		[Column("PayrollCategoryId")]
+		public int PayrollCategoryId
+		{
+			get
+			{
+				return _PayrollCategoryId;
+			}
+			set
+			{
+				if (_PayrollCategoryId != value)
+				{
+					SendPropertyChanging();
+					_PayrollCategoryId = value;
+					SendPropertyChanged("PayrollCategoryId");
+					((VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
+				}
+			}
+		}
+
+		private PSuperannuationDeductionAfterTaxPayrollCategory _PayrollCategory;
+
+		private ICollection<PPayLiabilityDetails> _PayLiabilityDetails;
+		/// <summary>
+		/// Retrieves the related <see cref="PPayLiabilityDetails"/> instances via the &quot;PayLiabilityDetails&quot; relationship.
+		/// May cause data access.
+		/// </summary>
+		[Mapped]
+		public ICollection<PPayLiabilityDetails> PayLiabilityDetails
+		{
+			get
+			{
+				_LazyLoader?.Load(this, nameof(PayLiabilityDetails));
+				_LoadInvoker?.Invoke(_PayLiabilityDetails);
+				return _PayLiabilityDetails;
+			}
+			set
+			{
+				// A collection that is not a NotifyingHashSet is stored as is, with no entity
+				// services and no attach or detach callbacks.
+				_PayLiabilityDetails = value;
+				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<VALNEVIK.Huxley.Presentation.Entities.EF.PPayLiabilityDetails>)?.InjectEntityServices(this);
+				((VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
+			}
+		}
+
+		private void attach_PayLiabilityDetails(PPayLiabilityDetails entity)
+		{
+			SendPropertyChanging();
+			// Adding a detail through the collection points its EmployeePaymentEventLine at this
+			// line.
+			entity.EmployeePaymentEventLine = this;
+		}
+
+		private void detach_PayLiabilityDetails(PPayLiabilityDetails entity)
+		{
+			SendPropertyChanging();
+			// Removing a detail through the collection clears its EmployeePaymentEventLine.
+			entity.EmployeePaymentEventLine = null;
+		}
+
+		#endregion
+		#region "Metadata"
+		/// <summary>
+		/// For "PEmployeePaymentEventSuperannuationDeductionAfterTaxLine"
+		/// </summary>
+		[NonSerialized()]
+		public static int PEmployeePaymentEventSuperannuationDeductionAfterTaxLine_TypeId = 8;
+		#endregion
+	}
+}

@@ -1,0 +1,60 @@
+namespace VALNEVIK.Huxley.Presentation.Entities.EF
+{
+	using System;
+	using System.ComponentModel.DataAnnotations;
+	using System.ComponentModel.DataAnnotations.Schema;
+	using System.Data.SqlTypes;
+	using System.Runtime.CompilerServices;
+
+	using Microsoft.EntityFrameworkCore;
+	using Microsoft.EntityFrameworkCore.Infrastructure;
+
+	using VALNEVIK.Huxley.Utilities.Collections;
+	using VALNEVIK.Huxley.Utilities.Context;
+	using VALNEVIK.Huxley.Utilities.Helpers;
+
+	/// <summary>
+	/// There are no comments for Huxley.Services.Presentation.Entities.EF.PPayLiabilityEventSuperannuationDeductionAfterTaxLine in the schema.
+	/// </summary>
+	[Serializable]
+	public class PPayLiabilityEventSuperannuationDeductionAfterTaxLine : PPayLiabilityEventLineBase
+	{
+
+		/// <summary>
+		/// This is to be used by EF only, with LazyLoading proxies.
+		/// </summary>
+		public PPayLiabilityEventSuperannuationDeductionAfterTaxLine()
+		{
+
+			// After-tax superannuation deduction lines carry type id 72, which overrides the base
+			// value of 80 set first.
+			this._Type = PPayLiabilityEventSuperannuationDeductionAfterTaxLine.PPayLiabilityEventSuperannuationDeductionAfterTaxLine_TypeId;
+		}
+
+		/// <summary>
+		/// This is to be used by EF when LazyLoading proxies are disabled.
+		/// </summary>
+		public PPayLiabilityEventSuperannuationDeductionAfterTaxLine(ILazyLoader lazyLoader, ILoadInvoker loadInvoker)
+			: this()
+		{
+			// The loaders are assigned after this() runs, so the type id 72 is already in place
+			// when they are stored.
+			this._LazyLoader = lazyLoader;
+			this._LoadInvoker = loadInvoker;
+		}
+
+		#region Primitive Properties
+
+		#endregion
+
+		#region Navigation Properties
+
+		#endregion
+
+		/// <summary>
+		/// Type Constant for PPayLiabilityEventSuperannuationDeductionAfterTaxLine
+		/// </summary>
+		[NonSerialized]
+		public static Int32 PPayLiabilityEventSuperannuationDeductionAfterTaxLine_TypeId = 72;
+	}
+}

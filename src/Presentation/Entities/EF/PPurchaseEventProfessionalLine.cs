@@ -1,0 +1,70 @@
+using System;
+
+namespace VALNEVIK.Huxley.Presentation.Entities.EF
+{
+    /// <summary>
+    /// Line item
+    /// </summary>
+    [Serializable]
+    public class PPurchaseEventProfessionalLine : PPurchaseEventFinancialLine
+    {
+		/// <summary>
+		/// All class members
+		/// </summary>	
+		#region public class members		
+		#region TypeId
+
+		/// <summary>
+		/// The type id of this entity type.
+		/// </summary>
+		[NonSerialized]
+		public static int PPurchaseEventProfessionalLine_TypeId = (int)BusinessEventLineType.PurchaseOrderLine_Professional;
+
+		#endregion
+
+        #endregion
+
+        #region private class members
+        #region field definition
+        #endregion
+
+        #region Constructor
+
+		/// <summary>
+		/// Initialize the class
+		/// </summary>
+		public PPurchaseEventProfessionalLine() : 
+				base()
+		{
+		
+			// Replaces the base default so that the stored type is the Professional line type and
+			// matches PPurchaseEventProfessionalLine_TypeId.
+			_Type = (int)BusinessEventLineType.PurchaseOrderLine_Professional;
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="PPurchaseEventProfessionalLine" /> class.
+		/// </summary>
+		/// <param name="lazyLoader"></param>
+		/// <param name="loadInvoker"></param>
+		public PPurchaseEventProfessionalLine(Microsoft.EntityFrameworkCore.Infrastructure.ILazyLoader lazyLoader,
+						            VALNEVIK.Huxley.Utilities.Context.ILoadInvoker loadInvoker)
+										: this()
+		{
+	        // The loader and invoker are set after the parameterless constructor has run.
+	        _LazyLoader = lazyLoader;
+		    _LoadInvoker = loadInvoker;
+		}				
+		#endregion
+
+        #endregion
+
+        #region Properties
+        #endregion
+        #region Fields
+#pragma warning disable 1591		
+#pragma warning restore 1591
+        #endregion
+
+    }
+}

@@ -1,0 +1,120 @@
+namespace VALNEVIK.Huxley.Presentation.Entities.EF {
+    /// <summary>
+    /// Line template with nullable unit count and an activity, under discriminator 5.
+    /// </summary>
+    [System.Serializable()]
+    public class PPurchaseOrderLineTemplate : VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseOrderFinancialLineTemplate {
+        private System.Nullable<decimal> _UnitCount;
+        private string _UnitOfMeasure;
+        private System.Nullable<int> _ActivityId;
+        private VALNEVIK.Huxley.Presentation.Entities.EF.PActivity _Activity;
+        [System.NonSerializedAttribute()]
+        public static int PPurchaseOrderLineTemplate_TypeId = 5;
+
+        public PPurchaseOrderLineTemplate() {
+            this._Activity = default(VALNEVIK.Huxley.Presentation.Entities.EF.PActivity);
+            // Must equal PPurchaseOrderLineTemplate_TypeId so the base Type setter accepts it.
+            this._Type = 5;
+        }
+
+        public PPurchaseOrderLineTemplate(Microsoft.EntityFrameworkCore.Infrastructure.ILazyLoader lazyLoader, VALNEVIK.Huxley.Utilities.Context.ILoadInvoker loadInvoker) : 
+                this() {
+            this._LazyLoader = lazyLoader;
+            this._LoadInvoker = loadInvoker;
+        }
+
+        [VALNEVIK.Huxley.Presentation.Entities.EF.MappedAttribute()]
+        [System.ComponentModel.DataAnnotations.Schema.ColumnAttribute("UnitCount")]
+        public System.Nullable<decimal> UnitCount {
+            get {
+                return this._UnitCount;
+            }
+            set {
+                if ((System.Nullable.Equals(this._UnitCount, value) == false)) {                    
+                    // Null skips the range check; non-null values must fit decimal(19,6) or throw
+                    // a model overflow without changing the field.
+                    if ((value.HasValue == true)) {
+                        try {
+                            System.Data.SqlTypes.SqlDecimal.ConvertToPrecScale(new System.Data.SqlTypes.SqlDecimal(value.Value), 19, 6);
+                        }
+                        catch (System.Exception e) {
+                            throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.ModelOverflowException, e);
+                        }
+                    }
+                    this.SendPropertyChanging();
+                    this._UnitCount = value;
+                    this.SendPropertyChanged("UnitCount");
+                    ((VALNEVIK.Huxley.Utilities.Context.IEntityServices)(this)).ForceDetectChanges();
+                }
+            }
+        }
+
+        [VALNEVIK.Huxley.Presentation.Entities.EF.MappedAttribute()]
+        [System.ComponentModel.DataAnnotations.StringLengthAttribute(5)]
+        [System.ComponentModel.DataAnnotations.Schema.ColumnAttribute("UnitOfMeasure")]
+        public string UnitOfMeasure {
+            get {
+                return this._UnitOfMeasure;
+            }
+            set {
+                if ((this._UnitOfMeasure != value)) {
+                    this.SendPropertyChanging();
+                    this._UnitOfMeasure = value;
+                    this.SendPropertyChanged("UnitOfMeasure");
+                    ((VALNEVIK.Huxley.Utilities.Context.IEntityServices)(this)).ForceDetectChanges();
+                }
+            }
+        }
+
+        [VALNEVIK.Huxley.Presentation.Entities.EF.MappedAttribute()]
+        [System.ComponentModel.DataAnnotations.Schema.ColumnAttribute("ActivityId")]
+        public System.Nullable<int> ActivityId {
+            get {
+                return this._ActivityId;
+            }
+            set {
+                if ((System.Nullable.Equals(this._ActivityId, value) == false)) {
+                    this.SendPropertyChanging();
+                    this._ActivityId = value;
+                    this.SendPropertyChanged("ActivityId");
+                    ((VALNEVIK.Huxley.Utilities.Context.IEntityServices)(this)).ForceDetectChanges();
+                }
+            }
+        }
+
+        [VALNEVIK.Huxley.Presentation.Entities.EF.MappedAttribute()]
+        public VALNEVIK.Huxley.Presentation.Entities.EF.PActivity Activity {
+            get {
+                // Lazy loads when a loader is attached; otherwise returns the cached field.
+                this._LazyLoader?.Load(this, "Activity");
+                this._LoadInvoker?.Invoke(this._Activity);
+                return this._Activity;
+            }
+            set {
+                VALNEVIK.Huxley.Presentation.Entities.EF.PActivity previousValue = this._Activity;
+                if ((previousValue != value)) {
+                    this.SendPropertyChanging();
+                    // Clear before Remove so the old activity's collection sees this side already
+                    // unlinked.
+                    if ((previousValue != null)) {
+                        this._Activity = default(VALNEVIK.Huxley.Presentation.Entities.EF.PActivity);
+                        previousValue.PurchaseOrderLineTemplate.Remove(this);
+                    }
+                    this._Activity = value;
+                    if ((value != null)) {
+                        // Joins the activity's template collection and copies its RealId, 0 when
+                        // unsaved.
+                        value.PurchaseOrderLineTemplate.Add(this);
+                        this._ActivityId = ((VALNEVIK.Huxley.Utilities.Context.IEntityServices)(value)).RealId;
+                    }
+                    else {
+                        // A null activity clears ActivityId too.
+                        this._ActivityId = default(System.Nullable<int>);
+                    }
+                    this.SendPropertyChanged("Activity");
+                    ((VALNEVIK.Huxley.Utilities.Context.IEntityServices)(this)).ForceDetectChanges();
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using VALNEVIK.Huxley.API;
+
+namespace VALNEVIK.Huxley.Presentation.Entities
+{
+    using System;
+    using System.Data.Linq;
+    using System.Data.Linq.Mapping;
+    
+    
+    /// <summary>
+    /// Miscellaneous line template. It adds nothing to the financial template base.
+    /// </summary>
+    [global::System.Serializable()]
+    public class PPurchaseEventMiscellaneousLineTemplate : PPurchaseEventFinancialLineTemplate
+    {
+        public PPurchaseEventMiscellaneousLineTemplate()
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Data.Linq;
+using System.Data.Linq.Mapping;
+
+namespace VALNEVIK.Huxley.Presentation.Entities
+{
+	/// <summary>
+	/// Freight quote line, with no fields beyond the financial line.
+	/// </summary>
+	[Serializable]
+	public class PPurchaseQuoteFreightLine : PPurchaseQuoteFinancialLine
+	{
+	}
+}

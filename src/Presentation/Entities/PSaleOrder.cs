@@ -1,0 +1,1470 @@
+using System;
+using System.Data.Linq;
+using System.Data.Linq.Mapping;
+using System.Data;
+using System.Collections.Generic;
+using System.Linq.Expressions;
+using System.ComponentModel;
+
+namespace VALNEVIK.Huxley.Presentation.Entities
+{
+	/// <summary>
+	/// Entity class which represents the target entity 'SaleOrder'.<br/><br/>
+	/// </summary>
+    [Serializable] 
+    [global::System.Data.Linq.Mapping.TableAttribute(Name="SaleOrder")]
+	public class PSaleOrder : ICardedObject, INotifyPropertyChanging, INotifyPropertyChanged
+	{
+        #region Class Member Declarations
+        private int _RecordID;
+
+		private global::System.Data.Linq.Binary _ChangeCtr;
+
+		private System.DateTime _DateOccurred;
+
+		private string _Description;
+
+		private string _Memo;
+
+		private Nullable<int> _CategoryId;
+
+		private decimal _CachedAmount;
+
+		private decimal _CachedAmountForeign;
+
+		private Nullable<int> _CardId;
+
+		private string _Address;
+
+		private Nullable<int> _DeliveryIntention;
+
+		private int _DeliveryAction;
+
+		private Nullable<int> _ForeignCurrencyId;
+
+		private string _ForeignCurrencyCode;
+
+		private string _ReferenceForCard;
+
+		private Nullable<int> _SalesPersonId;
+
+		private string _Comment;
+
+		private Nullable<int> _ShippingMethodId;
+
+		private Nullable<System.DateTime> _PromisedDate;
+
+		private Nullable<int> _ReferralSourceId;
+
+		private Nullable<int> _TermsId;
+
+		private decimal _AllocatedAmount;
+
+		private decimal _AllocatedAmountForeign;
+
+		private Nullable<int> _OriginatingQuoteId;
+
+		private int _Status;
+
+		private Nullable<int> _SourceTemplateId;
+
+		private decimal _CachedTaxAmount;
+
+		private decimal _CachedTaxAmountForeign;
+
+		private Nullable<int> _BackOrderedSaleEventId;
+
+		private Nullable<decimal> _CurrencyExchangeRate;
+
+		private Nullable<int> _ActivitySlipTransactionId;
+
+		private Nullable<System.Guid> _UID;
+
+		private System.DateTime _LastModified;
+        private EntityRef<PSaleEvent> _BackOrderedSaleEvent;
+
+		private EntityRef<PActivitySlipTransaction> _ActivitySlipTransaction;
+
+		private EntityRef<PCard> _Card;
+
+		private EntityRef<PCard> _SalesPerson;
+
+		private EntityRef<PCategory> _Category;
+
+		private EntityRef<PCurrency> _Currency;
+
+		private EntityRef<PReferralSource> _ReferralSource;
+
+		private EntityRef<PSaleOrderTemplate> _SaleOrderTemplate;
+
+		private EntityRef<PSaleQuote> _SaleQuote;
+
+		private EntityRef<PShippingMethod> _ShippingMethod;
+
+		private EntityRef<PTerm> _Term;
+
+		private EntitySet<PSaleEvent> _SaleEvent;
+
+		private EntitySet<PReceivePaymentToSaleOrderLine> _ReceivePaymentToSaleOrderLine;
+
+		private EntitySet<PSettleSaleReturnToSaleOrderLine> _SettleSaleReturnToSaleOrderLine;
+
+		private EntitySet<PSaleOrderLineBase> _SaleOrderLine;
+
+		private EntitySet<PSaleOrderProperty> _SaleOrderProperty;
+
+		private static PropertyChangingEventArgs emptyChangingEventArgs;
+
+        #endregion
+        
+        
+		/// <summary>
+		/// Each child collection is built with attach and detach callbacks, so adding or removing a
+		/// child also sets or clears that child's SaleOrder back-reference. The single-valued
+		/// references start empty and unloaded.
+		/// </summary>
+		public PSaleOrder()
+		{
+			this._BackOrderedSaleEvent = default(EntityRef<PSaleEvent>);
+			this._ActivitySlipTransaction = default(EntityRef<PActivitySlipTransaction>);
+			this._Card = default(EntityRef<PCard>);
+			this._SalesPerson = default(EntityRef<PCard>);
+			this._Category = default(EntityRef<PCategory>);
+			this._Currency = default(EntityRef<PCurrency>);
+			this._ReferralSource = default(EntityRef<PReferralSource>);
+			this._SaleOrderTemplate = default(EntityRef<PSaleOrderTemplate>);
+			this._SaleQuote = default(EntityRef<PSaleQuote>);
+			this._ShippingMethod = default(EntityRef<PShippingMethod>);
+			this._Term = default(EntityRef<PTerm>);
+			this._SaleEvent = new EntitySet<PSaleEvent>(new Action<PSaleEvent>(this.attach_SaleEvent), new Action<PSaleEvent>(this.detach_SaleEvent));
+			this._ReceivePaymentToSaleOrderLine = new EntitySet<PReceivePaymentToSaleOrderLine>(new Action<PReceivePaymentToSaleOrderLine>(this.attach_ReceivePaymentToSaleOrderLine), new Action<PReceivePaymentToSaleOrderLine>(this.detach_ReceivePaymentToSaleOrderLine));
+			this._SettleSaleReturnToSaleOrderLine = new EntitySet<PSettleSaleReturnToSaleOrderLine>(new Action<PSettleSaleReturnToSaleOrderLine>(this.attach_SettleSaleReturnToSaleOrderLine), new Action<PSettleSaleReturnToSaleOrderLine>(this.detach_SettleSaleReturnToSaleOrderLine));
+			this._SaleOrderLine = new EntitySet<PSaleOrderLineBase>(new Action<PSaleOrderLineBase>(this.attach_SaleOrderLine), new Action<PSaleOrderLineBase>(this.detach_SaleOrderLine));
+			this._SaleOrderProperty = new EntitySet<PSaleOrderProperty>(new Action<PSaleOrderProperty>(this.attach_SaleOrderProperty), new Action<PSaleOrderProperty>(this.detach_SaleOrderProperty));
+		}
+
+		#region Class Property Declarations
+        /// <summary>
+        /// The identity key is generated by the database and copied back only on insert. Before the
+        /// row is submitted it holds whatever was assigned, by default 0.
+        /// </summary>
+        [global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_RecordID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true, UpdateCheck=UpdateCheck.Never)]
+		public int RecordID
+		{
+			get
+			{
+				return this._RecordID;
+			}
+			set
+			{
+				// The equality check means that assigning the current value raises no events and
+				// marks nothing as changed.
+				if ((this._RecordID != value))
+				{
+					// Changing is raised before the field is written so a change tracker can copy
+					// the old value first. Moving it after the assignment would lose the original
+					// value.
+					this.SendPropertyChanging();
+					this._RecordID = value;
+					this.SendPropertyChanged("RecordID");
+				}
+			}
+		}
+
+		/// <summary>
+		/// The rowversion column is the only concurrency token, since every other column has
+		/// UpdateCheck.Never. AutoSync.Always reloads it after each insert and update, so a stale
+		/// copy of this row will fail its next update.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ChangeCtr", AutoSync=AutoSync.Always, DbType="rowversion NOT NULL", CanBeNull=false, IsDbGenerated=true, IsVersion=true, UpdateCheck=UpdateCheck.Never)]
+		public global::System.Data.Linq.Binary ChangeCtr
+		{
+			get
+			{
+				return this._ChangeCtr;
+			}
+			set
+			{
+				// Binary is compared by reference here unless its operators compare contents. A
+				// reassignment then raises events even when the bytes are equal.
+				if ((this._ChangeCtr != value))
+				{
+					this.SendPropertyChanging();
+					this._ChangeCtr = value;
+					this.SendPropertyChanged("ChangeCtr");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_DateOccurred", DbType="DateTime NOT NULL", UpdateCheck=UpdateCheck.Never)]
+		public System.DateTime DateOccurred
+		{
+			get
+			{
+				return this._DateOccurred;
+			}
+			set
+			{
+				if ((this._DateOccurred != value))
+				{
+					//validate datetime
+					if ((value < System.Data.SqlTypes.SqlDateTime.MinValue.Value) || (value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
+					{
+						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.InvalidDatetimeValue, "Invalid Date", value);
+					}
+					this.SendPropertyChanging();
+					this._DateOccurred = value;
+					this.SendPropertyChanged("DateOccurred");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Description", DbType="NVarChar(255)", UpdateCheck=UpdateCheck.Never)]
+		public string Description
+		{
+			get
+			{
+				return this._Description;
+			}
+			set
+			{
+				if ((this._Description != value))
+				{
+					this.SendPropertyChanging();
+					this._Description = value;
+					this.SendPropertyChanged("Description");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Memo", DbType="NVarChar(255)", UpdateCheck=UpdateCheck.Never)]
+		public string Memo
+		{
+			get
+			{
+				return this._Memo;
+			}
+			set
+			{
+				if ((this._Memo != value))
+				{
+					this.SendPropertyChanging();
+					this._Memo = value;
+					this.SendPropertyChanged("Memo");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CategoryId", DbType="Int", UpdateCheck=UpdateCheck.Never)]
+		public Nullable<int> CategoryId
+		{
+			get
+			{
+				return this._CategoryId;
+			}
+			set
+			{
+				if ((this._CategoryId != value))
+				{
+					// Once the Category reference has been loaded or assigned, the raw id can no
+					// longer be changed and the setter throws. Assign the Category property
+					// instead, which updates this id itself.
+					if (this._Category.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.SendPropertyChanging();
+					this._CategoryId = value;
+					this.SendPropertyChanged("CategoryId");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CachedAmount", DbType="Decimal(19,6) NOT NULL", UpdateCheck=UpdateCheck.Never)]
+		public decimal CachedAmount
+		{
+			get
+			{
+				return this._CachedAmount;
+			}
+			set
+			{
+				if ((this._CachedAmount != value))
+				{
+					//validate decimal precision
+					try {
+						// The converted result is discarded, so the stored value keeps its
+						// original scale. Only the exception from the conversion matters here.
+						System.Data.SqlTypes.SqlDecimal.ConvertToPrecScale(new System.Data.SqlTypes.SqlDecimal(value), 19, 6);
+					} catch (Exception exp) {
+						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.InvalidDatetimeValue, exp);
+					}
+					this.SendPropertyChanging();
+					this._CachedAmount = value;
+					this.SendPropertyChanged("CachedAmount");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CachedAmountForeign", DbType="Decimal(19,6) NOT NULL", UpdateCheck=UpdateCheck.Never)]
+		public decimal CachedAmountForeign
+		{
+			get
+			{
+				return this._CachedAmountForeign;
+			}
+			set
+			{
+				if ((this._CachedAmountForeign != value))
+				{
+					//validate decimal precision
+					try {
+						// Same Decimal(19,6) check: at most 13 integer digits.
+						System.Data.SqlTypes.SqlDecimal.ConvertToPrecScale(new System.Data.SqlTypes.SqlDecimal(value), 19, 6);
+					} catch (Exception exp) {
+						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.InvalidDatetimeValue, exp);
+					}
+					this.SendPropertyChanging();
+					this._CachedAmountForeign = value;
+					this.SendPropertyChanged("CachedAmountForeign");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CardId", DbType="Int", UpdateCheck=UpdateCheck.Never)]
+		public Nullable<int> CardId
+		{
+			get
+			{
+				return this._CardId;
+			}
+			set
+			{
+				if ((this._CardId != value))
+				{
+					// Same rule as the other key setters: after Card is loaded or assigned, change
+					// the Card reference, not this id.
+					if (this._Card.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.SendPropertyChanging();
+					this._CardId = value;
+					this.SendPropertyChanged("CardId");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Address", DbType="NVarChar(4000)", UpdateCheck=UpdateCheck.Never)]
+		public string Address
+		{
+			get
+			{
+				return this._Address;
+			}
+			set
+			{
+				if ((this._Address != value))
+				{
+					this.SendPropertyChanging();
+					this._Address = value;
+					this.SendPropertyChanged("Address");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_DeliveryIntention", DbType="Int", UpdateCheck=UpdateCheck.Never)]
+		public Nullable<int> DeliveryIntention
+		{
+			get
+			{
+				return this._DeliveryIntention;
+			}
+			set
+			{
+				if ((this._DeliveryIntention != value))
+				{
+					this.SendPropertyChanging();
+					this._DeliveryIntention = value;
+					this.SendPropertyChanged("DeliveryIntention");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_DeliveryAction", DbType="Int", UpdateCheck=UpdateCheck.Never)]
+		public int DeliveryAction
+		{
+			get
+			{
+				return this._DeliveryAction;
+			}
+			set
+			{
+				if ((this._DeliveryAction != value))
+				{
+					this.SendPropertyChanging();
+					this._DeliveryAction = value;
+					this.SendPropertyChanged("DeliveryAction");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ForeignCurrencyId", DbType="Int", UpdateCheck=UpdateCheck.Never)]
+		public Nullable<int> ForeignCurrencyId
+		{
+			get
+			{
+				return this._ForeignCurrencyId;
+			}
+			set
+			{
+				if ((this._ForeignCurrencyId != value))
+				{
+					// This id cannot be set once the Currency reference has been loaded or
+					// assigned.
+					if (this._Currency.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.SendPropertyChanging();
+					this._ForeignCurrencyId = value;
+					this.SendPropertyChanged("ForeignCurrencyId");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ForeignCurrencyCode", DbType="NVarChar(3)", UpdateCheck=UpdateCheck.Never)]
+		public string ForeignCurrencyCode
+		{
+			get
+			{
+				return this._ForeignCurrencyCode;
+			}
+			set
+			{
+				if ((this._ForeignCurrencyCode != value))
+				{
+					this.SendPropertyChanging();
+					this._ForeignCurrencyCode = value;
+					this.SendPropertyChanged("ForeignCurrencyCode");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ReferenceForCard", DbType="NVarChar(255)", UpdateCheck=UpdateCheck.Never)]
+		public string ReferenceForCard
+		{
+			get
+			{
+				return this._ReferenceForCard;
+			}
+			set
+			{
+				if ((this._ReferenceForCard != value))
+				{
+					this.SendPropertyChanging();
+					this._ReferenceForCard = value;
+					this.SendPropertyChanged("ReferenceForCard");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SalesPersonId", DbType="Int", UpdateCheck=UpdateCheck.Never)]
+		public Nullable<int> SalesPersonId
+		{
+			get
+			{
+				return this._SalesPersonId;
+			}
+			set
+			{
+				if ((this._SalesPersonId != value))
+				{
+					// After SalesPerson is loaded or assigned, this id can only change through the
+					// SalesPerson reference.
+					if (this._SalesPerson.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.SendPropertyChanging();
+					this._SalesPersonId = value;
+					this.SendPropertyChanged("SalesPersonId");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Comment", DbType="NVarChar(255)", UpdateCheck=UpdateCheck.Never)]
+		public string Comment
+		{
+			get
+			{
+				return this._Comment;
+			}
+			set
+			{
+				if ((this._Comment != value))
+				{
+					this.SendPropertyChanging();
+					this._Comment = value;
+					this.SendPropertyChanged("Comment");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ShippingMethodId", DbType="Int", UpdateCheck=UpdateCheck.Never)]
+		public Nullable<int> ShippingMethodId
+		{
+			get
+			{
+				return this._ShippingMethodId;
+			}
+			set
+			{
+				if ((this._ShippingMethodId != value))
+				{
+					if (this._ShippingMethod.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.SendPropertyChanging();
+					this._ShippingMethodId = value;
+					this.SendPropertyChanged("ShippingMethodId");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PromisedDate", DbType="DateTime", UpdateCheck=UpdateCheck.Never)]
+		public Nullable<System.DateTime> PromisedDate
+		{
+			get
+			{
+				return this._PromisedDate;
+			}
+			set
+			{
+				if ((this._PromisedDate != value))
+				{
+					// A null promised date is allowed and skips the range check. Only a supplied
+					// date must fit the SQL datetime range.
+					if (value.HasValue)
+					{
+						//validate datetime
+						if ((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value) || (value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
+						{
+							throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.InvalidDatetimeValue, "Invalid Date", value);
+						}
+					}
+					this.SendPropertyChanging();
+					this._PromisedDate = value;
+					this.SendPropertyChanged("PromisedDate");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ReferralSourceId", DbType="Int", UpdateCheck=UpdateCheck.Never)]
+		public Nullable<int> ReferralSourceId
+		{
+			get
+			{
+				return this._ReferralSourceId;
+			}
+			set
+			{
+				if ((this._ReferralSourceId != value))
+				{
+					if (this._ReferralSource.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.SendPropertyChanging();
+					this._ReferralSourceId = value;
+					this.SendPropertyChanged("ReferralSourceId");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_TermsId", DbType="Int", UpdateCheck=UpdateCheck.Never)]
+		public Nullable<int> TermsId
+		{
+			get
+			{
+				return this._TermsId;
+			}
+			set
+			{
+				if ((this._TermsId != value))
+				{
+					if (this._Term.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.SendPropertyChanging();
+					this._TermsId = value;
+					this.SendPropertyChanged("TermsId");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_AllocatedAmount", DbType="Decimal(19,6)", UpdateCheck=UpdateCheck.Never)]
+		public decimal AllocatedAmount
+		{
+			get
+			{
+				return this._AllocatedAmount;
+			}
+			set
+			{
+				if ((this._AllocatedAmount != value))
+				{
+					//validate decimal precision
+					try {
+						// Same Decimal(19,6) check as the cached amounts. The column allows NULL,
+						// but this property is a non-nullable decimal, so 0 is the default.
+						System.Data.SqlTypes.SqlDecimal.ConvertToPrecScale(new System.Data.SqlTypes.SqlDecimal(value), 19, 6);
+					} catch (Exception exp) {
+						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.InvalidDatetimeValue, exp);
+					}
+					this.SendPropertyChanging();
+					this._AllocatedAmount = value;
+					this.SendPropertyChanged("AllocatedAmount");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_AllocatedAmountForeign", DbType="Decimal(19,6)", UpdateCheck=UpdateCheck.Never)]
+		public decimal AllocatedAmountForeign
+		{
+			get
+			{
+				return this._AllocatedAmountForeign;
+			}
+			set
+			{
+				if ((this._AllocatedAmountForeign != value))
+				{
+					//validate decimal precision
+					try {
+						// Same Decimal(19,6) check: at most 13 integer digits.
+						System.Data.SqlTypes.SqlDecimal.ConvertToPrecScale(new System.Data.SqlTypes.SqlDecimal(value), 19, 6);
+					} catch (Exception exp) {
+						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.InvalidDatetimeValue, exp);
+					}
+					this.SendPropertyChanging();
+					this._AllocatedAmountForeign = value;
+					this.SendPropertyChanged("AllocatedAmountForeign");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_OriginatingQuoteId", DbType="Int", UpdateCheck=UpdateCheck.Never)]
+		public Nullable<int> OriginatingQuoteId
+		{
+			get
+			{
+				return this._OriginatingQuoteId;
+			}
+			set
+			{
+				if ((this._OriginatingQuoteId != value))
+				{
+					if (this._SaleQuote.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.SendPropertyChanging();
+					this._OriginatingQuoteId = value;
+					this.SendPropertyChanged("OriginatingQuoteId");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Status", DbType="Int NOT NULL", UpdateCheck=UpdateCheck.Never)]
+		public int Status
+		{
+			get
+			{
+				return this._Status;
+			}
+			set
+			{
+				if ((this._Status != value))
+				{
+					this.SendPropertyChanging();
+					this._Status = value;
+					this.SendPropertyChanged("Status");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_SourceTemplateId", DbType="Int", UpdateCheck=UpdateCheck.Never)]
+		public Nullable<int> SourceTemplateId
+		{
+			get
+			{
+				return this._SourceTemplateId;
+			}
+			set
+			{
+				if ((this._SourceTemplateId != value))
+				{
+					if (this._SaleOrderTemplate.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.SendPropertyChanging();
+					this._SourceTemplateId = value;
+					this.SendPropertyChanged("SourceTemplateId");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CachedTaxAmount", DbType="Decimal(19,6) NOT NULL", UpdateCheck=UpdateCheck.Never)]
+		public decimal CachedTaxAmount
+		{
+			get
+			{
+				return this._CachedTaxAmount;
+			}
+			set
+			{
+				if ((this._CachedTaxAmount != value))
+				{
+					//validate decimal precision
+					try {
+						// Same Decimal(19,6) check for the tax amount.
+						System.Data.SqlTypes.SqlDecimal.ConvertToPrecScale(new System.Data.SqlTypes.SqlDecimal(value), 19, 6);
+					} catch (Exception exp) {
+						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.InvalidDatetimeValue, exp);
+					}
+					this.SendPropertyChanging();
+					this._CachedTaxAmount = value;
+					this.SendPropertyChanged("CachedTaxAmount");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CachedTaxAmountForeign", DbType="Decimal(19,6) NOT NULL", UpdateCheck=UpdateCheck.Never)]
+		public decimal CachedTaxAmountForeign
+		{
+			get
+			{
+				return this._CachedTaxAmountForeign;
+			}
+			set
+			{
+				if ((this._CachedTaxAmountForeign != value))
+				{
+					//validate decimal precision
+					try {
+						// Same Decimal(19,6) check for the foreign tax amount.
+						System.Data.SqlTypes.SqlDecimal.ConvertToPrecScale(new System.Data.SqlTypes.SqlDecimal(value), 19, 6);
+					} catch (Exception exp) {
+						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.InvalidDatetimeValue, exp);
+					}
+					this.SendPropertyChanging();
+					this._CachedTaxAmountForeign = value;
+					this.SendPropertyChanged("CachedTaxAmountForeign");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_BackOrderedSaleEventId", DbType="Int", UpdateCheck=UpdateCheck.Never)]
+		public Nullable<int> BackOrderedSaleEventId
+		{
+			get
+			{
+				return this._BackOrderedSaleEventId;
+			}
+			set
+			{
+				if ((this._BackOrderedSaleEventId != value))
+				{
+					if (this._BackOrderedSaleEvent.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.SendPropertyChanging();
+					this._BackOrderedSaleEventId = value;
+					this.SendPropertyChanged("BackOrderedSaleEventId");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CurrencyExchangeRate", DbType="Decimal(19,8)", UpdateCheck=UpdateCheck.Never)]
+		public Nullable<decimal> CurrencyExchangeRate
+		{
+			get
+			{
+				return this._CurrencyExchangeRate;
+			}
+			set
+			{
+				if ((this._CurrencyExchangeRate != value))
+				{
+					//validate decimal precision
+					if (value.HasValue)
+					{
+						try {
+							System.Data.SqlTypes.SqlDecimal.ConvertToPrecScale(new System.Data.SqlTypes.SqlDecimal(value.Value), 19, 8);
+						} catch (Exception exp) {
+							throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.InvalidDatetimeValue, exp);
+						}
+					}
+					this.SendPropertyChanging();
+					this._CurrencyExchangeRate = value;
+					this.SendPropertyChanged("CurrencyExchangeRate");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ActivitySlipTransactionId", DbType="Int", UpdateCheck=UpdateCheck.Never)]
+		public Nullable<int> ActivitySlipTransactionId
+		{
+			get
+			{
+				return this._ActivitySlipTransactionId;
+			}
+			set
+			{
+				if ((this._ActivitySlipTransactionId != value))
+				{
+					if (this._ActivitySlipTransaction.HasLoadedOrAssignedValue)
+					{
+						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
+					}
+					this.SendPropertyChanging();
+					this._ActivitySlipTransactionId = value;
+					this.SendPropertyChanged("ActivitySlipTransactionId");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_UID", DbType="UniqueIdentifier", UpdateCheck=UpdateCheck.Never)]
+		public Nullable<System.Guid> UID
+		{
+			get
+			{
+				return this._UID;
+			}
+			set
+			{
+				if ((this._UID != value))
+				{
+					this.SendPropertyChanging();
+					this._UID = value;
+					this.SendPropertyChanged("UID");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_LastModified", DbType="DateTime NOT NULL", UpdateCheck=UpdateCheck.Never)]
+		public System.DateTime LastModified
+		{
+			get
+			{
+				return this._LastModified;
+			}
+			set
+			{
+				if ((this._LastModified != value))
+				{
+					//validate datetime
+					if ((value < System.Data.SqlTypes.SqlDateTime.MinValue.Value) || (value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
+					{
+						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.InvalidDatetimeValue, "Invalid Date", value);
+					}
+					this.SendPropertyChanging();
+					this._LastModified = value;
+					this.SendPropertyChanged("LastModified");
+				}
+			}
+		}
+
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="FK_SaleBackOrder_BusinessEvent", Storage="_BackOrderedSaleEvent", ThisKey="BackOrderedSaleEventId", OtherKey="RecordID", IsForeignKey=true)]
+		public PSaleEvent BackOrderedSaleEvent
+		{
+			get
+			{
+				return this._BackOrderedSaleEvent.Entity;
+			}
+			set
+			{
+				PSaleEvent previousValue = this._BackOrderedSaleEvent.Entity;
+				// This also runs when the reference was never loaded or assigned, even if the new
+				// value equals the current one (both null, for example). That marks the reference
+				// as assigned and rewrites the key field.
+				if (((previousValue != value) 
+							|| (this._BackOrderedSaleEvent.HasLoadedOrAssignedValue == false)))
+				{
+					this.SendPropertyChanging();
+					if ((previousValue != null))
+					{
+						// The reference is cleared before the old entity's collection is told to
+						// drop this order. Any callback from that removal into this setter then
+						// finds no previous entity and stops instead of repeating the removal.
+						this._BackOrderedSaleEvent.Entity = null;
+						previousValue.SaleBackOrder_SaleEvent.Remove(this);
+					}
+					this._BackOrderedSaleEvent.Entity = value;
+					if ((value != null))
+					{
+						// Adding to the other side's collection keeps both ends of the association
+						// consistent in memory before anything is submitted.
+						value.SaleBackOrder_SaleEvent.Add(this);
+						// The key is copied from the entity's current RecordID. For a new entity
+						// that has not been inserted yet, this is whatever that entity holds at
+						// this moment.
+						this._BackOrderedSaleEventId = value.RecordID;
+					}
+					else
+					{
+						// A null reference clears the foreign key, so the column is written as
+						// NULL.
+						this._BackOrderedSaleEventId = default(Nullable<int>);
+					}
+					this.SendPropertyChanged("BackOrderedSaleEvent");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="FK_SaleOrder_ActivitySlipTransaction", Storage="_ActivitySlipTransaction", ThisKey="ActivitySlipTransactionId", OtherKey="RecordID", IsForeignKey=true)]
+		public PActivitySlipTransaction ActivitySlipTransaction
+		{
+			get
+			{
+				return this._ActivitySlipTransaction.Entity;
+			}
+			set
+			{
+				PActivitySlipTransaction previousValue = this._ActivitySlipTransaction.Entity;
+				if (((previousValue != value) 
+							|| (this._ActivitySlipTransaction.HasLoadedOrAssignedValue == false)))
+				{
+					this.SendPropertyChanging();
+					if ((previousValue != null))
+					{
+						this._ActivitySlipTransaction.Entity = null;
+						previousValue.SaleOrder.Remove(this);
+					}
+					this._ActivitySlipTransaction.Entity = value;
+					if ((value != null))
+					{
+						value.SaleOrder.Add(this);
+						this._ActivitySlipTransactionId = value.RecordID;
+					}
+					else
+					{
+						this._ActivitySlipTransactionId = default(Nullable<int>);
+					}
+					this.SendPropertyChanged("ActivitySlipTransaction");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="FK_SaleOrder_Card", Storage="_Card", ThisKey="CardId", OtherKey="RecordID", IsForeignKey=true)]
+		public PCard Card
+		{
+			get
+			{
+				return this._Card.Entity;
+			}
+			set
+			{
+				PCard previousValue = this._Card.Entity;
+				if (((previousValue != value) 
+							|| (this._Card.HasLoadedOrAssignedValue == false)))
+				{
+					this.SendPropertyChanging();
+					if ((previousValue != null))
+					{
+						this._Card.Entity = null;
+						previousValue.SaleOrder.Remove(this);
+					}
+					this._Card.Entity = value;
+					if ((value != null))
+					{
+						value.SaleOrder.Add(this);
+						// The card's current RecordID becomes CardId, and a null card clears it.
+						this._CardId = value.RecordID;
+					}
+					else
+					{
+						this._CardId = default(Nullable<int>);
+					}
+					this.SendPropertyChanged("Card");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="FK_SaleOrder_Card1", Storage="_SalesPerson", ThisKey="SalesPersonId", OtherKey="RecordID", IsForeignKey=true)]
+		public PCard SalesPerson
+		{
+			get
+			{
+				return this._SalesPerson.Entity;
+			}
+			set
+			{
+				PCard previousValue = this._SalesPerson.Entity;
+				if (((previousValue != value) 
+							|| (this._SalesPerson.HasLoadedOrAssignedValue == false)))
+				{
+					this.SendPropertyChanging();
+					if ((previousValue != null))
+					{
+						this._SalesPerson.Entity = null;
+						previousValue.SaleOrder_Card1.Remove(this);
+					}
+					this._SalesPerson.Entity = value;
+					if ((value != null))
+					{
+						value.SaleOrder_Card1.Add(this);
+						// The salesperson is also a card, held in a separate collection on the
+						// card, so it stays apart from the customer link.
+						this._SalesPersonId = value.RecordID;
+					}
+					else
+					{
+						this._SalesPersonId = default(Nullable<int>);
+					}
+					this.SendPropertyChanged("SalesPerson");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="FK_SaleOrder_Category", Storage="_Category", ThisKey="CategoryId", OtherKey="RecordID", IsForeignKey=true)]
+		public PCategory Category
+		{
+			get
+			{
+				return this._Category.Entity;
+			}
+			set
+			{
+				PCategory previousValue = this._Category.Entity;
+				if (((previousValue != value) 
+							|| (this._Category.HasLoadedOrAssignedValue == false)))
+				{
+					this.SendPropertyChanging();
+					if ((previousValue != null))
+					{
+						this._Category.Entity = null;
+						previousValue.SaleOrder.Remove(this);
+					}
+					this._Category.Entity = value;
+					if ((value != null))
+					{
+						value.SaleOrder.Add(this);
+						this._CategoryId = value.RecordID;
+					}
+					else
+					{
+						this._CategoryId = default(Nullable<int>);
+					}
+					this.SendPropertyChanged("Category");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="FK_SaleOrder_ForeignCurrency", Storage="_Currency", ThisKey="ForeignCurrencyId", OtherKey="RecordID", IsForeignKey=true)]
+		public PCurrency Currency
+		{
+			get
+			{
+				// This returns the loaded or assigned currency. The value may be null when
+				// ForeignCurrencyId is set but the currency has not been loaded.
+				return this._Currency.Entity;
+			}
+			set
+			{
+				PCurrency previousValue = this._Currency.Entity;
+				// Only the reference itself is compared and set here.
+				if ((previousValue != value))
+				{
+					this.SendPropertyChanging();
+					this._Currency.Entity = value;
+					this.SendPropertyChanged("Currency");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="FK_SaleOrder_ReferralSource", Storage="_ReferralSource", ThisKey="ReferralSourceId", OtherKey="RecordID", IsForeignKey=true)]
+		public PReferralSource ReferralSource
+		{
+			get
+			{
+				return this._ReferralSource.Entity;
+			}
+			set
+			{
+				PReferralSource previousValue = this._ReferralSource.Entity;
+				if (((previousValue != value) 
+							|| (this._ReferralSource.HasLoadedOrAssignedValue == false)))
+				{
+					this.SendPropertyChanging();
+					if ((previousValue != null))
+					{
+						this._ReferralSource.Entity = null;
+						previousValue.SaleOrder.Remove(this);
+					}
+					this._ReferralSource.Entity = value;
+					if ((value != null))
+					{
+						value.SaleOrder.Add(this);
+						this._ReferralSourceId = value.RecordID;
+					}
+					else
+					{
+						this._ReferralSourceId = default(Nullable<int>);
+					}
+					this.SendPropertyChanged("ReferralSource");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="FK_SaleOrder_SaleOrderTemplate", Storage="_SaleOrderTemplate", ThisKey="SourceTemplateId", OtherKey="RecordID", IsForeignKey=true)]
+		public PSaleOrderTemplate SaleOrderTemplate
+		{
+			get
+			{
+				return this._SaleOrderTemplate.Entity;
+			}
+			set
+			{
+				PSaleOrderTemplate previousValue = this._SaleOrderTemplate.Entity;
+				if (((previousValue != value) 
+							|| (this._SaleOrderTemplate.HasLoadedOrAssignedValue == false)))
+				{
+					this.SendPropertyChanging();
+					if ((previousValue != null))
+					{
+						this._SaleOrderTemplate.Entity = null;
+						previousValue.SaleOrder.Remove(this);
+					}
+					this._SaleOrderTemplate.Entity = value;
+					if ((value != null))
+					{
+						value.SaleOrder.Add(this);
+						this._SourceTemplateId = value.RecordID;
+					}
+					else
+					{
+						this._SourceTemplateId = default(Nullable<int>);
+					}
+					this.SendPropertyChanged("SaleOrderTemplate");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="FK_SaleOrder_SaleQuote", Storage="_SaleQuote", ThisKey="OriginatingQuoteId", OtherKey="RecordID", IsForeignKey=true)]
+		public PSaleQuote SaleQuote
+		{
+			get
+			{
+				return this._SaleQuote.Entity;
+			}
+			set
+			{
+				PSaleQuote previousValue = this._SaleQuote.Entity;
+				if (((previousValue != value) 
+							|| (this._SaleQuote.HasLoadedOrAssignedValue == false)))
+				{
+					this.SendPropertyChanging();
+					if ((previousValue != null))
+					{
+						this._SaleQuote.Entity = null;
+						previousValue.SaleOrder.Remove(this);
+					}
+					this._SaleQuote.Entity = value;
+					if ((value != null))
+					{
+						value.SaleOrder.Add(this);
+						this._OriginatingQuoteId = value.RecordID;
+					}
+					else
+					{
+						this._OriginatingQuoteId = default(Nullable<int>);
+					}
+					this.SendPropertyChanged("SaleQuote");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="FK_SaleOrder_ShippingMethod", Storage="_ShippingMethod", ThisKey="ShippingMethodId", OtherKey="RecordID", IsForeignKey=true)]
+		public PShippingMethod ShippingMethod
+		{
+			get
+			{
+				return this._ShippingMethod.Entity;
+			}
+			set
+			{
+				PShippingMethod previousValue = this._ShippingMethod.Entity;
+				if (((previousValue != value) 
+							|| (this._ShippingMethod.HasLoadedOrAssignedValue == false)))
+				{
+					this.SendPropertyChanging();
+					if ((previousValue != null))
+					{
+						this._ShippingMethod.Entity = null;
+						previousValue.SaleOrder.Remove(this);
+					}
+					this._ShippingMethod.Entity = value;
+					if ((value != null))
+					{
+						value.SaleOrder.Add(this);
+						this._ShippingMethodId = value.RecordID;
+					}
+					else
+					{
+						this._ShippingMethodId = default(Nullable<int>);
+					}
+					this.SendPropertyChanged("ShippingMethod");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="FK_SaleOrder_Term", Storage="_Term", ThisKey="TermsId", OtherKey="RecordID", IsForeignKey=true)]
+		public PTerm Term
+		{
+			get
+			{
+				return this._Term.Entity;
+			}
+			set
+			{
+				PTerm previousValue = this._Term.Entity;
+				if (((previousValue != value) 
+							|| (this._Term.HasLoadedOrAssignedValue == false)))
+				{
+					this.SendPropertyChanging();
+					if ((previousValue != null))
+					{
+						this._Term.Entity = null;
+						previousValue.SaleOrder.Remove(this);
+					}
+					this._Term.Entity = value;
+					if ((value != null))
+					{
+						value.SaleOrder.Add(this);
+						this._TermsId = value.RecordID;
+					}
+					else
+					{
+						this._TermsId = default(Nullable<int>);
+					}
+					this.SendPropertyChanged("Term");
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Sale events point back to this order through SourceSaleOrderId. The NO ACTION rule means
+		/// deleting the order does not remove them.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="FK_BusinessEvent_SaleOrder", Storage="_SaleEvent", ThisKey="RecordID", OtherKey="SourceSaleOrderId", DeleteRule="NO ACTION")]
+		public EntitySet<PSaleEvent> SaleEvent
+		{
+			get
+			{
+				return this._SaleEvent;
+			}
+			set
+			{
+				// Assign replaces the contents of the existing set and keeps the same instance.
+				// Each added or removed child goes through the attach or detach callback.
+				this._SaleEvent.Assign(value);
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="FK_BusinessEventLine_SaleOrder", Storage="_ReceivePaymentToSaleOrderLine", ThisKey="RecordID", OtherKey="SaleOrderId", DeleteRule="NO ACTION")]
+		public EntitySet<PReceivePaymentToSaleOrderLine> ReceivePaymentToSaleOrderLine
+		{
+			get
+			{
+				return this._ReceivePaymentToSaleOrderLine;
+			}
+			set
+			{
+				// Assign replaces the contents of the existing set and keeps the same instance.
+				this._ReceivePaymentToSaleOrderLine.Assign(value);
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="FK_BusinessEventLine_SaleOrder", Storage="_SettleSaleReturnToSaleOrderLine", ThisKey="RecordID", OtherKey="SaleOrderId", DeleteRule="NO ACTION")]
+		public EntitySet<PSettleSaleReturnToSaleOrderLine> SettleSaleReturnToSaleOrderLine
+		{
+			get
+			{
+				return this._SettleSaleReturnToSaleOrderLine;
+			}
+			set
+			{
+				// Assign replaces the contents of the existing set and keeps the same instance.
+				this._SettleSaleReturnToSaleOrderLine.Assign(value);
+			}
+		}
+		
+		/// <summary>
+		/// Order lines point back through ParentSaleOrderId. They are not deleted with the order.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="FK_SaleOrderLine_SaleOrder", Storage="_SaleOrderLine", ThisKey="RecordID", OtherKey="ParentSaleOrderId", DeleteRule="NO ACTION")]
+		public EntitySet<PSaleOrderLineBase> SaleOrderLine
+		{
+			get
+			{
+				return this._SaleOrderLine;
+			}
+			set
+			{
+				// Assign replaces the contents of the existing set and keeps the same instance.
+				// Lines leaving the set are detached and have their SaleOrder cleared.
+				this._SaleOrderLine.Assign(value);
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="FK_SaleOrderProperty_SaleOrder", Storage="_SaleOrderProperty", ThisKey="RecordID", OtherKey="SaleOrderId", DeleteRule="NO ACTION")]
+		public EntitySet<PSaleOrderProperty> SaleOrderProperty
+		{
+			get
+			{
+				return this._SaleOrderProperty;
+			}
+			set
+			{
+				// Assign replaces the contents of the existing set and keeps the same instance.
+				this._SaleOrderProperty.Assign(value);
+			}
+		}
+		#endregion
+
+    
+		#region Attachment Handlers
+		private void attach_SaleEvent(PSaleEvent entity)
+		{
+			// Changing is raised on this order before the child's back-reference is written, so
+			// listeners see the order as about to change.
+			this.SendPropertyChanging();
+			// Setting the child's reference ties it to this order. This is what sets the child's
+			// key column when the row is submitted.
+			entity.SaleOrder = this;
+		}
+		
+		private void detach_SaleEvent(PSaleEvent entity)
+		{
+			// Changing is raised before the child is released from this order.
+			this.SendPropertyChanging();
+			// Clearing the reference leaves the child with no parent order. Its key becomes null,
+			// not deleted.
+			entity.SaleOrder = null;
+		}
+		
+		private void attach_ReceivePaymentToSaleOrderLine(PReceivePaymentToSaleOrderLine entity)
+		{
+			// Changing is raised before a payment line is tied to this order.
+			this.SendPropertyChanging();
+			entity.SaleOrder = this;
+		}
+		
+		private void detach_ReceivePaymentToSaleOrderLine(PReceivePaymentToSaleOrderLine entity)
+		{
+			this.SendPropertyChanging();
+			entity.SaleOrder = null;
+		}
+		
+		private void attach_SettleSaleReturnToSaleOrderLine(PSettleSaleReturnToSaleOrderLine entity)
+		{
+			// Changing is raised before a return settlement line is tied to this order.
+			this.SendPropertyChanging();
+			entity.SaleOrder = this;
+		}
+		
+		private void detach_SettleSaleReturnToSaleOrderLine(PSettleSaleReturnToSaleOrderLine entity)
+		{
+			this.SendPropertyChanging();
+			entity.SaleOrder = null;
+		}
+		
+		private void attach_SaleOrderLine(PSaleOrderLineBase entity)
+		{
+			// Changing is raised before an order line is tied to this order.
+			this.SendPropertyChanging();
+			entity.SaleOrder = this;
+		}
+		
+		private void detach_SaleOrderLine(PSaleOrderLineBase entity)
+		{
+			this.SendPropertyChanging();
+			entity.SaleOrder = null;
+		}
+		
+		private void attach_SaleOrderProperty(PSaleOrderProperty entity)
+		{
+			// Changing is raised before a property row is tied to this order.
+			this.SendPropertyChanging();
+			entity.SaleOrder = this;
+		}
+		
+		private void detach_SaleOrderProperty(PSaleOrderProperty entity)
+		{
+			this.SendPropertyChanging();
+			entity.SaleOrder = null;
+		}
+		#endregion
+
+        
+        /// <summary>
+		/// INotifyPropertyChanging member
+		/// </summary>
+        [field: NonSerialized]
+        public event PropertyChangingEventHandler PropertyChanging;
+        
+        /// <summary>
+		/// INotifyPropertyChanged member
+		/// </summary>
+        [field: NonSerialized]
+        public event PropertyChangedEventHandler PropertyChanged;
+        /// <summary>
+		/// Static CTOR for class initialization
+		/// </summary>
+        static PSaleOrder()
+		{
+			// The args object is created once and shared by all instances, because it carries no
+			// per-property data.
+			emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+		}
+
+        #region Event Methods
+
+        /// <summary>
+		/// Called by property setters before a value is changed
+		/// </summary>
+        protected virtual void SendPropertyChanging()
+        {
+           // With no listeners nothing is raised, so an entity outside a tracking context pays no
+           // cost.
+           if ((this.PropertyChanging != null))
+		   {
+			   // One shared args instance with an empty property name is sent for every property,
+			   // so Changing listeners cannot tell which member is about to change. LINQ to SQL
+			   // only needs the signal to snapshot the original values.
+			   this.PropertyChanging(this, emptyChangingEventArgs);
+		   }
+        }
+
+        /// <summary>
+		/// Called by internal logic
+		/// </summary>
+        protected virtual void SendPropertyChanged(String propertyName)
+        {
+           // With no listeners nothing is allocated. Otherwise a new args object carrying the
+           // property name is created for each change.
+           if ((this.PropertyChanged != null))
+		   {
+               this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+		   }
+        }
+        #endregion
+
+    }
+}

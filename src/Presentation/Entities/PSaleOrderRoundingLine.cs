@@ -1,0 +1,15 @@
+using System;
+
+using System.Data.Linq.Mapping;
+
+namespace VALNEVIK.Huxley.Presentation.Entities
+{
+    /// <summary>
+    /// Rounding line; all its columns come from the base.
+    /// </summary>
+    [Serializable]
+    public class PSaleOrderRoundingLine : PSaleOrderFinancialLine
+    {
+    }
+
+}

@@ -1,0 +1,110 @@
+using VALNEVIK.Huxley.API.Core;
+using VALNEVIK.Huxley.API.Entities;
+using VALNEVIK.Huxley.DataAccessLayer;
+using VALNEVIK.Huxley.DataAccessLayer.Data;
+using VALNEVIK.Huxley.Domain.Entities;
+using VALNEVIK.Huxley.Presentation.API;
+using VALNEVIK.Huxley.Presentation.API.IndustrySpecific.PublicSectorModel;
+using VALNEVIK.Huxley.Presentation.API.PresentationPurchases;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Forms;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.RemittanceAdvice;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.StatementOfAccount;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.StatementOfAccount.Purchases;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Queries;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Queries.AgedPayableByVendor;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Queries.AgedPayableReport;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Queries.AgedPayableReport.SummaryType;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Queries.Purchases.TransactionJournal;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Queries.Purchases.TransactionList;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Queries.StatementOfAccount;
+using VALNEVIK.Huxley.Presentation.DomainEntities.Helper;
+using VALNEVIK.Huxley.Presentation.DomainEntities.PublicSectorModel;
+using VALNEVIK.Huxley.Presentation.DomainEntities.Reporting.Forms;
+using VALNEVIK.Huxley.Presentation.DomainEntities.Reporting.Forms.Sales;
+using VALNEVIK.Huxley.Presentation.DomainEntities.Reporting.Forms.StatementOfAccount;
+using VALNEVIK.Huxley.Presentation.DomainEntities.Reporting.Forms.StatementOfAccount.Purchases;
+using VALNEVIK.Huxley.Presentation.Entities.EF;
+using VALNEVIK.Huxley.Presentation.Services;
+using VALNEVIK.Huxley.Report.API.Report;
+using VALNEVIK.Huxley.Services.Presentation.Basic;
+using VALNEVIK.Huxley.Services.Presentation.Reporting;
+using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.PurchaseInvoice;
+using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.RemittanceAdvice;
+using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.StatementOfAccount;
+using VALNEVIK.Huxley.Utilities;
+using Huxley.Utilities.Core.Framework.Extensions.FuncExtension;
+using Microsoft.EntityFrameworkCore;
+using SD.LLBLGen.Pro.LinqSupportClasses;
+using SD.LLBLGen.Pro.ORMSupportClasses;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace VALNEVIK.Huxley.Services.Presentation.Services
+{
+	using LLBLExpression = SD.LLBLGen.Pro.ORMSupportClasses.Expression;
+
+	public partial class PresentationPurchasesRepository
+	{
+        private ICompanyFile CompanyFile { get; }
+
+        /// <summary>
+        /// Builds one remittance advice summary for each id in the filter, reading every payment
+        /// through a single data context that is disposed on return.
+        /// </summary>
+        internal IEnumerable<IFrmRemittanceAdviceSummary> GetRemittanceAdviceSpendMoney(IFormFilterParameters parameters)
+        {
+            var ids = parameters.FormIds;
+            var result = new List<IFrmRemittanceAdviceSummary>();
+
+            using (var context = CreateEfDataContext())
+            {
+                // Falls back to an empty code when no local currency is set, so payments without a
+                // foreign currency get an empty currency code.
+                var localCurrencyCode = CompanySettingsHelper.GetLocalCurrency(context)?.Code ?? string.Empty;
+
+                // Loads every account once, keyed by record id, so the line builder for each
+                // payment can resolve accounts without further queries.
+                var accounts = context.GetTable<PAccount>().Select(a => new AccountInfo(a.RecordID, a.AccountName, a.Identifier)).ToDictionary(a => a.RecordId, a => a);
+
+                // Adds a blank account under key 0 so line lookups for a zero account id find an
+                // entry; Add throws if the PAccount table already holds a record with id 0.
+                accounts.Add(0, new AccountInfo(0, string.Empty, string.Empty));
+
+                foreach (var id in ids)
+                {
+                    // Company details are read again for each payment and copied onto each
+                    // summary.
+                    var company = CompanyFile.Company;
+                    var transaction = (from cashPayment in context.GetTable<PCashPaymentEvent>().Include(_ => _.Category)
+	                    where cashPayment.RecordID == id
+	                    let currencyCode = cashPayment.ForeignCurrencyId.HasValue ? cashPayment.ForeignCurrencyCode : localCurrencyCode
+	                    select new FrmRemittanceAdviceSummary {
+	                        ABN = company.ABN,
+	                        ABNBranch = company.ABNBranch,
+	                        ACN = company.ACN,
+	                        Category = cashPayment.Category.CategoryNumber ?? string.Empty,
+	                        ForeignCurrencyId = cashPayment.ForeignCurrencyId,
+	                        ChequeAmount = (decimal?)(cashPayment.CachedAmount + cashPayment.CachedTaxAmount),
+	                        ChequeAmountForeign = (decimal?)(cashPayment.CachedAmountForeign + cashPayment.CachedTaxAmountForeign),
+	                        ChequeNumber = cashPayment.Description,
+	                        CompanyAddress = company.Address,
+	                        CompanyName = company.CompanyName,
+	                        Date = (DateTime?)cashPayment.DateOccurred,
+	                        Id = cashPayment.RecordID,
+	                        Memo = cashPayment.Memo,
+	                        remittanceAdviceLine = GetRemittanceSpendMoneyLine(CompanyFile, id, accounts, currencyCode, cashPayment.ForeignCurrencyId),
+	                        Payee = cashPayment.Address,
+	                        SalesTaxNumber = company.SalesTaxNO
+	                    }).FirstOrDefault();
+
+                    // FirstOrDefault yields null when no payment has this id, so a null entry is
+                    // added and the result keeps one entry per requested id, in request order.
+                    result.Add(transaction);
+                }
+
+                return result;
+            }
+        }
+	}
+}
