@@ -1,0 +1,12 @@
+namespace VALNEVIK.Huxley.API.Core
+{
+    /// <summary>
+    /// An amount of money, worked out when it is read.
+    /// </summary>
+    public interface IAmount
+    {
+        decimal Value { get; }
+
+        decimal ValueInLocalCurrency { get; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace VALNEVIK.Huxley.API.Core
+{
+    /// <summary>
+    /// An open company file: its connection and the application that opened it.
+    /// </summary>
+    public interface ICompanyFile
+    {
+        IConnection Connection { get; }
+
+        IApplication Application { get; }
+    }
+}

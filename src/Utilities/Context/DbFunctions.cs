@@ -1,0 +1,43 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Query.SqlExpressions;
+
+namespace VALNEVIK.Huxley.Utilities.Context
+{
+    /// <summary>
+    /// Database functions that LINQ queries of the presentation contexts may call. They run only
+    /// inside a query, translated to SQL; each context registers them on its model.
+    /// </summary>
+    public static class DbFunctions
+    {
+        /// <summary>Position (from 1) of toFind in toSearch, 0 when it is not there.</summary>
+        public static int CharIndex(string toFind, string toSearch)
+        {
+            throw new InvalidOperationException("CharIndex runs only inside a query.");
+        }
+
+        /// <summary>The value as a decimal with the given precision and scale.</summary>
+        public static decimal ConvertToDecimal(decimal value, int precision, int scale)
+        {
+            throw new InvalidOperationException("ConvertToDecimal runs only inside a query.");
+        }
+
+        public static void RegisterDbFunctions(ModelBuilder modelBuilder)
+        {
+            modelBuilder.HasDbFunction(Method(nameof(CharIndex)))
+                .HasTranslation(args => SqlFunctionExpression.Create(
+                    "strpos", new[] { args.ElementAt(1), args.ElementAt(0) }, typeof(int), null));
+
+            modelBuilder.HasDbFunction(Method(nameof(ConvertToDecimal)))
+                .HasTranslation(args => SqlFunctionExpression.Create(
+                    "round", new[] { args.ElementAt(0), args.ElementAt(2) }, typeof(decimal), null));
+        }
+
+        private static MethodInfo Method(string name)
+        {
+            return typeof(DbFunctions).GetMethod(name, BindingFlags.Public | BindingFlags.Static);
+        }
+    }
+}

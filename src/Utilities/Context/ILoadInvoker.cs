@@ -1,0 +1,10 @@
+namespace VALNEVIK.Huxley.Utilities.Context
+{
+    /// <summary>
+    /// Called by a navigation getter with the value that it is about to return.
+    /// </summary>
+    public interface ILoadInvoker
+    {
+        void Invoke(object loaded);
+    }
+}
