@@ -3,7 +3,6 @@ namespace VALNEVIK.Huxley.Presentation.API
     using System;
     using System.Linq;
 
-    using VALNEVIK.Huxley.DataAccessLayer.Data;
     using VALNEVIK.Huxley.Utilities.Context;
     
     /// <summary>

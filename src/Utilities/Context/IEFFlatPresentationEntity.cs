@@ -3,7 +3,7 @@ namespace VALNEVIK.Huxley.Utilities.Context
     /// <summary>
     /// An entity of the flat presentation context.
     /// </summary>
-    public interface IEFFlatPresentationEntity
+    public interface IEFFlatPresentationEntity : IEntityServices
     {
     }
 }

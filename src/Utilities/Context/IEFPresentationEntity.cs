@@ -1,9 +1,9 @@
 namespace VALNEVIK.Huxley.Utilities.Context
 {
     /// <summary>
-    /// An entity of the stateful presentation context.
+    /// An entity of the stateful presentation context: the context hands it its services.
     /// </summary>
-    public interface IEFPresentationEntity
+    public interface IEFPresentationEntity : IEntityServices
     {
     }
 }

@@ -6,5 +6,10 @@ namespace VALNEVIK.Huxley.Utilities.Context
     public interface ILoadInvoker
     {
         void Invoke(object loaded);
+
+        /// <summary>
+        /// As Invoke, naming the navigation's entity type (for a collection, its item type).
+        /// </summary>
+        void Invoke<TEntity>(object loaded);
     }
 }

@@ -28,7 +28,16 @@ namespace VALNEVIK.Huxley.Utilities.Context
         }
 
         /// <summary>The entity that holds this collection.</summary>
-        public object Owner { get; }
+        public object Owner { get; private set; }
+
+        /// <summary>
+        /// Hands the set to the entity that a navigation setter stored it in: that entity becomes
+        /// its owner.
+        /// </summary>
+        public void InjectEntityServices(IEntityServices owner)
+        {
+            Owner = owner;
+        }
 
         public int Count => _items.Count;
 

@@ -14,5 +14,9 @@ namespace VALNEVIK.Huxley.Utilities.Context
         public void Invoke(object loaded)
         {
         }
+
+        public void Invoke<TEntity>(object loaded)
+        {
+        }
     }
 }

@@ -3,10 +3,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using VALNEVIK.Huxley.API;
     using VALNEVIK.Huxley.API.Core;
     using VALNEVIK.Huxley.Presentation.API;
-    using VALNEVIK.Huxley.Services.Core;
-    using VALNEVIK.Huxley.ServiceModel;
     using VALNEVIK.Huxley.Utilities.Context;
-    using VALNEVIK.Huxley.Utilities.Extensions;
     
     /// <summary>
     /// These numbers are stored in the database, so existing values must not be renumbered.

@@ -1,7 +1,6 @@
 using VALNEVIK.Huxley.Utilities.Collections;
 using System;
 using System.Collections.Generic;
-using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.API.Entities.Events;
 using VALNEVIK.Huxley.API.Entities.PayrollAU;
 using VALNEVIK.Huxley.API;

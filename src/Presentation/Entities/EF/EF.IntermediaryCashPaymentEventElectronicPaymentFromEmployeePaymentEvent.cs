@@ -10,7 +10,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 	using System.Data.SqlTypes;
 	using System.Data.SqlClient;
     using VALNEVIK.Huxley.Utilities.Context;
-    using Features.XmlRulesEngine.Conditions;
 
     /// <summary>
     /// Electronic payment line that points back to the employee payment event it came from; its

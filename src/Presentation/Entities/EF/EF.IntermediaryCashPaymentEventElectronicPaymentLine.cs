@@ -10,7 +10,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 	using System.Data.SqlTypes;
 	using System.Data.SqlClient;
     using VALNEVIK.Huxley.Utilities.Context;
-    using Features.XmlRulesEngine.Conditions;
 
     /// <summary>
     /// Shared base for electronic payment lines; instances of this class itself carry code 24.

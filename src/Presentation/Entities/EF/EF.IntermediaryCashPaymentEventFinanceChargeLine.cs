@@ -9,7 +9,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 	using System.Data.SqlTypes;
 	using System.Data.SqlClient;
     using VALNEVIK.Huxley.Utilities.Context;
-    using Features.XmlRulesEngine.Conditions;
 
     /// <summary>
     /// Finance charge line with no fields of its own; code 7 is in the line base list.

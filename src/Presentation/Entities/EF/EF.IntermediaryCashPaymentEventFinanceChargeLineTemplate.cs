@@ -9,7 +9,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 	using System.Data.SqlTypes;
 	using System.Data.SqlClient;
     using VALNEVIK.Huxley.Utilities.Context;
-    using Features.XmlRulesEngine.Conditions;
 
     /// <summary>
     /// Template for finance charge lines; it uses the same code 7 as the finance charge line.

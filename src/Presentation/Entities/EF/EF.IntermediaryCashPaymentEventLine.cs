@@ -10,7 +10,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 	using System.Data.SqlClient;
     using VALNEVIK.Huxley.Utilities.Context;
     using VALNEVIK.Huxley.API;
-    using Features.XmlRulesEngine.Conditions;
 
     /// <summary>
     /// Plain cash payment line (code 8) that adds a unit count.

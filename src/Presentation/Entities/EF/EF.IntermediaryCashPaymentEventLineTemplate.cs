@@ -10,7 +10,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 	using System.Data.SqlClient;
     using VALNEVIK.Huxley.Utilities.Context;
     using VALNEVIK.Huxley.API;
-    using Features.XmlRulesEngine.Conditions;
 
     /// <summary>
     /// Template for plain cash payment lines; code 8 matches PCashPaymentEventLine.

@@ -11,7 +11,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 	using System.Data.SqlClient;
     using VALNEVIK.Huxley.Utilities.Context;
     using VALNEVIK.Huxley.API;
-    using Features.XmlRulesEngine.Conditions;
 
     /// <summary>
     /// Base for line templates; it links to the event template and holds a unit count.

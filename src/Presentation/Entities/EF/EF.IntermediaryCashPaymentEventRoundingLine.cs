@@ -9,7 +9,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 	using System.Data.SqlTypes;
 	using System.Data.SqlClient;
     using VALNEVIK.Huxley.Utilities.Context;
-    using Features.XmlRulesEngine.Conditions;
 
     /// <summary>
     /// Rounding line (code 33) with no fields of its own.

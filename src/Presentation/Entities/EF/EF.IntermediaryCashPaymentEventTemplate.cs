@@ -10,8 +10,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 	using System.Data.SqlTypes;
 	using System.Data.SqlClient;
     using VALNEVIK.Huxley.Utilities.Context;
-    using VALNEVIK.Huxley.Utilities.Collections;
-    using Features.XmlRulesEngine.Conditions;
 
     /// <summary>
     /// Cash payment event template: the account, cheque and delivery settings, and its line

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlTypes;
-using VALNEVIK.Huxley.Utilities.Collections;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Microsoft.EntityFrameworkCore;
@@ -9,7 +8,6 @@ using Microsoft.EntityFrameworkCore.ChangeTracking;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Services.API;
-using VALNEVIK.Huxley.Utilities.Attributes;
 using VALNEVIK.Huxley.Utilities.Context;
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {

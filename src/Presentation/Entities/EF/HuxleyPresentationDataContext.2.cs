@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata;
-using VALNEVIK.Huxley.DataAccessLayer.Data;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Utilities.Context;
 
@@ -13,7 +12,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {
 	internal partial class HuxleyPresentationDataContext : DbContext, IEFPresentationContext
 	{
-		private DbSet<PAction> Action { get; set; }
 		private DbSet<PSupplierBuyingDetails> SupplierBuyingDetails { get; set; }
 		private DbSet<PSupplierPaymentDetails> SupplierPaymentDetails { get; set; }
 		private DbSet<PSyncInformation> SyncInformation { get; set; }
@@ -155,7 +153,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					var backingFieldName = underscore + property.Name;
 
 					// Shadow properties have no CLR member, so no field lookup is done for them.
-					if (!property.IsShadowProperty)
+					if (!property.IsShadowProperty())
 					{
 						Type type = entity.ClrType;
 

@@ -8,16 +8,15 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using System;
     using System.Collections.Generic;
     using System.Data.Common;
-    using VALNEVIK.Huxley.BusinessLayer.Entities.ORMs.Dapper;
+    using Dapper;
     using System.Diagnostics;
     using System.Linq;
-    using global::VALNEVIK.Huxley.DataAccessLayer.Data;
     using System.Data;
     using Microsoft.EntityFrameworkCore;
 
 	internal partial class HuxleyPresentationDataContext : DbContext, IEFPresentationContext, IDynamicQueryContext, IDisposable, IContextDisposedState
 	{
-        public DbConnection Connection { get { return GetDbConnection(Database); } }
+        public DbConnection Connection { get { return Database.GetDbConnection(); } }
 
         private IRetryAction RetryDbAction
 		{

@@ -1,4 +1,3 @@
-using VALNEVIK.Huxley.DataAccessLayer.Data;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
 using Microsoft.EntityFrameworkCore;
 using VALNEVIK.Huxley.Presentation.API;

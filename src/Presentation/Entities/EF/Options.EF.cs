@@ -1,14 +1,12 @@
 using System;
 using System.ComponentModel;
 using System.Data.SqlTypes;
-using VALNEVIK.Huxley.Utilities.Collections;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.ChangeTracking; 
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.Utilities.Attributes;
 using VALNEVIK.Huxley.Utilities.Context;
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {

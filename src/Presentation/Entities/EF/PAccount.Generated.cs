@@ -11,7 +11,6 @@ using System.Data.SqlTypes;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.Utilities.Collections;
 using VALNEVIK.Huxley.Utilities.Context;
 
 #pragma warning disable CS0109  // Disable warnings about 'new' keyword when member is not hiding anything.

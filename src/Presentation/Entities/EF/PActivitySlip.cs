@@ -12,9 +12,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using Microsoft.EntityFrameworkCore.ChangeTracking;
     using VALNEVIK.Huxley.Utilities;
     using VALNEVIK.Huxley.Utilities.Context;
-    using VALNEVIK.Huxley.Utilities.Collections;
     using VALNEVIK.Huxley.API;
-    using VALNEVIK.Huxley.Domain.LLBLGen;
 
 
     /// <summary>

@@ -1,5 +1,4 @@
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.API.Validation;
 using VALNEVIK.Huxley.Utilities.Context;
 using System;
 using System.ComponentModel;

@@ -1,7 +1,6 @@
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {
     using VALNEVIK.Huxley.API;
-    using VALNEVIK.Huxley.Utilities.Collections;
     using VALNEVIK.Huxley.Utilities.Context;
     using Microsoft.EntityFrameworkCore;
     using Microsoft.EntityFrameworkCore.Infrastructure;

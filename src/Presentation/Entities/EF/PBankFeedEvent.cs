@@ -40,7 +40,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
         public PBankFeedEvent()
         {
             this._BankFeedAccount = null;
-            this._BankFeedTransaction = new global::VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PBankFeedTransaction>(this, attach_BankFeedTransaction, detach_BankFeedTransaction);
+            this._BankFeedTransaction = new global::VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PBankFeedTransaction>(this, attach_BankFeedTransaction, detach_BankFeedTransaction);
             this._BankFeedImportInformation = null;
         }
 
@@ -411,7 +411,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 // old value. Services are injected only when the new collection is a
                 // NotifyingHashSet, so another collection type gets no attach or detach callbacks.
                 _BankFeedTransaction = value;
-                (value as global::VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PBankFeedTransaction>)?.InjectEntityServices(this);
+                (value as global::VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PBankFeedTransaction>)?.InjectEntityServices(this);
                 ((global::VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
             }
         }

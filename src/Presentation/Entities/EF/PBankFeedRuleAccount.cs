@@ -10,7 +10,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 	using System.ComponentModel.DataAnnotations;
 	using System.ComponentModel.DataAnnotations.Schema;
 	using System.Linq;
-	using VALNEVIK.Huxley.Utilities.Collections;
 	using VALNEVIK.Huxley.Utilities.Context;
 
 	#endregion

@@ -8,7 +8,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
-using VALNEVIK.Huxley.Utilities.Validation;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {

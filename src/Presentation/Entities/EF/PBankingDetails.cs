@@ -52,12 +52,12 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			// Each collection starts as a NotifyingHashSet wired to the attach/detach handlers
 			// below. Adding or removing an item then sets or clears that item's BankingDetails
 			// reference.
-			_AccountBankDetail = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PAccountBankDetail>(this, attach_AccountBankDetail, detach_AccountBankDetail);
-			_EmployeePayAllocation = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PEmployeePayAllocation>(this, attach_EmployeePayAllocation, detach_EmployeePayAllocation);
-			_EmployeePaymentEventAllocation = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PEmployeePaymentEventAllocation>(this, attach_EmployeePaymentEventAllocation, detach_EmployeePaymentEventAllocation);
-			_EmployeePaymentTemplateAllocation = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PEmployeePaymentTemplateAllocation>(this, attach_EmployeePaymentTemplateAllocation, detach_EmployeePaymentTemplateAllocation);
-			_SupplierPaymentDetails = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PSupplierPaymentDetails>(this, attach_SupplierPaymentDetails, detach_SupplierPaymentDetails);
-			_FormPaymentSettings = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PFormPaymentSettings>(this, attach_FormPaymentSettings, detach_FormPaymentSettings);
+			_AccountBankDetail = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PAccountBankDetail>(this, attach_AccountBankDetail, detach_AccountBankDetail);
+			_EmployeePayAllocation = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PEmployeePayAllocation>(this, attach_EmployeePayAllocation, detach_EmployeePayAllocation);
+			_EmployeePaymentEventAllocation = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PEmployeePaymentEventAllocation>(this, attach_EmployeePaymentEventAllocation, detach_EmployeePaymentEventAllocation);
+			_EmployeePaymentTemplateAllocation = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PEmployeePaymentTemplateAllocation>(this, attach_EmployeePaymentTemplateAllocation, detach_EmployeePaymentTemplateAllocation);
+			_SupplierPaymentDetails = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PSupplierPaymentDetails>(this, attach_SupplierPaymentDetails, detach_SupplierPaymentDetails);
+			_FormPaymentSettings = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PFormPaymentSettings>(this, attach_FormPaymentSettings, detach_FormPaymentSettings);
 		}
 
 		/// <summary>
@@ -330,7 +330,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 				// NotifyingHashSet. Any other ICollection is stored as it is, without
 				// attach/detach wiring.
 				_AccountBankDetail = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PAccountBankDetail>)?.InjectEntityServices(this as VALNEVIK.Huxley.Utilities.Context.IEntityServices);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PAccountBankDetail>)?.InjectEntityServices(this as VALNEVIK.Huxley.Utilities.Context.IEntityServices);
 				(this as VALNEVIK.Huxley.Utilities.Context.IEntityServices).ForceDetectChanges();
 			}
 		}
@@ -348,7 +348,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			set
 			{
 				_EmployeePayAllocation = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PEmployeePayAllocation>)?.InjectEntityServices(this as VALNEVIK.Huxley.Utilities.Context.IEntityServices);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PEmployeePayAllocation>)?.InjectEntityServices(this as VALNEVIK.Huxley.Utilities.Context.IEntityServices);
 				(this as VALNEVIK.Huxley.Utilities.Context.IEntityServices).ForceDetectChanges();
 			}
 		}
@@ -366,7 +366,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			set
 			{
 				_EmployeePaymentEventAllocation = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PEmployeePaymentEventAllocation>)?.InjectEntityServices(this as VALNEVIK.Huxley.Utilities.Context.IEntityServices);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PEmployeePaymentEventAllocation>)?.InjectEntityServices(this as VALNEVIK.Huxley.Utilities.Context.IEntityServices);
 				(this as VALNEVIK.Huxley.Utilities.Context.IEntityServices).ForceDetectChanges();
 			}
 		}
@@ -384,7 +384,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			set
 			{
 				_EmployeePaymentTemplateAllocation = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PEmployeePaymentTemplateAllocation>)?.InjectEntityServices(this as VALNEVIK.Huxley.Utilities.Context.IEntityServices);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PEmployeePaymentTemplateAllocation>)?.InjectEntityServices(this as VALNEVIK.Huxley.Utilities.Context.IEntityServices);
 				(this as VALNEVIK.Huxley.Utilities.Context.IEntityServices).ForceDetectChanges();
 			}
 		}
@@ -402,7 +402,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			set
 			{
 				_SupplierPaymentDetails = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PSupplierPaymentDetails>)?.InjectEntityServices(this as VALNEVIK.Huxley.Utilities.Context.IEntityServices);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PSupplierPaymentDetails>)?.InjectEntityServices(this as VALNEVIK.Huxley.Utilities.Context.IEntityServices);
 				(this as VALNEVIK.Huxley.Utilities.Context.IEntityServices).ForceDetectChanges();
 			}
 		}
@@ -420,7 +420,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			set
 			{
 				_FormPaymentSettings = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PFormPaymentSettings>)?.InjectEntityServices(this as VALNEVIK.Huxley.Utilities.Context.IEntityServices);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PFormPaymentSettings>)?.InjectEntityServices(this as VALNEVIK.Huxley.Utilities.Context.IEntityServices);
 				(this as VALNEVIK.Huxley.Utilities.Context.IEntityServices).ForceDetectChanges();
 			}
 		}

@@ -1,6 +1,5 @@
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,5 +1,4 @@
 using System;
-using Huxley.VersionIndependent.LazyLoading;
 using System.Data.SqlTypes;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
@@ -7,7 +6,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {

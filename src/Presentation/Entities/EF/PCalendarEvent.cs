@@ -8,7 +8,6 @@ using VALNEVIK.Huxley.API;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.ValidationFramework.Attributes;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {

@@ -6,7 +6,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Context.ChangeTracking;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {

@@ -7,7 +7,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using VALNEVIK.Huxley.API;
     using VALNEVIK.Huxley.Utilities.Context;
     using HuxDM = VALNEVIK.Huxley.Presentation.Entities.EF;
-    using LLDM = VALNEVIK.Huxley.Domain.LLBLGen.DataModel;
     using EComponent = System.ComponentModel.Component;
     using System.ComponentModel.DataAnnotations.Schema;
     using System.ComponentModel.DataAnnotations;

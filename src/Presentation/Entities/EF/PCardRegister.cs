@@ -5,12 +5,9 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.Xml.Serialization;
 using System.Data.SqlTypes;
 
-using SD.LLBLGen.Pro.ORMSupportClasses;
 
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
-using VALNEVIK.Huxley.Extensions;
-using VALNEVIK.Huxley.Presentation.Entities.CustomAttributes;
 using VALNEVIK.Huxley.Utilities.Context;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
@@ -165,7 +162,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     // integer digits and throws NumericOverflow.
                     try { SqlDecimal.ConvertToPrecScale(new SqlDecimal(value), 19, 6); }
                     catch (Exception exc)
-                    { throw new Huxley.API.HuxleyDataException(API.ExceptionCodes.NumericOverflow, exc); }
+                    { throw new Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.NumericOverflow, exc); }
                     SendPropertyChanging();
                     _Activity = value;
                     SendPropertyChanged("Activity");
@@ -187,7 +184,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     // so listeners never see a change that did not happen.
                     try { SqlDecimal.ConvertToPrecScale(new SqlDecimal(value), 19, 6); }
                     catch (Exception exc)
-                    { throw new Huxley.API.HuxleyDataException(API.ExceptionCodes.NumericOverflow, exc); }
+                    { throw new Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.NumericOverflow, exc); }
                     SendPropertyChanging();
                     _Adjustment = value;
                     SendPropertyChanged("Adjustment");

@@ -5,13 +5,9 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.Xml.Serialization;
 using System.Data.SqlTypes;
 
-using SD.LLBLGen.Pro.ORMSupportClasses;
 
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
-using VALNEVIK.Huxley.Extensions;
-using VALNEVIK.Huxley.Presentation.Entities.CustomAttributes;
-using VALNEVIK.Huxley.Utilities.Collections;
 using VALNEVIK.Huxley.Utilities.Context;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF

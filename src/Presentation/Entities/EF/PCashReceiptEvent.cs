@@ -47,7 +47,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// The 'PaymentDetailsId' property.<br/>
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Attributes.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("PaymentDetailsId")]
 		public global::System.Nullable<global::System.Int32> PaymentDetailsId
 		{
@@ -74,7 +74,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// The 'IsDeposited' property.<br/>
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Attributes.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("IsDeposited")]
 		public global::System.Nullable<global::System.Boolean> IsDeposited
 		{
@@ -99,7 +99,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// The 'ReceiptPrinted' property.<br/>
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Attributes.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("ReceiptPrinted")]
 		public global::System.Nullable<global::System.Boolean> ReceiptPrinted
 		{
@@ -124,7 +124,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// The 'DeliveryIntention' property.<br/>
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Attributes.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("DeliveryIntention")]
 		public global::System.Nullable<global::System.Int32> DeliveryIntention
 		{
@@ -149,7 +149,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// The 'DeliveryAction' property.<br/>
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Attributes.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("DeliveryAction")]
 		public global::System.Nullable<global::System.Int32> DeliveryAction
 		{
@@ -174,7 +174,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// The 'LinkedRefundId' property.<br/>
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Attributes.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("LinkedRefundId")]
 		public global::System.Nullable<global::System.Int32> LinkedRefundId
 		{
@@ -199,7 +199,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// The 'TransactionSource' property.<br/>
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Attributes.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("TransactionSource")]
 		public global::System.Nullable<global::System.Int32> TransactionSource
 		{
@@ -225,7 +225,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// The 'PaymentDetails' property.<br/>
 		/// Many-to-one relationship to 'PPaymentDetails'.
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Attributes.Mapped]
+		[Mapped]
 		public VALNEVIK.Huxley.Presentation.Entities.EF.PPaymentDetails PaymentDetails
 		{
 			get
@@ -282,7 +282,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// The 'Refund' property.<br/>
 		/// Many-to-one relationship to 'PBusinessEvent'.
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Attributes.Mapped]
+		[Mapped]
 		public VALNEVIK.Huxley.Presentation.Entities.EF.PBusinessEvent Refund
 		{
 			get
@@ -321,7 +321,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// The 'BusinessEventLine' collection<br/>
 		/// One-to-many relationship to 'PCashReceiptEventLineBase'.
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Attributes.Mapped]
+		[Mapped]
 		public global::System.Collections.Generic.ICollection<VALNEVIK.Huxley.Presentation.Entities.EF.PCashReceiptEventLineBase> BusinessEventLine
 		{
 			get
@@ -336,7 +336,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 				// holds. Only a NotifyingHashSet gets this entity injected, so other collection
 				// types lose the automatic back-link.
 				this._BusinessEventLine = value;
-				if (value is VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<VALNEVIK.Huxley.Presentation.Entities.EF.PCashReceiptEventLineBase> collection)
+				if (value is VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<VALNEVIK.Huxley.Presentation.Entities.EF.PCashReceiptEventLineBase> collection)
 				{
 					collection.InjectEntityServices(this);
 				}
@@ -348,7 +348,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// The 'CashReceiptEventBankDepositFromCashReceiptLine' collection<br/>
 		/// One-to-many relationship to 'PCashReceiptEventBankDepositFromCashReceiptLine'.
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Attributes.Mapped]
+		[Mapped]
 		public global::System.Collections.Generic.ICollection<VALNEVIK.Huxley.Presentation.Entities.EF.PCashReceiptEventBankDepositFromCashReceiptLine> CashReceiptEventBankDepositFromCashReceiptLine
 		{
 			get
@@ -360,7 +360,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			set
 			{
 				this._CashReceiptEventBankDepositFromCashReceiptLine = value;
-				if (value is VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<VALNEVIK.Huxley.Presentation.Entities.EF.PCashReceiptEventBankDepositFromCashReceiptLine> collection)
+				if (value is VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<VALNEVIK.Huxley.Presentation.Entities.EF.PCashReceiptEventBankDepositFromCashReceiptLine> collection)
 				{
 					collection.InjectEntityServices(this);
 				}
@@ -376,8 +376,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		{
 			this._PaymentDetails = null;
 			this._Refund = null;
-			this._BusinessEventLine = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<VALNEVIK.Huxley.Presentation.Entities.EF.PCashReceiptEventLineBase>(this, this.attach_BusinessEventLine, this.detach_BusinessEventLine);
-			this._CashReceiptEventBankDepositFromCashReceiptLine = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<VALNEVIK.Huxley.Presentation.Entities.EF.PCashReceiptEventBankDepositFromCashReceiptLine>(this, this.attach_CashReceiptEventBankDepositFromCashReceiptLine, this.detach_CashReceiptEventBankDepositFromCashReceiptLine);
+			this._BusinessEventLine = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<VALNEVIK.Huxley.Presentation.Entities.EF.PCashReceiptEventLineBase>(this, this.attach_BusinessEventLine, this.detach_BusinessEventLine);
+			this._CashReceiptEventBankDepositFromCashReceiptLine = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<VALNEVIK.Huxley.Presentation.Entities.EF.PCashReceiptEventBankDepositFromCashReceiptLine>(this, this.attach_CashReceiptEventBankDepositFromCashReceiptLine, this.detach_CashReceiptEventBankDepositFromCashReceiptLine);
 			this._Type = (int)VALNEVIK.Huxley.Presentation.Entities.EntityType.CashReceiptEvent;
 		}
 

@@ -31,7 +31,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// The 'OriginalEventId' property.<br/>
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Attributes.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("OriginalEventId")]
 		public global::System.Nullable<global::System.Int32> OriginalEventId
 		{
@@ -59,7 +59,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// The 'OriginalEvent' property.<br/>
 		/// Many-to-one relationship to 'PBuildItemEvent'.
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Attributes.Mapped]
+		[Mapped]
 		public VALNEVIK.Huxley.Presentation.Entities.EF.PBuildItemEvent OriginalEvent
 		{
 			get

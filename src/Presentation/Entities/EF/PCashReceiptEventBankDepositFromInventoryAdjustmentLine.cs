@@ -30,7 +30,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// The 'OriginalEventId' property.<br/>
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Attributes.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("OriginalEventId")]
 		public global::System.Nullable<global::System.Int32> OriginalEventId
 		{
@@ -58,7 +58,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// The 'OriginalEvent' property.<br/>
 		/// Many-to-one relationship to 'PInventoryAdjustmentEvent'.
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Attributes.Mapped]
+		[Mapped]
 		public VALNEVIK.Huxley.Presentation.Entities.EF.PInventoryAdjustmentEvent OriginalEvent
 		{
 			get

@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Security.Cryptography;
-using SD.LLBLGen.Pro.ORMSupportClasses;
 using VALNEVIK.Huxley.Utilities;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.APIUtilities.Storage;
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {
 	/// <summary>
@@ -58,7 +55,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					// disagree until the next load or save.
 					this._OriginalEventId = value;
 					SendPropertyChanged("OriginalEventId");
-					this.ForceDetectChanges();
+					((IEntityServices)this).ForceDetectChanges();
 				}
 			}
 		}
@@ -95,7 +92,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 						value.CashReceiptEventBankDepositFromPurchaseLine.Add(this);
 						// The foreign key is copied from the new event's RealId so the id and the
 						// navigation stay in step.
-						_OriginalEventId = value.RealId;
+						_OriginalEventId = ((IEntityServices)value).RealId;
 					}
 					else
 					{
@@ -103,7 +100,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					}
 
 					SendPropertyChanged("OriginalEvent");
-					this.ForceDetectChanges();
+					((IEntityServices)this).ForceDetectChanges();
 				}
 			}
 		}

@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Security.Cryptography;
-using SD.LLBLGen.Pro.ORMSupportClasses;
 using VALNEVIK.Huxley.Utilities;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.APIUtilities.Storage;
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {
 	/// <summary>
@@ -53,7 +50,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					this.SendPropertyChanging();
 					this._OriginalEventId = value;
 					SendPropertyChanged("OriginalEventId");
-					this.ForceDetectChanges();
+					((IEntityServices)this).ForceDetectChanges();
 				}
 			}
 		}
@@ -89,7 +86,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 						// Both the back-collection and OriginalEventId are updated from the new
 						// event so neither side goes stale.
 						value.CashReceiptEventBankDepositFromReceiveRefundLine.Add(this);
-						_OriginalEventId = value.RealId;
+						_OriginalEventId = ((IEntityServices)value).RealId;
 					}
 					else
 					{
@@ -98,7 +95,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					}
 
 					SendPropertyChanged("OriginalEvent");
-					this.ForceDetectChanges();
+					((IEntityServices)this).ForceDetectChanges();
 				}
 			}
 		}

@@ -2,15 +2,12 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Security.Cryptography;
-using SD.LLBLGen.Pro.ORMSupportClasses;
 using VALNEVIK.Huxley.Utilities;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.APIUtilities.Storage;
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {
 	/// <summary>
@@ -52,7 +49,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					this.SendPropertyChanging();
 					this._OriginalEventId = value;
 					SendPropertyChanged("OriginalEventId");
-					this.ForceDetectChanges();
+					((IEntityServices)this).ForceDetectChanges();
 				}
 			}
 		}
@@ -82,13 +79,13 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					{
 						// The key follows the event's RealId, or becomes null when the event is
 						// cleared.
-						_OriginalEventId = value.RealId;
+						_OriginalEventId = ((IEntityServices)value).RealId;
 					}
 					else
 					{
 						_OriginalEventId = null;
 					}
-					this.ForceDetectChanges();
+					((IEntityServices)this).ForceDetectChanges();
 				}
 			}
 		}

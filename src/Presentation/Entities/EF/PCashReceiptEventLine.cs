@@ -2,15 +2,12 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Security.Cryptography;
-using SD.LLBLGen.Pro.ORMSupportClasses;
 using VALNEVIK.Huxley.Utilities;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.APIUtilities.Storage;
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {
 	/// <summary>
@@ -66,7 +63,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					this.SendPropertyChanging();
 					this._UnitCount = value;
 					SendPropertyChanged("UnitCount");
-					this.ForceDetectChanges();
+					((IEntityServices)this).ForceDetectChanges();
 				}
 			}
 		}

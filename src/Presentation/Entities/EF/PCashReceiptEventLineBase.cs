@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Security.Cryptography;
-using SD.LLBLGen.Pro.ORMSupportClasses;
 using VALNEVIK.Huxley.Utilities;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.APIUtilities.Storage;
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {
 	/// <summary>
@@ -54,7 +51,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					this.SendPropertyChanging();
 					this._ParentBusinessEventId = value;
 					SendPropertyChanged("ParentBusinessEventId");
-					this.ForceDetectChanges();
+					((IEntityServices)this).ForceDetectChanges();
 				}
 			}
 		}
@@ -90,7 +87,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 						// Joins the new event's line collection and copies its RealId, keeping the
 						// key, navigation and collection consistent.
 						value.BusinessEventLine.Add(this);
-						_ParentBusinessEventId = value.RealId;
+						_ParentBusinessEventId = ((IEntityServices)value).RealId;
 					}
 					else
 					{
@@ -99,7 +96,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					}
 
 					SendPropertyChanged("BusinessEvent");
-					this.ForceDetectChanges();
+					((IEntityServices)this).ForceDetectChanges();
 				}
 			}
 		}

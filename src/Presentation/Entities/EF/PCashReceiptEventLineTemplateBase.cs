@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Security.Cryptography;
-using SD.LLBLGen.Pro.ORMSupportClasses;
 using VALNEVIK.Huxley.Utilities;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.APIUtilities.Storage;
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {
 	/// <summary>
@@ -71,7 +68,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					this.SendPropertyChanging();
 					this._UnitCount = value;
 					SendPropertyChanged("UnitCount");
-					this.ForceDetectChanges();
+					((IEntityServices)this).ForceDetectChanges();
 				}
 			}
 		}
@@ -92,7 +89,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					this.SendPropertyChanging();
 					this._BusinessEventTemplateId = value;
 					SendPropertyChanged("BusinessEventTemplateId");
-					this.ForceDetectChanges();
+					((IEntityServices)this).ForceDetectChanges();
 				}
 			}
 		}
@@ -128,7 +125,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 						// Add raises the template's attach callback, which sets this property to
 						// the same template again; the inequality check then ends it.
 						value.BusinessEventLineTemplate.Add(this);
-						_BusinessEventTemplateId = value.RealId;
+						_BusinessEventTemplateId = ((IEntityServices)value).RealId;
 					}
 					else
 					{
@@ -136,7 +133,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					}
 
 					SendPropertyChanged("BusinessEventTemplate");
-					this.ForceDetectChanges();
+					((IEntityServices)this).ForceDetectChanges();
 				}
 			}
 		}

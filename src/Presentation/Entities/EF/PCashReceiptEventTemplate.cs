@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Security.Cryptography;
-using SD.LLBLGen.Pro.ORMSupportClasses;
 using VALNEVIK.Huxley.Utilities;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.APIUtilities.Storage;
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {
 	/// <summary>
@@ -63,7 +60,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					this.SendPropertyChanging();
 					this._AccountId = value;
 					SendPropertyChanged("AccountId");
-					this.ForceDetectChanges();
+					((IEntityServices)this).ForceDetectChanges();
 				}
 			}
 		}
@@ -84,7 +81,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					this.SendPropertyChanging();
 					this._PaymentDetailsId = value;
 					SendPropertyChanged("PaymentDetailsId");
-					this.ForceDetectChanges();
+					((IEntityServices)this).ForceDetectChanges();
 				}
 			}
 		}
@@ -120,7 +117,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 						// Registers this template with the new details and copies its RealId into
 						// PaymentDetailsId.
 						value.BusinessEventTemplate.Add(this);
-						_PaymentDetailsId = value.RealId;
+						_PaymentDetailsId = ((IEntityServices)value).RealId;
 					}
 					else
 					{
@@ -129,7 +126,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					}
 
 					SendPropertyChanged("PaymentDetails");
-					this.ForceDetectChanges();
+					((IEntityServices)this).ForceDetectChanges();
 				}
 			}
 		}
@@ -164,7 +161,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 						// The account's collection and AccountId are both set from the new
 						// account.
 						value.CashReceiptEventTemplate.Add(this);
-						_AccountId = value.RealId;
+						_AccountId = ((IEntityServices)value).RealId;
 					}
 					else
 					{
@@ -172,7 +169,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					}
 
 					SendPropertyChanged("Account");
-					this.ForceDetectChanges();
+					((IEntityServices)this).ForceDetectChanges();
 				}
 			}
 		}
@@ -193,7 +190,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 				// entity services and keeps the back-references in step.
 				_BusinessEventLineTemplate = value;
 				(value as NotifyingHashSet<PCashReceiptEventLineTemplateBase>)?.InjectEntityServices(this);
-				this.ForceDetectChanges();
+				((IEntityServices)this).ForceDetectChanges();
 			}
 		}
 
@@ -213,7 +210,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 				// to this template.
 				_CreateCashReceiptEventFromTemplateAction = value;
 				(value as NotifyingHashSet<PCreateCashReceiptEventFromTemplateAction>)?.InjectEntityServices(this);
-				this.ForceDetectChanges();
+				((IEntityServices)this).ForceDetectChanges();
 			}
 		}
 

@@ -12,12 +12,7 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Utilities;
-using VALNEVIK.Huxley.Utilities.Collections;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Context.EntityFramework;
-using VALNEVIK.Huxley.Utilities.Context.EntityFramework.DbContext;
-using VALNEVIK.Huxley.Utilities.Context.EntityFramework.ObjectContext;
-using VALNEVIK.Huxley.Utilities.Context.Relationships;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {

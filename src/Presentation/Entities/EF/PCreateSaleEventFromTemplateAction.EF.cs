@@ -7,7 +7,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {

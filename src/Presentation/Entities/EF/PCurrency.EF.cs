@@ -9,7 +9,6 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {

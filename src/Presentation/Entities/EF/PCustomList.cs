@@ -1,6 +1,5 @@
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {
-    using VALNEVIK.Huxley.Utilities.Collections;
     using VALNEVIK.Huxley.Utilities.Context;
     using System;
     using System.Collections.Generic;

@@ -7,8 +7,6 @@ using System.Collections.Generic;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
-using VALNEVIK.Huxley.Utilities.Extensions;
 using System.Runtime.CompilerServices;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF

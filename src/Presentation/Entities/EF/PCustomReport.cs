@@ -6,13 +6,10 @@ using System.Collections.Generic;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
-using VALNEVIK.Huxley.Utilities.Extensions;
 using System.Runtime.CompilerServices;
 using System.Data.SqlTypes;
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Utilities;
-using VALNEVIK.Huxley.Utilities.Extensions.Conversion;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {

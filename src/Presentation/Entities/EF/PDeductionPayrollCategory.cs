@@ -6,7 +6,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 	using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
     using VALNEVIK.Huxley.Utilities.Context;
-	using VALNEVIK.Huxley.Utilities.Collections;
     using VALNEVIK.Huxley.API;
     using Microsoft.EntityFrameworkCore.Infrastructure;
 
@@ -81,7 +80,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 						// result is thrown away. With more than 6 decimals the conversion
 						// truncates without failing, so only values with too many integer digits
 						// throw, and a failure leaves the old value and raises no events.
-						System.Data.SqlTypes.SqlDecimal test = (new System.Data.SqlTypes.SqlDecimal(value)).ConvertToPrecScale(19, 6);
+						System.Data.SqlTypes.SqlDecimal test = System.Data.SqlTypes.SqlDecimal.ConvertToPrecScale(new System.Data.SqlTypes.SqlDecimal(value), 19, 6);
 					}
 					catch (Exception ex)
 					{
@@ -110,7 +109,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 				{
 					try
 					{
-						System.Data.SqlTypes.SqlDecimal test = (new System.Data.SqlTypes.SqlDecimal(value)).ConvertToPrecScale(19, 6);
+						System.Data.SqlTypes.SqlDecimal test = System.Data.SqlTypes.SqlDecimal.ConvertToPrecScale(new System.Data.SqlTypes.SqlDecimal(value), 19, 6);
 					}
 					catch (Exception ex)
 					{
@@ -173,7 +172,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 				{
 					try
 					{
-						System.Data.SqlTypes.SqlDecimal test = (new System.Data.SqlTypes.SqlDecimal(value)).ConvertToPrecScale(19, 6);
+						System.Data.SqlTypes.SqlDecimal test = System.Data.SqlTypes.SqlDecimal.ConvertToPrecScale(new System.Data.SqlTypes.SqlDecimal(value), 19, 6);
 					}
 					catch (Exception ex)
 					{
@@ -200,7 +199,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 				{
 					try
 					{
-						System.Data.SqlTypes.SqlDecimal test = (new System.Data.SqlTypes.SqlDecimal(value)).ConvertToPrecScale(19, 6);
+						System.Data.SqlTypes.SqlDecimal test = System.Data.SqlTypes.SqlDecimal.ConvertToPrecScale(new System.Data.SqlTypes.SqlDecimal(value), 19, 6);
 					}
 					catch (Exception ex)
 					{

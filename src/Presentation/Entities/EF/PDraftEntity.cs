@@ -1,9 +1,6 @@
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Utilities;
-using VALNEVIK.Huxley.Utilities.Attributes;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Extensions;
-using VALNEVIK.Huxley.Utilities.Collections;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

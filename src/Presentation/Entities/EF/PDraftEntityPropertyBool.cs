@@ -3,7 +3,6 @@ using System.Data.SqlTypes;
 
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.InterfaceUtilities;
 
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using System.ComponentModel.DataAnnotations.Schema;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF

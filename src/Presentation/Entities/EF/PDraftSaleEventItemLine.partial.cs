@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
@@ -47,7 +46,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 						{
 							// Any conversion failure is rethrown as a data exception with the SQL
 							// overflow code, keeping the original as the inner exception.
-							throw new API.HuxleyDataException(API.ExceptionCodes.SqlTypeOverflowError, ex);
+							throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.SqlTypeOverflowError, ex);
 						}
 					}
 					SendPropertyChanging();
@@ -111,7 +110,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 						}
 						catch (Exception ex)
 						{
-							throw new API.HuxleyDataException(API.ExceptionCodes.SqlTypeOverflowError, ex);
+							throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.SqlTypeOverflowError, ex);
 						}
 					}
 					SendPropertyChanging();
@@ -148,7 +147,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 						}
 						catch (Exception ex)
 						{
-							throw new API.HuxleyDataException(API.ExceptionCodes.SqlTypeOverflowError, ex);
+							throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.SqlTypeOverflowError, ex);
 						}
 					}
 					SendPropertyChanging();
@@ -186,7 +185,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 						}
 						catch (Exception ex)
 						{
-							throw new API.HuxleyDataException(API.ExceptionCodes.SqlTypeOverflowError, ex);
+							throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.SqlTypeOverflowError, ex);
 						}
 					}
 					SendPropertyChanging();
@@ -273,7 +272,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 						}
 						catch (Exception ex)
 						{
-							throw new API.HuxleyDataException(API.ExceptionCodes.SqlTypeOverflowError, ex);
+							throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.SqlTypeOverflowError, ex);
 						}
 					}
 					SendPropertyChanging();
@@ -311,7 +310,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 						}
 						catch (Exception ex)
 						{
-							throw new API.HuxleyDataException(API.ExceptionCodes.SqlTypeOverflowError, ex);
+							throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.SqlTypeOverflowError, ex);
 						}
 					}
 					SendPropertyChanging();

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
@@ -44,7 +43,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 						}
 						catch (Exception ex)
 						{
-							throw new API.HuxleyDataException(API.ExceptionCodes.SqlTypeOverflowError, ex);
+							throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.SqlTypeOverflowError, ex);
 						}
 					}
 					SendPropertyChanging();
@@ -108,7 +107,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 						}
 						catch (Exception ex)
 						{
-							throw new API.HuxleyDataException(API.ExceptionCodes.SqlTypeOverflowError, ex);
+							throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.SqlTypeOverflowError, ex);
 						}
 					}
 					SendPropertyChanging();
@@ -145,7 +144,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 						}
 						catch (Exception ex)
 						{
-							throw new API.HuxleyDataException(API.ExceptionCodes.SqlTypeOverflowError, ex);
+							throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.SqlTypeOverflowError, ex);
 						}
 					}
 					SendPropertyChanging();
@@ -182,7 +181,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 						}
 						catch (Exception ex)
 						{
-							throw new API.HuxleyDataException(API.ExceptionCodes.SqlTypeOverflowError, ex);
+							throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.SqlTypeOverflowError, ex);
 						}
 					}
 					SendPropertyChanging();
@@ -220,7 +219,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 						}
 						catch (Exception ex)
 						{
-							throw new API.HuxleyDataException(API.ExceptionCodes.SqlTypeOverflowError, ex);
+							throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.SqlTypeOverflowError, ex);
 						}
 					}
 					SendPropertyChanging();
@@ -258,7 +257,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 						}
 						catch (Exception ex)
 						{
-							throw new API.HuxleyDataException(API.ExceptionCodes.SqlTypeOverflowError, ex);
+							throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.SqlTypeOverflowError, ex);
 						}
 					}
 					SendPropertyChanging();

@@ -79,13 +79,13 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
             _TimeSheetEntryTransaction = default(VALNEVIK.Huxley.Presentation.Entities.EF.PTimeSheetEntryTransaction);
             // Each collection is created with this entity and its attach and detach callbacks. An
             // item joining or leaving the set can then repoint its back reference to this event.
-            this._EmployeePaymentEventLine = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PEmployeePaymentEventLineBase>(this, attach_EmployeePaymentEventLine, detach_EmployeePaymentEventLine);
-            this._ElectronicRecord = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PCashPaymentEventElectronicPaymentFromEmployeePaymentLine>(this, attach_ElectronicRecord, detach_ElectronicRecord);
-            this._EmployeePaymentEventAllocation = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PEmployeePaymentEventAllocation>(this, attach_EmployeePaymentEventAllocation, detach_EmployeePaymentEventAllocation);
-            this._EmployeePaymentEventTimeAllocation = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PEmployeePaymentEventTimeAllocation>(this, attach_EmployeePaymentEventTimeAllocation, detach_EmployeePaymentEventTimeAllocation);
-            this._PaySuperannuationEventLine = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PPaySuperannuationEventLine>(this, attach_PaySuperannuationEventLine, detach_PaySuperannuationEventLine);
-            this._PayLiabilityDetails = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PPayLiabilityDetails>(this, attach_PayLiabilityDetails, detach_PayLiabilityDetails);
-            this._EmployeePayEvent = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PEmployeePayEvent>(this, attach_EmployeePayEvent, detach_EmployeePayEvent);
+            this._EmployeePaymentEventLine = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PEmployeePaymentEventLineBase>(this, attach_EmployeePaymentEventLine, detach_EmployeePaymentEventLine);
+            this._ElectronicRecord = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PCashPaymentEventElectronicPaymentFromEmployeePaymentLine>(this, attach_ElectronicRecord, detach_ElectronicRecord);
+            this._EmployeePaymentEventAllocation = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PEmployeePaymentEventAllocation>(this, attach_EmployeePaymentEventAllocation, detach_EmployeePaymentEventAllocation);
+            this._EmployeePaymentEventTimeAllocation = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PEmployeePaymentEventTimeAllocation>(this, attach_EmployeePaymentEventTimeAllocation, detach_EmployeePaymentEventTimeAllocation);
+            this._PaySuperannuationEventLine = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PPaySuperannuationEventLine>(this, attach_PaySuperannuationEventLine, detach_PaySuperannuationEventLine);
+            this._PayLiabilityDetails = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PPayLiabilityDetails>(this, attach_PayLiabilityDetails, detach_PayLiabilityDetails);
+            this._EmployeePayEvent = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PEmployeePayEvent>(this, attach_EmployeePayEvent, detach_EmployeePayEvent);
             // The type code must match PEmployeePaymentEvent_TypeId. Both are 17, and changing one
             // without the other breaks that match.
             _Type = 17;
@@ -630,7 +630,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 // InjectEntityServices. Any other ICollection is stored as it is, and
                 // attach_EmployeePaymentEventLine is not wired to it.
                 _EmployeePaymentEventLine = value;
-                (value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PEmployeePaymentEventLineBase>)?.InjectEntityServices(this);
+                (value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PEmployeePaymentEventLineBase>)?.InjectEntityServices(this);
                 ((VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
             }
         }
@@ -652,7 +652,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 // InjectEntityServices; another collection type is stored without the attach and
                 // detach callbacks from the constructor.
                 _ElectronicRecord = value;
-                (value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PCashPaymentEventElectronicPaymentFromEmployeePaymentLine>)?.InjectEntityServices(this);
+                (value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PCashPaymentEventElectronicPaymentFromEmployeePaymentLine>)?.InjectEntityServices(this);
                 ((VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
             }
         }
@@ -674,7 +674,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 // InjectEntityServices; another collection type is stored without the attach and
                 // detach callbacks.
                 _EmployeePaymentEventAllocation = value;
-                (value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PEmployeePaymentEventAllocation>)?.InjectEntityServices(this);
+                (value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PEmployeePaymentEventAllocation>)?.InjectEntityServices(this);
                 ((VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
             }
         }
@@ -696,7 +696,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 // InjectEntityServices; another collection type is stored without the attach and
                 // detach callbacks.
                 _EmployeePaymentEventTimeAllocation = value;
-                (value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PEmployeePaymentEventTimeAllocation>)?.InjectEntityServices(this);
+                (value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PEmployeePaymentEventTimeAllocation>)?.InjectEntityServices(this);
                 ((VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
             }
         }
@@ -718,7 +718,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 // InjectEntityServices; another collection type is stored without the attach and
                 // detach callbacks.
                 _PaySuperannuationEventLine = value;
-                (value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PPaySuperannuationEventLine>)?.InjectEntityServices(this);
+                (value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PPaySuperannuationEventLine>)?.InjectEntityServices(this);
                 ((VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
             }
         }
@@ -740,7 +740,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 // InjectEntityServices; another collection type is stored without the attach and
                 // detach callbacks.
                 _PayLiabilityDetails = value;
-                (value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PPayLiabilityDetails>)?.InjectEntityServices(this);
+                (value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PPayLiabilityDetails>)?.InjectEntityServices(this);
                 ((VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
             }
         }
@@ -762,7 +762,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 // InjectEntityServices; another collection type is stored without the attach and
                 // detach callbacks.
                 _EmployeePayEvent = value;
-                (value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PEmployeePayEvent>)?.InjectEntityServices(this);
+                (value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PEmployeePayEvent>)?.InjectEntityServices(this);
                 ((VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
             }
         }

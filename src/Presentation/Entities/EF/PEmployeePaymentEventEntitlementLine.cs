@@ -3,13 +3,9 @@ using System.Data;
 using System.Data.SqlTypes;
 using System.Drawing.Imaging;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
-using VALNEVIK.Huxley.Utilities.Enums;
-using EntityState = VALNEVIK.Huxley.Utilities.Context.EntityState;
 using System.ComponentModel.DataAnnotations.Schema;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
-using VALNEVIK.Huxley.IAPI.DAL;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF {
 	#region PEmployeePaymentEventEntitlementLine

@@ -8,10 +8,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using Microsoft.EntityFrameworkCore;
     using Microsoft.EntityFrameworkCore.Infrastructure;
     using VALNEVIK.Huxley.API;
-    using VALNEVIK.Huxley.Utilities.EntityCollectionTransferObject.Base;
-    using VALNEVIK.Huxley.Utilities.CollectionDependencyResolver.Interfaces;
     using VALNEVIK.Huxley.Utilities.Context;
-    using VALNEVIK.Huxley.Utilities.Collections;
     #endregion
 
     /// <summary>

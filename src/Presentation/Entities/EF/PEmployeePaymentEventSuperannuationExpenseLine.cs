@@ -34,7 +34,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			_Type = 9;
 			// The attach and detach callbacks keep each detail's EmployeePaymentEventLine pointing
 			// back at this line as items are added or removed.
-			_PayLiabilityDetails = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<VALNEVIK.Huxley.Presentation.Entities.EF.PPayLiabilityDetails>(this, attach_PayLiabilityDetails, detach_PayLiabilityDetails);
+			_PayLiabilityDetails = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<VALNEVIK.Huxley.Presentation.Entities.EF.PPayLiabilityDetails>(this, attach_PayLiabilityDetails, detach_PayLiabilityDetails);
 		}
 
 		/// <summary>
@@ -257,7 +257,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 				// A collection that is not a NotifyingHashSet is stored as is, with no entity
 				// services and no attach or detach callbacks.
 				_PayLiabilityDetails = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<VALNEVIK.Huxley.Presentation.Entities.EF.PPayLiabilityDetails>)?.InjectEntityServices(this);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<VALNEVIK.Huxley.Presentation.Entities.EF.PPayLiabilityDetails>)?.InjectEntityServices(this);
 				((VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
 			}
 		}

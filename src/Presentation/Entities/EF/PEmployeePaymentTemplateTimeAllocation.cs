@@ -1,5 +1,4 @@
 using VALNEVIK.Huxley.Utilities.Context;
-using Huxley.DataAccessLayer;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using VALNEVIK.Huxley.API;
 using System;
@@ -7,7 +6,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using VALNEVIK.Huxley.Utilities.XMLSerialisation;
 #pragma warning disable 1591
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF

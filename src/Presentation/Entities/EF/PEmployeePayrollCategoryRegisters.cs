@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using VALNEVIK.Huxley.Domain;
-using VALNEVIK.Huxley.Domain.Utilities;
-using VALNEVIK.Huxley.Utilities.Collections;
 using VALNEVIK.Huxley.Utilities.Context;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 

@@ -5,8 +5,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using System.Collections.Generic;
     using System.Data.SqlTypes;
     using VALNEVIK.Huxley.API;
-    using VALNEVIK.Huxley.Utilities.Collections;
     using VALNEVIK.Huxley.Utilities.Context;
+    using Microsoft.EntityFrameworkCore.Infrastructure;
     
     using Timestamp = System.ComponentModel.DataAnnotations.TimestampAttribute;
     using Column = System.ComponentModel.DataAnnotations.Schema.ColumnAttribute;

@@ -5,7 +5,6 @@ using System.Xml.Serialization;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {

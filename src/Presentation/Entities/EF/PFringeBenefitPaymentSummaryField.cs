@@ -21,7 +21,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
         {
             // The set calls attach or detach on add and remove so each child's parent link follows
             // membership.
-            this._FringeBenefitEmployeePaymentSummaryField = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PFringeBenefitEmployeePaymentSummaryField>(this, new Action<PFringeBenefitEmployeePaymentSummaryField>(this.attach_FringeBenefitEmployeePaymentSummaryField), new Action<PFringeBenefitEmployeePaymentSummaryField>(this.detach_FringeBenefitEmployeePaymentSummaryField));
+            this._FringeBenefitEmployeePaymentSummaryField = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PFringeBenefitEmployeePaymentSummaryField>(this, new Action<PFringeBenefitEmployeePaymentSummaryField>(this.attach_FringeBenefitEmployeePaymentSummaryField), new Action<PFringeBenefitEmployeePaymentSummaryField>(this.detach_FringeBenefitEmployeePaymentSummaryField));
             // Discriminator 4, matching the static TypeId.
             this._Type = 4;
         }
@@ -45,7 +45,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 // A replacement that is not a NotifyingHashSet gets no services and no attach or
                 // detach callbacks.
                 this._FringeBenefitEmployeePaymentSummaryField = value;
-                (value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PFringeBenefitEmployeePaymentSummaryField>)?.InjectEntityServices(this);
+                (value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PFringeBenefitEmployeePaymentSummaryField>)?.InjectEntityServices(this);
                 ((IEntityServices)this).ForceDetectChanges();
             }
         }

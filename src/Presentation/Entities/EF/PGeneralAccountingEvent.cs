@@ -23,8 +23,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
         {
             // Both sets run attach or detach on add and remove so each line's back reference
             // follows membership.
-            this._BusinessEventLine = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PGeneralAccountingEventLine>(this, new Action<PGeneralAccountingEventLine>(this.attach_BusinessEventLine), new Action<PGeneralAccountingEventLine>(this.detach_BusinessEventLine));
-            this._CashReceiptEventBankDepositFromGeneralAccountingLine = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PCashReceiptEventBankDepositFromGeneralAccountingLine>(this, new Action<PCashReceiptEventBankDepositFromGeneralAccountingLine>(this.attach_CashReceiptEventBankDepositFromGeneralAccountingLine), new Action<PCashReceiptEventBankDepositFromGeneralAccountingLine>(this.detach_CashReceiptEventBankDepositFromGeneralAccountingLine));
+            this._BusinessEventLine = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PGeneralAccountingEventLine>(this, new Action<PGeneralAccountingEventLine>(this.attach_BusinessEventLine), new Action<PGeneralAccountingEventLine>(this.detach_BusinessEventLine));
+            this._CashReceiptEventBankDepositFromGeneralAccountingLine = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PCashReceiptEventBankDepositFromGeneralAccountingLine>(this, new Action<PCashReceiptEventBankDepositFromGeneralAccountingLine>(this.attach_CashReceiptEventBankDepositFromGeneralAccountingLine), new Action<PCashReceiptEventBankDepositFromGeneralAccountingLine>(this.detach_CashReceiptEventBankDepositFromGeneralAccountingLine));
             this._Type = 2;
         }
         public PGeneralAccountingEvent(ILazyLoader lazyLoader, ILoadInvoker loadInvoker)
@@ -66,7 +66,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 // A collection that is not a NotifyingHashSet keeps no back references in step
                 // when items are added.
                 this._BusinessEventLine = value;
-                (value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PGeneralAccountingEventLine>)?.InjectEntityServices(this);
+                (value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PGeneralAccountingEventLine>)?.InjectEntityServices(this);
                 ((IEntityServices)this).ForceDetectChanges();
             }
         }
@@ -82,7 +82,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
             set
             {
                 this._CashReceiptEventBankDepositFromGeneralAccountingLine = value;
-                (value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PCashReceiptEventBankDepositFromGeneralAccountingLine>)?.InjectEntityServices(this);
+                (value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PCashReceiptEventBankDepositFromGeneralAccountingLine>)?.InjectEntityServices(this);
                 ((IEntityServices)this).ForceDetectChanges();
             }
         }

@@ -6,7 +6,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.Linq;
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Presentation;
-using VALNEVIK.Huxley.Utilities.Collections;
 using VALNEVIK.Huxley.Utilities.Context;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using System.Data.SqlTypes;

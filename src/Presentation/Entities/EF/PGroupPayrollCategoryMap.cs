@@ -9,7 +9,6 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 using System.Data.SqlTypes;
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Presentation;
-using VALNEVIK.Huxley.Utilities.Collections;
 using VALNEVIK.Huxley.Utilities;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF

@@ -3,9 +3,8 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel;
 using Microsoft.EntityFrameworkCore.Infrastructure;
-using VALNEVIK.ARLive.CommonLedger.Utility;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Encrypt;
+using VALNEVIK.Huxley.API;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {

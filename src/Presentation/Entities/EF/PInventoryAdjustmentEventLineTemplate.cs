@@ -2,7 +2,6 @@ using System;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Utilities.Context;
-using SD.LLBLGen.Pro.ORMSupportClasses;
 using System.ComponentModel.DataAnnotations.Schema;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF

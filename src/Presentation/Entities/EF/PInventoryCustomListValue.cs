@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using VALNEVIK.Huxley.Utilities.Context;
-using SD.LLBLGen.Pro.ORMSupportClasses;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.ComponentModel.DataAnnotations;
 

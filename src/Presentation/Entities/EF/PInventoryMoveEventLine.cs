@@ -1,7 +1,6 @@
 using System;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using VALNEVIK.Huxley.Utilities.Context;
-using SD.LLBLGen.Pro.ORMSupportClasses;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF {
 	/// <summary>

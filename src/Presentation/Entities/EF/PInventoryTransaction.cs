@@ -7,8 +7,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using System.ComponentModel.DataAnnotations.Schema;
     using System.Data.SqlTypes;
     using VALNEVIK.Huxley.API;
-    using VALNEVIK.Huxley.API.Presentation.Entities;
-    using VALNEVIK.Huxley.Utilities.Collections;
     using VALNEVIK.Huxley.Utilities.Context;
     using LazyLoader = Microsoft.EntityFrameworkCore.Infrastructure.ILazyLoader;
 

@@ -55,7 +55,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 
 		
 		#region Identity Property
-		[global::VALNEVIK.Huxley.Utilities.Context.MappedAttribute]
+		[MappedAttribute]
 		[global::System.ComponentModel.DataAnnotations.Key]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("RecordID")]
 		public int RecordID {
@@ -74,7 +74,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		}
 		#endregion
 		
-		[global::VALNEVIK.Huxley.Utilities.Context.MappedAttribute]
+		[MappedAttribute]
 		[global::System.ComponentModel.DataAnnotations.Timestamp]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("ChangeCtr")]
 		public byte[] ChangeCtr
@@ -94,7 +94,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Context.MappedAttribute]
+		[MappedAttribute]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("BusinessEventId")]
 		public int BusinessEventId
 		{ 
@@ -111,7 +111,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Context.MappedAttribute]
+		[MappedAttribute]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("InstallmentNumber")]
 		public int InstallmentNumber
 		{ 
@@ -128,7 +128,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Context.MappedAttribute]
+		[MappedAttribute]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("PaymentType")]
 		public int PaymentType
 		{ 
@@ -145,7 +145,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Context.MappedAttribute]
+		[MappedAttribute]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("ReceivableAmount")]
 		public decimal ReceivableAmount
 		{ 
@@ -168,7 +168,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Context.MappedAttribute]
+		[MappedAttribute]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("ReceivedAmount")]
 		public decimal ReceivedAmount
 		{ 
@@ -190,7 +190,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Context.MappedAttribute]
+		[MappedAttribute]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("DueDate", TypeName="datetime")]
 		public global::System.Nullable<global::System.DateTime> DueDate
 		{ 
@@ -216,7 +216,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Context.MappedAttribute]
+		[MappedAttribute]
 		[global::System.ComponentModel.DataAnnotations.StringLength(255)]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("Description")]
 		public string Description
@@ -234,7 +234,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Context.MappedAttribute]
+		[MappedAttribute]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("DueType")]
 		public int DueType
 		{ 
@@ -251,7 +251,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Context.MappedAttribute]
+		[MappedAttribute]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("Status")]
 		public int Status
 		{ 
@@ -273,7 +273,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 
 		#region Navigation Properties
 		
-		[global::VALNEVIK.Huxley.Utilities.Context.MappedAttribute]
+		[MappedAttribute]
 		
 		public PSaleEvent SaleEvent
 		{

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using Huxley.Extends.UniQueryBuilder.Attributes;
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Presentation;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Converter;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 
 // ReSharper disable InconsistentNaming

@@ -61,7 +61,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// </summary>
 		[global::System.ComponentModel.DataAnnotations.Key]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("RecordID")]
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		public int RecordID
 		{
 			get { return _RecordID; }
@@ -83,7 +83,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// Represents the ChangeCtr property
 		/// </summary>
 		[global::System.ComponentModel.DataAnnotations.Timestamp]
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("ChangeCtr")]
 		public byte[] ChangeCtr
 		{
@@ -104,7 +104,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// Represents the JobId property
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("JobId")]
 		public int JobId
 		{
@@ -124,7 +124,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// Represents the AccountId property
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("AccountId")]
 		public int AccountId
 		{
@@ -144,7 +144,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// Represents the OpeningBalance property
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("OpeningBalance")]
 		public decimal OpeningBalance
 		{
@@ -180,7 +180,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// Represents the CurrentBalance property
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("CurrentBalance")]
 		public decimal CurrentBalance
 		{
@@ -210,7 +210,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// Represents the navigator which is mapped onto the association 'JobBalance.Account - Account.JobBalance (m:1)'
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		public PAccount Account
 		{
 			get 
@@ -267,7 +267,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// Represents the navigator which is mapped onto the association 'JobBalance.Job - Job.JobBalance (m:1)'
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		public PJob Job
 		{
 			get 

@@ -56,7 +56,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// </summary>
 		[global::System.ComponentModel.DataAnnotations.Key]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("RecordID")]
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		public int RecordID
 		{
 			get { return _RecordID; }
@@ -77,7 +77,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// Represents the ChangeCtr property
 		/// </summary>
 		[global::System.ComponentModel.DataAnnotations.Timestamp]
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("ChangeCtr")]
 		public byte[] ChangeCtr
 		{
@@ -97,7 +97,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// Represents the JobId property
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("JobId")]
 		public int JobId
 		{
@@ -117,7 +117,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// Represents the AccountId property
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("AccountId")]
 		public int AccountId
 		{
@@ -137,7 +137,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// Represents the Budget property
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("Budget")]
 		public decimal Budget
 		{
@@ -169,7 +169,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// Represents the navigator which is mapped onto the association 'JobBudget.Account - Account.JobBudget (m:1)'
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		public PAccount Account
 		{
 			get 
@@ -223,7 +223,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// Represents the navigator which is mapped onto the association 'JobBudget.Job - Job.JobBudget (m:1)'
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		public PJob Job
 		{
 			get 

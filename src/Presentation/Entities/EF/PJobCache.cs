@@ -61,7 +61,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// </summary>
 		[global::System.ComponentModel.DataAnnotations.Key]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("RecordID")]
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		public int RecordID
 		{
 			get { return _RecordID; }
@@ -82,7 +82,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// Represents the ChangeCtr property
 		/// </summary>
 		[global::System.ComponentModel.DataAnnotations.Timestamp]
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("ChangeCtr")]
 		public byte[] ChangeCtr
 		{
@@ -102,7 +102,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// Represents the JobId property
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("JobId")]
 		public int JobId
 		{
@@ -122,7 +122,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// Represents the Income property
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("Income")]
 		public decimal Income
 		{
@@ -154,7 +154,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// Represents the Expense property
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("Expense")]
 		public decimal Expense
 		{
@@ -182,7 +182,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// Represents the Cost property
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("Cost")]
 		public decimal Cost
 		{
@@ -210,7 +210,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// Represents the Income13Period property
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("Income13Period")]
 		public decimal Income13Period
 		{
@@ -239,7 +239,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// Represents the Expense13Period property
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("Expense13Period")]
 		public decimal Expense13Period
 		{
@@ -267,7 +267,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// Represents the Cost13Period property
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("Cost13Period")]
 		public decimal Cost13Period
 		{
@@ -295,7 +295,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// Represents the navigator which is mapped onto the association 'JobCache.Job - Job.JobCache (m:1)'
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Presentation.Context.Mapped]
+		[Mapped]
 		public PJob Job
 		{
 			get 

@@ -12,7 +12,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF{
     using VALNEVIK.Huxley.Utilities.Context;
     using System.Security.Claims;
     using Microsoft.EntityFrameworkCore.Metadata;
-    using VALNEVIK.Huxley.Utilities.Collections;
 
 
     /// <summary>
@@ -243,7 +242,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF{
                     }
                     catch (Exception ex)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HUSVSE10012_DetectModelChangeException, ex);
+                        throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.HUSVSE10012_DetectModelChangeException, ex);
                     }            
                     SendPropertyChanging();
                     _Income = value;
@@ -271,7 +270,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF{
                     }
                     catch (Exception ex)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HUSVSE10012_DetectModelChangeException, ex);
+                        throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.HUSVSE10012_DetectModelChangeException, ex);
                     }            
                     SendPropertyChanging();
                     _Cost = value;
@@ -299,7 +298,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF{
                     }
                     catch (Exception ex)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HUSVSE10012_DetectModelChangeException, ex);
+                        throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.HUSVSE10012_DetectModelChangeException, ex);
                     }            
                     SendPropertyChanging();
                     _Expense = value;
@@ -327,7 +326,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF{
                     }
                     catch (Exception ex)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HUSVSE10012_DetectModelChangeException, ex);
+                        throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.HUSVSE10012_DetectModelChangeException, ex);
                     }            
                     SendPropertyChanging();
                     _Income13Period = value;
@@ -355,7 +354,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF{
                     }
                     catch (Exception ex)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HUSVSE10012_DetectModelChangeException, ex);
+                        throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.HUSVSE10012_DetectModelChangeException, ex);
                     }            
                     SendPropertyChanging();
                     _Cost13Period = value;
@@ -383,7 +382,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF{
                     }
                     catch (Exception ex)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HUSVSE10012_DetectModelChangeException, ex);
+                        throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.HUSVSE10012_DetectModelChangeException, ex);
                     }            
                     SendPropertyChanging();
                     _Expense13Period = value;
@@ -433,7 +432,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF{
                     // leaves no half-raised change behind.
                     if (value < (DateTime)System.Data.SqlTypes.SqlDateTime.MinValue || value > (DateTime)System.Data.SqlTypes.SqlDateTime.MaxValue)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HUSVSE10012_DetectModelChangeException, "Invalid Date", value);
+                        throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.HUSVSE10012_DetectModelChangeException, "Invalid Date", value);
                     }
                     SendPropertyChanging();
                     _LastModified = value;

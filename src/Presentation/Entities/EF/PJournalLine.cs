@@ -12,7 +12,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF{
     using VALNEVIK.Huxley.Utilities.Context;
     using System.Security.Claims;
     using Microsoft.EntityFrameworkCore.Metadata;
-    using VALNEVIK.Huxley.Utilities.Collections;
 
 
     /// <summary>
@@ -213,7 +212,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF{
                     }
                     catch (Exception ex)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HUSVSE10012_DetectModelChangeException, ex);
+                        throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.HUSVSE10012_DetectModelChangeException, ex);
                     }            
                     SendPropertyChanging();
                     _Amount = value;
@@ -241,7 +240,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF{
                     }
                     catch (Exception ex)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HUSVSE10012_DetectModelChangeException, ex);
+                        throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.HUSVSE10012_DetectModelChangeException, ex);
                     }            
                     SendPropertyChanging();
                     _AmountForeign = value;
@@ -327,7 +326,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF{
                     // datetime, which means dates before 1753 are rejected.
                     if (value != null && (value.Value < (DateTime)System.Data.SqlTypes.SqlDateTime.MinValue || value.Value > (DateTime)System.Data.SqlTypes.SqlDateTime.MaxValue))
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HUSVSE10012_DetectModelChangeException, "Invalid Date", value);
+                        throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.HUSVSE10012_DetectModelChangeException, "Invalid Date", value);
                     }
                     SendPropertyChanging();
                     _ReconciledDate = value;
@@ -359,7 +358,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF{
                         }
                         catch (Exception ex)
                         {
-                            throw new API.HuxleyDataException(API.ExceptionCodes.HUSVSE10012_DetectModelChangeException, ex);
+                            throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.HUSVSE10012_DetectModelChangeException, ex);
                         }            
                     }
                     SendPropertyChanging();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Microsoft.EntityFrameworkCore.Infrastructure;
-using VALNEVIK.Huxley.Utilities.Collections;
 using VALNEVIK.Huxley.Utilities.Context;
 using ILoadInvoker = VALNEVIK.Huxley.Utilities.Context.ILoadInvoker;
 
@@ -69,7 +68,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 
 		#region Persistent Properties
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Key]
 		[System.ComponentModel.DataAnnotations.Schema.Column("RecordID")]
 		public int RecordID
@@ -87,7 +86,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Timestamp]
 		[System.ComponentModel.DataAnnotations.Schema.Column("ChangeCtr")]
 		public byte[] ChangeCtr
@@ -105,7 +104,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.StringLength(255)]
 		[System.ComponentModel.DataAnnotations.Schema.Column("TransactionIdentifier")]
 		public String TransactionIdentifier
@@ -123,7 +122,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.StringLength(255)]
 		[System.ComponentModel.DataAnnotations.Schema.Column("Memo")]
 		public String Memo
@@ -141,7 +140,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Schema.Column("TransactionDate", TypeName = "datetime")]
 		public DateTime TransactionDate
 		{
@@ -154,7 +153,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					// range leaves the entity and its listeners untouched.
 					if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
 					{
-						throw new VALNEVIK.Huxley.API.HuxleyDataException(API.ExceptionCodes.InvalidDate, "Invalid Date", new object[]{value});
+						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.InvalidDate, "Invalid Date", new object[]{value});
 					}
 					SendPropertyChanging();
 					_TransactionDate = value;
@@ -164,7 +163,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Schema.Column("CategoryId")]
 		public Int32? CategoryId
 		{
@@ -181,7 +180,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Schema.Column("Type")]
 		public int Type
 		{
@@ -192,7 +191,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 				// so materialization with a matching value still succeeds. Any other value throws.
 				if (_Type != value)
 				{
-					throw new VALNEVIK.Huxley.API.HuxleyDataException(API.ExceptionCodes.InvalidTypeForEntity, "Invalid Discriminator Value", new object[]{value});
+					throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.InvalidTypeForEntity, "Invalid Discriminator Value", new object[]{value});
 				}
 			}
 		}
@@ -204,7 +203,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 
 		private ICollection<PInventoryTransaction> _InventoryTransaction;
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		public ICollection<PInventoryTransaction> InventoryTransaction
 		{
 			get
@@ -240,7 +239,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 
 		private ICollection<PNonFinancialInventoryEventLine> _NonFinancialInventoryEventLine;
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		public ICollection<PNonFinancialInventoryEventLine> NonFinancialInventoryEventLine
 		{
 			get
@@ -274,7 +273,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// Setting this keeps three things in step: the category's NonFinancialInventoryEvent
 		/// collection, CategoryId, and change tracking.
 		/// </summary>
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		public PCategory Category
 		{
 			get

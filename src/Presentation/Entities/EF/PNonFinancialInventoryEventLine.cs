@@ -73,7 +73,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 
 		#region Persistent Properties
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Key]
 		[System.ComponentModel.DataAnnotations.Schema.Column("RecordID")]
 		public int RecordID
@@ -91,7 +91,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Timestamp]
 		[System.ComponentModel.DataAnnotations.Schema.Column("ChangeCtr")]
 		public byte[] ChangeCtr
@@ -109,7 +109,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Schema.Column("NonFinancialInventoryEventId")]
 		public int NonFinancialInventoryEventId
 		{
@@ -126,7 +126,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Schema.Column("ItemId")]
 		public int ItemId
 		{
@@ -143,7 +143,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Schema.Column("LocationId")]
 		public Int32? LocationId
 		{
@@ -160,7 +160,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Schema.Column("JobId")]
 		public Int32? JobId
 		{
@@ -177,7 +177,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.StringLength(255)]
 		[System.ComponentModel.DataAnnotations.Schema.Column("Memo")]
 		public String Memo
@@ -195,7 +195,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Schema.Column("UnitCount")]
 		public Decimal? UnitCount
 		{
@@ -219,7 +219,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 						{
 							// The conversion error is wrapped, so callers see a
 							// HuxleyDataException and not a SQL type exception.
-							throw new VALNEVIK.Huxley.API.HuxleyDataException(API.ExceptionCodes.InvalidDate, ex);
+							throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.InvalidDate, ex);
 						}
 					}
 					SendPropertyChanging();
@@ -230,7 +230,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Schema.Column("Type")]
 		public int Type
 		{
@@ -240,7 +240,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 				// Type cannot change after construction. Assigning the current value is accepted.
 				if (_Type != value)
 				{
-					throw new VALNEVIK.Huxley.API.HuxleyDataException(API.ExceptionCodes.InvalidTypeForEntity, "Invalid Discriminator Value", new object[]{value});
+					throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.InvalidTypeForEntity, "Invalid Discriminator Value", new object[]{value});
 				}
 			}
 		}
@@ -253,7 +253,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// Each navigation setter below keeps the related entity's NonFinancialInventoryEventLine
 		/// collection and this line's key in step.
 		/// </summary>
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		public PItem Item
 		{
 			get
@@ -303,7 +303,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		public PJob Job
 		{
 			get
@@ -350,7 +350,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		public PLocation Location
 		{
 			get
@@ -397,7 +397,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		public PNonFinancialInventoryEvent NonFinancialInventoryEvent
 		{
 			get

@@ -6,11 +6,9 @@ using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.SqlTypes;
 
 using Microsoft.EntityFrameworkCore.Infrastructure;
-using SD.LLBLGen.Pro.ORMSupportClasses;
 
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 using System.Diagnostics.CodeAnalysis;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF {

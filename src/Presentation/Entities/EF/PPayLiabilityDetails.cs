@@ -7,12 +7,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using System.ComponentModel.DataAnnotations.Schema;
     using System.Data.SqlTypes;
     using VALNEVIK.Huxley.API;
-    using VALNEVIK.Huxley.Entities;
     using VALNEVIK.Huxley.Utilities;
-    using VALNEVIK.Huxley.Utilities.ChangeTracking;
-    using VALNEVIK.Huxley.Utilities.Collections;
     using VALNEVIK.Huxley.Utilities.Context;
-    using VALNEVIK.Huxley.Utilities.DataContracts;
     using Microsoft.EntityFrameworkCore.Infrastructure;
     
     /// <summary>

@@ -1,3 +1,4 @@
+#define EF
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {
     using System;

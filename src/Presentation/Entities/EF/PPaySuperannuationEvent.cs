@@ -5,11 +5,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF {
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
     using Microsoft.EntityFrameworkCore.Infrastructure;
-    using VALNEVIK.Huxley.Utilities.Collections;
-    using VALNEVIK.Huxley.Utilities.CustomAttributes.EntityFramework;
     using VALNEVIK.Huxley.Utilities.Context;
-    using VALNEVIK.Huxley.Utilities.Map;
-    using SRM.Domain;
 
 
     /// <summary>

@@ -6,7 +6,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 	using System.ComponentModel.DataAnnotations;
 	using System.ComponentModel.DataAnnotations.Schema;
 
-	using VALNEVIK.Huxley.Utilities.Collections;
 	using VALNEVIK.Huxley.Utilities.Context;
 	using Microsoft.EntityFrameworkCore.Infrastructure;
 

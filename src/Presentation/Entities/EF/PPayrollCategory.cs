@@ -6,7 +6,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 	using System.ComponentModel.DataAnnotations.Schema;
 	using Microsoft.EntityFrameworkCore.Infrastructure;
 	using VALNEVIK.Huxley.Utilities;
-	using VALNEVIK.Huxley.Utilities.Collections;
 	using VALNEVIK.Huxley.Utilities.Context;
 
 	[Serializable]

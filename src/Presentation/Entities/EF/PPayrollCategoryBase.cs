@@ -1,4 +1,3 @@
-using Huxley.Services.Presentation.Entities.EF;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -6,9 +5,7 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.SqlTypes;
 
-using VALNEVIK.Huxley.Services.Data;
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.Utilities.Collections;
 using VALNEVIK.Huxley.Utilities.Context;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 

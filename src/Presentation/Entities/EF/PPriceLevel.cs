@@ -6,7 +6,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using System.Data.SqlTypes;
     using Microsoft.EntityFrameworkCore.Infrastructure;
     using VALNEVIK.Huxley.API;
-    using VALNEVIK.Huxley.Utilities.Collections;
     using VALNEVIK.Huxley.Utilities.Context;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;

@@ -4,11 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.ValidationRules;
-using VALNEVIK.Huxley.BusinessRules;
-using VALNEVIK.Huxley.ValidationFramework;
-using VALNEVIK.Huxley.BusinessFramework;
-using VALNEVIK.Huxley.VersionIndependentTypes;
 using VALNEVIK.Huxley.Utilities.Context;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
@@ -154,7 +149,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 // NotifyingHashSet. Any other ICollection is stored but gets no attach or detach
                 // fixup.
                 _PayRun = value;
-                (value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PPayRun>)?.InjectEntityServices(this);
+                (value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PPayRun>)?.InjectEntityServices(this);
                 ((IEntityServices)this).ForceDetectChanges();
             }
         }
@@ -170,7 +165,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
             set
             {
                 _PayRunCustomListValue = value;
-                (value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PPayRunCustomListValue>)?.InjectEntityServices(this);
+                (value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PPayRunCustomListValue>)?.InjectEntityServices(this);
                 ((IEntityServices)this).ForceDetectChanges();
             }
         }
@@ -186,7 +181,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
             set
             {
                 _PayRunEmployeeClassification = value;
-                (value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PPayRunEmployeeClassification>)?.InjectEntityServices(this);
+                (value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PPayRunEmployeeClassification>)?.InjectEntityServices(this);
                 ((IEntityServices)this).ForceDetectChanges();
             }
         }
@@ -200,9 +195,9 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
         /// </summary>
         public PProcessPayrollEmployeeFilter()
         {
-            _PayRun = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PPayRun>(this, attach_PayRun, detach_PayRun);
-            _PayRunCustomListValue = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PPayRunCustomListValue>(this, attach_PayRunCustomListValue, detach_PayRunCustomListValue);
-            _PayRunEmployeeClassification = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PPayRunEmployeeClassification>(this, attach_PayRunEmployeeClassification, detach_PayRunEmployeeClassification);
+            _PayRun = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PPayRun>(this, attach_PayRun, detach_PayRun);
+            _PayRunCustomListValue = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PPayRunCustomListValue>(this, attach_PayRunCustomListValue, detach_PayRunCustomListValue);
+            _PayRunEmployeeClassification = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PPayRunEmployeeClassification>(this, attach_PayRunEmployeeClassification, detach_PayRunEmployeeClassification);
 
         }
         /// <summary>

@@ -4,11 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.ValidationRules;
-using VALNEVIK.Huxley.BusinessRules;
-using VALNEVIK.Huxley.ValidationFramework;
-using VALNEVIK.Huxley.BusinessFramework;
-using VALNEVIK.Huxley.VersionIndependentTypes;
 using VALNEVIK.Huxley.Utilities.Context;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
@@ -188,7 +183,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 // Only a NotifyingHashSet gets this entity's services injected. A plain collection
                 // loses the attach and detach fixup.
                 _ProfitSplitAllocation = value;
-                (value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PProfitSplitAllocation>)?.InjectEntityServices(this);
+                (value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PProfitSplitAllocation>)?.InjectEntityServices(this);
                 ((IEntityServices)this).ForceDetectChanges();
             }
         }
@@ -200,7 +195,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
         {
             // Wires the collection to the attach and detach callbacks. Adding a line here sets
             // that line's ProfitSplit and its foreign key.
-            _ProfitSplitAllocation = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PProfitSplitAllocation>(this, attach_ProfitSplitAllocation, detach_ProfitSplitAllocation);
+            _ProfitSplitAllocation = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PProfitSplitAllocation>(this, attach_ProfitSplitAllocation, detach_ProfitSplitAllocation);
 
         }
         public PProfitSplit( Microsoft.EntityFrameworkCore.Infrastructure.ILazyLoader lazyLoader, ILoadInvoker loadInvoker ):this()

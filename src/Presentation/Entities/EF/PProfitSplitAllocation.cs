@@ -3,11 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.ValidationRules;
-using VALNEVIK.Huxley.BusinessRules;
-using VALNEVIK.Huxley.ValidationFramework;
-using VALNEVIK.Huxley.BusinessFramework;
-using VALNEVIK.Huxley.VersionIndependentTypes;
 using VALNEVIK.Huxley.Utilities.Context;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF

@@ -23,7 +23,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		{
             // Replaces the discriminator the base constructor set, so this row is stored and read
             // back as type 16.
-            _Type = PPromptUserToCreateCashReceiptEventFromTemplateAction_TypeId;
+            _Type = (short)PPromptUserToCreateCashReceiptEventFromTemplateAction_TypeId;
 		}
 
         /// <summary>

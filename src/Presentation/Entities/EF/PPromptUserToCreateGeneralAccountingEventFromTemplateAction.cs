@@ -23,7 +23,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		{
             // Overwrites the base discriminator with 18, which tells this subtype apart from its
             // base in the shared table.
-            _Type = PPromptUserToCreateGeneralAccountingEventFromTemplateAction_TypeId;
+            _Type = (short)PPromptUserToCreateGeneralAccountingEventFromTemplateAction_TypeId;
 		}
 
         /// <summary>

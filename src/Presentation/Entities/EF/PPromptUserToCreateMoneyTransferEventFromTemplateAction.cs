@@ -23,7 +23,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		{
             // Overwrites the discriminator the base constructor set with 20; changing it would
             // misread rows already stored.
-            _Type = PPromptUserToCreateMoneyTransferEventFromTemplateAction_TypeId;
+            _Type = (short)PPromptUserToCreateMoneyTransferEventFromTemplateAction_TypeId;
 		}
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		  : base()
 		{
             // Overwrites the base discriminator with 12 so these rows map back to this subtype.
-            _Type = PPromptUserToCreatePurchaseEventFromTemplateAction_TypeId;
+            _Type = (short)PPromptUserToCreatePurchaseEventFromTemplateAction_TypeId;
 		}
 
         /// <summary>

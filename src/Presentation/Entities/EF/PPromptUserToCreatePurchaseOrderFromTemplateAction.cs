@@ -23,7 +23,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		{
             // Overwrites the discriminator the base constructor set with 6; stored rows depend on
             // this value.
-            _Type = PPromptUserToCreatePurchaseOrderFromTemplateAction_TypeId;
+            _Type = (short)PPromptUserToCreatePurchaseOrderFromTemplateAction_TypeId;
 		}
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		{
             // Overwrites the base discriminator with 8 so rows of this subtype are told apart from
             // the base action.
-            _Type = PPromptUserToCreatePurchaseQuoteFromTemplateAction_TypeId;
+            _Type = (short)PPromptUserToCreatePurchaseQuoteFromTemplateAction_TypeId;
 		}
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		{
             // Overwrites the base discriminator with 10; existing rows depend on this value
             // staying fixed.
-            _Type = PPromptUserToCreateSaleEventFromTemplateAction_TypeId;
+            _Type = (short)PPromptUserToCreateSaleEventFromTemplateAction_TypeId;
 		}
 
         /// <summary>

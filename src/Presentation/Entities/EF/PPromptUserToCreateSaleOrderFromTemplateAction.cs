@@ -21,7 +21,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		  : base()
 		{
             // Overwrites the base discriminator with 2 so stored rows map back to this subtype.
-            _Type = PPromptUserToCreateSaleOrderFromTemplateAction_TypeId;
+            _Type = (short)PPromptUserToCreateSaleOrderFromTemplateAction_TypeId;
 		}
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		{
             // Overwrites the base discriminator with 4; changing it would misread rows already
             // stored.
-            _Type = PPromptUserToCreateSaleQuoteFromTemplateAction_TypeId;
+            _Type = (short)PPromptUserToCreateSaleQuoteFromTemplateAction_TypeId;
 		}
 
         /// <summary>

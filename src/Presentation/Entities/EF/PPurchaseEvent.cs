@@ -3,10 +3,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using System;
     using System.Collections;
     using System.Collections.Generic;
-    using VALNEVIK.Huxley.Utilities.Collections;
     using VALNEVIK.Huxley.Utilities.Context;
     using VALNEVIK.Huxley.API;
-    using VALNEVIK.Huxley.BusinessLayer.Utilities;
     using Microsoft.EntityFrameworkCore.Infrastructure;
     using VALNEVIK.Huxley.API.Core;
     using System.ComponentModel.DataAnnotations.Schema;

@@ -7,7 +7,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using System.Collections;
     using System.Collections.Generic;
     using VALNEVIK.Huxley.Utilities.Context;
-    using VALNEVIK.Huxley.Utilities.Collections;
     using Microsoft.EntityFrameworkCore;
     using Microsoft.EntityFrameworkCore.Infrastructure;
     using System.Runtime.CompilerServices;
@@ -97,7 +96,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     }
                     catch (Exception e)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.Range, e);
+                        throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.Range, e);
                     }
                     this.SendPropertyChanging();
                     this._Amount = value;
@@ -125,7 +124,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     }
                     catch (Exception e)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.Range, e);
+                        throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.Range, e);
                     }
                     this.SendPropertyChanging();
                     this._AmountForeign = value;
@@ -196,7 +195,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                         // fires.
                         if (value.Value < (DateTime)SqlDateTime.MinValue || value.Value > (DateTime)SqlDateTime.MaxValue)
                         {
-                            throw new API.HuxleyDataException(API.ExceptionCodes.Range, "Invalid Date", value);
+                            throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.Range, "Invalid Date", value);
                         }
                     }
                     this.SendPropertyChanging();

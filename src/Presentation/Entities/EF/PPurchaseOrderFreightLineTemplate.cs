@@ -5,7 +5,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using System.ComponentModel.DataAnnotations.Schema;
     using System.Data.SqlTypes;
     using VALNEVIK.Huxley.Utilities.Context;
-    using VALNEVIK.Huxley.Utilities.Collections;
     using Microsoft.EntityFrameworkCore;
     using Microsoft.EntityFrameworkCore.Infrastructure;
     using System.Runtime.CompilerServices;

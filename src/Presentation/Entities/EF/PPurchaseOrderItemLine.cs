@@ -7,7 +7,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using System.Collections;
     using System.Collections.Generic;
     using VALNEVIK.Huxley.Utilities.Context;
-    using VALNEVIK.Huxley.Utilities.Collections;
     using Microsoft.EntityFrameworkCore;
     using Microsoft.EntityFrameworkCore.Infrastructure;
     using System.Runtime.CompilerServices;
@@ -84,7 +83,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                         }
                         catch (Exception e)
                         {
-                            throw new API.HuxleyDataException(API.ExceptionCodes.Range, e);
+                            throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.Range, e);
                         }
                     }
                     this.SendPropertyChanging();
@@ -141,7 +140,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                         }
                         catch (Exception e)
                         {
-                            throw new API.HuxleyDataException(API.ExceptionCodes.Range, e);
+                            throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.Range, e);
                         }
                     }
                     this.SendPropertyChanging();
@@ -173,7 +172,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                         }
                         catch (Exception e)
                         {
-                            throw new API.HuxleyDataException(API.ExceptionCodes.Range, e);
+                            throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.Range, e);
                         }
                     }
                     this.SendPropertyChanging();
@@ -204,7 +203,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     }
                     catch (Exception e)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.Range, e);
+                        throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.Range, e);
                     }
                     this.SendPropertyChanging();
                     this._PercentDiscount = value;
@@ -277,7 +276,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                         }
                         catch (Exception e)
                         {
-                            throw new API.HuxleyDataException(API.ExceptionCodes.Range, e);
+                            throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.Range, e);
                         }
                     }
                     this.SendPropertyChanging();
@@ -309,7 +308,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                         }
                         catch (Exception e)
                         {
-                            throw new API.HuxleyDataException(API.ExceptionCodes.Range, e);
+                            throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.Range, e);
                         }
                     }
                     this.SendPropertyChanging();

@@ -4,11 +4,8 @@ using System.Data.SqlTypes;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.SqlClient;
-using SD.LLBLGen.Pro.ORMSupportClasses;
-using VALNEVIK.Huxley.Services.Presentation.Entities.EF;
 using VALNEVIK.Huxley.API;
 using System.Collections;
-using VALNEVIK.Huxley.Services.Presentation.Context;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {

@@ -2,10 +2,7 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using SD.LLBLGen.Pro.ORMSupportClasses;
-using VALNEVIK.Huxley.Services.Presentation.Entities.EF;
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.Services.Presentation.Context;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {

@@ -7,9 +7,6 @@ using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.SqlTypes;
-using VALNEVIK.Huxley.Utilities.Collections;
-using VALNEVIK.Huxley.Utilities.Extensions;
-using EntityFramework.Mapping.EDM;using EntityFramework.Mapping;
 
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data.SqlTypes;
 using VALNEVIK.Huxley.API;
 using Microsoft.EntityFrameworkCore.Infrastructure;
-using VALNEVIK.Huxley.Utilities.Collections;
 using VALNEVIK.Huxley.Utilities.Context;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;

@@ -3,8 +3,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 	using System;
 	using System.Collections.Generic;
 	using System.ComponentModel.DataAnnotations.Schema;
-	using Huxley.PresentationDomain.Entities;
-	using VALNEVIK.Huxley.Utilities.Collections;
 	using VALNEVIK.Huxley.Utilities.Context;
 	using Microsoft.EntityFrameworkCore.Infrastructure;
 	using Huxley.Utilities;

@@ -4,9 +4,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 	using System.Collections.Generic;
 	using System.ComponentModel.DataAnnotations.Schema;
 	using System.Data.SqlTypes;
-	using Huxley.PresentationDomain.Entities;
 	using VALNEVIK.Huxley.API;
-	using VALNEVIK.Huxley.Utilities.Collections;
 	using VALNEVIK.Huxley.Utilities.Context;
 	using Microsoft.EntityFrameworkCore.Infrastructure;
 	using Huxley.Utilities;

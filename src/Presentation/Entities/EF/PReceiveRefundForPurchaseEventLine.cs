@@ -10,7 +10,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 	using Microsoft.EntityFrameworkCore.Infrastructure;
 	using VALNEVIK.Huxley.Utilities;
 	using VALNEVIK.Huxley.Utilities.Context;
-	using VALNEVIK.Huxley.Utilities.Reflection;
     using VALNEVIK.Huxley.API;
 
 	[Serializable]

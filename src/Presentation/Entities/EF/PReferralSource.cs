@@ -9,9 +9,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 	using Microsoft.EntityFrameworkCore;
 	using Microsoft.EntityFrameworkCore.Infrastructure;
 	using VALNEVIK.Huxley.Utilities;
-	using VALNEVIK.Huxley.Utilities.Collections;
 	using VALNEVIK.Huxley.Utilities.Context;
-	using VALNEVIK.Huxley.Utilities.Reflection;
 
 	[Serializable]
 	[Table("ReferralSource")]

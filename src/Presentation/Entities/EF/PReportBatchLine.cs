@@ -11,8 +11,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using System.ComponentModel.DataAnnotations.Schema;
     using System.Runtime.Serialization.Formatters.Binary;
     using System.Xml.Serialization;
-	using VALNEVIK.Huxley.Core;
-	using Microsoft.SqlServer.Types;
 
     /// <summary>
     /// Entity for one row of the ReportBatchLine table. Every setter raises change notifications

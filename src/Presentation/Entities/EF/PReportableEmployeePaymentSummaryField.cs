@@ -12,9 +12,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using System.Linq;
     using System.Runtime.Serialization.Formatters.Binary;
     using System.Xml.Serialization;
-	using VALNEVIK.Huxley.Core;
-	using VALNEVIK.Huxley.Utilities.Interface;
-	using Microsoft.SqlServer.Types;
 
     /// <summary>
     /// Entity for one reportable field amount of an employee payment summary. Type is a

@@ -1,7 +1,6 @@
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {
     using VALNEVIK.Huxley.API;
-    using VALNEVIK.Huxley.Utilities.Collections;
     using VALNEVIK.Huxley.Utilities.Context;
     using Microsoft.EntityFrameworkCore;
     using Microsoft.EntityFrameworkCore.Infrastructure;
@@ -13,9 +12,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using System.Linq;
     using System.Runtime.Serialization.Formatters.Binary;
     using System.Xml.Serialization;
-	using VALNEVIK.Huxley.Core;
-	using VALNEVIK.Huxley.Utilities.Interface;
-	using Microsoft.SqlServer.Types;
 
     /// <summary>
     /// Entity for one reportable field definition on an electronic reporting data template. It owns

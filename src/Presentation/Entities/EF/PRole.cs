@@ -7,7 +7,6 @@ using System.Data.SqlTypes;
 using VALNEVIK.Huxley.Utilities.Context;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
-using VALNEVIK.Huxley.Utilities.Collections;
 using VALNEVIK.Huxley.API;
 
 

@@ -11,7 +11,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using Microsoft.EntityFrameworkCore.ChangeTracking;
     using Microsoft.EntityFrameworkCore.Infrastructure;
     using VALNEVIK.Huxley.API;
-    using VALNEVIK.Huxley.Utilities.Collections;
     using VALNEVIK.Huxley.Utilities.Context;
 
     /// <summary>

@@ -7,10 +7,6 @@ using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Presentation;
 using VALNEVIK.Huxley.Utilities;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Encryption;
-using VALNEVIK.Huxley.Utilities.DTO;
-using VALNEVIK.Huxley.Domain;
-using VALNEVIK.Huxley.Presentation.Messages;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {

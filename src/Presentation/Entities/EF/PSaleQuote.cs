@@ -1,7 +1,6 @@
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {
     using VALNEVIK.Huxley.Utilities.Context;
-    using VALNEVIK.Huxley.Utilities.Collections;
     using VALNEVIK.Huxley.API;
     using Microsoft.EntityFrameworkCore.Infrastructure;
 

@@ -1,3 +1,4 @@
+using System;
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Utilities;
 using VALNEVIK.Huxley.Utilities.Context;

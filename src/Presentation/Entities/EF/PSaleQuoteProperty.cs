@@ -1,6 +1,6 @@
+using System;
+using System.Collections.Generic;
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.API.Attributes.Utilities;
-using VALNEVIK.Huxley.API.Extensions;
 using VALNEVIK.Huxley.Utilities;
 using VALNEVIK.Huxley.Utilities.Context;
 using System.ComponentModel.DataAnnotations;

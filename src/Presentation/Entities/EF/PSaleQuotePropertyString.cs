@@ -1,6 +1,5 @@
+using System;
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.API.Attributes.Utilities;
-using VALNEVIK.Huxley.API.Extensions;
 using VALNEVIK.Huxley.Utilities;
 using System.ComponentModel.DataAnnotations;
 using VALNEVIK.Huxley.Utilities.Context;

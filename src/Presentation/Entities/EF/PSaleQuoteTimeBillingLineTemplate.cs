@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.Utilities.Collections;
 using VALNEVIK.Huxley.Utilities.Context;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using System.Diagnostics;

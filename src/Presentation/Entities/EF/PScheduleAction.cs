@@ -8,7 +8,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using VALNEVIK.Huxley.Utilities.Context;
     using VALNEVIK.Huxley.API;
     using Microsoft.EntityFrameworkCore.Infrastructure;
-    using VALNEVIK.Huxley.Utilities.Collections;
 
     /// <summary>
     /// Link entity between a schedule and an action. Each setter raises PropertyChanging before the

@@ -8,7 +8,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using VALNEVIK.Huxley.Utilities.Context;
     using VALNEVIK.Huxley.API;
     using Microsoft.EntityFrameworkCore.Infrastructure;
-    using VALNEVIK.Huxley.Utilities.Collections;
 
     /// <summary>
     /// Entity holding the last number issued for a sequence, together with the identifier sequences

@@ -8,7 +8,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using VALNEVIK.Huxley.Utilities.Context;
     using VALNEVIK.Huxley.API;
     using Microsoft.EntityFrameworkCore.Infrastructure;
-    using VALNEVIK.Huxley.Utilities.Collections;
 
     /// <summary>
     /// A user session spanning a start and end time on a machine, owning the business events and

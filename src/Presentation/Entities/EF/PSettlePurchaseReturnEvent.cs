@@ -5,7 +5,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using System.ComponentModel.DataAnnotations.Schema;
     using VALNEVIK.Huxley.Utilities.Context;
     using Microsoft.EntityFrameworkCore.Infrastructure;
-    using VALNEVIK.Huxley.Utilities.Collections;
 
     /// <summary>
     /// Settlement event for a purchase return. It inherits the shared event fields and services

@@ -16,7 +16,6 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 namespace VALNEVIK.Huxley.Presentation.Entities.EF 
 {
 	using VALNEVIK.Huxley.Utilities.Context;
-	using VALNEVIK.Huxley.Utilities.Collections;
 	using VALNEVIK.Huxley.API;
 	
 	[System.Serializable]
@@ -102,7 +101,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 						}
 						catch (System.Exception e)
 						{
-							throw new HuxleyDataException(API.ExceptionCodes.Incont_Numeric_Value, e);
+							throw new HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.Incont_Numeric_Value, e);
 						}
 					}
 						SendPropertyChanging();

@@ -15,7 +15,6 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {
 	using VALNEVIK.Huxley.Utilities.Context;
-	using VALNEVIK.Huxley.Utilities.Collections;
 	using VALNEVIK.Huxley.API;
 	
 	[System.Serializable]

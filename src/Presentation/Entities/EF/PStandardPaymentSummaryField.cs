@@ -3,7 +3,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF {
     using System.Collections.Generic;
     using System.ComponentModel.DataAnnotations.Schema;
     using Microsoft.EntityFrameworkCore.Infrastructure;
-    using VALNEVIK.Huxley.Utilities.Collections;
     using VALNEVIK.Huxley.Utilities.Context;
 
     

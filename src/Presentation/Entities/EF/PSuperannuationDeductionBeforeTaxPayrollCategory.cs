@@ -5,7 +5,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {
     using System.ComponentModel.DataAnnotations.Schema;
     using Microsoft.EntityFrameworkCore.Infrastructure;
-    using VALNEVIK.Huxley.Utilities.Collections;
     using VALNEVIK.Huxley.Utilities.Context;
 
     /// <summary>

@@ -5,7 +5,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using System.Collections.Generic;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
-    using VALNEVIK.Huxley.Utilities.Collections;
     using VALNEVIK.Huxley.Utilities.Context;
     using Microsoft.EntityFrameworkCore.Infrastructure;
     using System.Runtime.CompilerServices;
@@ -348,7 +347,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     // this check.
                     if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.InvalidDate, "Invalid Date", value);
+                        throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.InvalidDate, "Invalid Date", value);
                     }
                     SendPropertyChanging();
                     this._LastModified = value;
@@ -537,14 +536,14 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 // the new parent's collection adds it. The field is cleared before the Remove, so
                 // if Remove triggers the detach handler, that handler finds this side already null
                 // and does not recurse.
-                var field = this._IBoxSuperannuationFund;
-                if (!Object.ReferenceEquals(field, value))
+                var @field = this._IBoxSuperannuationFund;
+                if (!Object.ReferenceEquals(@field, value))
                 {
                     SendPropertyChanging();
-                    if (null != field)
+                    if (null != @field)
                     {
                         this._IBoxSuperannuationFund = null;
-                        field.SuperannuationFund.Remove(this);
+                        @field.SuperannuationFund.Remove(this);
                     }
                     this._IBoxSuperannuationFund = value;
                     if (null != value)

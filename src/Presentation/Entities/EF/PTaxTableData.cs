@@ -78,7 +78,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 
 		#region PTaxTableData Properties
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Key]
 		[System.ComponentModel.DataAnnotations.Schema.Column("RecordId")]
 		public int RecordId
@@ -111,7 +111,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// Concurrency token. The setter compares array references, not contents, so assigning an
 		/// equal copy still counts as a change.
 		/// </summary>
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Timestamp]
 		[System.ComponentModel.DataAnnotations.Schema.Column("ChangeCtr")]
 		public byte[] ChangeCtr
@@ -132,7 +132,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Schema.Column("MinProductMajorVersion")]
 		public int MinProductMajorVersion
 		{
@@ -152,7 +152,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Schema.Column("MinProductMinorVersion")]
 		public int MinProductMinorVersion
 		{
@@ -172,7 +172,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Schema.Column("FormatVersion")]
 		public int FormatVersion
 		{
@@ -195,7 +195,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// <summary>
 		/// Stored as a SQL datetime column, which covers a narrower range than DateTime.
 		/// </summary>
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Schema.Column("RevisionDate", TypeName="datetime")]
 		public DateTime RevisionDate
 		{
@@ -224,7 +224,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Schema.Column("DataVersion")]
 		public int DataVersion
 		{
@@ -244,7 +244,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Schema.Column("Data")]
 		public string Data
 		{

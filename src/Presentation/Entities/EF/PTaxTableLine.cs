@@ -83,7 +83,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 
 		#region PTaxTableLine Properties
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Key]
 		[System.ComponentModel.DataAnnotations.Schema.Column("RecordID")]
 		public int RecordID
@@ -112,7 +112,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// Concurrency token; compared by array reference, so an equal copy still counts as a
 		/// change.
 		/// </summary>
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Timestamp]
 		[System.ComponentModel.DataAnnotations.Schema.Column("ChangeCtr")]
 		public byte[] ChangeCtr
@@ -133,7 +133,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Schema.Column("TaxTableId")]
 		public int TaxTableId
 		{
@@ -153,7 +153,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Schema.Column("LowEnd")]
 		public decimal LowEnd
 		{
@@ -187,7 +187,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Schema.Column("HighEnd")]
 		public decimal HighEnd
 		{
@@ -215,7 +215,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Schema.Column("TaxAmount")]
 		public decimal TaxAmount
 		{
@@ -245,7 +245,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		[System.ComponentModel.DataAnnotations.Schema.Column("TaxRate")]
 		public decimal TaxRate
 		{
@@ -275,7 +275,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		#endregion
 
 		#region PTaxTableLine Relationships
-		[VALNEVIK.Huxley.Utilities.Context.Mapped]
+		[Mapped]
 		public PTaxTable TaxTable
 		{
 			// Each read asks the lazy loader to load the navigation when one is attached, then

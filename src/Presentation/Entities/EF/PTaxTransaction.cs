@@ -9,9 +9,6 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
-using VALNEVIK.Huxley.Utilities.Extension;
-using VALNEVIK.Huxley.Utilities.Operation;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {

@@ -107,20 +107,20 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			// Every navigation set is created with attach/detach callbacks bound to this term.
 			// Adding an item through the set points the item's Term back here, and removing it
 			// clears Term. The constructor must therefore run before any collection is used.
-			_SaleEvent = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleEvent>(this, attach_SaleEvent, detach_SaleEvent);
-			_SaleEventTemplate = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleEventTemplate>(this, attach_SaleEventTemplate, detach_SaleEventTemplate);
-			_PurchaseEvent = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseEvent>(this, attach_PurchaseEvent, detach_PurchaseEvent);
-			_PurchaseEventTemplate = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseEventTemplate>(this, attach_PurchaseEventTemplate, detach_PurchaseEventTemplate);
-			_CustomerSellingDetails = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PCustomerSellingDetails>(this, attach_CustomerSellingDetails, detach_CustomerSellingDetails);
-			_PurchaseOrder = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseOrder>(this, attach_PurchaseOrder, detach_PurchaseOrder);
-			_PurchaseOrderTemplate = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseOrderTemplate>(this, attach_PurchaseOrderTemplate, detach_PurchaseOrderTemplate);
-			_PurchaseQuote = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseQuote>(this, attach_PurchaseQuote, detach_PurchaseQuote);
-			_PurchaseQuoteTemplate = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseQuoteTemplate>(this, attach_PurchaseQuoteTemplate, detach_PurchaseQuoteTemplate);
-			_SaleOrder = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleOrder>(this, attach_SaleOrder, detach_SaleOrder);
-			_SaleOrderTemplate = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleOrderTemplate>(this, attach_SaleOrderTemplate, detach_SaleOrderTemplate);
-			_SaleQuote = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleQuote>(this, attach_SaleQuote, detach_SaleQuote);
-			_SaleQuoteTemplate = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleQuoteTemplate>(this, attach_SaleQuoteTemplate, detach_SaleQuoteTemplate);
-			_SupplierBuyingDetails = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSupplierBuyingDetails>(this, attach_SupplierBuyingDetails, detach_SupplierBuyingDetails);
+			_SaleEvent = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleEvent>(this, attach_SaleEvent, detach_SaleEvent);
+			_SaleEventTemplate = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleEventTemplate>(this, attach_SaleEventTemplate, detach_SaleEventTemplate);
+			_PurchaseEvent = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseEvent>(this, attach_PurchaseEvent, detach_PurchaseEvent);
+			_PurchaseEventTemplate = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseEventTemplate>(this, attach_PurchaseEventTemplate, detach_PurchaseEventTemplate);
+			_CustomerSellingDetails = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PCustomerSellingDetails>(this, attach_CustomerSellingDetails, detach_CustomerSellingDetails);
+			_PurchaseOrder = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseOrder>(this, attach_PurchaseOrder, detach_PurchaseOrder);
+			_PurchaseOrderTemplate = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseOrderTemplate>(this, attach_PurchaseOrderTemplate, detach_PurchaseOrderTemplate);
+			_PurchaseQuote = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseQuote>(this, attach_PurchaseQuote, detach_PurchaseQuote);
+			_PurchaseQuoteTemplate = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseQuoteTemplate>(this, attach_PurchaseQuoteTemplate, detach_PurchaseQuoteTemplate);
+			_SaleOrder = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleOrder>(this, attach_SaleOrder, detach_SaleOrder);
+			_SaleOrderTemplate = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleOrderTemplate>(this, attach_SaleOrderTemplate, detach_SaleOrderTemplate);
+			_SaleQuote = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleQuote>(this, attach_SaleQuote, detach_SaleQuote);
+			_SaleQuoteTemplate = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleQuoteTemplate>(this, attach_SaleQuoteTemplate, detach_SaleQuoteTemplate);
+			_SupplierBuyingDetails = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSupplierBuyingDetails>(this, attach_SupplierBuyingDetails, detach_SupplierBuyingDetails);
 		}
 
 		/// <summary>
@@ -317,7 +317,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		/// Primary key of the Term table. Changing it on a tracked instance goes through change
 		/// detection like any other mapped value.
 		/// </summary>
-		[global::VALNEVIK.Huxley.Utilities.Mapping.Mapped()]
+		[Mapped()]
 		[global::System.ComponentModel.DataAnnotations.Key()]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("RecordID")]
 		public int RecordID
@@ -342,7 +342,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Mapping.Mapped()]
+		[Mapped()]
 		[global::System.ComponentModel.DataAnnotations.Timestamp()]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("ChangeCtr")]
 		public byte[] ChangeCtr
@@ -365,7 +365,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Mapping.Mapped()]
+		[Mapped()]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("PaymentType")]
 		public short PaymentType
 		{
@@ -387,7 +387,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Mapping.Mapped()]
+		[Mapped()]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("NumberOfDaysForDiscount")]
 		public int NumberOfDaysForDiscount
 		{
@@ -408,7 +408,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Mapping.Mapped()]
+		[Mapped()]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("NumberOfDaysForBalanceDue")]
 		public int NumberOfDaysForBalanceDue
 		{
@@ -430,7 +430,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Mapping.Mapped()]
+		[Mapped()]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("DiscountForEarlyPayment")]
 		public double DiscountForEarlyPayment
 		{
@@ -453,7 +453,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Mapping.Mapped()]
+		[Mapped()]
 		[global::System.ComponentModel.DataAnnotations.Schema.Column("ChargeForLatePayment")]
 		public double ChargeForLatePayment
 		{
@@ -474,7 +474,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Mapping.Mapped()]
+		[Mapped()]
         public global::System.Collections.Generic.ICollection<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleEvent> SaleEvent
 		{
 			get 
@@ -494,12 +494,12 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 				// every assignment. Entities already in the old collection keep their Term
 				// reference, because detach callbacks run only on removal through the set itself.
 				_SaleEvent = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleEvent>)?.InjectEntityServices(this);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleEvent>)?.InjectEntityServices(this);
 				((global::VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Mapping.Mapped()]
+		[Mapped()]
         public global::System.Collections.Generic.ICollection<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleEventTemplate> SaleEventTemplate
 		{
 			get 
@@ -511,12 +511,12 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			set
 			{
 				_SaleEventTemplate = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleEventTemplate>)?.InjectEntityServices(this);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleEventTemplate>)?.InjectEntityServices(this);
 				((global::VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Mapping.Mapped()]
+		[Mapped()]
         public global::System.Collections.Generic.ICollection<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseEvent> PurchaseEvent
 		{
 			get 
@@ -528,12 +528,12 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			set
 			{
 				_PurchaseEvent = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseEvent>)?.InjectEntityServices(this);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseEvent>)?.InjectEntityServices(this);
 				((global::VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Mapping.Mapped()]
+		[Mapped()]
         public global::System.Collections.Generic.ICollection<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseEventTemplate> PurchaseEventTemplate
 		{
 			get 
@@ -545,12 +545,12 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			set
 			{
 				_PurchaseEventTemplate = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseEventTemplate>)?.InjectEntityServices(this);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseEventTemplate>)?.InjectEntityServices(this);
 				((global::VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Mapping.Mapped()]
+		[Mapped()]
         public global::System.Collections.Generic.ICollection<global::VALNEVIK.Huxley.Presentation.Entities.EF.PCustomerSellingDetails> CustomerSellingDetails
 		{
 			get 
@@ -562,12 +562,12 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			set
 			{
 				_CustomerSellingDetails = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PCustomerSellingDetails>)?.InjectEntityServices(this);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PCustomerSellingDetails>)?.InjectEntityServices(this);
 				((global::VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Mapping.Mapped()]
+		[Mapped()]
         public global::System.Collections.Generic.ICollection<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseOrder> PurchaseOrder
 		{
 			get 
@@ -579,12 +579,12 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			set
 			{
 				_PurchaseOrder = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseOrder>)?.InjectEntityServices(this);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseOrder>)?.InjectEntityServices(this);
 				((global::VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Mapping.Mapped()]
+		[Mapped()]
         public global::System.Collections.Generic.ICollection<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseOrderTemplate> PurchaseOrderTemplate
 		{
 			get 
@@ -596,12 +596,12 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			set
 			{
 				_PurchaseOrderTemplate = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseOrderTemplate>)?.InjectEntityServices(this);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseOrderTemplate>)?.InjectEntityServices(this);
 				((global::VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Mapping.Mapped()]
+		[Mapped()]
         public global::System.Collections.Generic.ICollection<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseQuote> PurchaseQuote
 		{
 			get 
@@ -613,12 +613,12 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			set
 			{
 				_PurchaseQuote = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseQuote>)?.InjectEntityServices(this);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseQuote>)?.InjectEntityServices(this);
 				((global::VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Mapping.Mapped()]
+		[Mapped()]
         public global::System.Collections.Generic.ICollection<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseQuoteTemplate> PurchaseQuoteTemplate
 		{
 			get 
@@ -630,12 +630,12 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			set
 			{
 				_PurchaseQuoteTemplate = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseQuoteTemplate>)?.InjectEntityServices(this);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PPurchaseQuoteTemplate>)?.InjectEntityServices(this);
 				((global::VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Mapping.Mapped()]
+		[Mapped()]
         public global::System.Collections.Generic.ICollection<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleOrder> SaleOrder
 		{
 			get 
@@ -647,12 +647,12 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			set
 			{
 				_SaleOrder = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleOrder>)?.InjectEntityServices(this);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleOrder>)?.InjectEntityServices(this);
 				((global::VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Mapping.Mapped()]
+		[Mapped()]
         public global::System.Collections.Generic.ICollection<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleOrderTemplate> SaleOrderTemplate
 		{
 			get 
@@ -664,12 +664,12 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			set
 			{
 				_SaleOrderTemplate = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleOrderTemplate>)?.InjectEntityServices(this);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleOrderTemplate>)?.InjectEntityServices(this);
 				((global::VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Mapping.Mapped()]
+		[Mapped()]
         public global::System.Collections.Generic.ICollection<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleQuote> SaleQuote
 		{
 			get 
@@ -681,12 +681,12 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			set
 			{
 				_SaleQuote = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleQuote>)?.InjectEntityServices(this);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleQuote>)?.InjectEntityServices(this);
 				((global::VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Mapping.Mapped()]
+		[Mapped()]
         public global::System.Collections.Generic.ICollection<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleQuoteTemplate> SaleQuoteTemplate
 		{
 			get 
@@ -698,12 +698,12 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			set
 			{
 				_SaleQuoteTemplate = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleQuoteTemplate>)?.InjectEntityServices(this);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSaleQuoteTemplate>)?.InjectEntityServices(this);
 				((global::VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
 			}
 		}
 		
-		[global::VALNEVIK.Huxley.Utilities.Mapping.Mapped()]
+		[Mapped()]
         public global::System.Collections.Generic.ICollection<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSupplierBuyingDetails> SupplierBuyingDetails
 		{
 			get 
@@ -715,7 +715,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			set
 			{
 				_SupplierBuyingDetails = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSupplierBuyingDetails>)?.InjectEntityServices(this);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<global::VALNEVIK.Huxley.Presentation.Entities.EF.PSupplierBuyingDetails>)?.InjectEntityServices(this);
 				((global::VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
 			}
 		}

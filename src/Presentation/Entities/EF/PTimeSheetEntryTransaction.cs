@@ -1,5 +1,4 @@
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.Utilities.Collections;
 using VALNEVIK.Huxley.Utilities.Context;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using System;

@@ -8,7 +8,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
   using System.Data.SqlTypes;
   using VALNEVIK.Huxley.API;
   using Microsoft.EntityFrameworkCore.Infrastructure;
-  using VALNEVIK.Huxley.Utilities.Collections;
   using VALNEVIK.Huxley.Utilities.Context;
   /// <summary>
   /// Timesheet entry entity mapped to the TimesheetEntry table; every mapped setter raises

@@ -7,7 +7,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
   using System.Data.SqlTypes;
   using VALNEVIK.Huxley.API;
   using Microsoft.EntityFrameworkCore.Infrastructure;
-  using VALNEVIK.Huxley.Utilities.Collections;
   using VALNEVIK.Huxley.Utilities.Context;
   /// <summary>
   /// Transfer money business event; the constructor fixes the type discriminator at 20.

@@ -1,7 +1,3 @@
-using Huxley.Services.Utilities;
-using VALNEVIK.AccountRight.Integration.ApiInterface;
-using VALNEVIK.AccountRight.Integration.Utilities;
-using VALNEVIK.AccountRight.Utility.Logging;
 using VALNEVIK.Huxley.Utilities.Context;
 using System;
 using System.Collections.Generic;

@@ -9,10 +9,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using VALNEVIK.Huxley.API;
     using VALNEVIK.Huxley.API.Core;
     using VALNEVIK.Huxley.Presentation.API;
-    using VALNEVIK.Huxley.Services.Core;
-    using VALNEVIK.Huxley.ServiceModel;
     using VALNEVIK.Huxley.Utilities.Context;
-    using VALNEVIK.Huxley.Utilities.Extensions;
     
 	/// <summary>
 	/// A wages category; the base-class type discriminator is fixed to 2 in the constructor,
@@ -40,9 +37,9 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 /// </summary>
 public PWagesPayrollCategory() : base()
         {
-            this._LinkedPayrollCategoryMap_PayrollCategory1 = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PLinkedPayrollCategoryMap>(this, attach_LinkedPayrollCategoryMap_PayrollCategory1, detach_LinkedPayrollCategoryMap_PayrollCategory1);
-            this._EmployeePayrollDetailsHourlyWagesLine = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PEmployeePayrollDetailsHourlyWagesLine>(this, attach_EmployeePayrollDetailsHourlyWagesLine, detach_EmployeePayrollDetailsHourlyWagesLine);
-            this._EmployeePayrollDetailsLine = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PEmployeePayrollDetailsLine>(this, attach_EmployeePayrollDetailsLine, detach_EmployeePayrollDetailsLine);
+            this._LinkedPayrollCategoryMap_PayrollCategory1 = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PLinkedPayrollCategoryMap>(this, attach_LinkedPayrollCategoryMap_PayrollCategory1, detach_LinkedPayrollCategoryMap_PayrollCategory1);
+            this._EmployeePayrollDetailsHourlyWagesLine = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PEmployeePayrollDetailsHourlyWagesLine>(this, attach_EmployeePayrollDetailsHourlyWagesLine, detach_EmployeePayrollDetailsHourlyWagesLine);
+            this._EmployeePayrollDetailsLine = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PEmployeePayrollDetailsLine>(this, attach_EmployeePayrollDetailsLine, detach_EmployeePayrollDetailsLine);
                 // Type 2 marks this row as a wages category, so it must stay equal to
                 // PWagesPayrollCategory_TypeId.
                 this._Type = 2;
@@ -224,7 +221,7 @@ public PWagesPayrollCategory(ILazyLoader lazyLoader, VALNEVIK.Huxley.Utilities.C
 				// The replacement set is stored as given. Only a NotifyingHashSet gets this entity
 				// injected; other collection types get no attach or detach callbacks.
 				this._LinkedPayrollCategoryMap_PayrollCategory1 = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PLinkedPayrollCategoryMap>)?.InjectEntityServices(this);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PLinkedPayrollCategoryMap>)?.InjectEntityServices(this);
 				((IEntityServices)this).ForceDetectChanges();
 			}
 		}
@@ -250,7 +247,7 @@ public PWagesPayrollCategory(ILazyLoader lazyLoader, VALNEVIK.Huxley.Utilities.C
 			set
 			{
 				this._EmployeePayrollDetailsHourlyWagesLine = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PEmployeePayrollDetailsHourlyWagesLine>)?.InjectEntityServices(this);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PEmployeePayrollDetailsHourlyWagesLine>)?.InjectEntityServices(this);
 				((IEntityServices)this).ForceDetectChanges();
 			}
 		}
@@ -276,7 +273,7 @@ public PWagesPayrollCategory(ILazyLoader lazyLoader, VALNEVIK.Huxley.Utilities.C
 			set
 			{
 				this._EmployeePayrollDetailsLine = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PEmployeePayrollDetailsLine>)?.InjectEntityServices(this);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PEmployeePayrollDetailsLine>)?.InjectEntityServices(this);
 				((IEntityServices)this).ForceDetectChanges();
 			}
 		}

@@ -8,10 +8,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using VALNEVIK.Huxley.API;
     using VALNEVIK.Huxley.API.Core;
     using VALNEVIK.Huxley.Presentation.API;
-    using VALNEVIK.Huxley.Services.Core;
-    using VALNEVIK.Huxley.ServiceModel;
     using VALNEVIK.Huxley.Utilities.Context;
-    using VALNEVIK.Huxley.Utilities.Extensions;
     
 	/// <summary>
 	/// A withheld tax component; the base-class type discriminator is fixed to 3, matching

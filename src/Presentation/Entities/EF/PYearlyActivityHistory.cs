@@ -12,10 +12,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     using VALNEVIK.Huxley.API;
     using VALNEVIK.Huxley.API.Core;
     using VALNEVIK.Huxley.Presentation.API;
-    using VALNEVIK.Huxley.Services.Core;
-    using VALNEVIK.Huxley.ServiceModel;
     using VALNEVIK.Huxley.Utilities.Context;
-    using VALNEVIK.Huxley.Utilities.Extensions;
     /// <summary>
     /// An activity history for a year.
     /// <para>Source: YearlyActivityHistory</para>
@@ -48,7 +45,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		public PYearlyActivityHistory() 
         {
             this._Activity = null;
-            this._PeriodicActivityHistory = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PPeriodicActivityHistory>(this, attach_PeriodicActivityHistory, detach_PeriodicActivityHistory);
+            this._PeriodicActivityHistory = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PPeriodicActivityHistory>(this, attach_PeriodicActivityHistory, detach_PeriodicActivityHistory);
         }
 
         public PYearlyActivityHistory(ILazyLoader lazyLoader, VALNEVIK.Huxley.Utilities.Context.ILoadInvoker loadInvoker) : this()
@@ -213,7 +210,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			set
 			{
 				this._PeriodicActivityHistory = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PPeriodicActivityHistory>)?.InjectEntityServices(this);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PPeriodicActivityHistory>)?.InjectEntityServices(this);
 				((IEntityServices)this).ForceDetectChanges();
 			}
 		}

@@ -11,9 +11,6 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Utilities;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.EF;
-using VALNEVIK.Huxley.Utilities.Collections;
-using VALNEVIK.Huxley.Presentation.Interface.Entities;
 
 namespace VALNEVIK.Huxley.Presentation.Entities.EF
 {

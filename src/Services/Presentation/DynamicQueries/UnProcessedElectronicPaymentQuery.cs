@@ -1,6 +1,5 @@
 using System;
 using VALNEVIK.Huxley.API.Core;
-using VALNEVIK.Huxley.Core;
 
 namespace VALNEVIK.Huxley.Services.Presentation.DynamicQueries
 {

@@ -8,7 +8,6 @@ using global::System.Diagnostics;
 using global::System.Runtime.Serialization;
 using global::VALNEVIK.Huxley.API;
 using global::Microsoft.EntityFrameworkCore.Infrastructure;
-using global::VALNEVIK.Huxley.Utilities.Collections;
 using global::VALNEVIK.Huxley.Utilities.Context;
 
 namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF

@@ -9,12 +9,9 @@ using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Metadata.Internal;
 using Microsoft.EntityFrameworkCore.Query.Internal;
 using VALNEVIK.Huxley.DataAccessLayer;
-using VALNEVIK.Huxley.DataAccessLayer.Data;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Services.API;
 using VALNEVIK.Huxley.Services.API.Core;
-using VALNEVIK.Huxley.ValidationFramework;
-using VALNEVIK.Huxley.ValidationFramework.Common;
 using VALNEVIK.Huxley.VersionIndependent.Utilities.SQL;
 using VALNEVIK.Huxley.Utilities.Context;
 using System.Transactions;
@@ -96,7 +93,6 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
         DbSet<PFAccountBudget> AccountBudget { get; set; }
         DbSet<PFAccountRegister> AccountRegister { get; set; }
         DbSet<PFAccountingProperties> AccountingProperties { get; set; }
-        DbSet<PFAction> Action { get; set; }
         DbSet<PFActivity> Activity { get; set; }
         DbSet<PFActivitySlip> ActivitySlip { get; set; }
         DbSet<PFActivitySlipTransaction> ActivitySlipTransaction { get; set; }

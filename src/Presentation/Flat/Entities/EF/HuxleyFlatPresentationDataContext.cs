@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 
-using VALNEVIK.Huxley.DataAccessLayer.Data;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Utilities.Context;
 
@@ -121,7 +120,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF {
 					// "_Name" for a property Name.
 					var fieldName = $"_{member.Name}";
 					// Ignore shadow properties.
-					if(member.IsShadowProperty) {
+					if(member.IsShadowProperty()) {
 						continue;
 					}
 					// Classes can inherits privates fields declared on their parent class,

@@ -3,8 +3,6 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
     using VALNEVIK.Huxley.API;
     using VALNEVIK.Huxley.API.Core;
     using VALNEVIK.Huxley.Presentation.API;
-    using VALNEVIK.Huxley.Services.Core;
-    using VALNEVIK.Huxley.ServiceModel;
     using VALNEVIK.Huxley.Utilities.Context;
     
 /// <summary>

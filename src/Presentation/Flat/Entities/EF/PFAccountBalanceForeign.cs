@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Huxley.Utilities;
 using System.Xml.Serialization;
 using System.Data.SqlTypes;
 using VALNEVIK.Huxley.API;

@@ -5,7 +5,6 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF {
     using System.Data.SqlTypes;
     using VALNEVIK.Huxley.API;
     using VALNEVIK.Huxley.Utilities.Context;
-    using VALNEVIK.Huxley.Domain.Enums;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
 

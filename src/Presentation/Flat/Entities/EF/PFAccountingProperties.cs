@@ -138,7 +138,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                     // throws instead of failing later at save time.
                     if (value < (DateTime)System.Data.SqlTypes.SqlDateTime.MinValue || value > (DateTime)System.Data.SqlTypes.SqlDateTime.MaxValue)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HDATE_CheckSQLDbDateRange, "Invalid Date", value);
+                        throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.HDATE_CheckSQLDbDateRange, "Invalid Date", value);
                     }
 
                     this.SendPropertyChanging();
@@ -229,7 +229,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                     // SQL datetime range.
                     if (value != null && (value.Value < (DateTime)System.Data.SqlTypes.SqlDateTime.MinValue || value.Value > (DateTime)System.Data.SqlTypes.SqlDateTime.MaxValue))
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HDATE_CheckSQLDbDateRange, "Invalid Date", value);
+                        throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.HDATE_CheckSQLDbDateRange, "Invalid Date", value);
                     }
 
                     this.SendPropertyChanging();
@@ -297,7 +297,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                 {
                     if (value != null && (value.Value < (DateTime)System.Data.SqlTypes.SqlDateTime.MinValue || value.Value > (DateTime)System.Data.SqlTypes.SqlDateTime.MaxValue))
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HDATE_CheckSQLDbDateRange, "Invalid Date", value);
+                        throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.HDATE_CheckSQLDbDateRange, "Invalid Date", value);
                     }
 
                     this.SendPropertyChanging();
@@ -347,7 +347,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                     // in place.
                     if (value < (DateTime)System.Data.SqlTypes.SqlDateTime.MinValue || value > (DateTime)System.Data.SqlTypes.SqlDateTime.MaxValue)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HDATE_CheckSQLDbDateRange, "Invalid Date", value);
+                        throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.HDATE_CheckSQLDbDateRange, "Invalid Date", value);
                     }
 
                     this.SendPropertyChanging();

@@ -1,6 +1,5 @@
 namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 {
-    using VALNEVIK.Huxley.Utilities.Collections;
     using VALNEVIK.Huxley.Utilities.Context;
     using Microsoft.EntityFrameworkCore.Infrastructure;
     using System;

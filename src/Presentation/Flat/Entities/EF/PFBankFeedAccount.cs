@@ -7,7 +7,6 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 	using System.ComponentModel.DataAnnotations.Schema;
 	using Microsoft.EntityFrameworkCore.Infrastructure;
 	using VALNEVIK.Huxley.Utilities;
-	using VALNEVIK.Huxley.Utilities.Collections;
 	using VALNEVIK.Huxley.Utilities.Context;
 	using System.Data.SqlTypes;
 	using VALNEVIK.Huxley.API;

@@ -7,7 +7,6 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF {
     using Microsoft.EntityFrameworkCore.Infrastructure;
     using VALNEVIK.Huxley.API;
     using VALNEVIK.Huxley.Utilities.Context;
-    using VALNEVIK.Huxley.Utilities.Collections;
 
     /// <summary>
     /// Entity row for the BankFeedEvent table, holding one balance event for a bank feed account

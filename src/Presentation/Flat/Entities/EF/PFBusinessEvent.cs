@@ -1,7 +1,5 @@
 namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 {
-	using VALNEVIK.Huxley.Services.Flat.Business;
-	using VALNEVIK.Huxley.Utilities.Collections;
 	using VALNEVIK.Huxley.Utilities.Context;
 	using System;
 	using System.Collections.Generic;
@@ -14,7 +12,6 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 	using Microsoft.EntityFrameworkCore.Infrastructure;
 
 	using VALNEVIK.Huxley.Utilities.Context;
-	using VALNEVIK.Huxley.Utilities.Collections;
 
 	/// <summary>
 	/// Entity class which represents the entity 'BusinessEvent'.

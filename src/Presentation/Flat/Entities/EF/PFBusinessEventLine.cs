@@ -1,6 +1,5 @@
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Utilities;
-using VALNEVIK.Huxley.Utilities.Collections;
 using VALNEVIK.Huxley.Utilities.Context;
 using System;
 using System.Collections.Generic;

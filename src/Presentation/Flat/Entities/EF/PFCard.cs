@@ -1,5 +1,4 @@
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.Utilities.Collections;
 using VALNEVIK.Huxley.Utilities.Context;
 using System;
 using System.Collections.Generic;
@@ -10,14 +9,10 @@ using System.Data.SqlTypes;
 using System.Runtime.CompilerServices;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
-using VALNEVIK.Huxley.BusinessLayer.Stores;
 using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Storage;
 using Microsoft.EntityFrameworkCore.Migrations;
-using VALNEVIK.Huxley.Bases;
-using VALNEVIK.Huxley.Bases.Flat;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.IAPI;
 
 #pragma warning disable 1591
 

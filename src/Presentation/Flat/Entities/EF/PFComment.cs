@@ -5,10 +5,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 	using System.Collections.Generic;
 	using System.ComponentModel.DataAnnotations;
 	using System.ComponentModel.DataAnnotations.Schema;
-	using VALNEVIK.Huxley.Presentation.Flat.Attributes;
 	using Microsoft.EntityFrameworkCore.Infrastructure;
 	using VALNEVIK.Huxley.Utilities.Context;
-	using VALNEVIK.Huxley.Utilities.Collections;
 
 	
 	#region Entity

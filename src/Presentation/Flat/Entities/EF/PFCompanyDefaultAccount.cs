@@ -5,7 +5,6 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 	using System.Collections.Generic;
 	using System.ComponentModel.DataAnnotations;
 	using System.ComponentModel.DataAnnotations.Schema;
-	using VALNEVIK.Huxley.Presentation.Flat.Attributes;
 	using Microsoft.EntityFrameworkCore.Infrastructure;
 	using VALNEVIK.Huxley.Utilities.Context;
 	using Huxley.API;

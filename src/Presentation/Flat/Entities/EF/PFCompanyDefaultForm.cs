@@ -4,7 +4,6 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
     using System.ComponentModel;
 	using System.ComponentModel.DataAnnotations;
 	using System.ComponentModel.DataAnnotations.Schema;
-	using VALNEVIK.Huxley.Presentation.Flat.Attributes;
 	using Microsoft.EntityFrameworkCore.Infrastructure;
 	using VALNEVIK.Huxley.Utilities.Context;
 

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Helper.Extensions;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 
 

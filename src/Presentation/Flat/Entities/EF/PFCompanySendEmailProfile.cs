@@ -5,7 +5,6 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 	using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
     using Microsoft.EntityFrameworkCore.Infrastructure;
-    using Data;
     using System.Data.SqlTypes;
     using VALNEVIK.Huxley.Utilities.Context;
 

@@ -66,7 +66,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
         {
             // The set calls attach_Card or detach_Card when cards are added or removed, so each
             // card's Currency is updated without the caller doing it.
-            _Card = new Utilities.Collections.NotifyingHashSet<PFCard>(this, attach_Card, detach_Card);
+            _Card = new Utilities.Context.NotifyingHashSet<PFCard>(this, attach_Card, detach_Card);
         }
 
         public PFCurrency(ILazyLoader? lazyLoader, ILoadInvoker? loadInvoker): this()
@@ -192,7 +192,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             // Replacing the collection raises no property events and does not relink existing
             // cards. Only a NotifyingHashSet gets this entity's services injected. Any other
             // collection is stored as given and does not keep the card links in step.
-            set { _Card = value; (value as Utilities.Collections.NotifyingHashSet<PFCard>)?.InjectEntityServices(this); ((IEntityServices)this).ForceDetectChanges(); }
+            set { _Card = value; (value as Utilities.Context.NotifyingHashSet<PFCard>)?.InjectEntityServices(this); ((IEntityServices)this).ForceDetectChanges(); }
         }
 
 

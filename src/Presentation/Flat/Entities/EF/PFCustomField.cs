@@ -7,7 +7,6 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 	using Microsoft.EntityFrameworkCore.Infrastructure;
 	using VALNEVIK.Huxley.Utilities.Context;
 	
-	using Validation;
 	
 	
 

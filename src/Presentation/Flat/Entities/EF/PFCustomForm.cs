@@ -11,7 +11,6 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 	using VALNEVIK.Huxley.API;
 	using VALNEVIK.Huxley.Utilities.Context;
 	
-	using Validation;
 	
 	
 

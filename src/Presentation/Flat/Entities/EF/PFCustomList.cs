@@ -4,13 +4,11 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 	using System.Collections.Generic;
 	using System.ComponentModel.DataAnnotations;
 	using System.ComponentModel.DataAnnotations.Schema;
-	using VALNEVIK.Huxley.Utilities.Collections; // Required for NotifyingHashSet<T>
 	using System.Runtime.CompilerServices;
 	using System.ComponentModel;
 	using Microsoft.EntityFrameworkCore.Infrastructure;
 	using VALNEVIK.Huxley.Utilities.Context;
 	
-	using Validation;
 	
 	
 

@@ -101,8 +101,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 			_Term = null;
 			// Both collections are created here so they are never null on a new entity. The
 			// callbacks bind added and removed children to this entity.
-			_DraftEntityProperty = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<VALNEVIK.Huxley.Presentation.Flat.Entities.EF.PFDraftEntityProperty>(this, this.attach_DraftEntityProperty, this.detach_DraftEntityProperty);
-			_DraftEntityLine = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<VALNEVIK.Huxley.Presentation.Flat.Entities.EF.PFDraftEntityLine>(this, this.attach_DraftEntityLine, this.detach_DraftEntityLine);
+			_DraftEntityProperty = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<VALNEVIK.Huxley.Presentation.Flat.Entities.EF.PFDraftEntityProperty>(this, this.attach_DraftEntityProperty, this.detach_DraftEntityProperty);
+			_DraftEntityLine = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<VALNEVIK.Huxley.Presentation.Flat.Entities.EF.PFDraftEntityLine>(this, this.attach_DraftEntityLine, this.detach_DraftEntityLine);
 		}
 		/// <summary>
 		/// Constructor for EF materialization with injected services. It chains to the default
@@ -211,7 +211,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 							// The SqlDecimal failure is wrapped as the inner exception, so callers
 							// only need to catch HuxleyDataException with
 							// ENTITY_INVALID_FIELD_VALUE.
-							throw new Huxley.API.HuxleyDataException(API.ExceptionCodes.ENTITY_INVALID_FIELD_VALUE, ex);
+							throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.ENTITY_INVALID_FIELD_VALUE, ex);
 						}
 					}
 					this.SendPropertyChanging();
@@ -244,7 +244,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 						}
 						catch (System.Exception ex)
 						{
-							throw new Huxley.API.HuxleyDataException(API.ExceptionCodes.ENTITY_INVALID_FIELD_VALUE, ex);
+							throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.ENTITY_INVALID_FIELD_VALUE, ex);
 						}
 					}
 					this.SendPropertyChanging();
@@ -276,7 +276,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 						}
 						catch (System.Exception ex)
 						{
-							throw new Huxley.API.HuxleyDataException(API.ExceptionCodes.ENTITY_INVALID_FIELD_VALUE, ex);
+							throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.ENTITY_INVALID_FIELD_VALUE, ex);
 						}
 					}
 					this.SendPropertyChanging();
@@ -308,7 +308,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 						}
 						catch (System.Exception ex)
 						{
-							throw new Huxley.API.HuxleyDataException(API.ExceptionCodes.ENTITY_INVALID_FIELD_VALUE, ex);
+							throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.ENTITY_INVALID_FIELD_VALUE, ex);
 						}
 					}
 					this.SendPropertyChanging();
@@ -338,7 +338,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					// is below that minimum, so it can never be assigned, but it stays the field's
 					// value until a valid date is set.
 					if (value < (System.DateTime)System.Data.SqlTypes.SqlDateTime.MinValue || value > (System.DateTime)System.Data.SqlTypes.SqlDateTime.MaxValue) {
-						throw new Huxley.API.HuxleyDataException(API.ExceptionCodes.ENTITY_INVALID_FIELD_VALUE, "Invalid Date", value);
+						throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.ENTITY_INVALID_FIELD_VALUE, "Invalid Date", value);
 					}
 					this.SendPropertyChanging();
 					this._DateOccurred = value; 
@@ -945,7 +945,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 				// this entity's services injected; any other ICollection is stored as it is. A
 				// null value is stored as null.
 				this._DraftEntityProperty = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<VALNEVIK.Huxley.Presentation.Flat.Entities.EF.PFDraftEntityProperty>)?.InjectEntityServices(this);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<VALNEVIK.Huxley.Presentation.Flat.Entities.EF.PFDraftEntityProperty>)?.InjectEntityServices(this);
 				((VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
 			}
 		}
@@ -987,7 +987,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 				// Same rules as the DraftEntityProperty setter: no equality check, and services
 				// are injected only into a NotifyingHashSet.
 				this._DraftEntityLine = value;
-				(value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<VALNEVIK.Huxley.Presentation.Flat.Entities.EF.PFDraftEntityLine>)?.InjectEntityServices(this);
+				(value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<VALNEVIK.Huxley.Presentation.Flat.Entities.EF.PFDraftEntityLine>)?.InjectEntityServices(this);
 				((VALNEVIK.Huxley.Utilities.Context.IEntityServices)this).ForceDetectChanges();
 			}
 		}

@@ -6,11 +6,10 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 	using System.ComponentModel;
 	using System.ComponentModel.DataAnnotations;
 	using System.ComponentModel.DataAnnotations.Schema;
-	using API;
+	using Huxley.API;
 	using Microsoft.EntityFrameworkCore;
 	using Microsoft.EntityFrameworkCore.Infrastructure;
 	using Utilities.Context;
-	using Utilities.Collections;
 
 	/// <summary>
 	/// Persisted named property of a draft entity. Several typed value columns exist; which one is

@@ -6,11 +6,10 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 	using System.ComponentModel;
 	using System.ComponentModel.DataAnnotations;
 	using System.ComponentModel.DataAnnotations.Schema;
-	using API;
+	using Huxley.API;
 	using Microsoft.EntityFrameworkCore;
 	using Microsoft.EntityFrameworkCore.Infrastructure;
 	using Utilities.Context;
-	using Utilities.Collections;
 
 	/// <summary>
 	/// Persisted delivery event for an e-invoice, belonging to one business event.

@@ -11,7 +11,6 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
     using Microsoft.EntityFrameworkCore.Infrastructure;
 
     using VALNEVIK.Huxley.API;
-    using VALNEVIK.Huxley.PresentationDomain.Flat.Entities;
     using VALNEVIK.Huxley.Utilities.Context;
 
     /// <summary>

@@ -1,6 +1,5 @@
 namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 {
-    using VALNEVIK.Huxley.Utilities.Collections;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -8,6 +7,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
     using VALNEVIK.Huxley.API;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
+    using VALNEVIK.Huxley.Utilities.Collections;
     using VALNEVIK.Huxley.Utilities.Context;
     
     /// <summary>
@@ -175,7 +175,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                     catch(System.Exception exception) {
                         // The original conversion error is kept as the inner exception, and the
                         // field keeps its previous value because nothing was stored yet.
-                        throw new HuxleyDataException(API.ExceptionCodes.IOValidationFieldValueIsOutOfRange, exception);
+                        throw new HuxleyDataException(Huxley.API.ExceptionCodes.IOValidationFieldValueIsOutOfRange, exception);
                     }
                     SendPropertyChanging();
                     _Amount = value;
@@ -206,7 +206,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                         }
                     }
                     catch(System.Exception exception) {
-                        throw new HuxleyDataException(API.ExceptionCodes.IOValidationFieldValueIsOutOfRange, exception);
+                        throw new HuxleyDataException(Huxley.API.ExceptionCodes.IOValidationFieldValueIsOutOfRange, exception);
                     }
                     SendPropertyChanging();
                     _Hours = value;

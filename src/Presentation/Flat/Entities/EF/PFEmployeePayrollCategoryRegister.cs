@@ -7,12 +7,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
     using System.ComponentModel.DataAnnotations.Schema;
     using VALNEVIK.Huxley.API;
     using VALNEVIK.Huxley.Utilities.Context;
-    using VALNEVIK.Huxley.Utilities.Collections;
-    using VALNEVIK.Huxley.Utilities.Reflection;
-    using VALNEVIK.Huxley.Utilities.Types;
     using Microsoft.EntityFrameworkCore.Infrastructure;
     using Microsoft.EntityFrameworkCore.ChangeTracking;
-    using Microsoft.EntityFrameworkCore.Scaffolding.EF;
 
     /// <summary>
     /// Entity for one month's Activity and Adjustment totals, held under a parent register row for

@@ -6,7 +6,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Diagnostics.CodeAnalysis;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 {
     /// <summary>
@@ -110,7 +109,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                         // date.
                         if (value < (DateTime)System.Data.SqlTypes.SqlDateTime.MinValue || value > (DateTime)System.Data.SqlTypes.SqlDateTime.MaxValue)
                         {
-                            throw new API.HuxleyDataException(API.ExceptionCodes.HuxleyWrapsSQLExceptions, "Invalid Date", value);
+                            throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.HuxleyWrapsSQLExceptions, "Invalid Date", value);
                         }
                     }
                     SendPropertyChanging();
@@ -154,7 +153,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                         // Same datetime range check as DateOfBirth, and null is likewise allowed.
                         if (value < (DateTime)System.Data.SqlTypes.SqlDateTime.MinValue || value > (DateTime)System.Data.SqlTypes.SqlDateTime.MaxValue)
                         {
-                            throw new API.HuxleyDataException(API.ExceptionCodes.HuxleyWrapsSQLExceptions, "Invalid Date", value);
+                            throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.HuxleyWrapsSQLExceptions, "Invalid Date", value);
                         }
                     }
                     SendPropertyChanging();
@@ -315,7 +314,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                     {
                         // Conversion failures are rethrown as the domain's data exception, so
                         // callers see the same exception type as for the date range checks.
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HuxleyWrapsSQLExceptions, ex);
+                        throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.HuxleyWrapsSQLExceptions, ex);
                     }
 
                     SendPropertyChanging();
@@ -345,7 +344,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                     }
                     catch (Exception ex)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HuxleyWrapsSQLExceptions, ex);
+                        throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.HuxleyWrapsSQLExceptions, ex);
                     }
 
                     SendPropertyChanging();
@@ -392,7 +391,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                     }
                     catch (Exception ex)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HuxleyWrapsSQLExceptions, ex);
+                        throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.HuxleyWrapsSQLExceptions, ex);
                     }
 
                     SendPropertyChanging();
@@ -459,7 +458,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                     }
                     catch (Exception ex)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HuxleyWrapsSQLExceptions, ex);
+                        throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.HuxleyWrapsSQLExceptions, ex);
                     }
 
                     SendPropertyChanging();
@@ -488,7 +487,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                     }
                     catch (Exception ex)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HuxleyWrapsSQLExceptions, ex);
+                        throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.HuxleyWrapsSQLExceptions, ex);
                     }
 
                     SendPropertyChanging();
@@ -521,7 +520,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                     }
                     catch (Exception ex)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HuxleyWrapsSQLExceptions, ex);
+                        throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.HuxleyWrapsSQLExceptions, ex);
                     }
 
                     SendPropertyChanging();
@@ -550,7 +549,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                     }
                     catch (Exception ex)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HuxleyWrapsSQLExceptions, ex);
+                        throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.HuxleyWrapsSQLExceptions, ex);
                     }
 
                     SendPropertyChanging();
@@ -579,7 +578,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                     }
                     catch (Exception ex)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HuxleyWrapsSQLExceptions, ex);
+                        throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.HuxleyWrapsSQLExceptions, ex);
                     }
 
                     SendPropertyChanging();
@@ -697,7 +696,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                     // equality test above, so the check never fires for it.
                     if (value < (DateTime)System.Data.SqlTypes.SqlDateTime.MinValue || value > (DateTime)System.Data.SqlTypes.SqlDateTime.MaxValue)
                     {
-                        throw new API.HuxleyDataException(API.ExceptionCodes.HuxleyWrapsSQLExceptions, "Invalid Date", value);
+                        throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.HuxleyWrapsSQLExceptions, "Invalid Date", value);
                     }
                     SendPropertyChanging();
                     _LastModified = value;

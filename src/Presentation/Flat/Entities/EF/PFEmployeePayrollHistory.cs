@@ -31,7 +31,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
         {
             // The collection calls attach or detach for each added or removed row, and these set
             // the row's back-reference, so Add on the collection alone is enough to link a row.
-            _EmployeePayrollHistoryPayrollCategory = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PFEmployeePayrollHistoryPayrollCategory>(this, this.attach_EmployeePayrollHistoryPayrollCategory, this.detach_EmployeePayrollHistoryPayrollCategory);
+            _EmployeePayrollHistoryPayrollCategory = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PFEmployeePayrollHistoryPayrollCategory>(this, this.attach_EmployeePayrollHistoryPayrollCategory, this.detach_EmployeePayrollHistoryPayrollCategory);
         }
 
         public PFEmployeePayrollHistory(ILazyLoader lazyLoader, ILoadInvoker loadInvoker)
@@ -157,7 +157,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                 // NotifyingHashSet gets entity services injected, so another ICollection assigned
                 // here loses the attach and detach link syncing.
                 _EmployeePayrollHistoryPayrollCategory = value;
-                (value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PFEmployeePayrollHistoryPayrollCategory>)?.InjectEntityServices(this);
+                (value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PFEmployeePayrollHistoryPayrollCategory>)?.InjectEntityServices(this);
                 ((IEntityServices)this).ForceDetectChanges();
             }
         }

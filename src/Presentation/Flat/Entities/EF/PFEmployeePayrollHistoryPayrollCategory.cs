@@ -5,8 +5,6 @@ using System.ComponentModel;
 using VALNEVIK.Huxley.Utilities.Context;
 using VALNEVIK.Huxley.Utilities;
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.Utilities.SecurityContexts;
-using VALNEVIK.Huxley.Utilities.Collections;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
 using Microsoft.EntityFrameworkCore.Infrastructure;

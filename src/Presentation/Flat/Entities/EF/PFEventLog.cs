@@ -1,5 +1,4 @@
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.Utilities.Collections;
 using VALNEVIK.Huxley.Utilities.Context;
 using System;
 using System.ComponentModel;
@@ -7,8 +6,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.SqlTypes;
 using Microsoft.EntityFrameworkCore.Infrastructure;
-using SD.LLBLGen.Pro.ORMSupportClasses;
-using VALNEVIK.Huxley.Utilities.Entities;
 
 namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 {

@@ -10,7 +10,6 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
   using Microsoft.EntityFrameworkCore;
   using Microsoft.EntityFrameworkCore.Infrastructure;
 
-  using VALNEVIK.Huxley.Utilities.Collections;
   using VALNEVIK.Huxley.Utilities.Context;
 
   #endregion

@@ -6,9 +6,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
     using Microsoft.EntityFrameworkCore.Infrastructure;
-    using Huxley.Applications.Commands;
     using VALNEVIK.Huxley.API;
-    using VALNEVIK.Huxley.Utilities.CodeGeneration;
     using VALNEVIK.Huxley.Utilities.Context;
 
     /// <summary>

@@ -6,11 +6,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
     using Microsoft.EntityFrameworkCore.Infrastructure;
-    using Huxley.Applications.Commands;
     using VALNEVIK.Huxley.API;
-    using VALNEVIK.Huxley.Utilities.CodeGeneration;
     using VALNEVIK.Huxley.Utilities.Context;
-    using VALNEVIK.Huxley.Utilities.Collections;
 
     /// <summary>
     /// Entity for the InventoriedItem table: stock per item and location. It follows the same

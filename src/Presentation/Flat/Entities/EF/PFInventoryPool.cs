@@ -7,10 +7,8 @@ using System.Runtime.CompilerServices;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 using System.Data.SqlTypes;
 
-using VALNEVIK.Huxley.Utilities.Runtime;
 namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 {
 	/// <summary>

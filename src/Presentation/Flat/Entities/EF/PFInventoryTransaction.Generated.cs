@@ -7,10 +7,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 	using System.ComponentModel.DataAnnotations;
 	using System.ComponentModel.DataAnnotations.Schema;
 	using Microsoft.EntityFrameworkCore.Infrastructure;
-	using SD.LLBLGen.Pro.ORMSupportClasses;
 	using VALNEVIK.Huxley.API;
 	using VALNEVIK.Huxley.Utilities.Context;
-	using VALNEVIK.Huxley.Utilities.Collections;
 
 	/// <summary>
 	/// Entity Class which represents the entity 'InventoryTransaction'.

@@ -8,7 +8,6 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
     using System.ComponentModel.DataAnnotations.Schema;
     using System.Data.SqlTypes;
     using VALNEVIK.Huxley.Utilities.Context;
-    using VALNEVIK.Huxley.Utilities.Collections;
 
     /// <summary>
     /// Entity for the Item table. It raises change events, lazy-loads its links and keeps both ends

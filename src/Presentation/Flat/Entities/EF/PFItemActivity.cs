@@ -1,5 +1,3 @@
-using Huxley.Services.ServerModel.Extensions;
-using VALNEVIK.Huxley.Domain.Search;
 using VALNEVIK.Huxley.Utilities;
 using VALNEVIK.Huxley.Utilities.Context;
 using Microsoft.EntityFrameworkCore;

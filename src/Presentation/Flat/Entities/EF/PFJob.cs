@@ -6,7 +6,6 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 	using System.ComponentModel.DataAnnotations.Schema;
 	using System.Collections.Generic;
 	using VALNEVIK.Huxley.API;
-	using VALNEVIK.Huxley.Utilities.Collections;
 	using VALNEVIK.Huxley.Utilities.Context;
 	using Microsoft.EntityFrameworkCore.Infrastructure;
 	using System.Data.SqlTypes;

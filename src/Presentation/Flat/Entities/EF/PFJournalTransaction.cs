@@ -8,8 +8,6 @@ using System.Data.SqlTypes;
 using System.Runtime.CompilerServices;
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Utilities;
-using VALNEVIK.Huxley.Utilities.Collections;
-using VALNEVIK.Huxley.Utilities.Context.EF;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using VALNEVIK.Huxley.Utilities.Context;

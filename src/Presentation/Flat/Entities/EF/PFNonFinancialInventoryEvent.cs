@@ -1,5 +1,4 @@
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.Utilities.Collections;
 using VALNEVIK.Huxley.Utilities.Context;
 using System;
 using System.Collections.Generic;
@@ -52,8 +51,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             _Category = null;
             // The collections are built with attach and detach callbacks, so adding or removing a
             // child updates that child's NonFinancialInventoryEvent without a separate step.
-            _InventoryTransaction = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PFInventoryTransaction>(this, attach_InventoryTransaction, detach_InventoryTransaction);
-            _NonFinancialInventoryEventLine = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PFNonFinancialInventoryEventLine>(this, attach_NonFinancialInventoryEventLine, detach_NonFinancialInventoryEventLine);
+            _InventoryTransaction = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PFInventoryTransaction>(this, attach_InventoryTransaction, detach_InventoryTransaction);
+            _NonFinancialInventoryEventLine = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PFNonFinancialInventoryEventLine>(this, attach_NonFinancialInventoryEventLine, detach_NonFinancialInventoryEventLine);
         }
 
         /// <summary>

@@ -556,7 +556,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 				// services injected. Other collection types are stored as they are, without the
 				// callbacks.
 				_OscBankStatementLine = value;
-				(value as global::VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PFOscBankStatementLine>)?.InjectEntityServices(this);
+				(value as global::VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PFOscBankStatementLine>)?.InjectEntityServices(this);
 				(this as global::VALNEVIK.Huxley.Utilities.Context.IEntityServices).ForceDetectChanges();
 			}
 		}
@@ -566,7 +566,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 			_OscBankAccount = null;
 			// The set is created with this statement as owner, so adding a line sets the line's
 			// OscBankStatement, and removing it clears it.
-			_OscBankStatementLine = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PFOscBankStatementLine>(this, attach_OscBankStatementLine, detach_OscBankStatementLine);
+			_OscBankStatementLine = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PFOscBankStatementLine>(this, attach_OscBankStatementLine, detach_OscBankStatementLine);
 		}
 
 		/// <summary>

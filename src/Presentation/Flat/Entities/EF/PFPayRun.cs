@@ -81,7 +81,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 						// save time.
 						if (value < (DateTime)System.Data.SqlTypes.SqlDateTime.MinValue || value > (DateTime)System.Data.SqlTypes.SqlDateTime.MaxValue)
 							{
-								throw new Huxley.API.HuxleyDataException(API.ExceptionCodes.DataError, "Invalid Date", value);
+								throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.DataError, "Invalid Date", value);
 							}
 						SendPropertyChanging();
 						_PayDate = value;
@@ -103,7 +103,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					{
 						if (value < (DateTime)System.Data.SqlTypes.SqlDateTime.MinValue || value > (DateTime)System.Data.SqlTypes.SqlDateTime.MaxValue)
 							{
-								throw new Huxley.API.HuxleyDataException(API.ExceptionCodes.DataError, "Invalid Date", value);
+								throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.DataError, "Invalid Date", value);
 							}
 						SendPropertyChanging();
 						_PayPeriodStart = value;
@@ -125,7 +125,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					{
 						if (value < (DateTime)System.Data.SqlTypes.SqlDateTime.MinValue || value > (DateTime)System.Data.SqlTypes.SqlDateTime.MaxValue)
 							{
-								throw new Huxley.API.HuxleyDataException(API.ExceptionCodes.DataError, "Invalid Date", value);
+								throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.DataError, "Invalid Date", value);
 							}
 						SendPropertyChanging();
 						_PayPeriodEnd = value;
@@ -155,7 +155,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 							}
 						catch(Exception ex)
 							{
-								throw new Huxley.API.HuxleyDataException(API.ExceptionCodes.DataError, ex);
+								throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.DataError, ex);
 							}
 						SendPropertyChanging();
 						_StandardPayPeriod = value;
@@ -181,7 +181,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 							}
 						catch(Exception ex)
 							{
-								throw new Huxley.API.HuxleyDataException(API.ExceptionCodes.DataError, ex);
+								throw new Huxley.API.HuxleyDataException(Huxley.API.ExceptionCodes.DataError, ex);
 							}
 						SendPropertyChanging();
 						_LeaveInAdvancePeriod = value;
@@ -345,7 +345,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 				// The new collection replaces the old one without detaching its members; only a
 				// NotifyingHashSet gets this entity's services injected.
 				_EmployeePaymentTemplate = value;
-				(value as Utilities.Collections.NotifyingHashSet<PFEmployeePaymentTemplate>)?.InjectEntityServices(this);
+				(value as Utilities.Context.NotifyingHashSet<PFEmployeePaymentTemplate>)?.InjectEntityServices(this);
 				((IEntityServices)this).ForceDetectChanges();
 			}
 		} // EmployeePaymentTemplate
@@ -363,7 +363,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 			set
 			{
 				_PayrollSettings = value;
-				(value as Utilities.Collections.NotifyingHashSet<PFPayrollSettings>)?.InjectEntityServices(this);
+				(value as Utilities.Context.NotifyingHashSet<PFPayrollSettings>)?.InjectEntityServices(this);
 				((IEntityServices)this).ForceDetectChanges();
 			}
 		} // PayrollSettings
@@ -381,7 +381,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 			set
 			{
 				_PayRunTimesheetSelection = value;
-				(value as Utilities.Collections.NotifyingHashSet<PFPayRunTimesheetSelection>)?.InjectEntityServices(this);
+				(value as Utilities.Context.NotifyingHashSet<PFPayRunTimesheetSelection>)?.InjectEntityServices(this);
 				((IEntityServices)this).ForceDetectChanges();
 			}
 			} // PayRunTimesheetSelection
@@ -394,9 +394,9 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 			{
 				this._Card = null;
 				this._ProcessPayrollEmployeeFilter = null;
-				this._EmployeePaymentTemplate = new Utilities.Collections.NotifyingHashSet<PFEmployeePaymentTemplate>(this,attach_EmployeePaymentTemplate, detach_EmployeePaymentTemplate);
-				this._PayrollSettings = new Utilities.Collections.NotifyingHashSet<PFPayrollSettings>(this,attach_PayrollSettings, detach_PayrollSettings);
-				this._PayRunTimesheetSelection = new Utilities.Collections.NotifyingHashSet<PFPayRunTimesheetSelection>(this,attach_PayRunTimesheetSelection, detach_PayRunTimesheetSelection);
+				this._EmployeePaymentTemplate = new Utilities.Context.NotifyingHashSet<PFEmployeePaymentTemplate>(this,attach_EmployeePaymentTemplate, detach_EmployeePaymentTemplate);
+				this._PayrollSettings = new Utilities.Context.NotifyingHashSet<PFPayrollSettings>(this,attach_PayrollSettings, detach_PayrollSettings);
+				this._PayRunTimesheetSelection = new Utilities.Context.NotifyingHashSet<PFPayRunTimesheetSelection>(this,attach_PayRunTimesheetSelection, detach_PayRunTimesheetSelection);
 			}
 
 		/// <summary>

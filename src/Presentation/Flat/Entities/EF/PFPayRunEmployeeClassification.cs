@@ -7,10 +7,7 @@ using System.Data.SqlTypes;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.EF;
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.Utilities.Expressions;
-using VALNEVIK.Huxley.Utilities.Linq;
 
 namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 {

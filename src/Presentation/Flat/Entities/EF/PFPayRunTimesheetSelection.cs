@@ -7,10 +7,7 @@ using System.Data.SqlTypes;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.EF;
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.Utilities.Expressions;
-using VALNEVIK.Huxley.Utilities.Linq;
 
 namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 {
@@ -133,7 +130,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                     // cannot store it. The check runs before any event, so a rejected value leaves
                     // the field and listeners untouched.
                     if (value < (DateTime)SqlDateTime.MinValue || value > (DateTime)SqlDateTime.MaxValue)
-                        throw new HuxleyDataException(API.ExceptionCodes.Validation_InvalidDate, "Invalid Date", value);
+                        throw new HuxleyDataException(Huxley.API.ExceptionCodes.Validation_InvalidDate, "Invalid Date", value);
                     SendPropertyChanging();
                     _DateStart = value;
                     SendPropertyChanged("DateStart");

@@ -55,9 +55,9 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
         {
             // Collections start empty and wired to the attach and detach callbacks, so adding or
             // removing an item also sets or clears that item's navigation back to this record.
-            _CompanySettings = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PFCompanySettings>(this, attach_CompanySettings, detach_CompanySettings);
-            _Record = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PFCompanySettings>(this, attach_Record, detach_Record);
-            _PaymentDetails = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PFPaymentDetails>(this, attach_PaymentDetails, detach_PaymentDetails);
+            _CompanySettings = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PFCompanySettings>(this, attach_CompanySettings, detach_CompanySettings);
+            _Record = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PFCompanySettings>(this, attach_Record, detach_Record);
+            _PaymentDetails = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PFPaymentDetails>(this, attach_PaymentDetails, detach_PaymentDetails);
         }
         
         /// <summary>
@@ -164,7 +164,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                 // A replacement collection receives this entity's services only when it is a
                 // NotifyingHashSet; any other ICollection is stored as given, without them.
                 _CompanySettings = value;
-                (value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PFCompanySettings>)?.InjectEntityServices(this);
+                (value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PFCompanySettings>)?.InjectEntityServices(this);
                 ((IEntityServices)this).ForceDetectChanges();
             }
         }
@@ -181,7 +181,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             set
             {
                 _Record = value;
-                (value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PFCompanySettings>)?.InjectEntityServices(this);
+                (value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PFCompanySettings>)?.InjectEntityServices(this);
                 ((IEntityServices)this).ForceDetectChanges();
             }
         }
@@ -198,7 +198,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             set
             {
                 _PaymentDetails = value;
-                (value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PFPaymentDetails>)?.InjectEntityServices(this);
+                (value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PFPaymentDetails>)?.InjectEntityServices(this);
                 ((IEntityServices)this).ForceDetectChanges();
             }
         }

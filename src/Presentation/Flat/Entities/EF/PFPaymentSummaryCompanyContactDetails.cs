@@ -60,7 +60,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
         {
             // The callbacks keep each template's PaymentSummaryCompanyContactDetails matched to
             // its membership in this collection.
-            _ElectronicReportingSpecificationDataTemplate = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PFElectronicReportingSpecificationDataTemplate>(this, attach_ElectronicReportingSpecificationDataTemplate, detach_ElectronicReportingSpecificationDataTemplate);
+            _ElectronicReportingSpecificationDataTemplate = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PFElectronicReportingSpecificationDataTemplate>(this, attach_ElectronicReportingSpecificationDataTemplate, detach_ElectronicReportingSpecificationDataTemplate);
         }
         
         /// <summary>
@@ -256,7 +256,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                 // Only a NotifyingHashSet is given this entity's services; other collection types
                 // are stored unchanged, without them.
                 _ElectronicReportingSpecificationDataTemplate = value;
-                (value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PFElectronicReportingSpecificationDataTemplate>)?.InjectEntityServices(this);
+                (value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PFElectronicReportingSpecificationDataTemplate>)?.InjectEntityServices(this);
                 ((IEntityServices)this).ForceDetectChanges();
             }
         }

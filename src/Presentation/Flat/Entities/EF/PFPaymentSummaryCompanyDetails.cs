@@ -58,7 +58,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
         {
             // Starts as an empty set whose callbacks set or clear each template's
             // PaymentSummaryCompanyDetails when it is added or removed.
-            _ElectronicReportingSpecificationDataTemplate = new VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PFElectronicReportingSpecificationDataTemplate>(this, attach_ElectronicReportingSpecificationDataTemplate, detach_ElectronicReportingSpecificationDataTemplate);
+            _ElectronicReportingSpecificationDataTemplate = new VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PFElectronicReportingSpecificationDataTemplate>(this, attach_ElectronicReportingSpecificationDataTemplate, detach_ElectronicReportingSpecificationDataTemplate);
         }
         
         /// <summary>
@@ -274,7 +274,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                 // Only a NotifyingHashSet receives this entity's services, so a plain collection
                 // assigned here loads nothing on access.
                 _ElectronicReportingSpecificationDataTemplate = value;
-                (value as VALNEVIK.Huxley.Utilities.Collections.NotifyingHashSet<PFElectronicReportingSpecificationDataTemplate>)?.InjectEntityServices(this);
+                (value as VALNEVIK.Huxley.Utilities.Context.NotifyingHashSet<PFElectronicReportingSpecificationDataTemplate>)?.InjectEntityServices(this);
                 ((IEntityServices)this).ForceDetectChanges();
             }
         }

@@ -1,12 +1,5 @@
-using VALNEVIK.Huxley.Core.Context;
 using VALNEVIK.Huxley.Utilities;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Exceptions;
-using VALNEVIK.Huxley.Utilities.Proxy;
-using VALNEVIK.Huxley.Utilities.Runtime;
-using VALNEVIK.Huxley.ValidationFramework.Metadata;
-using VALNEVIK.Huxley.ValidationFramework.Metadata.Attributes;
-using VALNEVIK.Huxley.ValidationFramework.Metadata.Implementation;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using System;
 using System.Collections.Generic;

@@ -5,8 +5,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.SqlTypes;
 using VALNEVIK.Huxley.API;
-using VALNEVIK.Huxley.Domain;
-using VALNEVIK.Huxley.PresentationDomain;
 using VALNEVIK.Huxley.Utilities;
 using VALNEVIK.Huxley.Utilities.Context;
 using Microsoft.EntityFrameworkCore;

@@ -6,7 +6,6 @@ using VALNEVIK.Huxley.Utilities.Context;
 using System.Data.SqlTypes;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using VALNEVIK.ARLive.CommonLedger.Utility;
 
 namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 {

@@ -1,4 +1,3 @@
-using Huxley.EFUtilities.SchemaAttributes;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Utilities.Context;

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 using System.Data.SqlTypes;
 using System.ComponentModel;
 using VALNEVIK.Huxley.API;
 using Microsoft.EntityFrameworkCore.Infrastructure;
-using VALNEVIK.Huxley.Utilities.Attributes;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 

@@ -8,7 +8,6 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
     using global::Microsoft.EntityFrameworkCore.Infrastructure;
     using global::VALNEVIK.Huxley.API;
     using global::VALNEVIK.Huxley.Utilities.Context;
-    using global::VALNEVIK.Huxley.Utilities.Collections;
 
     /// <summary>
     /// Maps one row of the PurchasedItem table: the buying side of a stock item. Every setter

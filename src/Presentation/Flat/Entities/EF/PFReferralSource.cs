@@ -7,7 +7,6 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
     using global::System.Collections.Generic;
     using global::Microsoft.EntityFrameworkCore.Infrastructure;
     using global::VALNEVIK.Huxley.Utilities.Context;
-    using global::VALNEVIK.Huxley.Utilities.Collections;
 
     /// <summary>
     /// Maps one row of the ReferralSource table. Each child collection is a NotifyingHashSet whose

@@ -36,8 +36,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 			// Notifying sets call attach or detach on add and remove, so each member's
 			// back-reference follows membership of this collection.
 			_ReportablePaymentSummaryFieldPayrollCategoryMap =
-				new Utilities.Collections.NotifyingHashSet<PFReportablePaymentSummaryFieldPayrollCategoryMap>(this, attach_ReportablePaymentSummaryFieldPayrollCategoryMap, detach_ReportablePaymentSummaryFieldPayrollCategoryMap);
-			_ReportableEmployeePaymentSummaryField = new Utilities.Collections.NotifyingHashSet<PFReportableEmployeePaymentSummaryField>(this, attach_ReportableEmployeePaymentSummaryField, detach_ReportableEmployeePaymentSummaryField);
+				new Utilities.Context.NotifyingHashSet<PFReportablePaymentSummaryFieldPayrollCategoryMap>(this, attach_ReportablePaymentSummaryFieldPayrollCategoryMap, detach_ReportablePaymentSummaryFieldPayrollCategoryMap);
+			_ReportableEmployeePaymentSummaryField = new Utilities.Context.NotifyingHashSet<PFReportableEmployeePaymentSummaryField>(this, attach_ReportableEmployeePaymentSummaryField, detach_ReportableEmployeePaymentSummaryField);
 		}
 
 		[NonSerialized]
@@ -290,7 +290,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 				// notifying set gets this entity injected, and any other collection type keeps no
 				// back-references in step.
 				_ReportablePaymentSummaryFieldPayrollCategoryMap = value;
-				(value as Utilities.Collections.NotifyingHashSet<PFReportablePaymentSummaryFieldPayrollCategoryMap>)?.InjectEntityServices(this);
+				(value as Utilities.Context.NotifyingHashSet<PFReportablePaymentSummaryFieldPayrollCategoryMap>)?.InjectEntityServices(this);
 				((IEntityServices)this).ForceDetectChanges();
 			}
 		}
@@ -307,7 +307,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 			set
 			{
 				_ReportableEmployeePaymentSummaryField = value;
-				(value as Utilities.Collections.NotifyingHashSet<PFReportableEmployeePaymentSummaryField>)?.InjectEntityServices(this);
+				(value as Utilities.Context.NotifyingHashSet<PFReportableEmployeePaymentSummaryField>)?.InjectEntityServices(this);
 				((IEntityServices)this).ForceDetectChanges();
 			}
 		}

@@ -4,12 +4,10 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
     using System.Collections.Generic;
     using System.Data.SqlTypes;
     using VALNEVIK.Huxley.API;
-    using VALNEVIK.Huxley.Utilities.ValidationFramework;
     using VALNEVIK.Huxley.Utilities.Context;
     using System.ComponentModel.DataAnnotations.Schema;
     using System.ComponentModel.DataAnnotations;
 	using Microsoft.EntityFrameworkCore.Infrastructure;
-	using VALNEVIK.Huxley.Utilities.Collections;
 	
 	/// <summary>
 	/// EF Model for Flat entity [PFSaleOrderTemplate]

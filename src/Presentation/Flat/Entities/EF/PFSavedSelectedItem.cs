@@ -5,8 +5,6 @@ using System.ComponentModel.DataAnnotations.Schema;
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.DataAccessLayer;
 using VALNEVIK.Huxley.Utilities;
-using VALNEVIK.Huxley.Utilities.DateTimes;
-using VALNEVIK.Huxley.Utilities.Object;
 using VALNEVIK.Huxley.Utilities.Context;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 

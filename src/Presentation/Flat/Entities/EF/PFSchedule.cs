@@ -7,11 +7,8 @@ using System.Collections;
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.DataAccessLayer;
 using VALNEVIK.Huxley.Utilities;
-using VALNEVIK.Huxley.Utilities.DateTimes;
-using VALNEVIK.Huxley.Utilities.Object;
 using VALNEVIK.Huxley.Utilities.Context;
 using Microsoft.EntityFrameworkCore.Infrastructure;
-using VALNEVIK.Huxley.Utilities.Collections;
 
 namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 {

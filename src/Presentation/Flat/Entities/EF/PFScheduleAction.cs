@@ -1,5 +1,4 @@
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using System;
 using System.Collections.Generic;
@@ -7,7 +6,6 @@ using System.Linq;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using LazyLoader = VALNEVIK.Huxley.Utilities.Collections.LazyLoader;
 
 namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 {

@@ -1,12 +1,10 @@
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using LazyLoader = VALNEVIK.Huxley.Utilities.Collections.LazyLoader;
 
 namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 {

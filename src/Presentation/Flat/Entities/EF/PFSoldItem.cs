@@ -11,9 +11,7 @@ using System.Resources;
 using Microsoft.EntityFrameworkCore;
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 using Microsoft.EntityFrameworkCore.Infrastructure;
-using VALNEVIK.ARLive.CommonLedger.Utility;
 
 namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF {
 	#region Entity Class

@@ -8,7 +8,6 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 	using System.ComponentModel.DataAnnotations;
 	using System.ComponentModel.DataAnnotations.Schema;
 	using Microsoft.EntityFrameworkCore.Infrastructure;
-	using Utilities.Collections;
 	using Utilities.Context;
 	#endregion
 
@@ -228,8 +227,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 						// The conversion failure is wrapped in the data exception with the
 						// out-of-range column code; callers catch that type rather than the
 						// SqlTypes exception, which is kept as the inner exception.
-						throw new API.HuxleyDataException(
-							API.ExceptionCodes.DataAccessTablesColumnsOutOfRange,
+						throw new Huxley.API.HuxleyDataException(
+							Huxley.API.ExceptionCodes.DataAccessTablesColumnsOutOfRange,
 							ex);
 					}
 
@@ -263,8 +262,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					}
 					catch (Exception ex)
 					{
-						throw new API.HuxleyDataException(
-							API.ExceptionCodes.DataAccessTablesColumnsOutOfRange,
+						throw new Huxley.API.HuxleyDataException(
+							Huxley.API.ExceptionCodes.DataAccessTablesColumnsOutOfRange,
 							ex);
 					}
 
@@ -298,8 +297,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					}
 					catch (Exception ex)
 					{
-						throw new API.HuxleyDataException(
-							API.ExceptionCodes.DataAccessTablesColumnsOutOfRange,
+						throw new Huxley.API.HuxleyDataException(
+							Huxley.API.ExceptionCodes.DataAccessTablesColumnsOutOfRange,
 							ex);
 					}
 
@@ -333,8 +332,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					}
 					catch (Exception ex)
 					{
-						throw new API.HuxleyDataException(
-							API.ExceptionCodes.DataAccessTablesColumnsOutOfRange,
+						throw new Huxley.API.HuxleyDataException(
+							Huxley.API.ExceptionCodes.DataAccessTablesColumnsOutOfRange,
 							ex);
 					}
 
@@ -368,8 +367,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					}
 					catch (Exception ex)
 					{
-						throw new API.HuxleyDataException(
-							API.ExceptionCodes.DataAccessTablesColumnsOutOfRange,
+						throw new Huxley.API.HuxleyDataException(
+							Huxley.API.ExceptionCodes.DataAccessTablesColumnsOutOfRange,
 							ex);
 					}
 
@@ -403,8 +402,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					}
 					catch (Exception ex)
 					{
-						throw new API.HuxleyDataException(
-							API.ExceptionCodes.DataAccessTablesColumnsOutOfRange,
+						throw new Huxley.API.HuxleyDataException(
+							Huxley.API.ExceptionCodes.DataAccessTablesColumnsOutOfRange,
 							ex);
 					}
 
@@ -438,8 +437,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					}
 					catch (Exception ex)
 					{
-						throw new API.HuxleyDataException(
-							API.ExceptionCodes.DataAccessTablesColumnsOutOfRange,
+						throw new Huxley.API.HuxleyDataException(
+							Huxley.API.ExceptionCodes.DataAccessTablesColumnsOutOfRange,
 							ex);
 					}
 
@@ -473,8 +472,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					}
 					catch (Exception ex)
 					{
-						throw new API.HuxleyDataException(
-							API.ExceptionCodes.DataAccessTablesColumnsOutOfRange,
+						throw new Huxley.API.HuxleyDataException(
+							Huxley.API.ExceptionCodes.DataAccessTablesColumnsOutOfRange,
 							ex);
 					}
 

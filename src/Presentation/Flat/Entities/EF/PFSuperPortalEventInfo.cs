@@ -1,5 +1,4 @@
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 using System;
 using System.Collections;
 using System.Collections.Generic;

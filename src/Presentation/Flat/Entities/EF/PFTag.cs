@@ -7,7 +7,6 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
   using System.ComponentModel.DataAnnotations.Schema;
   using Microsoft.EntityFrameworkCore.Infrastructure;
   using VALNEVIK.Huxley.Utilities.Context;
-  using VALNEVIK.Huxley.Utilities.Collections;
 
   /// <summary>
   /// Entity mapped to the Tag table. Its CardTagMapping collection keeps each mapping's Tag

@@ -2,7 +2,6 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 {
   using Microsoft.EntityFrameworkCore.Infrastructure;
   using VALNEVIK.Huxley.API;
-  using VALNEVIK.Huxley.Utilities.Collections;
   using VALNEVIK.Huxley.Utilities.Context;
   using System;
   using System.CodeDom.Compiler;

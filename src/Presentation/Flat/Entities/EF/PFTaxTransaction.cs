@@ -9,7 +9,6 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 	using System.Runtime.CompilerServices;
 	using VALNEVIK.Huxley.Utilities.Context;
 	using VALNEVIK.Huxley.API;
-	using VALNEVIK.Huxley.Utilities.Collections;
 	using Microsoft.EntityFrameworkCore.Infrastructure;
 
 	/// <summary>

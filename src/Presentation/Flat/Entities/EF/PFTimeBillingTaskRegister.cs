@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Data.SqlTypes;
 
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
-using VALNEVIK.Huxley.Services.Data;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;

@@ -1,7 +1,6 @@
 namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 {
     using VALNEVIK.Huxley.API;
-    using VALNEVIK.Huxley.Utilities.Entities;
     using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 
     using System;

@@ -1,6 +1,5 @@
 namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 {
-    using VALNEVIK.Huxley.Utilities.Entities;
     using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 
     using System;

@@ -8,7 +8,6 @@ using System.ComponentModel;
 using System.Data.SqlTypes;
 using VALNEVIK.Huxley.API;
 using Microsoft.EntityFrameworkCore.Infrastructure;
-using VALNEVIK.Huxley.Utilities.Collections;
 
 namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 {

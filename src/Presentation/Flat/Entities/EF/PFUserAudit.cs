@@ -157,7 +157,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					// save time.
 					if (value < (DateTime)SqlDateTime.MinValue || value > (DateTime)SqlDateTime.MaxValue)
 					{
-						throw new API.HuxleyDataException((ExceptionCodes)10012, "Invalid Date", new object[] { value });
+						throw new Huxley.API.HuxleyDataException((ExceptionCodes)10012, "Invalid Date", new object[] { value });
 					}
 					SendPropertyChanging();
 					_DateOccurred = value;

@@ -8,7 +8,6 @@ using System.Linq;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Collections;
 
 
 namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF;

@@ -35,7 +35,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             this._LoadInvoker = loadInvoker;
         }
 
-        [global::VALNEVIK.Huxley.Mapped()]
+        [Mapped()]
         [global::System.ComponentModel.DataAnnotations.Key()]
         [global::System.ComponentModel.DataAnnotations.Schema.Column(@"RecordID")]
         public int RecordID
@@ -58,7 +58,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             }
         }
 
-        [global::VALNEVIK.Huxley.Mapped()]
+        [Mapped()]
         [global::System.ComponentModel.DataAnnotations.Timestamp()]
         [global::System.ComponentModel.DataAnnotations.Schema.Column(@"ChangeCtr")]
         public byte[] ChangeCtr
@@ -81,7 +81,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             }
         }
 
-        [global::VALNEVIK.Huxley.Mapped()]
+        [Mapped()]
         [global::System.ComponentModel.DataAnnotations.Schema.Column(@"PropertyKey")]
         public int PropertyKey
         {
@@ -101,7 +101,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             }
         }
 
-        [global::VALNEVIK.Huxley.Mapped()]
+        [Mapped()]
         [global::System.ComponentModel.DataAnnotations.Schema.Column(@"PropertyValue")]
         public string PropertyValue
         {
@@ -272,7 +272,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             this._LoadInvoker = loadInvoker;
         }
 
-        [global::VALNEVIK.Huxley.Mapped()]
+        [Mapped()]
         [global::System.ComponentModel.DataAnnotations.Key()]
         [global::System.ComponentModel.DataAnnotations.Schema.Column(@"RecordID")]
         public int RecordID
@@ -293,7 +293,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             }
         }
 
-        [global::VALNEVIK.Huxley.Mapped()]
+        [Mapped()]
         [global::System.ComponentModel.DataAnnotations.Timestamp()]
         [global::System.ComponentModel.DataAnnotations.Schema.Column(@"ChangeCtr")]
         public byte[] ChangeCtr
@@ -316,7 +316,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             }
         }
 
-        [global::VALNEVIK.Huxley.Mapped()]
+        [Mapped()]
         [global::System.ComponentModel.DataAnnotations.StringLength(255)]
         [global::System.ComponentModel.DataAnnotations.Schema.Column(@"Name")]
         public string Name
@@ -337,7 +337,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             }
         }
 
-        [global::VALNEVIK.Huxley.Mapped()]
+        [Mapped()]
         [global::System.ComponentModel.DataAnnotations.StringLength(255)]
         [global::System.ComponentModel.DataAnnotations.Schema.Column(@"Identifier")]
         public string Identifier
@@ -358,7 +358,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             }
         }
 
-        [global::VALNEVIK.Huxley.Mapped()]
+        [Mapped()]
         [global::System.ComponentModel.DataAnnotations.Schema.Column(@"Status")]
         public int Status
         {
@@ -378,7 +378,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             }
         }
 
-        [global::VALNEVIK.Huxley.Mapped()]
+        [Mapped()]
         [global::System.ComponentModel.DataAnnotations.Schema.Column(@"AttemptsRemaining")]
         public int AttemptsRemaining
         {
@@ -517,7 +517,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             this._LoadInvoker = loadInvoker;
         }
 
-        [global::VALNEVIK.Huxley.Mapped()]
+        [Mapped()]
         [global::System.ComponentModel.DataAnnotations.Key()]
         [global::System.ComponentModel.DataAnnotations.Schema.Column(@"RecordID")]
         public int RecordID
@@ -538,7 +538,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             }
         }
 
-        [global::VALNEVIK.Huxley.Mapped()]
+        [Mapped()]
         [global::System.ComponentModel.DataAnnotations.Timestamp()]
         [global::System.ComponentModel.DataAnnotations.Schema.Column(@"ChangeCtr")]
         public byte[] ChangeCtr
@@ -698,7 +698,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             this._LoadInvoker = loadInvoker;
         }
 
-        [global::VALNEVIK.Huxley.Mapped()]
+        [Mapped()]
         [global::System.ComponentModel.DataAnnotations.Key()]
         [global::System.ComponentModel.DataAnnotations.Schema.Column(@"RecordID")]
         public int RecordID
@@ -719,7 +719,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             }
         }
 
-        [global::VALNEVIK.Huxley.Mapped()]
+        [Mapped()]
         [global::System.ComponentModel.DataAnnotations.Timestamp()]
         [global::System.ComponentModel.DataAnnotations.Schema.Column(@"ChangeCtr")]
         public byte[] ChangeCtr
@@ -742,7 +742,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             }
         }
 
-        [global::VALNEVIK.Huxley.Mapped()]
+        [Mapped()]
         [global::System.ComponentModel.DataAnnotations.Schema.Column(@"Amount")]
         public decimal Amount
         {
@@ -785,7 +785,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             }
         }
 
-        [global::VALNEVIK.Huxley.Mapped()]
+        [Mapped()]
         [global::System.ComponentModel.DataAnnotations.Schema.Column(@"EmployeePaymentEventId")]
         public int EmployeePaymentEventId
         {
@@ -805,7 +805,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             }
         }
 
-        [global::VALNEVIK.Huxley.Mapped()]
+        [Mapped()]
         [global::System.ComponentModel.DataAnnotations.Schema.Column(@"EmployeePaymentEventLineId")]
         public int EmployeePaymentEventLineId
         {
@@ -825,7 +825,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             }
         }
 
-        [global::VALNEVIK.Huxley.Mapped()]
+        [Mapped()]
         [global::System.ComponentModel.DataAnnotations.Schema.Column(@"ParentBusinessEventLineId")]
         public int ParentBusinessEventLineId
         {
@@ -845,7 +845,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             }
         }
 
-        [global::VALNEVIK.Huxley.Mapped()]
+        [Mapped()]
         public global::VALNEVIK.Huxley.Presentation.Flat.Entities.EF.PFBusinessEvent BusinessEvent
         {
             get
@@ -907,7 +907,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             }
         }
 
-        [global::VALNEVIK.Huxley.Mapped()]
+        [Mapped()]
         public global::VALNEVIK.Huxley.Presentation.Flat.Entities.EF.PFEmployeePaymentEventLine EmployeePaymentEventLine
         {
             get
@@ -957,7 +957,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             }
         }
 
-        [global::VALNEVIK.Huxley.Mapped()]
+        [Mapped()]
         public global::VALNEVIK.Huxley.Presentation.Flat.Entities.EF.PFBusinessEventLine BusinessEventLine
         {
             get

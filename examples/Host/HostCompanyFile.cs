@@ -1,0 +1,30 @@
+using System;
+using VALNEVIK.Huxley.API.Core;
+
+namespace Host
+{
+    /// <summary>
+    /// A company file opened by the host over a PostgreSQL connection string.
+    /// </summary>
+    public class HostCompanyFile : ICompanyFile
+    {
+        /// <summary>The environment variable that holds the connection string.</summary>
+        public const string ConnectionStringVariable = "HUXLEY_COMPANY_FILE";
+
+        public const string DefaultConnectionString = "Host=127.0.0.1;Port=5432;Username=postgres;Database=companyfile";
+
+        public HostCompanyFile(string connectionString, IApplication application)
+        {
+            Connection = new HostConnection(connectionString);
+            Application = application;
+        }
+
+        /// <summary>The connection string from the environment, or this machine's default.</summary>
+        public static string ConnectionString =>
+            Environment.GetEnvironmentVariable(ConnectionStringVariable) is { Length: > 0 } value ? value : DefaultConnectionString;
+
+        public IConnection Connection { get; }
+
+        public IApplication Application { get; }
+    }
+}
