@@ -67,7 +67,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                {
                    seil,
                    its = inventoryTransactions.Where(inventory => inventory.BusinessEventId == seil.RecordID)
-                       .Select(inventory => new SimpleItemBusinessEvent.InventoryTransaction(inventory.ItemId, inventory.UnitAmount, inventory.Quantity))
+                       .Select(inventory => new SimpleItemBusinessEvent.InventoryTransaction(inventory.BusinessEventId, inventory.ItemId, inventory.UnitAmount, inventory.Quantity))
                        .ToList()
                })
                .Select(a => new SimpleItemBusinessEvent(a.seil.RecordID, a.seil.Amount, a.seil.UnitAmount, a.seil.UnitAmountInclusive, a.seil.UnitCount, a.seil.ItemId)

@@ -1,9 +1,6 @@
-using VALNEVIK.CommonLedger.Utilties;
-using VALNEVIK.Huxley.API.Presentation.Common.Exceptions;
 using VALNEVIK.Huxley.API.Presentation.PresentationEntities;
 using VALNEVIK.Huxley.API.ValueObjects;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.API.Reporting;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Sales;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 using VALNEVIK.Huxley.Services.Presentation.Core;
@@ -18,14 +15,7 @@ using System.Data.SqlClient;
 using System.Data;
 using Microsoft.EntityFrameworkCore;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Common;
-using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Filters;
-using VALNEVIK.Huxley.PresentationDomain.ReportingInterfaces;
-using VALNEVIK.Huxley.API.ValueObjects.EntityType;
-using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Distribution.ARAgeing;
-using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Purchases;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Cards;
-using VALNEVIK.Huxley.ADOEntity;
-using VALNEVIK.Huxley.Services.Data.Entities.Reporting;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 {
@@ -151,6 +141,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             internal string TermDescription { get; set; }
             internal decimal SaleOrders { get; set; }
             internal decimal ExtraPayment { get; set; }
+            internal decimal PaymentApplied { get; set; }
 
             public decimal? BalanceDueForeign { get; set; }
             internal decimal? OriginalAmountForeign { get; set; }
@@ -168,6 +159,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             internal decimal? FreightAmountForeign { get; set; }
             internal decimal? SaleOrdersForeign { get; set; }
             internal decimal? ExtraPaymentForeign { get; set; }
+            internal decimal? PaymentAppliedForeign { get; set; }
 
             internal int TermPaymentTypeInt { get; set; }
 

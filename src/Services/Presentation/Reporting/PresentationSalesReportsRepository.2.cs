@@ -5,23 +5,11 @@ using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.API.Services.Core;
 using VALNEVIK.Huxley.BusinessLayer.Utilities;
 using VALNEVIK.Huxley.DataAccessLayer;
-using VALNEVIK.Huxley.DataAccessLayer.Core;
-using VALNEVIK.Huxley.Platform.Localization.Messages;
-using VALNEVIK.Huxley.Platform.Security;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Sales;
-using VALNEVIK.Huxley.Presentation.API.UserDefinedFields;
-using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Common;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Sales;
 using VALNEVIK.Huxley.Services.API;
-using VALNEVIK.Huxley.Services.API.Reporting.Reports.Sales;
-using VALNEVIK.Huxley.Services.Core;
-using VALNEVIK.Huxley.Services.Messages;
-using VALNEVIK.Huxley.Services.Messages.Reports;
 using VALNEVIK.Huxley.Services.Presentation.Core;
-using VALNEVIK.Huxley.Services.Presentation.SalesOrders.Repository;
-using VALNEVIK.Huxley.Services.Presentation.UserDefinedFields;
-using VALNEVIK.Huxley.Services.Presentation.Utilities;
 using VALNEVIK.Huxley.Utilities;
 using SD.LLBLGen.Pro.ORMSupportClasses;
 using System;
@@ -85,7 +73,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
         /// Collects freight line amounts keyed by the parent sale id, in local and foreign
         /// currency. Null amounts count as 0.
         /// </summary>
-        private static Dictionary<int, (decimal BaseFrieghtAmount, decimal ForeignFrieghtAmount)> GetFreightAmount(
+        private static Dictionary<int, (decimal Amount, decimal AmountForeign)> GetFreightAmount(
             IEFFlatPresentationContext dataContext, List<int> saleIds)
         {
             // This is only a query definition. It runs once per batch, filtered to that batch's
@@ -102,8 +90,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             // ids. For example, 2500 ids give 3 batches, while exactly 2000 ids also give 3, the
             // last of them empty.
             var batches = saleIds.Count / 1000 + 1;
-            Dictionary<int, (decimal BaseFrieghtAmount, decimal ForeignFrieghtAmount)> FreightTotalById =
-                new Dictionary<int, (decimal BaseFrieghtAmount, decimal ForeignFrieghtAmount)>();
+            Dictionary<int, (decimal Amount, decimal AmountForeign)> FreightTotalById =
+                new Dictionary<int, (decimal Amount, decimal AmountForeign)>();
             for (int i = 0; i < batches; i++)
             {
                 var batchids = saleIds.Skip(i * 1000).Take(1000);

@@ -1,17 +1,9 @@
 #region Using Directives
-using VALNEVIK.Huxley.API.Common.Models;
 using VALNEVIK.Huxley.API.Core;
-using VALNEVIK.Huxley.API.Core.Extension;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.API.ValueObjects;
-using VALNEVIK.Huxley.Business;
-using VALNEVIK.Huxley.Domain.LLBLGen.Entities;
-using VALNEVIK.Huxley.Map;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.Core;
-using VALNEVIK.Huxley.Presentation.Domain;
-using VALNEVIK.Huxley.Reporting.Model;
-using VALNEVIK.Huxley.Reporting.Report;
 using VALNEVIK.Huxley.Services.Presentation.DynamicQueries;
 using VALNEVIK.Huxley.Services.Presentation.Helper;
 using VALNEVIK.Huxley.Utilities;
@@ -19,11 +11,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using CommonLedger.Utility.Extension;
-using VALNEVIK.Huxley.API.Services.Lookup;
-using VALNEVIK.Huxley.Presentation.API.Extensions;
-using VALNEVIK.Huxley.Sql.Queries;
-using VALNEVIK.Huxley.Sql.Queries.Enums;
 
 
 
@@ -232,25 +219,25 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
 			switch (termsPaymentType)
 			{
-				case TermsPaymentType.PrePaid:
+				case TermsPaymentType.PriorToInvoice:
 					termsDesc = "Prepaid";
 					break;
-				case TermsPaymentType.COD:
+				case TermsPaymentType.DayOfMonthAfterInvoice:
 					// Day values here go through GetTermsDateOfMonth instead of being printed as
 					// plain counts.
 					termsDesc = discountForEarlyPayment.ToString("####0.##") + "% " + RepositoryHelper.GetTermsDateOfMonth(numberOfDaysForDiscount) + " Net " + RepositoryHelper.GetTermsDateOfMonth(numberOfDaysForBalanceDue);
 					break;
-				case TermsPaymentType.EOM:
+				case TermsPaymentType.NextMonth:
 					// A day count of zero is left blank rather than printed as "0".
 					termsDesc = discountForEarlyPayment.ToString("####0.##") + "% " + (numberOfDaysForDiscount.ToString() == "0" ? "" : numberOfDaysForDiscount.ToString()) + " Net " + (numberOfDaysForBalanceDue.ToString() == "0" ? "" : numberOfDaysForBalanceDue.ToString()) + " after EOM";
 					break;
-				case TermsPaymentType.NONE:
+				case TermsPaymentType.Days:
 					termsDesc = discountForEarlyPayment.ToString("####0.##") + "% " + (numberOfDaysForDiscount.ToString() == "0" ? "" : numberOfDaysForDiscount.ToString())  + " Net " + (numberOfDaysForBalanceDue.ToString() == "0" ? "" : numberOfDaysForBalanceDue.ToString());
 					break;
-				case TermsPaymentType.DOM:
+				case TermsPaymentType.DayOfNextMonth:
 					termsDesc = discountForEarlyPayment.ToString("####0.##") + "% " + RepositoryHelper.GetTermsDateOfMonth(numberOfDaysForDiscount) + " Net " + RepositoryHelper.GetTermsDateOfMonth(numberOfDaysForBalanceDue) + " after EOM";
 					break;
-				case TermsPaymentType.Generic:
+				case TermsPaymentType.CursorToInvoice:
 					termsDesc = "C.O.D.";
 					break;
 			}

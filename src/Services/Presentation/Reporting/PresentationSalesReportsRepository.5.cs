@@ -6,16 +6,12 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using Microsoft.EntityFrameworkCore;
 using VALNEVIK.Huxley.API.Core;
-using VALNEVIK.Huxley.Core.Extensions;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Sales;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Sales;
 using VALNEVIK.Huxley.Services.Presentation.Helper;
-using VALNEVIK.Huxley.Services.Presentation.Reporting.Common;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Sales;
-using VALNEVIK.Huxley.Services.Presentation.Reporting.Sales.Helper;
-using TimeSheet_ = VALNEVIK.Huxley.API.Entities.TimeSheet;
 using Card_ = VALNEVIK.Huxley.Presentation.Flat.Entities.EF.PFCard;
 using CardType_ = VALNEVIK.Huxley.API.Entities.CardType;
 
@@ -33,7 +29,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             {
                 // Sales totals are fetched once for the whole date range and looked up per card,
                 // which avoids a separate query for each card.
-                var cardTotalSalesLookup = GetCardTotalSalesLookup(context, CardType_.Creditor, fromDate, toDate);
+                var cardTotalSalesLookup = GetCardTotalSalesLookup(context, CardType_.Employee, fromDate, toDate);
 
                 // Only the first payroll detail row is read. A card with no payroll detail gets a
                 // null billing rate and cost per hour instead of zero.
@@ -42,7 +38,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
                 // Include loads the payroll details together with the cards, so the two delegates
                 // above read data that is already loaded.
-                var cards = GetCustomerAndSalesPersonAnalyseSalesBaseQuery(context, CardType_.Creditor)
+                var cards = GetCustomerAndSalesPersonAnalyseSalesBaseQuery(context, CardType_.Employee)
                             .Include(c => c.EmployeePayrollDetails);
 
                 // The projection uses helper methods and local delegates, so EF Core evaluates it
@@ -78,13 +74,13 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             {
                 // Customer reports use debtor cards, while the salesperson reports use creditor
                 // cards.
-                var cardTotalSalesLookup = GetCardTotalSalesLookup(context, CardType_.Debtor, fromDate, toDate);
+                var cardTotalSalesLookup = GetCardTotalSalesLookup(context, CardType_.Customer, fromDate, toDate);
 
                 // Resolved once before the projection and shared by every card that has no foreign
                 // currency id.
                 var LocalCurrency = GetLocalCurrency();
 
-                var cards = GetCustomerAndSalesPersonAnalyseSalesBaseQuery(context, CardType_.Debtor);
+                var cards = GetCustomerAndSalesPersonAnalyseSalesBaseQuery(context, CardType_.Customer);
 
                 Func<Card_, DateTime, decimal[]> GetCardMultiPeriodBalanceMemoryLeakAvoidanceProxy =
                     (card, startDate) => GetCardMultiPeriodBalance(card, startDate);
@@ -125,14 +121,14 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 // Two separate lookups are built, one for each range. Each card's two totals come
                 // from different lookups, so the ranges never share cached values.
                 var cardTotalSalesLookup_TotalSalesValue = GetCardTotalSalesLookup(
-                    context, CardType_.Creditor, fromDate, toDate);
+                    context, CardType_.Employee, fromDate, toDate);
                 
                 var cardTotalSalesLookup_SelectedYearTotalSalesValue = GetCardTotalSalesLookup(
-                    context, CardType_.Creditor, selectedFromDate, selectedToDate);
+                    context, CardType_.Employee, selectedFromDate, selectedToDate);
 
                 // Unlike GetSalesPersonAnalyseSales, this report does not sort the rows and does
                 // not load payroll details.
-                var reportData = GetCustomerAndSalesPersonAnalyseSalesBaseQuery(context, CardType_.Creditor)
+                var reportData = GetCustomerAndSalesPersonAnalyseSalesBaseQuery(context, CardType_.Employee)
                                  .Select(card => new RptSalesPersonAnalyseSalesFYComparison(card.RecordID)
                                                  {
                                                      Card =

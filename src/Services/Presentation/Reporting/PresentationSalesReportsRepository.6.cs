@@ -8,7 +8,6 @@ using Microsoft.EntityFrameworkCore;
 
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Entities;
-using VALNEVIK.Huxley.API.Reporting.Common.Parameters;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Sales;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
@@ -28,13 +27,13 @@ using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Sales;
             // Projection goes through a local delegate rather than calling the instance method
             // inside the Select, so the query expression holds this delegate instead of the
             // repository instance.
-            Func<PFCard, DateTime, decimal[]> getCardMultiPeriodBalanceMemoryLeakAvoidanceProxy = (card, date) => getCardMultiPeriodBalance(card, date);
+            Func<PFCard, DateTime, decimal[]> getCardMultiPeriodBalanceMemoryLeakAvoidanceProxy = (card, date) => GetCardMultiPeriodBalance(card, date);
 
             using (var dataContext = CreateEFFlatDataContext())
             {
-                var cardTotalSalesLookup = GetCardTotalSalesLookup(dataContext, CardType.SalesPerson, fromDate, toDate);
+                var cardTotalSalesLookup = GetCardTotalSalesLookup(dataContext, CardType.Employee, fromDate, toDate);
 
-                var query = GetCustomerAndSalesPersonAnalyseSalesBaseQuery(dataContext, CardType.SalesPerson);
+                var query = GetCustomerAndSalesPersonAnalyseSalesBaseQuery(dataContext, CardType.Employee);
 
                 // ToList runs the query while the context is still open; a deferred sequence would
                 // be enumerated after the using block disposes it.

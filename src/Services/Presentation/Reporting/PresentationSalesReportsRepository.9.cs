@@ -10,10 +10,7 @@ using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Sales;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
-using VALNEVIK.Huxley.Presentation.Flat.Enums;
-using VALNEVIK.Huxley.Presentation.Mapping.PresentationDomain;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Common;
-using VALNEVIK.Huxley.PresentationDomain.Reporting.Reports.Sales;
 using VALNEVIK.Huxley.Services.Presentation.Helper;
 using VALNEVIK.Huxley.Utilities;
 

@@ -4,45 +4,25 @@ using System.Linq;
 using System.ComponentModel;
 
 using VALNEVIK.Huxley.API.Entities;
-using VALNEVIK.Huxley.Base;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Services.Core;
 using VALNEVIK.Huxley.BusinessLayer.Utilities;
-using VALNEVIK.Huxley.Data.SQLLlbl;
 using VALNEVIK.Huxley.DataAccessLayer;
-using VALNEVIK.Huxley.DataAccessLayer.FactoryClasses;
-using VALNEVIK.Huxley.DataAccessLayer.HelperClasses;
-using VALNEVIK.Huxley.DataAccessLayer.RelationClasses;
-using VALNEVIK.Huxley.Kernel.Generic;
-using VALNEVIK.Huxley.MiscEntity.Item;
-using VALNEVIK.Huxley.MiscEntity.Sales;
-using VALNEVIK.Huxley.MiscEntity.Utility;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Sales;
-using VALNEVIK.Huxley.Presentation.Resources.Reporting;
-using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Common;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Sales;
 using VALNEVIK.Huxley.Services.API;
 using VALNEVIK.Huxley.Services.Presentation.DynamicQueries;
-using VALNEVIK.Huxley.Services.Presentation.Extensions;
 using VALNEVIK.Huxley.Services.Presentation.Helper;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Cards;
-using VALNEVIK.Huxley.Services.Util;
 using VALNEVIK.Huxley.Utilities;
-using VALNEVIK.Huxley.VersionIndependent.Utilities.Extensions;
 using SD.LLBLGen.Pro.ORMSupportClasses;
 
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Sales;
 using VALNEVIK.Huxley.Services.Presentation.Core;
 using static VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Cards.CardQueryExtensions;
-using static VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Sales.ReceivablesQueryExtensions;
-using static VALNEVIK.Huxley.Services.Presentation.Extensions.IconOverdueStateExtensions;
-using VALNEVIK.Huxley.Services.Util.Extensions;
 using SD.LLBLGen.Pro.QuerySpec;
 using SD.LLBLGen.Pro.QuerySpec.Adapter;
-using static VALNEVIK.Huxley.API.Entities.SaleEventConstants;
-using static VALNEVIK.Huxley.Localization.Service.LocalizationServices;
-using static VALNEVIK.Huxley.Localization.Service.LocalizationHelper;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 {
@@ -67,7 +47,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
         {
             IDictionary<int, IAmount> dctExcludeCardActivities =
                 GetExcludeCardActivities(context, fromDate, toDate);
-            return context.GetCardActivities(CardType.ReceivableCard, fromDate, toDate, false, dctExcludeCardActivities);
+            return context.GetCardActivities(CardType.Customer, fromDate, toDate, false, dctExcludeCardActivities);
         }
 
         /// <summary>

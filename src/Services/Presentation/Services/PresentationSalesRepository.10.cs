@@ -3,12 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities.MPS;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities.MPS.ImportAssist;
-using VALNEVIK.Huxley.DataAccessLayer.Data;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities.MPS.ImportAssist;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
-using PostalAddress = VALNEVIK.Huxley.Presentation.Entities.EF.PostalAddress;
+using VALNEVIK.Huxley.Utilities.Context;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {

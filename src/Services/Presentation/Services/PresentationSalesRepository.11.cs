@@ -1,22 +1,15 @@
 using System;
 using System.Data.SqlClient;
 using System.Linq;
-using VALNEVIK.Huxley.Core.Entities.MainEntities;
 using VALNEVIK.Huxley.Domain;
 
 using VALNEVIK.Huxley.PresentationDomain;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.API.DAL;
-using VALNEVIK.Huxley.Presentation.API.LLBL;
-using VALNEVIK.Huxley.Presentation.API.PresentationDomain;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Invoices.Item;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Invoices.Professional;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Invoices.TimeBilling;
-using VALNEVIK.Huxley.Presentation.Entities.EF.Keys;
-using VALNEVIK.Huxley.Services.Presentation.DAL.Sales;
-using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.Account;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.Invoices.Item;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.Invoices.Professional;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.Invoices.TimeBilling;

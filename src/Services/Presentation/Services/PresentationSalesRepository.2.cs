@@ -5,53 +5,25 @@ using System.Data.SqlClient;
 using System.Dynamic;
 using System.Globalization;
 using System.Linq;
-using Huxley.Core.Data.Common.DataStores;
-using Huxley.Core.Data.Common.DataStores.Queryables;
-using VALNEVIK.Huxley.API.Adapters;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Entities;
-using VALNEVIK.Huxley.API.Repositories;
 using VALNEVIK.Huxley.API.Services;
-using VALNEVIK.Huxley.BusinessLayer.Domain;
-using VALNEVIK.Huxley.Data.ObjectModel.PersistenceSupport;
-using VALNEVIK.Huxley.DataAccessLayer.DataAccessFactories;
-using VALNEVIK.Huxley.DataAccessLayer.DataAccessLogic.EnumLogic;
-using VALNEVIK.Huxley.DataAccessLayer.DataAccessSource;
-using VALNEVIK.Huxley.DataAccessLayer.Data;
-using VALNEVIK.Huxley.DataAccessLayer.Data.PrioritySupport;
-using VALNEVIK.Huxley.DataAccessLayer.EntityClasses;
-using VALNEVIK.Huxley.DataAccessLayer.FactoryClasses;
-using VALNEVIK.Huxley.DataAccessLayer.HelperClasses;
-using VALNEVIK.Huxley.DataAccessLayer.RelationClasses;
-using VALNEVIK.Huxley.IAPI.Exceptions;
-using VALNEVIK.Huxley.PresentationDomain.Entities;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.API.Entities;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
-using VALNEVIK.Huxley.Presentation.API.Repositories;
-using VALNEVIK.Huxley.Presentation.Data.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.Entities;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
-using VALNEVIK.Huxley.Presentation.EntityProcessor;
-using VALNEVIK.Huxley.Presentation.Extensions.EF;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
-using VALNEVIK.Huxley.Presentation.Report;
-using VALNEVIK.Huxley.Presentation.Report.Adapter;
-using VALNEVIK.Huxley.Services.Infrastructure;
-using VALNEVIK.Huxley.Services.Presentation.Factory;
-using VALNEVIK.Huxley.Services.Presentation.Factory.EF;
-using VALNEVIK.Huxley.Services.Shared;
 using VALNEVIK.Huxley.Utilities;
-using ReportView = VALNEVIK.Huxley.Presentation.API.Reporting.Reports.ReportView;
 using SD.LLBLGen.Pro.ORMSupportClasses;
-using SalesByAccounts = VALNEVIK.Huxley.PresentationDomain.Entities.SalesByAccounts;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Query;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Receipts;
 using VALNEVIK.Huxley.Services.Presentation.Services;
 using VALNEVIK.Huxley.Domain.LLBLGen;
+using VALNEVIK.Huxley.Utilities.Context;
+using VALNEVIK.Huxley.API.Entities.Events;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {
@@ -129,8 +101,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
             // MethodType is compared as a short, so each enum value is narrowed to Int16 before
             // the comparison.
-            if (paymentDetail.PaymentMethod.MethodType == Convert.ToInt16((int)PPaymentMethod.Type.CreditCard) ||
-                paymentDetail.PaymentMethod.MethodType == Convert.ToInt16((int)PPaymentMethod.Type.BankCard))
+            if (paymentDetail.PaymentMethod.MethodType == Convert.ToInt16((int)PaymentType.CreditCard) ||
+                paymentDetail.PaymentMethod.MethodType == Convert.ToInt16((int)PaymentType.BankCard))
             {
                 if (string.IsNullOrEmpty(paymentDetail.CardNumber))
                 {
@@ -146,8 +118,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 }
             }
 
-            if (paymentDetail.PaymentMethod.MethodType == Convert.ToInt16((int)PPaymentMethod.Type.Cheque) ||
-                paymentDetail.PaymentMethod.MethodType == Convert.ToInt16((int)PPaymentMethod.Type.ChequeExport))
+            if (paymentDetail.PaymentMethod.MethodType == Convert.ToInt16((int)PaymentType.Cheque) ||
+                paymentDetail.PaymentMethod.MethodType == Convert.ToInt16((int)PaymentType.ChequeExport))
             {
                 return paymentDetail.ChequeNumber;
             }

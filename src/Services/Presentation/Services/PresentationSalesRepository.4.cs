@@ -1,4 +1,3 @@
-using VALNEVIK.Huxley.DataAccessLayer.ValidationEngine;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Receipts;
 using VALNEVIK.Huxley.Presentation.Entities.EF;

@@ -1,7 +1,6 @@
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.Invoices.Item;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.Invoices.TimeBilling;
 using VALNEVIK.Huxley.API.Entities;
-using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.Huxley.API.Services.Core;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Invoices.Base;
@@ -37,7 +36,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             IQueryable<T> queryable = (IQueryable<T>)null;
             switch (invoiceFormType)
             {
-                case InvoiceFormType.ForSale:
+                case InvoiceFormType.Invoice:
                     // The lines read here carry only their description, number and type. Their
                     // amounts stay null until the loop below fills in subtotals.
                     queryable = dc.GetTable<PFBusinessEventLine>().Where<PFBusinessEventLine>((Expression<Func<PFBusinessEventLine, bool>>)(line => line.ParentBusinessEventId == businessEventId && ((int)line.Type == 20 || (int)line.Type == 21))).Select<PFBusinessEventLine, T>((Expression<Func<PFBusinessEventLine, T>>)(line => new T()
@@ -47,7 +46,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                         LineType = PresentationSalesRepository.GetInvLineType((int)line.Type, invoiceFormType)
                     }));
                     break;
-                case InvoiceFormType.ForPurchase:
+                case InvoiceFormType.SaleOrder:
                     queryable = dc.GetTable<PFSaleOrderLine>().Where<PFSaleOrderLine>((Expression<Func<PFSaleOrderLine, bool>>)(line => line.ParentSaleOrderId == businessEventId && ((int)line.Type == 2 || (int)line.Type == 3))).Select<PFSaleOrderLine, T>((Expression<Func<PFSaleOrderLine, T>>)(line => new T()
                     {
                         Description = line.Description,
@@ -55,7 +54,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                         LineType = PresentationSalesRepository.GetInvLineType((int)line.Type, invoiceFormType)
                     }));
                     break;
-                case InvoiceFormType.ForService:
+                case InvoiceFormType.SaleQuote:
                     queryable = dc.GetTable<PFSaleQuoteLine>().Where<PFSaleQuoteLine>((Expression<Func<PFSaleQuoteLine, bool>>)(line => line.ParentSaleQuoteId == businessEventId && ((int)line.Type == 2 || (int)line.Type == 3))).Select<PFSaleQuoteLine, T>((Expression<Func<PFSaleQuoteLine, T>>)(line => new T()
                     {
                         Description = line.Description,
@@ -77,8 +76,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                     int lineNum = line.LineNumber;
                     // Sums every Goods line numbered after this subtotal. Freight and other
                     // subtotal lines are not included, and a null amount counts as zero.
-                    line.ExAmount = new Decimal?(Enumerable.Sum<T>(Enumerable.Where<T>((IEnumerable<T>)dataList, (Func<T, bool>)(d => d.LineNumber > lineNum && d.LineType == InvLineType.Goods)), (Func<T, Decimal>)(d => d.ExAmount ?? Decimal.Zero)));
-                    line.IncAmount = new Decimal?(Enumerable.Sum<T>(Enumerable.Where<T>((IEnumerable<T>)dataList, (Func<T, bool>)(d => d.LineNumber > lineNum && d.LineType == InvLineType.Goods)), (Func<T, Decimal>)(d => d.IncAmount ?? Decimal.Zero)));
+                    line.ExAmount = new Decimal?(Enumerable.Sum<T>(Enumerable.Where<T>((IEnumerable<T>)dataList, (Func<T, bool>)(d => d.LineNumber > lineNum && d.LineType == InvLineType.Item)), (Func<T, Decimal>)(d => d.ExAmount ?? Decimal.Zero)));
+                    line.IncAmount = new Decimal?(Enumerable.Sum<T>(Enumerable.Where<T>((IEnumerable<T>)dataList, (Func<T, bool>)(d => d.LineNumber > lineNum && d.LineType == InvLineType.Item)), (Func<T, Decimal>)(d => d.IncAmount ?? Decimal.Zero)));
                     SalesTaxLine salesTaxLine = new SalesTaxLine()
                     {
                         LineNumber = line.LineNumber,
@@ -111,7 +110,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         {
             switch (invoiveType)
             {
-                case InvoiceFormType.ForSale:
+                case InvoiceFormType.Invoice:
                     switch ((BusinessEventLineTypes)type)
                     {
                         case BusinessEventLineTypes.Freight:
@@ -119,9 +118,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                         case BusinessEventLineTypes.CommentWithSubTotal:
                             return InvLineType.SubTotal;
                         default:
-                            return InvLineType.Goods;
+                            return InvLineType.Item;
                     }
-                case InvoiceFormType.ForPurchase:
+                case InvoiceFormType.SaleOrder:
                     switch ((SaleOrderLineTypes)type)
                     {
                         case SaleOrderLineTypes.Freight:
@@ -129,9 +128,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                         case SaleOrderLineTypes.CommentWithSubTotal:
                             return InvLineType.SubTotal;
                         default:
-                            return InvLineType.Goods;
+                            return InvLineType.Item;
                     }
-                case InvoiceFormType.ForService:
+                case InvoiceFormType.SaleQuote:
                     switch ((SaleQuoteLineTypes)type)
                     {
                         case SaleQuoteLineTypes.Freight:
@@ -139,7 +138,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                         case SaleQuoteLineTypes.CommentWithSubTotal:
                             return InvLineType.SubTotal;
                         default:
-                            return InvLineType.Goods;
+                            return InvLineType.Item;
                     }
                 default:
                     // Form types with no case here are treated as Freight.

@@ -42,7 +42,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                             }
                             break;
 
-                        case InvoiceFormType.Order:
+                        case InvoiceFormType.SaleOrder:
                             timeBillingInvoice = (FrmTimeBillingInvoiceHeader)GetSaleOrderHeader<IFrmTimeBillingInvoiceHeader, FrmTimeBillingInvoiceHeader>(dc, formId).FirstOrDefault();
 
                             if (timeBillingInvoice != null)
@@ -52,7 +52,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                             }
                             break;
 
-                        case InvoiceFormType.Quote:
+                        case InvoiceFormType.SaleQuote:
                             timeBillingInvoice = (FrmTimeBillingInvoiceHeader)GetSaleQuoteHeader<IFrmTimeBillingInvoiceHeader, FrmTimeBillingInvoiceHeader>(dc, formId).FirstOrDefault();
 
                             if (timeBillingInvoice != null)
@@ -119,7 +119,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                             }
                             break;
 
-                        case InvoiceFormType.Order:
+                        case InvoiceFormType.SaleOrder:
                             itemInvoice = (FrmItemInvoiceHeader)GetSaleOrderHeader<IFrmItemInvoiceHeader, FrmItemInvoiceHeader>(dc, formId).FirstOrDefault();
 
                             if (itemInvoice != null)
@@ -130,7 +130,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
                             break;
 
-                        case InvoiceFormType.Quote:
+                        case InvoiceFormType.SaleQuote:
                             itemInvoice = (FrmItemInvoiceHeader)GetSaleQuoteHeader<IFrmItemInvoiceHeader, FrmItemInvoiceHeader>(dc, formId).FirstOrDefault();
 
                             if (itemInvoice != null)
@@ -197,7 +197,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                             }
                             break;
 
-                        case InvoiceFormType.Order:
+                        case InvoiceFormType.SaleOrder:
                             serviceInvoice = (FrmServiceInvoiceHeader)GetSaleOrderHeader<IFrmServiceInvoiceHeader, FrmServiceInvoiceHeader>(dc, formId).FirstOrDefault();
 
                             if (serviceInvoice != null)
@@ -208,7 +208,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
                             break;
 
-                        case InvoiceFormType.Quote:
+                        case InvoiceFormType.SaleQuote:
                             serviceInvoice = (FrmServiceInvoiceHeader)GetSaleQuoteHeader<IFrmServiceInvoiceHeader, FrmServiceInvoiceHeader>(dc, formId).FirstOrDefault();
 
                             if (serviceInvoice != null)

@@ -13,9 +13,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
     using VALNEVIK.Huxley.API.Services.Entities;
     using VALNEVIK.Huxley.BusinessLayer.Framework.Core;
     using VALNEVIK.Huxley.Presentation.API;
-    using VALNEVIK.Huxley.Presentation.API.LineEntities;
     using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
-    using VALNEVIK.Huxley.Presentation.API.PresentationEntities.LineEntities;
     using VALNEVIK.Huxley.Presentation.API.PresentationEntities.MPS.ImportAssist;
     using VALNEVIK.Huxley.Presentation.API.Reporting.Forms;
     using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.MailingLabels;
@@ -24,9 +22,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
     using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Invoices.TimeBilling;
     using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Statements;
     using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Receipts;
-    using VALNEVIK.Huxley.Presentation.API.Services;
-    using VALNEVIK.Huxley.PresentationDomain.PresentationEntities.Lookups;
     using VALNEVIK.Huxley.ServiceModel;
+    using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
 
     /// <summary>
     /// Registered as the implementation of IPresentationSalesService under the WithFinance product
@@ -330,7 +327,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 // Only the Event type gets a sale event line; every other SaleRegisterType gets a
                 // sale order line. For example, two event discounts and one order discount give
                 // two event lines and one order line.
-                if (saleD.SaleType == SaleRegisterType.Event)
+                if (saleD.SaleType == SaleRegisterType.Invoice)
                     saleEventsForSelectedSupplier.Add(GetReceivePaymentService().GetNewSaleEventLine());
                 else
                     saleOrdersForSelectedSupplier.Add(GetReceivePaymentService().GetNewSaleOrderLine());

@@ -25,7 +25,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         private readonly ICompany _company;
 
         public SaleStatementRepositoryHelper(
-            API.Core.ICompanyFile companyFile,
+            Huxley.API.Core.ICompanyFile companyFile,
             IIntCompanyPreferences preferences,
             DateTime statementDate)
         {

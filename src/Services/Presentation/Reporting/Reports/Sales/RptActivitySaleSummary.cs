@@ -50,7 +50,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Sales
 			// line. With total 110 and applied 110 the row is Paid; with applied 120 it is
 			// Overpaid.
 			this.Status = this.TotalAmount.Value > this.AppliedAmount.Value ? SaleReportStatus.NotZero : 
-				this.TotalAmount.Value < this.AppliedAmount.Value ? SaleReportStatus.Overpaid : SaleReportStatus.Paid;
+				this.TotalAmount.Value < this.AppliedAmount.Value ? SaleReportStatus.OverPaid : SaleReportStatus.Paid;
 		}
 
 		public RptActivitySaleSummary(PFSaleOrder evt)

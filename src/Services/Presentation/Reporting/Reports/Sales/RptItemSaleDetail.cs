@@ -1,7 +1,6 @@
 using System;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common;
-using VALNEVIK.Huxley.PresentationDomain.Reporting;
 using VALNEVIK.Huxley.API.Core;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Sales
@@ -24,7 +23,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Sales
         {
         }
 
-        public RptItemSaleDetail(VALNEVIK.Huxley.Presentation.Entities.PSaleEvent evt)
+        public RptItemSaleDetail(VALNEVIK.Huxley.Presentation.Entities.EF.PSaleEvent evt)
             : base(evt)
         {
             TermId = evt.TermsId;
@@ -33,7 +32,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Sales
             ShipToAddress = evt.Address;
         }
 
-        public RptItemSaleDetail(VALNEVIK.Huxley.Presentation.Entities.PSaleOrder evt)
+        public RptItemSaleDetail(VALNEVIK.Huxley.Presentation.Entities.EF.PSaleOrder evt)
             : base(evt)
         {
             TermId = evt.TermsId;
@@ -42,7 +41,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Sales
             ShipToAddress = evt.Address;
         }
 
-        public RptItemSaleDetail(VALNEVIK.Huxley.Presentation.Entities.PSaleQuote evt)
+        public RptItemSaleDetail(VALNEVIK.Huxley.Presentation.Entities.EF.PSaleQuote evt)
             : base(evt)
         {
             TermId = evt.TermsId;

@@ -191,7 +191,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Sales
 				
 				// Reads both amounts, so a sale row built without them throws here.
 				return this.TotalAmount.Value > this.AppliedAmount.Value ? SaleReportStatus.NotZero :
-					this.TotalAmount.Value < this.AppliedAmount.Value ? SaleReportStatus.Overpaid : SaleReportStatus.Paid;
+					this.TotalAmount.Value < this.AppliedAmount.Value ? SaleReportStatus.OverPaid : SaleReportStatus.Paid;
 			}
 		}
 	}

@@ -1,5 +1,5 @@
 using System;
-using VALNEVIK.Huxley.API;
+using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards;	
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common;

@@ -7,15 +7,12 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Sales
 
     using VALNEVIK.Huxley.API;
     using VALNEVIK.Huxley.API.Core;
-    using VALNEVIK.Huxley.DataAccessLayer.Data;
     using VALNEVIK.Huxley.Presentation.API;
     using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Sales;
     using VALNEVIK.Huxley.Presentation.Entities.EF;
-    using VALNEVIK.Huxley.Services.Core;
     using VALNEVIK.Huxley.ServiceModel;
     using VALNEVIK.Huxley.Services.Presentation.Services;
     using VALNEVIK.Huxley.Utilities.Context;
-    using VALNEVIK.Huxley.Utilities.Extensions;
 
     /// <summary>
     /// Marked serialisable so that values of this type can be serialised along with other

@@ -1,0 +1,13 @@
+namespace VALNEVIK.Huxley.API.Entities
+{
+    /// <summary>
+    /// What a custom list belongs to, as stored in CustomList.ListType.
+    /// </summary>
+    public enum CustomListType
+    {
+        Customer = 15,
+        Supplier = 16,
+        Employee = 17,
+        Personal = 18
+    }
+}

@@ -1,0 +1,9 @@
+namespace VALNEVIK.Huxley.API.Entities
+{
+    /// <summary>
+    /// The balance and history of a card.
+    /// </summary>
+    public interface ICardBalanceAndHistory
+    {
+    }
+}

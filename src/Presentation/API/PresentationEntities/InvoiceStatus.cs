@@ -1,0 +1,12 @@
+namespace VALNEVIK.Huxley.Presentation.API.PresentationEntities
+{
+    /// <summary>
+    /// Which invoices the sales register lists.
+    /// </summary>
+    public enum InvoiceStatus
+    {
+        All,
+        Open,
+        Closed
+    }
+}

@@ -1,0 +1,9 @@
+namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts
+{
+    /// <summary>
+    /// A category as a report shows it.
+    /// </summary>
+    public interface IRptCategorySummary
+    {
+    }
+}

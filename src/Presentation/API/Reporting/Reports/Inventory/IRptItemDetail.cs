@@ -1,0 +1,9 @@
+namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Inventory
+{
+    /// <summary>
+    /// The selling and buying details of an item as a report shows them.
+    /// </summary>
+    public interface IRptItemDetail
+    {
+    }
+}

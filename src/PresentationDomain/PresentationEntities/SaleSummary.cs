@@ -1,0 +1,37 @@
+using System;
+using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
+
+namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
+{
+    /// <summary>
+    /// A sale as a short list shows it.
+    /// </summary>
+    public class SaleSummary : ISaleSummary
+    {
+        public SaleSummary(int id, decimal amount, int cardId, string memo, int? categoryId, DateTime dateOccurred, string eventId)
+        {
+            Id = id;
+            Amount = amount;
+            CardId = cardId;
+            Memo = memo;
+            CategoryId = categoryId;
+            DateOccurred = dateOccurred;
+            EventId = eventId;
+        }
+
+        public int Id { get; private set; }
+
+        /// <summary>The total without tax.</summary>
+        public decimal Amount { get; private set; }
+
+        public int CardId { get; private set; }
+
+        public string Memo { get; private set; }
+
+        public int? CategoryId { get; private set; }
+
+        public DateTime DateOccurred { get; private set; }
+
+        public string EventId { get; private set; }
+    }
+}

@@ -1,0 +1,1 @@
+ AND b."CardId" IN ({0})

@@ -1,0 +1,1 @@
+ AND COALESCE(b."CachedAmount", 0) + COALESCE(b."CachedTaxAmount", 0) <> 0

@@ -1,0 +1,1 @@
+ AND COALESCE(b."CachedAmount", 0) + COALESCE(b."CachedTaxAmount", 0) - COALESCE(b."AppliedAmount", 0) - COALESCE(b."AllocatedAmount", 0) <> 0

@@ -1,0 +1,1 @@
+ AND s."PeriodBalance" <> 0

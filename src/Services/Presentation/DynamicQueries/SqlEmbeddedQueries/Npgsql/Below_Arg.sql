@@ -1,0 +1,1 @@
+ AND b."DateOccurred" <= '{0}'

@@ -1,0 +1,1 @@
+WHERE s."PeriodBalance" <> 0

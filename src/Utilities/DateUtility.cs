@@ -1,0 +1,49 @@
+using System;
+
+namespace VALNEVIK.Huxley.Utilities
+{
+    /// <summary>
+    /// Calendar and financial year helpers. A financial year is named by the calendar year in
+    /// which it ends, the one of its last month.
+    /// </summary>
+    public static class DateUtility
+    {
+        public static DateTime GetFirstDayOfThisMonth(this DateTime date)
+        {
+            return new DateTime(date.Year, date.Month, 1);
+        }
+
+        public static DateTime GetLastDayOfThisMonth(this DateTime date)
+        {
+            return new DateTime(date.Year, date.Month, DateTime.DaysInMonth(date.Year, date.Month));
+        }
+
+        public static bool IsLastDayInMonth(this DateTime date)
+        {
+            return date.Day == DateTime.DaysInMonth(date.Year, date.Month);
+        }
+
+        /// <summary>The last moment of the day: 23:59:59.997, the last time SQL date-times hold.</summary>
+        public static DateTime GetEndOfDay(this DateTime date)
+        {
+            return date.Date.AddDays(1).AddMilliseconds(-3);
+        }
+
+        /// <summary>The end of the last day of the financial year that ends in the given year.</summary>
+        public static DateTime GetEndOfFinancialYearSecond(int financialYear, int lastFiscalMonth)
+        {
+            return GetEndOfDay(GetLastDayOfThisMonth(new DateTime(financialYear, lastFiscalMonth, 1)));
+        }
+
+        /// <summary>
+        /// The financial year of a date and its period in that year (1 for the month after the
+        /// last fiscal month); a 13th-period date is period 13 of its year.
+        /// </summary>
+        public static void GetFinancialYearAndPeriod(DateTime date, bool is13Period, int lastFiscalMonth,
+            int currentFiscalYear, out int financialYear, out int period)
+        {
+            financialYear = date.Month > lastFiscalMonth ? date.Year + 1 : date.Year;
+            period = is13Period ? 13 : (date.Month - lastFiscalMonth + 11) % 12 + 1;
+        }
+    }
+}

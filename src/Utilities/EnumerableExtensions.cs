@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace VALNEVIK.Huxley.Utilities
+{
+    /// <summary>
+    /// Helpers for sequences.
+    /// </summary>
+    public static class EnumerableExtensions
+    {
+        /// <summary>The items as a list; null stays null.</summary>
+        public static List<T> ToListWithCheck<T>(this IEnumerable<T> source)
+        {
+            return source == null ? null : source.ToList();
+        }
+
+        /// <summary>
+        /// Adds each item under its key, summing nothing: an item whose key is already in the
+        /// dictionary replaces the value there.
+        /// </summary>
+        public static void AddToDictionary<T, TKey, TValue>(this IEnumerable<T> source, IDictionary<TKey, TValue> dictionary, Func<T, TKey> keySelector, Func<T, TValue> valueSelector)
+        {
+            foreach (var item in source)
+            {
+                dictionary[keySelector(item)] = valueSelector(item);
+            }
+        }
+    }
+}
