@@ -5,5 +5,6 @@ namespace VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Statements
     /// </summary>
     public interface IFrmInvoicePaymentLines
     {
+        decimal Amount { get; }
     }
 }

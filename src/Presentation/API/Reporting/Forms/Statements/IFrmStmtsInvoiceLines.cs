@@ -7,6 +7,10 @@ namespace VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Statements
     /// </summary>
     public interface IFrmStmtsInvoiceLines
     {
+        /// <summary>The charge with tax.</summary>
+        decimal? IncCharges { get; }
+
+        decimal? Applied { get; }
         decimal? Tax { get; }
 
         decimal? FinanceCharge { get; }
