@@ -31,11 +31,10 @@ namespace Host
             return Activator.CreateInstance(type, companyFile);
         }
 
-        /// <summary>The contract interface of the services assembly with the given simple name.</summary>
+        /// <summary>The contract interface of the services assembly with the given simple name, or null.</summary>
         public Type FindContract(string name)
         {
-            return ServicesAssembly.GetTypes().FirstOrDefault(t => t.IsInterface && t.Name == name)
-                ?? throw new ArgumentException($"No contract is named {name}.", nameof(name));
+            return ServicesAssembly.GetTypes().FirstOrDefault(t => t.IsInterface && t.Name == name);
         }
     }
 }

@@ -23,6 +23,12 @@ namespace Host
             var application = new HostApplication();
             var companyFile = new HostCompanyFile(HostCompanyFile.ConnectionString, application);
             var contract = application.FindContract(args[0]);
+            if (contract == null)
+            {
+                Console.Error.WriteLine($"No contract is named {args[0]}.");
+                return 2;
+            }
+
             var method = contract.GetMethods().Concat(contract.GetInterfaces().SelectMany(i => i.GetMethods()))
                 .FirstOrDefault(m => m.Name == args[1] && m.GetParameters().Length == args.Length - 2);
             if (method == null)

@@ -23,8 +23,8 @@ namespace Brivodex.Services.Presentation.Tests
             Assert.Empty(service.GetLocationList());
             Assert.False(service.IsMultiLocation());
 
-            const string insert = "INSERT INTO \"Location\" (\"RecordID\", \"Identifier\", \"Name\", \"IsVisible\", \"CanSell\", \"IsPrimary\", \"LastModified\") "
-                + "VALUES (@RecordID, @Identifier, @Name, @IsVisible, false, false, @LastModified)";
+            const string insert = "INSERT INTO \"Location\" (\"RecordID\", \"Identifier\", \"Name\", \"IsVisible\", \"CanSell\", \"IsPrimary\", \"AddressRecordId\", \"LastModified\") "
+                + "VALUES (@RecordID, @Identifier, @Name, @IsVisible, false, false, 0, @LastModified)";
             _fixture.Execute(insert, new { RecordID = 1, Identifier = "MAIN", Name = "Main store", IsVisible = true, LastModified = DateTime.Now });
             _fixture.Execute(insert, new { RecordID = 2, Identifier = "WH", Name = "Warehouse", IsVisible = false, LastModified = DateTime.Now });
 
