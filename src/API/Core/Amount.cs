@@ -19,6 +19,8 @@ namespace VALNEVIK.Huxley.API.Core
 
         public decimal ValueInLocalCurrency => _value();
 
+        public int? ForeignCurrencyId => null;
+
         public override string ToString()
         {
             return Value.ToString(CultureInfo.CurrentCulture);

@@ -8,5 +8,8 @@ namespace VALNEVIK.Huxley.API.Core
         decimal Value { get; }
 
         decimal ValueInLocalCurrency { get; }
+
+        /// <summary>The currency of Value; null for the local currency.</summary>
+        int? ForeignCurrencyId { get; }
     }
 }

@@ -8,10 +8,8 @@ using VALNEVIK.Huxley.Presentation.Entities;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Common;
-using VALNEVIK.Huxley.Services.Presentation.Administration.Flat;
 using VALNEVIK.Huxley.Utilities;
 using VALNEVIK.Huxley.API.Entities;
-using VALNEVIK.Huxley.Services.Presentation.Administration;
 
 #endregion
 

@@ -3,7 +3,6 @@ namespace VALNEVIK.Huxley.Services.Presentation.Queries.Core
     using System;
     using System.Linq;
 
-    using VALNEVIK.Huxley.DataAccessLayer.Data;
     using VALNEVIK.Huxley.PresentationDomain;
     using VALNEVIK.Huxley.Utilities.Context;
     

@@ -1,6 +1,6 @@
 using System;
 using System.Linq.Expressions;
-using VALNEVIK.Huxley.Presentation.Entities;
+using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.Services.Presentation.Queries.Core;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Queries.Criterions

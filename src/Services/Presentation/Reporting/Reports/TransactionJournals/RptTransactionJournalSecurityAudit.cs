@@ -6,7 +6,6 @@ using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.API.Enums;
-using VALNEVIK.Huxley.API.SessionOptions;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.TransactionJournals
 {

@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+using Microsoft.EntityFrameworkCore.Query;
+using EF = Microsoft.EntityFrameworkCore.EntityFrameworkQueryableExtensions;
+
+namespace VALNEVIK.Huxley.DataAccessLayer
+{
+    /// <summary>
+    /// The data access layer's eager loading: the one place that hands include paths to EF Core.
+    /// </summary>
+    public static class EntityFrameworkQueryableExtensions
+    {
+        /// <summary>Loads the navigations named by a dot-separated path.</summary>
+        public static IQueryable<TEntity> Include<TEntity>(this IQueryable<TEntity> source, string navigationPropertyPath) where TEntity : class
+        {
+            return EF.Include(source, navigationPropertyPath);
+        }
+
+        public static IIncludableQueryable<TEntity, TProperty> Include<TEntity, TProperty>(this IQueryable<TEntity> source,
+            Expression<Func<TEntity, TProperty>> navigationPropertyPath) where TEntity : class
+        {
+            return EF.Include(source, navigationPropertyPath);
+        }
+
+        /// <summary>Follows a navigation of each element of the collection loaded before.</summary>
+        public static IIncludableQueryable<TEntity, TProperty> ThenInclude<TEntity, TPreviousProperty, TProperty>(
+            this IIncludableQueryable<TEntity, IEnumerable<TPreviousProperty>> source, Expression<Func<TPreviousProperty, TProperty>> navigationPropertyPath)
+            where TEntity : class
+        {
+            return EF.ThenInclude(source, navigationPropertyPath);
+        }
+
+        /// <summary>Follows a navigation of the reference loaded before.</summary>
+        public static IIncludableQueryable<TEntity, TProperty> ThenInclude<TEntity, TPreviousProperty, TProperty>(
+            this IIncludableQueryable<TEntity, TPreviousProperty> source, Expression<Func<TPreviousProperty, TProperty>> navigationPropertyPath) where TEntity : class
+        {
+            return EF.ThenInclude(source, navigationPropertyPath);
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace VALNEVIK.Huxley.Utilities
+{
+    /// <summary>
+    /// Helpers for strings.
+    /// </summary>
+    public static class StringExtensions
+    {
+        /// <summary>The value, or the default when it is null, empty or white space.</summary>
+        public static string DefaultWhenBlank(this string value, string defaultValue)
+        {
+            return string.IsNullOrWhiteSpace(value) ? defaultValue : value;
+        }
+    }
+}
