@@ -31,16 +31,8 @@ using VALNEVIK.Huxley.VersionIndependent.Utilities;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {
-    public class PresentationBankingRepository : BasePresentationRepository
+    public partial class PresentationBankingRepository : BasePresentationRepository
     {
-        internal PresentationBankingRepository(ICompanyFile companyFile) : base(companyFile)
-        {
-        }
-
-        public PresentationBankingRepository(ICompanyFile companyFile, IPresentationDataContextFactory presentationDataContextFactory) : base(companyFile, presentationDataContextFactory)
-        {
-        }
-
         /// <summary>
         /// Each call creates a new context, and the caller owns and must dispose it.
         /// </summary>
@@ -65,24 +57,6 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             // First throws if the configured account id has no matching account row.
             return dataContext.GetTable<PFAccount>()
                 .First(acct => acct.RecordID == accountId);
-        }
-
-        /// <summary>
-        /// Two bank register summaries count as equal when they share a BusinessEventRecordId, so a
-        /// distinct pass keeps one summary per business event.
-        /// </summary>
-        private class BankSummaryEqualityComparer : IEqualityComparer<BankRegisterSummary>
-        {
-            public bool Equals(BankRegisterSummary x, BankRegisterSummary y)
-            {
-                return x.BusinessEventRecordId == y.BusinessEventRecordId;
-            }
-
-            public int GetHashCode(BankRegisterSummary bankRegisterSummary)
-            {
-                // A null summary hashes to 0.
-                return bankRegisterSummary?.BusinessEventRecordId.GetHashCode() ?? 0;
-            }
         }
 
         /// <summary>

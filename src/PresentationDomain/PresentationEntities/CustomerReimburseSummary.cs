@@ -1,0 +1,31 @@
+using System;
+using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
+
+namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
+{
+    /// <summary>
+    /// A spend money line charged to a job of a customer that tracks reimbursements.
+    /// </summary>
+    public class CustomerReimburseSummary : ICustomerReimburseSummary
+    {
+        public int BusinessEventLineId { get; set; }
+
+        public int BusinessEventId { get; set; }
+
+        public DateTime DateOccurred { get; set; }
+
+        public string EventIdentifier { get; set; }
+
+        public string Memo { get; set; }
+
+        public int JobId { get; set; }
+
+        public string JobIdentifier { get; set; }
+
+        public int CardId { get; set; }
+
+        public decimal Amount { get; set; }
+
+        public bool IsReimbursed { get; set; }
+    }
+}
