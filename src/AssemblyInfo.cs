@@ -13,3 +13,4 @@ using System.Resources;
 [assembly: AssemblyTrademark("")]
 [assembly: AssemblyCulture("")]
 [assembly: AssemblyVersion("2017.2.20.2131")]
+[assembly: InternalsVisibleTo("Brivodex.Services.Presentation.Tests")]
