@@ -1,5 +1,7 @@
 using System;
 using VALNEVIK.Huxley.API.Core;
+using VALNEVIK.Huxley.API.Entities;
+using VALNEVIK.Huxley.API.Services.Core;
 
 namespace Host
 {
@@ -12,6 +14,9 @@ namespace Host
         public const string ConnectionStringVariable = "HUXLEY_COMPANY_FILE";
 
         public const string DefaultConnectionString = "Host=127.0.0.1;Port=5432;Username=postgres;Database=companyfile";
+
+        private ICompany _company;
+        private IAccountingProperties _accountingProperties;
 
         public HostCompanyFile(string connectionString, IApplication application)
         {
@@ -26,5 +31,12 @@ namespace Host
         public IConnection Connection { get; }
 
         public IApplication Application { get; }
+
+        /// <summary>Read from the company file when first asked for.</summary>
+        public ICompany Company => _company ??= new HostCompany(this);
+
+        public IAccountingProperties AccountingProperties => _accountingProperties ??= new HostAccountingProperties(this);
+
+        public IIntDefaultAccountSettingsService DefaultAccountSettingsService => new HostDefaultAccountSettingsService(this);
     }
 }
