@@ -44,7 +44,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 // The projection uses helper methods and local delegates, so EF Core evaluates it
                 // on the client. ToList therefore materialises every card before the context is
                 // disposed; the returned sequence never touches the context.
-                return cards
+                return cards.ToList()
                        .Select(card => new RptSalesPersonAnalyseSales(card.RecordID)
                                        {
                                            Card = RptCardHelper.InsertFields(RptCardHelper.ToRptCardSummaryWithDETAIL(card), GetIdentifierStringByCard(card)),
@@ -87,7 +87,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
                 // Each row calls GetCardMultiPeriodBalance through the local delegate rather than
                 // directly inside the Select, so the projection captures only the delegate.
-                return cards
+                return cards.ToList()
                        .Select(card => new RptCustomerAnalyseSalesMultiPeriod(card.RecordID)
                                        {
                                            Card = RptCardHelper.InsertFields(RptCardHelper.ToRptCardSummaryWithDETAIL(card), GetIdentifierStringByCard(card)),
@@ -128,7 +128,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
                 // Unlike GetSalesPersonAnalyseSales, this report does not sort the rows and does
                 // not load payroll details.
-                var reportData = GetCustomerAndSalesPersonAnalyseSalesBaseQuery(context, CardType_.Employee)
+                var reportData = GetCustomerAndSalesPersonAnalyseSalesBaseQuery(context, CardType_.Employee).ToList()
                                  .Select(card => new RptSalesPersonAnalyseSalesFYComparison(card.RecordID)
                                                  {
                                                      Card =

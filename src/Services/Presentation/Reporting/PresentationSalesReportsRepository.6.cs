@@ -37,7 +37,7 @@ using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Sales;
 
                 // ToList runs the query while the context is still open; a deferred sequence would
                 // be enumerated after the using block disposes it.
-                return query.Select(card => new RptSalesPersonAnalyseSalesMultiPeriod(card.RecordID)
+                return query.ToList().Select(card => new RptSalesPersonAnalyseSalesMultiPeriod(card.RecordID)
                 {
                     Card = RptCardHelper.InsertFields(RptCardHelper.ToRptCardSummaryWithDETAIL(card, null), GetIdentifierStringByCard(card)),
                     TotalSalesValue = GetCardTotalSales(cardTotalSalesLookup, card, fromDate, toDate),
@@ -53,8 +53,9 @@ using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Sales;
         /// </summary>
         private IQueryable<PFCard> GetCustomerAndSalesPersonAnalyseSalesBaseQuery(IEFFlatPresentationContext dataContext, CardType cardType)
         {
+            var cardTypeValue = (short)cardType;
             return dataContext.GetTable<PFCard>()
-                .Where(card => card.CardType == (int)cardType)
+                .Where(card => card.CardType == cardTypeValue)
                 .Include(c => c.CardRegister)
                 .Include(c => c.Currency)
                 .Include(c => c.CardTagMapping)

@@ -22,14 +22,14 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         {
             // Only cards whose RecordID is in FormIds are returned. Ids with no card are silently
             // dropped.
-            var recordIds = parameters.FormIds;
+            IEnumerable<int> recordIds = parameters.FormIds;
             using (var context = CreateEFFlatDataContext())
             {
                 var query = context.GetCardWithAddressesQuery().Where(card => recordIds.Contains(card.RecordID) && card != null);
 
                 // ToList runs the query before the context is disposed. Returning the bare query
                 // would fail on enumeration.
-                return query
+                return query.ToList()
                     .Select(card => new FrmMailingLabelSummary
                     {
                         Id = card.RecordID,
