@@ -1,0 +1,235 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Dapper;
+using Npgsql;
+using VALNEVIK.Huxley.Presentation.API;
+using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Forms;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Invoices.Base;
+using Xunit;
+
+namespace Brivodex.Services.Presentation.Tests
+{
+    public class PresentationSalesTests : IClassFixture<CompanyFileFixture>
+    {
+        private const short Customer = 15;
+        private readonly CompanyFileFixture _fixture;
+
+        public PresentationSalesTests(CompanyFileFixture fixture)
+        {
+            _fixture = fixture;
+            if (Query<long>("SELECT count(*) FROM \"CompanyPreferences\"").Single() != 0)
+            {
+                return;
+            }
+
+            Insert("CompanyPreferences", new { RecordID = 1, UseDailyAging = true, DaysInFirstAgePeriod = 30, DaysInSecondAgePeriod = 60, DaysInThirdAgePeriod = 90 });
+            Insert("CompanyInfo", new { RecordID = 1, CompanyName = "Harbour Goods" });
+            Insert("AccountingProperties", new { RecordID = 1, CurrentFiscalYear = 2025, LastFiscalMonth = 6 });
+        }
+
+        private IPresentationSalesService SalesService =>
+            _fixture.CompanyFile.Application.CreateService<IPresentationSalesService>(_fixture.CompanyFile);
+
+        private IPresentationSalesReportsService ReportsService =>
+            _fixture.CompanyFile.Application.CreateService<IPresentationSalesReportsService>(_fixture.CompanyFile);
+
+        [Fact]
+        public void TheRegisterListsTheInvoicesOrdersAndQuotesOfACustomer()
+        {
+            Card(100, "Register Customer");
+            Sale(100, 100, "2025-03-10", 200, 20, applied: 50);
+            Sale(101, 100, "2025-03-12", 100, 10, applied: 110, closed: "2025-03-20");
+            Insert("SaleOrder", new { RecordID = 100, CardId = 100, DateOccurred = D("2025-03-14"), Description = "SO100", CachedAmount = 80m, CachedTaxAmount = 8m, AllocatedAmount = 30m, AllocatedAmountForeign = 0m });
+            Insert("SaleQuote", new { RecordID = 100, CardId = 100, DateOccurred = D("2025-03-16"), Description = "SQ100", CachedAmount = 40m, CachedTaxAmount = 4m });
+
+            var invoices = SalesService.GetSaleInvoiceSummary(100, null, null, InvoiceStatus.All).Cast<dynamic>()
+                .Select(s => ((int)s.Id, (decimal)s.Amount, (decimal)s.BalanceDue)).ToList();
+            Assert.Equal(new[] { (100, 220m, 170m), (101, 110m, 0m) }, invoices);
+
+            var ordersAndQuotes = SalesService.GetSaleOrderAndQuoteSummary(100, null, null).Cast<dynamic>()
+                .Select(s => ((SaleRegisterType)s.SaleType, (decimal)s.BalanceDue)).ToList();
+            Assert.Equal(new[] { (SaleRegisterType.Order, 58m), (SaleRegisterType.Quote, 0m) }, ordersAndQuotes);
+
+            Assert.Empty(SalesService.GetSaleInvoiceSummary(100, D("2025-04-01"), D("2025-04-30"), InvoiceStatus.All));
+        }
+
+        [Fact]
+        public void TheSaleStatusFilterKeepsOpenClosedOrAllInvoices()
+        {
+            Card(200, "Status Customer");
+            Sale(200, 200, "2025-02-01", 100, 0, applied: 0);
+            Sale(201, 200, "2025-02-02", 100, 0, applied: 100, closed: "2025-02-10");
+
+            int[] Ids(InvoiceStatus status) => SalesService.GetSaleInvoiceSummary(200, null, null, status).Select(s => s.Id).ToArray();
+            Assert.Equal(new[] { 200 }, Ids(InvoiceStatus.Open));
+            Assert.Equal(new[] { 201 }, Ids(InvoiceStatus.Closed));
+            Assert.Equal(new[] { 200, 201 }, Ids(InvoiceStatus.All));
+        }
+
+        [Fact]
+        public void AgeingPutsEachReceivableInItsPeriod()
+        {
+            var asOf = D("2025-06-30");
+            Card(300, "Ageing Customer");
+            Insert("Term", new { RecordID = 300, PaymentType = (short)2, NumberOfDaysForBalanceDue = 0 });
+            Sale(300, 300, "2025-06-20", 10, 0, terms: 300);
+            Sale(301, 300, "2025-05-31", 20, 0, terms: 300);
+            Sale(302, 300, "2025-04-16", 40, 0, terms: 300);
+            Sale(303, 300, "2025-03-01", 80, 0, terms: 300);
+
+            decimal[] Periods(bool useInvoiceTerms)
+            {
+                var summary = ReportsService.GetAgeingSummary(asOf, useInvoiceTerms, false, false, new[] { 300 }).Cast<dynamic>().Single();
+                return new decimal[] { summary.TotalAmountDue.Value, summary.Period1.Value, summary.Period2.Value, summary.Period3.Value, summary.Period4.Value };
+            }
+
+            // Daily ageing by the date of the sale: 10, 30, 75 and 121 days old; a sale on the
+            // first period's boundary is in the first period.
+            Assert.Equal(new[] { 150m, 30m, 0m, 40m, 80m }, Periods(false));
+            // By due date (the terms give no days) the first period holds only what is not yet due.
+            Assert.Equal(new[] { 150m, 0m, 30m, 0m, 120m }, Periods(true));
+
+            // Monthly ageing: this month, last month, the month before, and older.
+            _fixture.Execute("UPDATE \"CompanyPreferences\" SET \"UseDailyAging\" = false");
+            try
+            {
+                Assert.Equal(new[] { 150m, 10m, 20m, 40m, 80m }, Periods(false));
+            }
+            finally
+            {
+                _fixture.Execute("UPDATE \"CompanyPreferences\" SET \"UseDailyAging\" = true");
+            }
+        }
+
+        [Theory]
+        [InlineData(2, 30, "2025-03-10", "2025-04-09")]
+        [InlineData(3, 0, "2025-03-20", "2025-03-31")]
+        [InlineData(3, 5, "2025-03-20", "2025-04-05")]
+        [InlineData(3, 31, "2025-04-10", "2025-04-30")]
+        [InlineData(4, 10, "2025-03-20", "2025-04-10")]
+        [InlineData(5, 31, "2025-01-15", "2025-02-28")]
+        [InlineData(5, 15, "2025-01-15", "2025-02-15")]
+        public void TheStatementDueDateFollowsTheTerms(short paymentType, int days, string invoiceDate, string dueDate)
+        {
+            var id = 400 + paymentType * 100 + days;
+            Card(id, "Terms Customer " + id);
+            Insert("Term", new { RecordID = id, PaymentType = paymentType, NumberOfDaysForBalanceDue = days });
+            Sale(id, id, invoiceDate, 100, 0, terms: id);
+
+            var statement = SalesService.GetInvoiceStatement(Forms(id), D("2025-06-30"), true, false, true).Cast<dynamic>().Single();
+            var line = ((IEnumerable<dynamic>)statement.FrmStmtsInvoiceLines).Single();
+            Assert.Equal(D(dueDate), (DateTime)line.DueDate);
+        }
+
+        [Fact]
+        public void TheStatementPeriodsSplitTheInvoicesByDueDate()
+        {
+            Card(500, "Statement Customer");
+            Sale(500, 500, "2025-07-02", 1, 0);
+            Sale(501, 500, "2025-06-30", 2, 0);
+            Sale(502, 500, "2025-05-31", 4, 0);
+            Sale(503, 500, "2025-05-30", 8, 0);
+            Sale(504, 500, "2025-04-30", 16, 0);
+
+            decimal[] Periods(bool useDefaultPeriods)
+            {
+                var s = SalesService.GetInvoiceStatement(Forms(500), D("2025-06-30"), false, false, useDefaultPeriods).Cast<dynamic>().Single();
+                return new decimal[] { s.Current, s.Period1, s.Period2, s.Period3, s.IncTotal };
+            }
+
+            // The default 30 and 60 days: due on or after the statement date is current; a due
+            // date on a period's start belongs to that period.
+            Assert.Equal(new[] { 3m, 4m, 8m, 16m, 31m }, Periods(true));
+
+            // Monthly periods from the preferences: June is current, May is the first period.
+            _fixture.Execute("UPDATE \"CompanyPreferences\" SET \"UseDailyAging\" = false");
+            try
+            {
+                Assert.Equal(new[] { 3m, 12m, 16m, 0m, 31m }, Periods(false));
+            }
+            finally
+            {
+                _fixture.Execute("UPDATE \"CompanyPreferences\" SET \"UseDailyAging\" = true");
+            }
+        }
+
+        private IEnumerable<T> Query<T>(string sql, object parameters = null)
+        {
+            using (var connection = new NpgsqlConnection(_fixture.ConnectionString))
+            {
+                return connection.Query<T>(sql, parameters).ToList();
+            }
+        }
+
+        private static DateTime D(string date) => DateTime.Parse(date, System.Globalization.CultureInfo.InvariantCulture);
+
+        private static IFormFilterParameters Forms(params int[] ids) => new FormFilter { FormIds = ids };
+
+        private void Card(int id, string name)
+        {
+            Insert("Card", new { RecordID = id, CardType = Customer, CardIdentifier = "C" + id, CompanyName = name, IsVisible = true });
+        }
+
+        /// <summary>An invoice, with the columns a sale always has filled in.</summary>
+        private void Sale(int id, int cardId, string date, decimal amount, decimal tax, decimal applied = 0, string closed = null, int? terms = null)
+        {
+            Insert("BusinessEvent", new
+            {
+                RecordID = id, Type = 6, CardId = cardId, DateOccurred = D(date), Description = "INV" + id, TermsId = terms,
+                CachedAmount = amount, CachedTaxAmount = tax, CachedAmountForeign = 0m, CachedTaxAmountForeign = 0m,
+                AppliedAmount = applied, AppliedAmountForeign = 0m, AllocatedAmount = 0m, AllocatedAmountForeign = 0m,
+                CachedDateClosed = closed == null ? (DateTime?)null : D(closed), DeliveryAction = 0, DeliveryIntention = 0,
+                IsDeposited = false, IsTransfer = false, ChequeAlreadyPrinted = false, ReceiptPrinted = false,
+                IsElectronicallyProcessed = false, TaxablePaymentsReporting = false
+            });
+        }
+
+        /// <summary>
+        /// Inserts a row with the given values; the other columns that may not be null get an
+        /// empty value of their type.
+        /// </summary>
+        private void Insert(string table, object values)
+        {
+            var row = values.GetType().GetProperties().ToDictionary(p => p.Name, p => p.GetValue(values));
+            var required = Query<(string Name, string Type)>(
+                "SELECT column_name, data_type FROM information_schema.columns WHERE table_name = @table " +
+                "AND is_nullable = 'NO' AND column_default IS NULL AND is_identity = 'NO'", new { table });
+            foreach (var column in required.Where(c => !row.ContainsKey(c.Name)))
+            {
+                row[column.Name] = column.Type switch
+                {
+                    "boolean" => false,
+                    "smallint" => (short)0,
+                    "integer" => 0,
+                    "bigint" => 0L,
+                    "numeric" => 0m,
+                    "double precision" => 0d,
+                    "real" => 0f,
+                    "bytea" => new byte[0],
+                    "uuid" => Guid.NewGuid(),
+                    _ when column.Type.StartsWith("timestamp") || column.Type == "date" => DateTime.Now,
+                    _ => (object)string.Empty
+                };
+            }
+
+            var parameters = new DynamicParameters();
+            var names = row.Keys.ToList();
+            for (var i = 0; i < names.Count; i++)
+            {
+                parameters.Add("p" + i, row[names[i]]);
+            }
+
+            _fixture.Execute($"INSERT INTO \"{table}\" ({string.Join(", ", names.Select(n => $"\"{n}\""))}) " +
+                             $"VALUES ({string.Join(", ", names.Select((n, i) => "@p" + i))})", parameters);
+        }
+
+        private class FormFilter : IFormFilterParameters
+        {
+            public int[] FormIds { get; set; }
+
+            public InvoiceFormType InvoiceFormType { get; set; }
+        }
+    }
+}
