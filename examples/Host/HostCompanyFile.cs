@@ -1,4 +1,5 @@
 using System;
+using VALNEVIK.Huxley.API.Configuration;
 using VALNEVIK.Huxley.API.Core;
 
 namespace Host
@@ -26,5 +27,8 @@ namespace Host
         public IConnection Connection { get; }
 
         public IApplication Application { get; }
+
+        /// <summary>The region of the company file; Australia unless set.</summary>
+        public IProductProfile ProductProfile { get; set; } = new HostProductProfile(ComplianceRegion.Australia);
     }
 }

@@ -7,6 +7,11 @@ namespace VALNEVIK.Huxley.API
     /// </summary>
     public class HuxleyDataException : HuxleyException
     {
+        public HuxleyDataException(ExceptionCodes code)
+            : base(code, null, null)
+        {
+        }
+
         public HuxleyDataException(ExceptionCodes code, Exception innerException)
             : base(code, null, innerException)
         {

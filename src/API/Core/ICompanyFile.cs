@@ -8,5 +8,7 @@ namespace VALNEVIK.Huxley.API.Core
         IConnection Connection { get; }
 
         IApplication Application { get; }
+
+        IProductProfile ProductProfile { get; }
     }
 }

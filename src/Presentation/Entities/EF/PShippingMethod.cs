@@ -16,7 +16,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
     [Serializable]
     [Table("ShippingMethod")]
     public class PShippingMethod
-        : IEFPresentationEntity
+        : IEFPresentationEntity, IPresentationTable
     {
         private int _RecordID;
         private byte[] _ChangeCtr;

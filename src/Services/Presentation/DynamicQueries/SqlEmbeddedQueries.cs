@@ -1,19 +1,11 @@
 using System.Data.Common;
-using VALNEVIK.ARLive.CommonLedger.Utility;
-using VALNEVIK.Databases.CommonDL;
 using VALNEVIK.Huxley.API.Core;
-using VALNEVIK.Huxley.Core;
-using VALNEVIK.Huxley.DataAccessLayer.Filters;
 using VALNEVIK.Huxley.DataAccessLayer.Resources;
-using VALNEVIK.Huxley.DataAccessLayer.Services;
 using VALNEVIK.Huxley.Domain.LLBLGen;
 using VALNEVIK.Huxley.Domain.LLBLGen.EntityClasses;
 using VALNEVIK.Huxley.Domain.LLBLGen.FactoryClasses;
-using VALNEVIK.Huxley.Domain.LLBLGen.FieldIndex;
 using VALNEVIK.Huxley.Domain.LLBLGen.HelperClasses;
 using VALNEVIK.Huxley.Domain.LLBLGen.RelationClasses;
-using VALNEVIK.Databases.CommonDL.Filters;
-using VALNEVIK.AccountRight.SDK.Constants;
 using VALNEVIK.Huxley.DataAccessLayer.Utilities;
 
 namespace VALNEVIK.Huxley.Services.Presentation.DynamicQueries

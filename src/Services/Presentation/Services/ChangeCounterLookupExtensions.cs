@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Data.Common;
 using VALNEVIK.Huxley.API.Enums;
-using VALNEVIK.Huxley.BusinessLayer.Applications.LedgerApplication.Repositories;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;

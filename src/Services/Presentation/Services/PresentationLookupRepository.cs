@@ -7,7 +7,6 @@ using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.Huxley.API.Enums.Payroll;
 using VALNEVIK.Huxley.API.ValueObjects;
 using VALNEVIK.Huxley.BusinessLayer.ValueObjects;
-using VALNEVIK.Huxley.DataAccessLayer.Data;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities.Lookups;
 using VALNEVIK.Huxley.Utilities.General;
@@ -912,7 +911,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                                              {
                                                Id = line.WagesPayrollCategory.RecordID,
                                                Description = line.WagesPayrollCategory.Description,
-                                               Type = PayrollCategoryType.Wage,
+                                               Type = PayrollCategoryType.Wages,
                                                WageType = ((WagePayrollCategoryType?) line.WagesPayrollCategory.WageType),
                                                ContributionBasis = null,
                                                ChangeCtr = line.WagesPayrollCategory.ChangeCtr
@@ -1080,6 +1079,112 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                     ChangeCtr = loc.ChangeCtr
                 })
                 .ToList<ILocationDetailLookup>();
+            }
+        }
+
+        public ICardLookup GetCardLookupById(int id)
+        {
+            return GetCardLookups(card => card.RecordID == id).SingleOrDefault();
+        }
+
+        public IList<ICardLookup> GetCardLookupsByType(CardType cardType)
+        {
+            return GetCardLookups(card => card.CardType == (short)cardType);
+        }
+
+        /// <summary>
+        /// Employees and suppliers in one list, for payments that may go to either.
+        /// </summary>
+        public IList<ICardLookup> GetEmployeeSupplierCardLookups()
+        {
+            return GetCardLookups(card => card.CardType == (short)CardType.Employee || card.CardType == (short)CardType.Supplier);
+        }
+
+        /// <summary>
+        /// The cards that pass the filter with their current balance (0 for a card that has no
+        /// balance row yet).
+        /// </summary>
+        private IList<ICardLookup> GetCardLookups(Expression<Func<PCard, bool>> filter)
+        {
+            using (var context = CreateEFDataContext())
+            {
+                IQueryable<PCard> cards = context.GetTable<PCard>();
+                IQueryable<PCardBalanceAndHistory> balances = context.GetTable<PCardBalanceAndHistory>();
+                return (from card in cards.Where(filter)
+                        join balance in balances on card.RecordID equals balance.CardId into cardBalances
+                        from balance in cardBalances.DefaultIfEmpty()
+                        select new CardLookup
+                        {
+                            Id = card.RecordID,
+                            Identifier = card.CardIdentifier,
+                            Name = card.IsIndividual ? card.Name : card.CompanyName,
+                            FirstName = card.IsIndividual ? card.Name2 : null,
+                            CardType = (CardType)card.CardType,
+                            IsIndividual = card.IsIndividual,
+                            IsActive = card.IsVisible,
+                            CurrentBalance = balance == null ? 0 : balance.CurrentBalance,
+                            ForeignCurrencyId = card.ForeignCurrencyId,
+                            ChangeCtr = card.ChangeCtr
+                        }).ToList<ICardLookup>();
+            }
+        }
+
+        /// <summary>
+        /// The item with its selling, buying and inventory records; null when no item has the id.
+        /// </summary>
+        public IItemLookup GetItemLookupById(int id)
+        {
+            using (var context = CreateEFDataContext())
+            {
+                var item = context.GetTable<PItem>().SingleOrDefault(_ => _.RecordID == id);
+                if (item == null)
+                {
+                    return null;
+                }
+
+                return LookupProjectionHelperExtensions.ToItemLookup(
+                    item,
+                    context.GetTable<PSoldItem>().FirstOrDefault(_ => _.ItemId == id),
+                    context.GetTable<PPurchasedItem>().FirstOrDefault(_ => _.ItemId == id),
+                    context.GetTable<PInventoriedItem>().FirstOrDefault(_ => _.ItemId == id));
+            }
+        }
+
+        /// <summary>
+        /// The quantity of each item on hand at each location that holds some of it.
+        /// </summary>
+        public IList<IItemLocationInventoryLookup> GetItemInventoryPerLocation()
+        {
+            using (var context = CreateEFDataContext())
+            {
+                return context.GetTable<PInventoryPool>()
+                    .GroupBy(pool => new { pool.ItemId, pool.LocationId })
+                    .Select(pools => new ItemLocationInventoryLookup
+                    {
+                        Id = pools.Key.ItemId,
+                        LocationId = pools.Key.LocationId,
+                        OnHand = pools.Sum(pool => pool.Quantity)
+                    })
+                    .ToList<IItemLocationInventoryLookup>();
+            }
+        }
+
+        /// <summary>
+        /// The locations where the inventory pools hold a quantity above zero.
+        /// </summary>
+        public IEnumerable<ILocationLookup> GetLocationLookupWithOnHand()
+        {
+            using (var context = CreateEFDataContext())
+            {
+                var locationIds = context.GetTable<PInventoryPool>()
+                    .GroupBy(pool => pool.LocationId)
+                    .Where(pools => pools.Sum(pool => pool.Quantity) > 0)
+                    .Select(pools => pools.Key);
+
+                return context.GetTable<PLocation>()
+                    .Where(location => locationIds.Contains(location.RecordID))
+                    .Select(LookupProjectionHelperExtensions.PLocationToLookup())
+                    .ToList();
             }
         }
     }

@@ -4,8 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using VALNEVIK.Huxley.API.Configuration;
 using VALNEVIK.Huxley.BusinessLayer.Framework.Core;
-using VALNEVIK.Huxley.Domain.Common;
-using VALNEVIK.Huxley.Domain.LLBLGen.Cion;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
@@ -17,11 +15,7 @@ using VALNEVIK.Huxley.ServiceModel;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.API.Enums;
-using VALNEVIK.Huxley.APILLBLGen.Extensions;
 using VALNEVIK.Huxley.API.Services.Core;
-using VALNEVIK.Huxley.Services.Utility;
-using VALNEVIK.Huxley.Services.Extensions;
-using VALNEVIK.Huxley.Utilities.Localisation;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {

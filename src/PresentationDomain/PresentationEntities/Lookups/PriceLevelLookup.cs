@@ -1,0 +1,20 @@
+using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
+
+namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities.Lookups
+{
+    /// <summary>
+    /// A price level as a pick list shows it.
+    /// </summary>
+    public class PriceLevelLookup : IPriceLevelLookup
+    {
+        public int Id { get; set; }
+
+        public string Name { get; set; }
+
+        public int Index { get; set; }
+
+        public bool IsSystem { get; set; }
+
+        public byte[] ChangeCtr { get; set; }
+    }
+}
