@@ -1,0 +1,1 @@
+SELECT "RecordID" AS "Id", {1} FROM {0} {2}

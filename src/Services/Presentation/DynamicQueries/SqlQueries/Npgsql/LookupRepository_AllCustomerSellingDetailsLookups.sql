@@ -1,0 +1,6 @@
+SELECT s."CustomerId" AS "Id", s."TaxCodeId", s."FreightTaxCodeId", s."UseCustomerTaxCode",
+       s."IncomeAccountId", s."SalesPersonId", s."CommentId", s."ShippingMethodId", s."PriceLevelId",
+       s."CreditLimit", s."IsOnHold", s."Memo",
+       GREATEST(c."ChangeCtr", s."ChangeCtr") AS "ChangeCtr"
+FROM "CustomerSellingDetails" s
+JOIN "Card" c ON c."RecordID" = s."CustomerId"

@@ -1,0 +1,5 @@
+SELECT b."RecordID" AS "Id", b."Description" AS "PurchaseNumber", b."ReferenceForCard" AS "SupplierInvoiceNumber",
+       b."CardId", b."DateOccurred", b."CachedAmount" + b."CachedTaxAmount" AS "TotalAmount",
+       b."CachedAmount" + b."CachedTaxAmount" - b."AppliedAmount" AS "BalanceDue", b."ChangeCtr"
+FROM "BusinessEvent" b
+WHERE b."Type" = 7

@@ -1,0 +1,7 @@
+SELECT c."RecordID" AS "CardRecordId", ca."AddressIndex",
+       ad."Street", ad."City", ad."State", ad."PostalCode", ad."Country",
+       ad."Phone01", ad."Phone02", ad."Phone03", ad."Email" AS "EmailAddress", ad."WebAddress", ad."ContactName",
+       GREATEST(c."ChangeCtr", ca."ChangeCtr", ad."ChangeCtr") AS "ChangeCtr"
+FROM "Card" c
+LEFT JOIN "CardAddress" ca ON ca."CardRecordId" = c."RecordID"
+LEFT JOIN "Address" ad ON ad."RecordID" = ca."AddressRecordId"

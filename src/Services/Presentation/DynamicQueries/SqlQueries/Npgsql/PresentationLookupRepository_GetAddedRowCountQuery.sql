@@ -1,0 +1,1 @@
+SELECT COUNT(*)::int FROM {0} WHERE "RecordID" > {1}
