@@ -21,5 +21,18 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities.Lookups
         public ActivityUnit IsHourly { get; set; }
 
         public byte[] ChangeCtr { get; set; }
+
+        /// <summary>
+        /// Columns of the Activity table under their own names, set by a query that reads whole rows.
+        /// </summary>
+        private bool IsVisible
+        {
+            set { IsActive = value; }
+        }
+
+        private int? UnitType
+        {
+            set { IsHourly = value == null ? ActivityUnit.Hours : (ActivityUnit)value; }
+        }
     }
 }

@@ -16,5 +16,23 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities.Lookups
         public string Name { get; set; }
 
         public byte[] ChangeCtr { get; set; }
+
+        /// <summary>
+        /// Columns of the Category table under their own names, set by a query that reads whole rows.
+        /// </summary>
+        private string CategoryNumber
+        {
+            set { Identifier = value; }
+        }
+
+        private string CategoryName
+        {
+            set { Name = value; }
+        }
+
+        private bool IsInactive
+        {
+            set { IsActive = !value; }
+        }
     }
 }

@@ -20,5 +20,18 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities.Lookups
         public bool IsVisible { get; set; }
 
         public byte[] ChangeCtr { get; set; }
+
+        /// <summary>
+        /// Columns of the Currency table under their own names, set by a query that reads whole rows.
+        /// </summary>
+        private string Name
+        {
+            set { Description = value; }
+        }
+
+        private bool IsActive
+        {
+            set { IsVisible = value; }
+        }
     }
 }

@@ -18,5 +18,13 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities.Lookups
         public string Name { get; set; }
 
         public byte[] ChangeCtr { get; set; }
+
+        /// <summary>
+        /// Columns of the Job table under their own names, set by a query that reads whole rows.
+        /// </summary>
+        private bool IsActive
+        {
+            set { IsVisible = value; }
+        }
     }
 }

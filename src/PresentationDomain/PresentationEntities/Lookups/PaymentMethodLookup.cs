@@ -15,5 +15,13 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities.Lookups
         public PaymentType Type { get; set; }
 
         public byte[] ChangeCtr { get; set; }
+
+        /// <summary>
+        /// Columns of the PaymentMethod table under their own names, set by a query that reads whole rows.
+        /// </summary>
+        private short MethodType
+        {
+            set { Type = (PaymentType)value; }
+        }
     }
 }

@@ -16,5 +16,13 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities.Lookups
         public bool IsSystem { get; set; }
 
         public byte[] ChangeCtr { get; set; }
+
+        /// <summary>
+        /// Columns of the PriceLevel table under their own names, set by a query that reads whole rows.
+        /// </summary>
+        private int LevelIndex
+        {
+            set { Index = value; }
+        }
     }
 }

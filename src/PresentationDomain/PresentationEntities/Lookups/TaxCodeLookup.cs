@@ -18,5 +18,13 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities.Lookups
         public short TaxCodeTypeSqlValue { get; set; }
 
         public byte[] ChangeCtr { get; set; }
+
+        /// <summary>
+        /// Columns of the TaxCode table under their own names, set by a query that reads whole rows.
+        /// </summary>
+        private short TaxCodeType
+        {
+            set { TaxCodeTypeSqlValue = value; }
+        }
     }
 }
