@@ -2,4 +2,4 @@ SELECT b."RecordID" AS "Id", b."Description" AS "PurchaseNumber", b."ReferenceFo
        b."CardId", b."DateOccurred", b."CachedAmount" + b."CachedTaxAmount" AS "TotalAmount",
        b."CachedAmount" + b."CachedTaxAmount" - b."AppliedAmount" AS "BalanceDue", b."ChangeCtr"
 FROM "BusinessEvent" b
-WHERE b."Type" = 7 AND COALESCE(b."ReferenceForCard", '') <> '
+WHERE b."Type" = 7 AND COALESCE(b."ReferenceForCard", '') <> ''

@@ -3,4 +3,4 @@ SELECT b."RecordID" AS "Id", b."Description" AS "InvoiceNumber", b."ReferenceFor
        b."CachedAmount" + b."CachedTaxAmount" - b."AppliedAmount" AS "BalanceDue",
        b."SourceSaleOrderId" AS "SaleOrderId", b."ChangeCtr"
 FROM "BusinessEvent" b
-WHERE b."Type" = 6 AND COALESCE(b."ReferenceForCard", '') <> '
+WHERE b."Type" = 6 AND COALESCE(b."ReferenceForCard", '') <> ''

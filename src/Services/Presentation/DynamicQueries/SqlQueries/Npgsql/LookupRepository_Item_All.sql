@@ -9,4 +9,4 @@ FROM "Item" i
 LEFT JOIN "PurchasedItem" p ON p."ItemId" = i."RecordID"
 LEFT JOIN "SoldItem" s ON s."ItemId" = i."RecordID"
 LEFT JOIN "InventoriedItem" v ON v."ItemId" = i."RecordID") AS "Items"
-WHERE ('x' || lpad(encode("Items"."ChangeCtr", 'hex'), 16, '0'))::bit(64)::bigint > {0}
+WHERE ('x' || lpad(encode("Items"."ChangeCtr", 'hex'), 16, '0'))::bit(64)::bigint > {0} OR {0} = 0
