@@ -1089,7 +1089,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
         public IList<ICardLookup> GetCardLookupsByType(CardType cardType)
         {
-            return GetCardLookups(card => card.CardType == (short)cardType);
+            var type = (short)cardType;
+            return GetCardLookups(card => card.CardType == type);
         }
 
         /// <summary>
