@@ -12,10 +12,13 @@ namespace VALNEVIK.Huxley.Presentation.API
     /// </summary>
     public interface IPresentationLookupService : IService
     {
+        /// <summary>The highest change counter of a set and its row count.</summary>
         KeyValuePair<ulong, int> GetLatestRowVersion(SetType setType);
 
+        /// <summary>As GetLatestRowVersion, with the rows whose record key is above maxRecordId.</summary>
         IRowVersionSummary GetLatestRowVersionSummary(SetType setType, int maxRecordId);
 
+        /// <summary>The lookups of a set; with a range filter only those changed since it.</summary>
         IEnumerable<ILookupKey> GetAllLookups(SetType setType, LookupRangeFilter rangeFilter = null);
 
         ICategoryLookup GetCategoryLookupById(int id);
