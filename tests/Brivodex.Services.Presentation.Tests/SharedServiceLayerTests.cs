@@ -2,6 +2,9 @@ using System;
 using System.Linq;
 using System.Linq.Expressions;
 using VALNEVIK.Huxley.API.Entities;
+using VALNEVIK.Huxley.API.Enums;
+using VALNEVIK.Huxley.Presentation.API;
+using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
 using VALNEVIK.Huxley.API.Presentation.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.Services.Presentation.Helper;
@@ -12,6 +15,64 @@ using Xunit;
 
 namespace Brivodex.Services.Presentation.Tests
 {
+    public class SharedServiceLayerTests : IClassFixture<CompanyFileFixture>
+    {
+        private readonly CompanyFileFixture _fixture;
+
+        public SharedServiceLayerTests(CompanyFileFixture fixture)
+        {
+            _fixture = fixture;
+        }
+
+        [Fact]
+        public void GeneralServiceListsCategoriesJobsAndOpenInvoices()
+        {
+            var companyFile = _fixture.CompanyFile;
+            var service = companyFile.Application.CreateService<IPresentationService>(companyFile);
+            var now = DateTime.Now;
+
+            _fixture.Execute("INSERT INTO \"Category\" (\"RecordID\", \"CategoryNumber\", \"CategoryName\", \"IsInactive\", \"LastModified\") VALUES (@Id, @Number, @Name, @IsInactive, @Now)",
+                new[] { new { Id = 1, Number = "C01", Name = "North", IsInactive = false, Now = now }, new { Id = 2, Number = "C02", Name = "South", IsInactive = true, Now = now } });
+            _fixture.Execute("INSERT INTO \"Job\" (\"RecordID\", \"Identifier\", \"Name\", \"OpenIncome\", \"OpenCosts\", \"OpenExpenses\", \"PercentCompleted\", \"IsTrackReimbursements\", \"IsHeader\", \"IsActive\", \"CachedTotalBudget\", \"CachedBudgetedAmountCompleted\", \"LastModified\") "
+                + "VALUES (@Id, @Identifier, @Name, 0, 0, 0, 0, false, false, @IsActive, 0, 0, @Now)",
+                new[] { new { Id = 1, Identifier = "J100", Name = "Fitout", IsActive = true, Now = now }, new { Id = 2, Identifier = "J200", Name = "Repairs", IsActive = false, Now = now } });
+            _fixture.Execute("INSERT INTO \"Card\" (\"RecordID\", \"CardType\", \"Name\", \"Name2\", \"CardIdentifier\", \"IsVisible\", \"IsIndividual\", \"DisplayInLocalCurrency\", \"Created\", \"LastModified\") "
+                + "VALUES (1, 1, @Name, @Name2, 'CUS001', true, true, false, @Now, @Now)", new { Name = "Smith", Name2 = "Jane", Now = now });
+            _fixture.Execute("INSERT INTO \"BusinessEvent\" (\"RecordID\", \"Type\", \"DateOccurred\", \"Description\", \"DateOccurredIs13Period\", \"IsEditable\", \"IsDeletable\", \"IsSystem\", \"IsExcludedFromReportablePayments\", \"LastModified\", "
+                + "\"CachedAmount\", \"CachedAmountForeign\", \"CachedTaxAmount\", \"CachedTaxAmountForeign\", \"CardId\", \"AppliedAmount\", \"AppliedAmountForeign\") "
+                + "VALUES (@Id, 6, @Date, @Number, false, true, true, false, false, @Now, @Amount, 0, @Tax, 0, 1, @Applied, 0)",
+                new[] { new { Id = 1, Date = new DateTime(2024, 5, 10), Number = "00000001", Amount = 100m, Tax = 10m, Applied = 40m, Now = now },
+                        new { Id = 2, Date = new DateTime(2024, 5, 20), Number = "00000002", Amount = 200m, Tax = 20m, Applied = 220m, Now = now } });
+
+            Assert.Equal(new[] { ("C01", "North", true), ("C02", "South", false) },
+                service.GetCategorySummary().Cast<CategorySummary>().Select(c => (c.CategoryNumber, c.CategoryName, c.IsActive)));
+            Assert.Equal(new[] { ("J100", "Fitout", true), ("J200", "Repairs", false) },
+                service.GetJobSummary().Cast<JobSummary>().Select(j => (j.Identifier, j.Name, j.IsActive)));
+            var open = Assert.Single(service.GetOpenSaleEvents().Cast<OpenSaleList>());
+            Assert.Equal(("00000001", "Smith, Jane", 110m, 70m), (open.InvoiceNumber, open.CardName, open.Amount, open.BalanceDue));
+        }
+
+        [Fact]
+        public void SecurityAuditListsTheUserAuditOfADateRange()
+        {
+            var companyFile = _fixture.CompanyFile;
+            var service = companyFile.Application.CreateService<ISecurityAuditPresentationService>(companyFile);
+
+            _fixture.Execute("INSERT INTO \"UserAudit\" (\"RecordID\", \"DateOccurred\", \"UserId\", \"UserName\", \"EventType\", \"SessionId\") VALUES (@Id, @Date, @UserId, @UserName, @EventType, @SessionId)",
+                new[]
+                {
+                    new { Id = 1, Date = new DateTime(2024, 3, 1, 8, 0, 0), UserId = 1, UserName = "Administrator", EventType = 0, SessionId = Guid.NewGuid() },
+                    new { Id = 2, Date = new DateTime(2024, 3, 15, 17, 30, 0), UserId = 2, UserName = "Clerk", EventType = 1, SessionId = Guid.NewGuid() },
+                    new { Id = 3, Date = new DateTime(2024, 4, 2, 9, 0, 0), UserId = 1, UserName = "Administrator", EventType = 2, SessionId = Guid.NewGuid() }
+                });
+
+            var march = service.GetUserAuditSummary(new DateTime(2024, 3, 1), new DateTime(2024, 3, 31)).OrderBy(a => a.Id);
+            Assert.Equal(new[] { (1, "Administrator", UserAuditEventType.SignIn), (2, "Clerk", UserAuditEventType.SignOut) },
+                march.Select(a => (a.Id, a.UserName, a.AuditEventType)));
+            Assert.Empty(service.GetUserAuditSummary(new DateTime(2023, 1, 1), new DateTime(2023, 12, 31)));
+        }
+    }
+
     /// <summary>
     /// The rules the shared service layer rests on: the query criteria, ageing and the date helpers.
     /// </summary>
