@@ -18,5 +18,7 @@ namespace VALNEVIK.Huxley.API.Core
         IAccountingProperties AccountingProperties { get; }
 
         IIntDefaultAccountSettingsService DefaultAccountSettingsService { get; }
+
+        IProductProfile ProductProfile { get; }
     }
 }
