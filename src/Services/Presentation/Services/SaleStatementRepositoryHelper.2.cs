@@ -134,7 +134,6 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         private IEnumerable<FrmStatementActivityLines> GetInvoiceActivityLines(int cardId, DateTime fromDate, bool upToStmtDate, string currencyCode)
         {
             var from = fromDate.Date;
-            var foreign = !string.IsNullOrEmpty(currencyCode);
             var charges = GetSales(cardId, currencyCode, upToStmtDate ? _statementDate : (DateTime?)null)
                 .Where(s => s.Sale.DateOccurred >= from)
                 .Select(s => new FrmStatementActivityLines
@@ -158,7 +157,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                     Date = p.DateOccurred,
                     StatementRef = p.Description,
                     Memo = p.Memo,
-                    Payment = (foreign ? p.CachedAmountForeign : p.CachedAmount) ?? 0
+                    Payment = p.Amount
                 });
 
             return charges.Concat(payments).ToList();
@@ -171,10 +170,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         private decimal GetCardCurrentBalance(int cardId, DateTime fromDate, decimal currentBalance, string currencyCode)
         {
             var from = fromDate.Date;
-            var foreign = !string.IsNullOrEmpty(currencyCode);
             var charged = GetSales(cardId, currencyCode, null).Where(s => s.Sale.DateOccurred >= from).Sum(s => s.Charge);
-            var paid = GetPayments(cardId, currencyCode).Where(p => p.DateOccurred >= from)
-                .Sum(p => (foreign ? p.CachedAmountForeign : p.CachedAmount) ?? 0);
+            var paid = GetPayments(cardId, currencyCode).Where(p => p.DateOccurred >= from).Sum(p => p.Amount);
             return currentBalance - charged + paid;
         }
 
@@ -202,14 +199,26 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 .ToList();
         }
 
-        /// <summary>The customer payments of a customer in the currency.</summary>
-        private List<PFBusinessEvent> GetPayments(int cardId, string currencyCode)
+        /// <summary>
+        /// What a customer paid in the currency: its customer payments, and the discounts that
+        /// settled returns took off its invoices, each as one payment of its event.
+        /// </summary>
+        private List<(int RecordID, DateTime DateOccurred, string Description, string Memo, decimal Amount)> GetPayments(int cardId, string currencyCode)
         {
             var code = string.IsNullOrEmpty(currencyCode) ? null : currencyCode;
-            return _efFlatDataContext.GetTable<PFBusinessEvent>()
+            var payments = _efFlatDataContext.GetTable<PFBusinessEvent>()
                 .Where(p => p.Type == PReceivePaymentEvent.PReceivePaymentEvent_TypeId && p.CardId == cardId && p.ForeignCurrencyCode == code)
-                .OrderBy(p => p.DateOccurred).ThenBy(p => p.RecordID)
-                .ToList();
+                .Select(p => new { p.RecordID, p.DateOccurred, p.Description, p.Memo, Amount = (code == null ? p.CachedAmount : p.CachedAmountForeign) ?? 0 })
+                .ToList()
+                .Select(p => (p.RecordID, p.DateOccurred, p.Description, p.Memo, p.Amount));
+            var discounts = _efFlatDataContext.GetTable<PFBusinessEventLine>()
+                .Where(l => l.Type == PSettleSaleReturnToSaleEventLine.PSettleSaleReturnToSaleEventLine_TypeId &&
+                            l.SaleEvent.CardId == cardId && l.SaleEvent.ForeignCurrencyCode == code)
+                .Select(l => new { l.BusinessEvent.RecordID, l.BusinessEvent.DateOccurred, l.BusinessEvent.Description, l.BusinessEvent.Memo, Amount = (code == null ? l.Amount : l.AmountForeign) ?? 0 })
+                .ToList()
+                .GroupBy(l => l.RecordID)
+                .Select(g => (RecordID: g.Key, g.First().DateOccurred, g.First().Description, g.First().Memo, Amount: g.Sum(l => l.Amount)));
+            return payments.Concat(discounts).OrderBy(p => p.DateOccurred).ThenBy(p => p.RecordID).ToList();
         }
     }
 }
