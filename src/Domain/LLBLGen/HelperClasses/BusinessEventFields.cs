@@ -36,6 +36,16 @@ namespace VALNEVIK.Huxley.Domain.LLBLGen.HelperClasses
 
         public static EntityField2 CardId => Field("CardId", "CardId", typeof(int?));
 
+        public static EntityField2 CachedAmountForeign => Field("CachedAmountForeign", "CachedAmountForeign", typeof(decimal?));
+
+        public static EntityField2 CachedTaxAmountForeign => Field("CachedTaxAmountForeign", "CachedTaxAmountForeign", typeof(decimal?));
+
+        public static EntityField2 AppliedAmount => Field("AppliedAmount", "AppliedAmount", typeof(decimal?));
+
+        public static EntityField2 AppliedAmountForeign => Field("AppliedAmountForeign", "AppliedAmountForeign", typeof(decimal?));
+
+        public static EntityField2 TermsId => Field("TermsId", "TermsId", typeof(int?));
+
         private static EntityField2 Field(string name, string column, Type dataType)
         {
             return new EntityField2(name, "BusinessEvent", column, dataType);

@@ -19,5 +19,9 @@ namespace VALNEVIK.Huxley.Domain.LLBLGen.RelationClasses
         /// <summary>BusinessEvent n - 1 Account over BusinessEvent.AccountId.</summary>
         public virtual EntityRelation AccountEntityUsingAccountId =>
             new EntityRelation(AccountFields.RecordId, BusinessEventFields.AccountId);
+
+        /// <summary>BusinessEvent n - 1 Term over BusinessEvent.TermsId.</summary>
+        public virtual EntityRelation TermEntityUsingTermsId =>
+            new EntityRelation(TermFields.RecordId, BusinessEventFields.TermsId);
     }
 }

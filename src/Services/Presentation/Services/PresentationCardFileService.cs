@@ -12,7 +12,6 @@ using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards;
 using VALNEVIK.Huxley.ServiceModel;
 using VALNEVIK.Huxley.Services.API;
 using VALNEVIK.Huxley.Utilities;
-using VALNEVIK.Huxley.Utilities.ExceptionHandling;
 using CardType = VALNEVIK.Huxley.API.Entities.CardType;
 using VALNEVIK.Huxley.API.Services.Core;
 using VALNEVIK.Huxley.API.Services.Entities;

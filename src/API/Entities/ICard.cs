@@ -1,0 +1,20 @@
+namespace VALNEVIK.Huxley.API.Entities
+{
+    /// <summary>
+    /// A card of the card file: a customer, supplier, employee or personal contact.
+    /// </summary>
+    public interface ICard
+    {
+        CardType Type { get; }
+
+        string Identifier { get; }
+
+        bool IsIndividual { get; }
+
+        string Name { get; }
+
+        string Name2 { get; }
+
+        string CompanyName { get; }
+    }
+}

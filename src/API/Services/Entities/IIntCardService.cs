@@ -1,0 +1,13 @@
+using VALNEVIK.Huxley.API.Entities;
+using VALNEVIK.Huxley.API.Services.Core;
+
+namespace VALNEVIK.Huxley.API.Services.Entities
+{
+    /// <summary>
+    /// Reads the cards of the card file.
+    /// </summary>
+    public interface IIntCardService : IService
+    {
+        ICard GetItemById(int id);
+    }
+}

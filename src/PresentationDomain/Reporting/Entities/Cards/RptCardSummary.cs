@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using VALNEVIK.Huxley.API.Core;
+using VALNEVIK.Huxley.API.Entities;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards;
+
+namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Cards
+{
+    /// <summary>
+    /// A card in a report: its names, type, custom values and balance.
+    /// </summary>
+    [Serializable]
+    public class RptCardSummary : IRptCardSummary
+    {
+        public int Id { get; set; }
+
+        public CardType Type { get; set; }
+
+        public int Ctype { get; set; }
+
+        public string CardIdentifier { get; set; }
+
+        public string Identifier { get; set; }
+
+        public string Name { get; set; }
+
+        public string Name2 { get; set; }
+
+        public string CompanyName { get; set; }
+
+        public bool IsIndividual { get; set; }
+
+        public bool IsVisible { get; set; }
+
+        public bool Status { get; set; }
+
+        public string Notes { get; set; }
+
+        public int? ForeignCurrencyId { get; set; }
+
+        public string Phone { get; set; }
+
+        public string CustomList1 { get; set; }
+
+        public string CustomList2 { get; set; }
+
+        public string CustomList3 { get; set; }
+
+        public string CustomField1 { get; set; }
+
+        public string CustomField2 { get; set; }
+
+        public string CustomField3 { get; set; }
+
+        public string TaxFileNumber { get; set; }
+
+        public IAmount CurrentBalanceValue { get; set; }
+
+        public IList<int> Addresses { get; set; }
+
+        public IList<int> ContactLogs { get; set; }
+    }
+}
