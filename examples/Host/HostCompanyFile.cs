@@ -17,6 +17,7 @@ namespace Host
         {
             Connection = new HostConnection(connectionString);
             Application = application;
+            AccountingProperties = new HostAccountingProperties(connectionString);
         }
 
         /// <summary>The connection string from the environment, or this machine's default.</summary>
@@ -26,5 +27,8 @@ namespace Host
         public IConnection Connection { get; }
 
         public IApplication Application { get; }
+
+        /// <summary>The fiscal calendar, read from the company file's AccountingProperties row.</summary>
+        public IAccountingProperties AccountingProperties { get; }
     }
 }

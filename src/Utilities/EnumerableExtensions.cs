@@ -59,5 +59,14 @@ namespace VALNEVIK.Huxley.Utilities
 
             return dictionary;
         }
+
+        /// <summary>Runs the action on each element, in order.</summary>
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+        {
+            foreach (T element in source)
+            {
+                action(element);
+            }
+        }
     }
 }

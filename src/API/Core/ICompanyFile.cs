@@ -8,5 +8,8 @@ namespace VALNEVIK.Huxley.API.Core
         IConnection Connection { get; }
 
         IApplication Application { get; }
+
+        /// <summary>The fiscal calendar of the company file.</summary>
+        IAccountingProperties AccountingProperties { get; }
     }
 }

@@ -1,39 +1,23 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using VALNEVIK.Huxley.API.Base;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.Huxley.DataAccessLayer;
-using VALNEVIK.Huxley.DataAccessLayer.BEData;
-using VALNEVIK.Huxley.DataAccessLayer.CardFileData;
-using VALNEVIK.Huxley.DataMaintenance.LLBLCard.EntityClasses;
 using VALNEVIK.Huxley.Domain;
-using VALNEVIK.Huxley.Domain.Inventory;
 using VALNEVIK.Huxley.Domain.LLBLGen;
-using VALNEVIK.Huxley.Domain.PurchaseOrder;
 using DAL = VALNEVIK.Huxley.DataAccessLayer;
-using VALNEVIK.Huxley.Interfaces.BusinessLogic;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
-using VALNEVIK.Huxley.Presentation.Common.Enum;
 using VALNEVIK.Huxley.Presentation.Core;
-using VALNEVIK.Huxley.Presentation.Core.EntityConverters;
-using VALNEVIK.Huxley.PresentationDomain.DataAccessLayer;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
 using VALNEVIK.Huxley.ServiceModel;
 using VALNEVIK.Huxley.Services.Presentation.DynamicQueries;
 using VALNEVIK.Huxley.Services.Presentation.Reporting;
-using VALNEVIK.Huxley.Tools;
 using VALNEVIK.Huxley.Utilities;
-using VALNEVIK.Huxley.Utilities.DataAccess;
 using NS_PresentationEntities = VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.BusinessLayer;
-using VALNEVIK.Huxley.BusinessLayer.DelegateClasses;
-using VALNEVIK.Huxley.Common.Enum;
-using VALNEVIK.Huxley.DomainService.Models;
-using VALNEVIK.Huxley.Services.Presentation.Services.EntityConverters;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {
@@ -129,7 +113,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             {
                 var table = (from t in dataContext.GetTable<PSaleOrderLineBase>().OfType<PSaleOrderItemLine>()
                             where t.ItemId == itemId && t.SaleOrder.Status != (short) SaleOrderStatus.SaleOrderStatusClosed
-                            select t.UnitCount).Sum();
+                            select (decimal?)t.UnitCount).Sum();
                 return table.GetValueOrDefault();
             }
         }

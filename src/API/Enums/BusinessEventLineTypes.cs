@@ -1,0 +1,14 @@
+namespace VALNEVIK.Huxley.API.Enums
+{
+    /// <summary>
+    /// The kind of line that an inventory movement comes from, as stored in InventoryTransaction.Type.
+    /// </summary>
+    public enum BusinessEventLineTypes
+    {
+        InventorySale = 1,
+        InventoryPurchase = 2,
+        OtherPurchase = 3,
+        InventoryAdjustment = 4,
+        InventoryBuildUp = 5,
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Inventory;
+
+namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Inventory
+{
+    /// <summary>
+    /// An item in a report: its number, name, accounts, quantity on hand and custom values.
+    /// </summary>
+    [Serializable]
+    public class RptItemSummary : IRptItemSummary
+    {
+        public int Id { get; set; }
+
+        public string ItemNumber { get; set; }
+
+        public string Name { get; set; }
+
+        public string Description { get; set; }
+
+        public bool IsActive { get; set; }
+
+        public int? IncomeAccountId { get; set; }
+
+        public int? AssetAccountId { get; set; }
+
+        public int? CostOfSalesAccountId { get; set; }
+
+        public int? ExpenseAccountId { get; set; }
+
+        public double? QuantityOnHand { get; set; }
+
+        public string CustomList1 { get; set; }
+
+        public string CustomList2 { get; set; }
+
+        public string CustomList3 { get; set; }
+
+        public string CustomField1 { get; set; }
+
+        public string CustomField2 { get; set; }
+
+        public string CustomField3 { get; set; }
+    }
+}

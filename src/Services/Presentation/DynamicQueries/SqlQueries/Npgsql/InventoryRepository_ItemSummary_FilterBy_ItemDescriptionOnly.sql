@@ -1,0 +1,1 @@
+ AND "Items"."ItemDescription" ILIKE '%{0}%'

@@ -1,0 +1,1 @@
+ AND "Items"."SupplierItemNumber" ILIKE '%{0}%'

@@ -1,0 +1,1 @@
+ AND "Items"."SupplierName" ILIKE '%{1}%' AND "Items"."SupplierItemNumber" ILIKE '%{2}%'
