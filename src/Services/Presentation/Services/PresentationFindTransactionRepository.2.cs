@@ -67,7 +67,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         private static PredicateExpression GetReceivePaymentToSaleOrderLinesPredicate()
         {
             PredicateExpression lineTransactionPredicates = new PredicateExpression();
-            lineTransactionPredicates.Add((BusinessEventFields.Type == BusinessEventType.RECEIVEPAYMENT) & (BusinessEventLineFields.Type == BusinessEventLineType.RECEIVEPAYMENTTOSALEORDERLINE));
+            lineTransactionPredicates.Add((BusinessEventFields.Type == BusinessEventType.ReceivePaymentTran) & (BusinessEventLineFields.Type == BusinessEventLineType.RECEIVEPAYMENTTOSALEORDERLINE));
             return lineTransactionPredicates;
         }
 
@@ -90,7 +90,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 .From(q.BusinessEvent.InnerJoin(BusinessEventEntity.Relations.BusinessEventLineEntityUsingParentBusinessEventId)
                         .InnerJoin(BusinessEventEntity.Relations.JournalTransactionEntityUsingBusinessEventId)
                         .LeftJoin(BusinessEventLineEntity.Relations.AccountEntityUsingAccountId))
-                .Where(BusinessEventFields.Type == BusinessEventType.PURCHASE)
+                .Where(BusinessEventFields.Type == BusinessEventType.PayRefund)
                 .AndWhere(BusinessEventLineFields.Type == BusinessEventLineType.PAYREFUNDFORSALEORDERLINE)
                 .AndWhere(BusinessEventFields.CardId != DBNull.Value)
                 .AndWhere(whereClause)

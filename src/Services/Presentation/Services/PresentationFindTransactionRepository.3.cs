@@ -2,30 +2,15 @@ using System;
 using System.Data.Common;
 using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.API.Enums;
-using VALNEVIK.Huxley.API.Fees;
-using VALNEVIK.Huxley.API.HuxleyEntities;
-using VALNEVIK.Huxley.Common;
-using VALNEVIK.Huxley.Common.DataObjects;
-using VALNEVIK.Huxley.Common.ExtensionMethods;
-using VALNEVIK.Huxley.Common.Validation;
-using VALNEVIK.Huxley.CommonData.HuxleyEntities;
 using VALNEVIK.Huxley.Domain.LLBLGen;
 using VALNEVIK.Huxley.Domain.LLBLGen.EntityClasses;
 using VALNEVIK.Huxley.Domain.LLBLGen.FactoryClasses;
 using VALNEVIK.Huxley.Domain.LLBLGen.HelperClasses;
-using VALNEVIK.Huxley.Domain.LLBLGen.InheritanceInfoProviders;
-using VALNEVIK.Huxley.ExceptionTypes;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.API.FiltersEntities;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
-using VALNEVIK.Huxley.Presentation.API.Reports;
-using VALNEVIK.Huxley.Services.Common.Utility;
-using VALNEVIK.Huxley.Services.Presentation.Services.Reports;
 using SD.LLBLGen.Pro.ORMSupportClasses;
-using SD.LLBLGen.Pro.ORMSupportClasses.FactoryClasses;
 using SD.LLBLGen.Pro.QuerySpec;
 using SD.LLBLGen.Pro.QuerySpec.Adapter;
-using FilterException = VALNEVIK.Huxley.Presentation.API.Filters.FilterException;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {
@@ -56,7 +41,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                         .InnerJoin(BusinessEventEntity.Relations.JournalTransactionEntityUsingBusinessEventId)
                         .LeftJoin(BusinessEventEntity.Relations.AccountEntityUsingAccountId))
                 .Where(BusinessEventFields.Type == (int)BusinessEventType.Sale)
-                .AndWhere(BusinessEventLineFields.Type == (int)BusinessEventLineType.SaleItemLine)
+                .AndWhere(BusinessEventLineFields.Type == (int)BusinessEventLineType.SaleEventHistoricalLine)
                 .AndWhere(BusinessEventFields.CardId != DBNull.Value)
                 .AndWhere(whereClause)
                 .Select(amount.As("Amount"), // Order matter

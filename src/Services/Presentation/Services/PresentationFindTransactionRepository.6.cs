@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlTypes;
 using System.Linq;
 using VALNEVIK.Huxley.Domain.LLBLGen;
-using VALNEVIK.Huxley.Domain.LLBLGen.CollectionClasses;
 using VALNEVIK.Huxley.Domain.LLBLGen.EntityClasses;
 using VALNEVIK.Huxley.Domain.LLBLGen.FactoryClasses;
 using VALNEVIK.Huxley.Domain.LLBLGen.HelperClasses;
@@ -10,11 +9,7 @@ using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using SD.LLBLGen.Pro.ORMSupportClasses;
 using SD.LLBLGen.Pro.QuerySpec;
-using Account = VALNEVIK.Huxley.API.Account;
-using TaxType = VALNEVIK.Huxley.Domain.LLBLGen.TaxType;
-using PaymentType = VALNEVIK.Huxley.Domain.LLBLGen.PaymentType;
 using SourceJournalType = VALNEVIK.Huxley.API.SourceJournalType;
-using VALNEVIK.ARLive.CommonLedger.Utility.Extensions;
 using VALNEVIK.Huxley.API.Enums;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
@@ -35,7 +30,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 query.Create()
                     .From(query.BusinessEvent.InnerJoin(BusinessEventEntity.Relations.JournalTransactionEntityUsingBusinessEventId)
                             .LeftJoin(BusinessEventEntity.Relations.AccountEntityUsingAccountId))
-                    .Where(BusinessEventFields.Type == BusinessEventType.TaxedPurchase)
+                    .Where(BusinessEventFields.Type == BusinessEventType.PurchaseEvent)
                     .AndWhere(BusinessEventFields.CachedTaxAmount != 0)
                     .AndWhere(BusinessEventFields.CardId != DBNull.Value)
                     .AndWhere(predicateExp)
@@ -153,10 +148,10 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             // FilterPeriod13 keeps only rows whose Is13Period is 0, and IncludeOnlyPeriod13 keeps
             // only rows where it is 1. Any other option adds no period test, so both kinds of rows
             // are returned.
-            if (period13Options == Period13Options.FilterPeriod13)
+            if (period13Options == Period13Options.NoPeriod13Entries)
                 predicateExprForAlloconsSummariesJournals.AddWithAnd(JournalTransactionFields.Is13Period == 0);
 
-            if (period13Options == Period13Options.IncludeOnlyPeriod13)
+            if (period13Options == Period13Options.OnlyPeriod13Entries)
                 predicateExprForAlloconsSummariesJournals.AddWithAnd(JournalTransactionFields.Is13Period == 1);
             
             var query = new QueryFactory();

@@ -12,15 +12,9 @@ using VALNEVIK.Huxley.Domain.LLBLGen.RelationClasses;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
 using VALNEVIK.Huxley.ServiceModel;
-using VALNEVIK.Huxley.Presentation.API.Services;
-using VALNEVIK.Huxley.Presentation.API.Repositories;
-using VALNEVIK.Huxley.Services.API.Services;
 using SD.LLBLGen.Pro.ORMSupportClasses;
 using SD.LLBLGen.Pro.QuerySpec;
 using SD.LLBLGen.Pro.QuerySpec.Adapter;
-using VALNEVIK.Huxley.IAPI.Services;
-using VALNEVIK.Huxley.Core.Constants;
-using VALNEVIK.Huxley.Services.Services;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {
@@ -175,11 +169,11 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 			}
 			// Period13Options values other than these two add no Is13Period condition, so both
 			// period 13 and ordinary transactions are returned.
-			if (period13Options == Period13Options.ExcludePeriod13)
+			if (period13Options == Period13Options.NoPeriod13Entries)
 			{
 				beDescriptionFilter.AddWithAnd(JournalTransactionFields.Is13Period == 0);
 			}
-			if (period13Options == Period13Options.IncludePeriod13Only)
+			if (period13Options == Period13Options.OnlyPeriod13Entries)
 			{
 				beDescriptionFilter.AddWithAnd(JournalTransactionFields.Is13Period == 1);
 			}
@@ -197,7 +191,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 							.InnerJoin(BusinessEventEntity.Relations.JournalTransactionEntityUsingBusinessEventId)
 							.LeftJoin(BusinessEventLineEntity.Relations.AccountEntityUsingAccountId))
 					.Where((BusinessEventFields.Type == (int)BusinessEventType.ReceivePaymentTran)
-							& (BusinessEventLineFields.Type == (int)BusinessEventLineType.ReceivePaymentTranCashReceiptsLine)
+							& (BusinessEventLineFields.Type == (int)BusinessEventLineType.RECEIVEPAYMENTTOSALEORDERLINE)
 							& (JournalTransactionFields.JournalType == (int)SourceJournalType.OrderReceipt)
 							& (BusinessEventFields.CardId != DBNull.Value)
 							& (beDescriptionFilter))

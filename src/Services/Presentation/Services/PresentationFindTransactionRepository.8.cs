@@ -39,7 +39,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 			int? cardId, DateTime? dateFrom, DateTime? dateTo, Huxley.API.SourceJournalType? sourceJournalType,
 			decimal? amountFrom, decimal? amountTo, string memo, Huxley.API.Enums.Period13Options period13Options,
 			Func<ProjectionRow, VALNEVIK.Huxley.Presentation.API.PresentationEntities.IFindTransactionDebitCredit> projector,
-			IEnumerable<PredicateExpression> transactionPredicates)
+			params PredicateExpression[] transactionPredicates)
 		{
 			// A line with a null Amount is read as 0, so it still reaches the amount filters and
 			// the projectors, and the (decimal) casts there never meet DBNull.

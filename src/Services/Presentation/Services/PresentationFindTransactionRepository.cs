@@ -6,13 +6,10 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
     using System.Linq.Expressions;
     using VALNEVIK.Huxley.API;
     using VALNEVIK.Huxley.API.Enums;
-    using VALNEVIK.Huxley.DataAccessLayer.EntityClasses;
     using VALNEVIK.Huxley.DataAccessLayer.LLBLGen.Repositories;
-    using VALNEVIK.Huxley.IAPI;
     using VALNEVIK.Huxley.Presentation.API;
     using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
     using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
-    using SD.LLBLGen.Pro.LinqSupportClasses;
     using SD.LLBLGen.Pro.ORMSupportClasses;
     using SD.LLBLGen.Pro.QuerySpec;
     using SD.LLBLGen.Pro.QuerySpec.Adapter;
@@ -129,7 +126,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 // even when many rows share a date. Rows from one transaction stay together in
                 // line order. Without the later keys, rows on the same day could come back in a
                 // different order on each call.
-                return transactions.OrderBy(x => x.Date).ThenBy(x => x.SourceJournal).ThenBy(x => x.EventIdentifier).ThenBy(x => x.Line).ToList();
+                return transactions.OrderBy(x => x.DateOccurred).ThenBy(x => x.SourceJournal).ThenBy(x => x.EventIdentifier).ThenBy(x => x.Line).ToList();
             }
         }
 
