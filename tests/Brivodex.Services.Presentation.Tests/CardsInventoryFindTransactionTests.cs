@@ -1,0 +1,134 @@
+using System;
+using System.Linq;
+using VALNEVIK.Huxley.API;
+using VALNEVIK.Huxley.API.Enums;
+using VALNEVIK.Huxley.Presentation.API;
+using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
+using Xunit;
+
+namespace Brivodex.Services.Presentation.Tests
+{
+    /// <summary>
+    /// The cards, inventory and find-transaction part: its services built through the host, on rows
+    /// inserted into a fresh company file.
+    /// </summary>
+    public class CardsInventoryFindTransactionTests : IClassFixture<CardsInventoryFindTransactionTests.Rows>
+    {
+        private readonly Rows _rows;
+
+        public CardsInventoryFindTransactionTests(Rows rows)
+        {
+            _rows = rows;
+        }
+
+        private IPresentationFindTransactionService FindTransactionService =>
+            _rows.CompanyFile.Application.CreateService<IPresentationFindTransactionService>(_rows.CompanyFile);
+
+        private int[] Find(int? cardId = null, DateTime? dateFrom = null, DateTime? dateTo = null, SourceJournalType? journal = null,
+            decimal? amountFrom = null, decimal? amountTo = null, string memo = null, Period13Options period13 = Period13Options.IncludePeriod13)
+        {
+            return FindTransactionService.FindTransactionsByCard(cardId, dateFrom, dateTo, journal, null, null, amountFrom, amountTo, memo, period13)
+                .Cast<FindTransactionDebitCredit>()
+                .Select(t => t.BusinessEventId.Value)
+                .Distinct()
+                .OrderBy(id => id)
+                .ToArray();
+        }
+
+        [Fact]
+        public void FindsTheTransactionsOfACardWithTheirDebitsAndCredits()
+        {
+            var found = FindTransactionService.FindTransactionsByCard(1, null, null, null, null, null, null, null, null, Period13Options.IncludePeriod13)
+                .Cast<FindTransactionDebitCredit>()
+                .Select(t => (t.BusinessEventId.Value, t.EventIdentifier, t.Debit, t.Credit, t.AccountIdentifier))
+                .ToArray();
+
+            Assert.Equal(new[]
+            {
+                (1, "00000001", 100m, 0m, "1-1200"),
+                (1, "00000001", 10m, 0m, "1-1200"),
+                (3, "00000003", 40m, 0m, "1-1200"),
+                (3, "00000003", 4m, 0m, "1-1200")
+            }, found);
+        }
+
+        [Fact]
+        public void WhereClauseNarrowsByCardDatesJournalAndMemo()
+        {
+            Assert.Equal(new[] { 1, 2, 3, 4, 5 }, Find());
+            Assert.Equal(new[] { 4 }, Find(cardId: 3));
+            Assert.Equal(new[] { 2, 3, 5 }, Find(dateFrom: new DateTime(2024, 4, 1)));
+            Assert.Equal(new[] { 1, 4 }, Find(dateTo: new DateTime(2024, 3, 31)));
+            Assert.Equal(new[] { 4 }, Find(journal: SourceJournalType.Purchase));
+            Assert.Equal(new[] { 2 }, Find(memo: "consulting"));
+            Assert.Empty(Find(cardId: 3, dateFrom: new DateTime(2024, 4, 1)));
+        }
+
+        [Fact]
+        public void Period13OptionsKeepTheOrdinaryOrTheYearEndEntries()
+        {
+            Assert.Equal(new[] { 1, 2, 4, 5 }, Find(period13: Period13Options.NoPeriod13Entries));
+            Assert.Equal(new[] { 3 }, Find(period13: Period13Options.OnlyPeriod13Entries));
+        }
+
+        [Fact]
+        public void AmountRangeTestsLineAmountsInWhereAndSummedAmountsInHaving()
+        {
+            // Lines are tested one by one (where): of the historical lines only 40 is in range.
+            Assert.Equal(new[] { 3 }, Find(amountFrom: 35, amountTo: 45));
+            // Financial lines are summed per transaction (having): 30 + 20 of sale 5 gives 50.
+            Assert.Equal(new[] { 5 }, Find(amountFrom: 45, amountTo: 55));
+            Assert.Empty(Find(amountFrom: 26, amountTo: 35));
+            // Either bound alone leaves the other side open.
+            Assert.Equal(new[] { 2 }, Find(amountFrom: 200));
+            Assert.Equal(new[] { 1, 3, 4 }, Find(amountTo: 10));
+        }
+
+        /// <summary>
+        /// A fresh company file with three cards and five transactions: sales 1 to 3 (3 in period
+        /// 13) and 5 (two financial lines) of customers, purchase 4 of a supplier.
+        /// </summary>
+        public sealed class Rows : IDisposable
+        {
+            private readonly CompanyFileFixture _fixture = new CompanyFileFixture();
+
+            public Rows()
+            {
+                _fixture.Execute(@"
+INSERT INTO ""Account"" (""RecordID"",""ConversionOpeningBalance"",""ConversionOpeningBalanceForeign"",""AccountNumber"",""Identifier"",""LastCheckNumber"",""ChartLevel"",""AcctType"",""IsHeader"",""ReportSubtotal"",""ClassificationForStatementOfCashFlow"",""AccountName"",""IsVisible"",""SubAcctType"",""IsSystem"",""IsImmutable"",""PostingDisabled"",""DisplayInLocalCurrency"",""LastModified"") VALUES
+ (1,0,0,11200,'1-1200',0,4,1,false,false,0,'Trade Debtors',true,0,false,false,false,false,now()),
+ (2,0,0,22000,'2-2000',0,4,2,false,false,0,'Trade Creditors',true,0,false,false,false,false,now());
+INSERT INTO ""Card"" (""RecordID"",""CardType"",""Name"",""Name2"",""CardIdentifier"",""IsVisible"",""IsIndividual"",""CompanyName"",""DisplayInLocalCurrency"",""Created"",""LastModified"") VALUES
+ (1,15,NULL,NULL,'CUS001',true,false,'Acme Pty Ltd',false,now(),now()),
+ (2,15,'Smith','Jo','CUS002',true,true,NULL,false,now(),now()),
+ (3,16,NULL,NULL,'SUP001',true,false,'Parts Supply',false,now(),now());
+INSERT INTO ""BusinessEvent"" (""RecordID"",""Type"",""DateOccurred"",""Description"",""Memo"",""DateOccurredIs13Period"",""IsEditable"",""IsDeletable"",""IsSystem"",""IsExcludedFromReportablePayments"",""LastModified"",""AccountId"",""CardId"",""CachedAmount"",""CachedTaxAmount"",""AppliedAmount"") VALUES
+ (1,6,'2024-03-05','00000001','Sale; Acme widgets',false,true,true,false,false,now(),1,1,100,10,0),
+ (2,6,'2024-04-10','00000002','Sale; Smith consulting',false,true,true,false,false,now(),1,2,250,25,0),
+ (3,6,'2024-06-30','00000003','Sale; Acme year-end',true,true,true,false,false,now(),1,1,40,4,0),
+ (4,7,'2024-03-20','P0000001','Purchase; Parts Supply',false,true,true,false,false,now(),2,3,80,8,0),
+ (5,6,'2024-05-02','00000004','Sale; Smith hours',false,true,true,false,false,now(),1,2,50,0,0);
+INSERT INTO ""BusinessEventLine"" (""RecordID"",""Type"",""AccountId"",""Amount"",""LineNumber"",""ParentBusinessEventId"",""Description"") VALUES
+ (1,66,1,100,1,1,'widgets'),
+ (2,66,1,250,1,2,'consulting'),
+ (3,66,1,40,1,3,'year-end adjustment'),
+ (4,67,2,80,1,4,'parts'),
+ (5,17,1,30,1,5,'hours'),
+ (6,17,1,20,2,5,'more hours');
+INSERT INTO ""JournalTransaction"" (""RecordID"",""JournalType"",""Description"",""Is13Period"",""DateOccurred"",""BusinessEventId"",""Status"",""EventIdentifier"",""UserId"",""SessionId"",""AuditDateOccurred"",""AuditOperationType"",""LastModified"") VALUES
+ (1,4,'Sale; Acme widgets',false,'2024-03-05',1,0,'00000001',1,'00000000-0000-0000-0000-000000000001',now(),0,now()),
+ (2,4,'Sale; Smith consulting',false,'2024-04-10',2,0,'00000002',1,'00000000-0000-0000-0000-000000000001',now(),0,now()),
+ (3,4,'Sale; Acme year-end',true,'2024-06-30',3,0,'00000003',1,'00000000-0000-0000-0000-000000000001',now(),0,now()),
+ (4,5,'Purchase; Parts Supply',false,'2024-03-20',4,0,'P0000001',1,'00000000-0000-0000-0000-000000000001',now(),0,now()),
+ (5,4,'Sale; Smith hours',false,'2024-05-02',5,0,'00000004',1,'00000000-0000-0000-0000-000000000001',now(),0,now());");
+            }
+
+            public Host.HostCompanyFile CompanyFile => _fixture.CompanyFile;
+
+            public void Dispose()
+            {
+                _fixture.Dispose();
+            }
+        }
+    }
+}
