@@ -309,7 +309,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         {
             var query = from purchase in dataContext.GetTable<PBusinessEvent>().OfType<PPurchaseEvent>()
                         where ((purchase.CachedAmount + purchase.CachedTaxAmount) - purchase.AppliedAmount) != 0 &&
-                              cardIds.Contains((int)purchase.CardId)
+                              ((IEnumerable<int>)cardIds).Contains((int)purchase.CardId)
                         select purchase;
 
             var result = (from purchase in query
@@ -362,7 +362,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         {
             var query = from saleEvent in dataContext.GetTable<PBusinessEvent>().OfType<PSaleEvent>()
                         where (saleEvent.CachedAmount > saleEvent.AppliedAmount || saleEvent.CachedAmount < 0)
-                            && cardIds.Contains((int)saleEvent.CardId) && saleEvent.Term != null
+                            && ((IEnumerable<int>)cardIds).Contains((int)saleEvent.CardId) && saleEvent.Term != null
                         select saleEvent;
 
             var result = (from saleEvent in query
