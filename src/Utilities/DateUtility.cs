@@ -3,40 +3,53 @@ using System;
 namespace VALNEVIK.Huxley.Utilities
 {
     /// <summary>
-    /// Calendar helpers for the services.
+    /// Calendar and financial year helpers. A financial year is named by the calendar year in
+    /// which it ends, the one of its last month.
     /// </summary>
     public static class DateUtility
     {
-        /// <summary>Today's date (no time part) on the machine that runs the services.</summary>
-        public static DateTime TodayForServices()
-        {
-            return DateTime.Today;
-        }
-
-        /// <summary>The first day of the month of the date, at midnight.</summary>
-        public static DateTime GetFirstDayOfThisMonth(DateTime date)
+        public static DateTime GetFirstDayOfThisMonth(this DateTime date)
         {
             return new DateTime(date.Year, date.Month, 1);
         }
 
-        /// <summary>The last day of the month of the date, at midnight.</summary>
-        public static DateTime GetLastDayOfThisMonth(DateTime date)
+        public static DateTime GetLastDayOfThisMonth(this DateTime date)
         {
             return new DateTime(date.Year, date.Month, DateTime.DaysInMonth(date.Year, date.Month));
         }
 
-        /// <summary>
-        /// The fiscal year of the date, as an index from the current fiscal year (0 the current
-        /// year, -1 the year before), and its period within that year (1 for the first month
-        /// after lastFiscalMonth; 13 for the closing period when is13 is set).
-        /// </summary>
-        public static void GetFinancialYearAndPeriod(DateTime date, bool is13, int lastFiscalMonth, int currentFiscalYear, out int financialYear, out int period)
+        public static bool IsLastDayInMonth(this DateTime date)
         {
-            // A fiscal year is named after the calendar year in which it ends.
-            int fiscalYear = date.Month > lastFiscalMonth ? date.Year + 1 : date.Year;
-            int firstMonth = lastFiscalMonth % 12 + 1;
-            financialYear = fiscalYear - currentFiscalYear;
-            period = is13 ? 13 : (date.Month - firstMonth + 12) % 12 + 1;
+            return date.Day == DateTime.DaysInMonth(date.Year, date.Month);
+        }
+
+        /// <summary>The last moment of the day: 23:59:59.997, the last time SQL date-times hold.</summary>
+        public static DateTime GetEndOfDay(this DateTime date)
+        {
+            return date.Date.AddDays(1).AddMilliseconds(-3);
+        }
+
+        /// <summary>The end of the last day of the financial year that ends in the given year.</summary>
+        public static DateTime GetEndOfFinancialYearSecond(int financialYear, int lastFiscalMonth)
+        {
+            return GetEndOfDay(GetLastDayOfThisMonth(new DateTime(financialYear, lastFiscalMonth, 1)));
+        }
+
+        /// <summary>
+        /// The financial year of a date and its period in that year (1 for the month after the
+        /// last fiscal month); a 13th-period date is period 13 of its year.
+        /// </summary>
+        public static void GetFinancialYearAndPeriod(DateTime date, bool is13Period, int lastFiscalMonth,
+            int currentFiscalYear, out int financialYear, out int period)
+        {
+            financialYear = date.Month > lastFiscalMonth ? date.Year + 1 : date.Year;
+            period = is13Period ? 13 : (date.Month - lastFiscalMonth + 11) % 12 + 1;
+        }
+
+        /// <summary>Today's date (no time part) on the machine that runs the services.</summary>
+        public static DateTime TodayForServices()
+        {
+            return DateTime.Today;
         }
     }
 }

@@ -5,59 +5,26 @@ using System.Linq;
 namespace VALNEVIK.Huxley.Utilities
 {
     /// <summary>
-    /// Materialising and grouping helpers for sequences and queries.
+    /// Helpers for sequences.
     /// </summary>
     public static class EnumerableExtensions
     {
-        /// <summary>
-        /// Runs the sequence into a list, so that no open query leaves the service. A null sequence
-        /// gives null; a sequence that already is a list is returned as it is.
-        /// </summary>
+        /// <summary>The items as a list; null stays null.</summary>
         public static List<T> ToListWithCheck<T>(this IEnumerable<T> source)
         {
-            if (source == null)
-            {
-                return null;
-            }
-
-            return source as List<T> ?? source.ToList();
+            return source == null ? null : source.ToList();
         }
 
         /// <summary>
-        /// Adds each element to the dictionary under its key; a key that is already there gets the
-        /// later value.
+        /// Adds each item under its key, summing nothing: an item whose key is already in the
+        /// dictionary replaces the value there.
         /// </summary>
-        public static IDictionary<TKey, TValue> AddToDictionary<T, TKey, TValue>(this IEnumerable<T> source, IDictionary<TKey, TValue> dictionary,
-            Func<T, TKey> keySelector, Func<T, TValue> valueSelector)
+        public static void AddToDictionary<T, TKey, TValue>(this IEnumerable<T> source, IDictionary<TKey, TValue> dictionary, Func<T, TKey> keySelector, Func<T, TValue> valueSelector)
         {
-            foreach (T element in source)
+            foreach (var item in source)
             {
-                dictionary[keySelector(element)] = valueSelector(element);
+                dictionary[keySelector(item)] = valueSelector(item);
             }
-
-            return dictionary;
-        }
-
-        /// <summary>
-        /// Groups the elements by key, each key with the values of its elements in the order read.
-        /// </summary>
-        public static IDictionary<TKey, IList<TValue>> ToMultiValueDictionary<T, TKey, TValue>(this IEnumerable<T> source,
-            Func<T, TKey> keySelector, Func<T, TValue> valueSelector)
-        {
-            var dictionary = new Dictionary<TKey, IList<TValue>>();
-            foreach (T element in source)
-            {
-                TKey key = keySelector(element);
-                if (!dictionary.TryGetValue(key, out IList<TValue> values))
-                {
-                    values = new List<TValue>();
-                    dictionary.Add(key, values);
-                }
-
-                values.Add(valueSelector(element));
-            }
-
-            return dictionary;
         }
 
         /// <summary>Runs the action on each element, in order.</summary>

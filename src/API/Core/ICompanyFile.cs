@@ -1,3 +1,6 @@
+using VALNEVIK.Huxley.API.Entities;
+using VALNEVIK.Huxley.API.Services.Core;
+
 namespace VALNEVIK.Huxley.API.Core
 {
     /// <summary>
@@ -9,7 +12,11 @@ namespace VALNEVIK.Huxley.API.Core
 
         IApplication Application { get; }
 
-        /// <summary>The fiscal calendar of the company file.</summary>
+        /// <summary>The company whose books the file keeps.</summary>
+        ICompany Company { get; }
+
         IAccountingProperties AccountingProperties { get; }
+
+        IIntDefaultAccountSettingsService DefaultAccountSettingsService { get; }
     }
 }

@@ -5,9 +5,12 @@ namespace VALNEVIK.Huxley.API.Entities
     /// </summary>
     public enum CustomListType
     {
-        Customer = 1,
-        Supplier = 2,
-        Employee = 3,
-        Job = 4
+        Customer = 15,
+        Supplier = 16,
+        Employee = 17,
+        Personal = 18,
+
+        /// <summary>The custom lists and fields of jobs.</summary>
+        Job = 19
     }
 }

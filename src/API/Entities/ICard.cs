@@ -1,10 +1,11 @@
 namespace VALNEVIK.Huxley.API.Entities
 {
     /// <summary>
-    /// A card of the card file: a customer, supplier, employee or personal contact.
+    /// A card of the company file.
     /// </summary>
     public interface ICard
     {
+
         CardType Type { get; }
 
         string Identifier { get; }

@@ -1,7 +1,7 @@
 namespace VALNEVIK.Huxley.API.Entities
 {
     /// <summary>
-    /// The preferences of a company file, as the preferences service gives them.
+    /// The preferences of a company file.
     /// </summary>
     public interface ICompanyPreferences
     {

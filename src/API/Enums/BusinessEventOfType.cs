@@ -1,10 +1,12 @@
 namespace VALNEVIK.Huxley.API.Enums
 {
     /// <summary>
-    /// The kind of a business event, as stored in BusinessEvent.Type.
+    /// The kind of sale a to-do list of orders covers.
     /// </summary>
     public enum BusinessEventOfType
     {
+        SaleOrder,
+        SaleQuote,
         /// <summary>A sale (the invoice of a customer).</summary>
         Invoice = 6,
         /// <summary>A purchase (the bill of a supplier).</summary>

@@ -1,17 +1,26 @@
 namespace VALNEVIK.Huxley.API.Enums
 {
     /// <summary>
-    /// Which entries of period 13 (the year-end adjustments period) a search or report takes.
+    /// Which amounts a report takes when the year has a 13th (adjustment) period.
     /// </summary>
     public enum Period13Options
     {
-        /// <summary>The entries of the twelve periods and of period 13.</summary>
-        IncludePeriod13 = 0,
+        /// <summary>The ordinary amounts only.</summary>
+        AllPeriods = 0,
 
-        /// <summary>The entries of the twelve periods only.</summary>
-        NoPeriod13Entries = 1,
+        /// <summary>The 13th period amounts only.</summary>
+        This13Year = 1,
 
-        /// <summary>The entries of period 13 only.</summary>
-        OnlyPeriod13Entries = 2
+        /// <summary>The ordinary and the 13th period amounts together.</summary>
+        This12And13Year = 2,
+
+        /// <summary>The entries of the twelve periods only (as AllPeriods).</summary>
+        NoPeriod13Entries = AllPeriods,
+
+        /// <summary>The entries of period 13 only (as This13Year).</summary>
+        OnlyPeriod13Entries = This13Year,
+
+        /// <summary>The entries of the twelve periods and of period 13 (as This12And13Year).</summary>
+        IncludePeriod13 = This12And13Year
     }
 }

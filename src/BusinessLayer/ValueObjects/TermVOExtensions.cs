@@ -23,12 +23,10 @@ namespace VALNEVIK.Huxley.BusinessLayer.ValueObjects
 
             switch (term.PaymentType)
             {
-                case TermsPaymentType.BalanceDue:
-                case TermsPaymentType.DiscountDays:
-                case TermsPaymentType.DaysAfterMonthDates:
+                case TermsPaymentType.Days:
                     // A plain count of days from the transaction date.
                     return date.AddDays(days);
-                case TermsPaymentType.ProgressPaymentOf:
+                case TermsPaymentType.DayOfMonthAfterInvoice:
                     // The given day of the month: of this month while it is still to come, else of
                     // the next month; 0 is the end of this month.
                     if (days == 0)
@@ -42,13 +40,14 @@ namespace VALNEVIK.Huxley.BusinessLayer.ValueObjects
                     }
 
                     return date.AddDays(Math.Min(days, daysInMonth) - date.Day);
-                case TermsPaymentType.NumberOfMonthEnds:
+                case TermsPaymentType.NextMonth:
                     // Days after the end of the month; 0 is the end of the next month.
                     return monthEnd.AddDays(days == 0 ? daysInNextMonth : days);
-                case TermsPaymentType.DaysAfterEndOfMonth:
+                case TermsPaymentType.DayOfNextMonth:
                     // Days after the end of the month, at most to the end of the next month.
                     return monthEnd.AddDays(days == 0 || days > daysInNextMonth ? daysInNextMonth : days);
                 default:
+                    // Cash on delivery and prepaid terms fall due on the transaction date.
                     return date;
             }
         }

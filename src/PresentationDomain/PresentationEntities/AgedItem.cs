@@ -14,11 +14,11 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
 
         public DateTime DateOccurred { get; set; }
 
-        public DateTime DueDate { get; set; }
+        public DateTime? DueDate { get; set; }
 
         public decimal BalanceDue { get; set; }
 
-        public decimal BalanceDueForeign { get; set; }
+        public decimal? BalanceDueForeign { get; set; }
 
         public decimal Period1 { get; set; }
 
@@ -28,12 +28,12 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
 
         public decimal Period4 { get; set; }
 
-        public decimal Period1Foreign { get; set; }
+        public decimal? Period1Foreign { get; set; }
 
-        public decimal Period2Foreign { get; set; }
+        public decimal? Period2Foreign { get; set; }
 
-        public decimal Period3Foreign { get; set; }
+        public decimal? Period3Foreign { get; set; }
 
-        public decimal Period4Foreign { get; set; }
+        public decimal? Period4Foreign { get; set; }
     }
 }

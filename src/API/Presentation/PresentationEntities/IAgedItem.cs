@@ -3,21 +3,17 @@ using System;
 namespace VALNEVIK.Huxley.API.Presentation.PresentationEntities
 {
     /// <summary>
-    /// An open transaction of a card, with its balance put into the age period it falls in.
+    /// An outstanding transaction whose balance is placed in one of four ageing periods.
     /// </summary>
     public interface IAgedItem
     {
-        int Id { get; }
-
-        int CardId { get; }
-
         DateTime DateOccurred { get; }
 
-        DateTime DueDate { get; }
+        DateTime? DueDate { get; }
 
         decimal BalanceDue { get; }
 
-        decimal BalanceDueForeign { get; }
+        decimal? BalanceDueForeign { get; }
 
         decimal Period1 { get; set; }
 
@@ -25,14 +21,15 @@ namespace VALNEVIK.Huxley.API.Presentation.PresentationEntities
 
         decimal Period3 { get; set; }
 
+        /// <summary>The oldest period.</summary>
         decimal Period4 { get; set; }
 
-        decimal Period1Foreign { get; set; }
+        decimal? Period1Foreign { get; set; }
 
-        decimal Period2Foreign { get; set; }
+        decimal? Period2Foreign { get; set; }
 
-        decimal Period3Foreign { get; set; }
+        decimal? Period3Foreign { get; set; }
 
-        decimal Period4Foreign { get; set; }
+        decimal? Period4Foreign { get; set; }
     }
 }

@@ -3,7 +3,7 @@ using VALNEVIK.Huxley.API.Entities;
 namespace VALNEVIK.Huxley.API.Services.Core
 {
     /// <summary>
-    /// Reads the preferences of the company file.
+    /// Reads the preferences of a company file.
     /// </summary>
     public interface ICompanyPreferencesService : IService
     {

@@ -4,7 +4,7 @@ using VALNEVIK.Huxley.API.Services.Core;
 namespace VALNEVIK.Huxley.API.Services.Entities
 {
     /// <summary>
-    /// Reads the balances and payment history of cards.
+    /// Reads the balance and history of the cards of a company file.
     /// </summary>
     public interface ICardBalanceAndHistoryService : IService
     {

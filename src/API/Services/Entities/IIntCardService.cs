@@ -4,7 +4,7 @@ using VALNEVIK.Huxley.API.Services.Core;
 namespace VALNEVIK.Huxley.API.Services.Entities
 {
     /// <summary>
-    /// Reads the cards of the card file.
+    /// Reads the cards of a company file.
     /// </summary>
     public interface IIntCardService : IService
     {

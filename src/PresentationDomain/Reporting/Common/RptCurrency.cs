@@ -1,10 +1,12 @@
 using System;
+using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common;
 
 namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Common
 {
     /// <summary>
-    /// A currency in a report: its code, name and exchange rate.
+    /// A currency as a report shows it, with the number format of the local currency where it is
+    /// the local one.
     /// </summary>
     [Serializable]
     public class RptCurrency : IRptCurrency
@@ -15,6 +17,20 @@ namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Common
 
         public string Description { get; set; }
 
+        public string Symbol { get; set; }
+
         public decimal ExchangeRate { get; set; }
+
+        public string CurrencyFormatDecimalSymbol { get; set; }
+
+        public string CurrencyFormatDigitGroupingSymbol { get; set; }
+
+        public CurrencyNegativeNumberFormat CurrencyFormatNegativeNumberFormat { get; set; }
+
+        public int CurrencyFormatNumberOfDigitsAfterDecimal { get; set; }
+
+        public int CurrencyFormatNumberOfDigitsInGroup { get; set; }
+
+        public CurrencyPositionOfSymbol CurrencyFormatPositionOfCurrencySymbol { get; set; }
     }
 }

@@ -7,8 +7,8 @@ using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Cards;
-using VALNEVIK.Huxley.Utilities.General;
 using CardType = VALNEVIK.Huxley.API.Entities.CardType;
+using VALNEVIK.Huxley.Utilities;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Helper
 {

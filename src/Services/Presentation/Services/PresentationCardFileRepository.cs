@@ -16,7 +16,6 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
     using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
     using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards;
     using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
-    using VALNEVIK.Huxley.PresentationDomain.PresentationEntities.Export;
     using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Cards;
     using VALNEVIK.Huxley.Presentation.Core;
     using VALNEVIK.Huxley.Presentation.Entities.EF;
@@ -590,11 +589,11 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
             // These term types all count plain days from the transaction date, for example 30 days
             // from 10 March gives 9 April.
-            if (type == TermsPaymentType.BalanceDue || type == TermsPaymentType.DiscountDays || type == TermsPaymentType.DaysAfterMonthDates)
+            if (type == TermsPaymentType.Days)
             {
                 return dateOccurred.AddDays(days);
             }
-            if (type == TermsPaymentType.ProgressPaymentOf)
+            if (type == TermsPaymentType.DayOfMonthAfterInvoice)
             {
                 // Zero days means the balance is due at the end of the month the transaction
                 // occurred in.
@@ -612,7 +611,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 // Jan with day 20 gives 5 Jan plus 15, which is 20 Jan.
                 return dateOccurred.AddDays(days - dateOccurred.Day);
             }
-            if (type == TermsPaymentType.NumberOfMonthEnds)
+            if (type == TermsPaymentType.NextMonth)
             {
                 // Zero days here is replaced by the length of the following month, so a January
                 // transaction gives 31 Jan plus 28 days in a non-leap year.
@@ -621,7 +620,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
                 return occuredMonthEndDate.AddDays(days);
             }
-            if (type == TermsPaymentType.DaysAfterEndOfMonth)
+            if (type == TermsPaymentType.DayOfNextMonth)
             {
                 // The count from month end is capped at the length of the following month, so day
                 // 31 on a January transaction becomes 28 Feb rather than spilling into March.

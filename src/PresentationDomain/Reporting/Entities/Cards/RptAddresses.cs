@@ -4,15 +4,12 @@ using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards;
 namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Cards
 {
     /// <summary>
-    /// One address of a card in a report: the whole address as one text, and its parts.
+    /// An address of a card as a report shows it.
     /// </summary>
     [Serializable]
     public class RptAddresses : IRptAddresses
     {
-        public string Salutation { get; set; }
-
-        public string ContactName { get; set; }
-
+        /// <summary>The whole address as one text: street, then city, state and postcode, then country.</summary>
         public string Address { get; set; }
 
         public string Street { get; set; }
@@ -36,5 +33,9 @@ namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Cards
         public string Email { get; set; }
 
         public string WebAddress { get; set; }
+
+        public string Salutation { get; set; }
+
+        public string ContactName { get; set; }
     }
 }

@@ -4,7 +4,7 @@ using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Inventory;
 namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Inventory
 {
     /// <summary>
-    /// An item in a report: its number, name, accounts, quantity on hand and custom values.
+    /// An item as a report shows it.
     /// </summary>
     [Serializable]
     public class RptItemSummary : IRptItemSummary
@@ -27,6 +27,7 @@ namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Inventory
 
         public int? ExpenseAccountId { get; set; }
 
+        /// <summary>Null for an item that is not inventoried.</summary>
         public double? QuantityOnHand { get; set; }
 
         public string CustomList1 { get; set; }

@@ -1,10 +1,11 @@
 namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards
 {
     /// <summary>
-    /// One address of a card in a report: the whole address as one text, and its parts.
+    /// An address of a card as a report shows it.
     /// </summary>
     public interface IRptAddresses
     {
+
         string Salutation { get; }
 
         string ContactName { get; }

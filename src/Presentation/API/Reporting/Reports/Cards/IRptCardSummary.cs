@@ -5,10 +5,12 @@ using VALNEVIK.Huxley.API.Entities;
 namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards
 {
     /// <summary>
-    /// A card in a report: its names, type, custom values and balance.
+    /// A card as a report shows it.
     /// </summary>
     public interface IRptCardSummary
     {
+        string CardName { get; }
+
         int Id { get; }
 
         CardType Type { get; }

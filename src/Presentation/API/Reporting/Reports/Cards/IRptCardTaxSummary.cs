@@ -3,10 +3,11 @@ using VALNEVIK.Huxley.API.Entities;
 namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards
 {
     /// <summary>
-    /// The tax details of one card: its ABN, tax id and the tax codes it uses.
+    /// A card with its tax details as a report shows it.
     /// </summary>
     public interface IRptCardTaxSummary
     {
+
         bool IsIndividual { get; }
 
         string Name { get; }

@@ -3,10 +3,11 @@ using VALNEVIK.Huxley.API.Entities;
 namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common
 {
     /// <summary>
-    /// A custom field of a card or item type: its label and position.
+    /// A custom field value of a card as a report shows it.
     /// </summary>
     public interface IRptCustomField
     {
+
         CustomFieldType FieldType { get; }
 
         int FieldIndex { get; }

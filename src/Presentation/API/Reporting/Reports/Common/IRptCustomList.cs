@@ -3,10 +3,11 @@ using VALNEVIK.Huxley.API.Entities;
 namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common
 {
     /// <summary>
-    /// A custom list of a card or item type: its label and position.
+    /// A custom list as a report shows it.
     /// </summary>
     public interface IRptCustomList
     {
+
         CustomListType ListType { get; }
 
         int ListIndex { get; }

@@ -1,10 +1,11 @@
 namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Inventory
 {
     /// <summary>
-    /// The selling and buying details of an item in a report.
+    /// The selling and buying details of an item as a report shows them.
     /// </summary>
     public interface IRptItemDetail
     {
+
         int Id { get; }
 
         IRptItemSummary ItemSummary { get; }

@@ -1,10 +1,11 @@
 namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Inventory
 {
     /// <summary>
-    /// An item in a report: its number, name, accounts, quantity on hand and custom values.
+    /// An item as a report shows it.
     /// </summary>
     public interface IRptItemSummary
     {
+
         int Id { get; }
 
         string ItemNumber { get; }

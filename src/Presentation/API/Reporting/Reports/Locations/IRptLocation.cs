@@ -1,7 +1,7 @@
 namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Locations
 {
     /// <summary>
-    /// A location that a report row refers to.
+    /// A location as a report shows it.
     /// </summary>
     public interface IRptLocation
     {
