@@ -1,41 +1,33 @@
 using System;
-using Npgsql;
+using System.Linq;
 using VALNEVIK.Huxley.API.Core;
+using VALNEVIK.Huxley.Presentation.Core;
+using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 
 namespace Host
 {
     /// <summary>
-    /// The fiscal calendar of a company file, read from its AccountingProperties row on first use.
+    /// The financial year settings of a company file, read from its AccountingProperties record.
+    /// Without that record the year is the calendar year of today.
     /// </summary>
     public class HostAccountingProperties : IAccountingProperties
     {
-        private readonly Lazy<(int LastFiscalMonth, int CurrentFiscalYear)> _values;
-
-        public HostAccountingProperties(string connectionString)
+        public HostAccountingProperties(ICompanyFile companyFile)
         {
-            _values = new Lazy<(int, int)>(() => Read(connectionString));
-        }
-
-        public int LastFiscalMonth => _values.Value.LastFiscalMonth;
-
-        public int CurrentFiscalYear => _values.Value.CurrentFiscalYear;
-
-        private static (int, int) Read(string connectionString)
-        {
-            using (var connection = new NpgsqlConnection(connectionString))
-            using (var command = new NpgsqlCommand("SELECT \"LastFiscalMonth\", \"CurrentFiscalYear\" FROM \"AccountingProperties\" ORDER BY \"RecordID\" LIMIT 1", connection))
+            using (var context = DataContextFactory.GetEFFlatContext(companyFile))
             {
-                connection.Open();
-                using (var reader = command.ExecuteReader())
-                {
-                    if (!reader.Read())
-                    {
-                        throw new InvalidOperationException("The company file has no AccountingProperties row.");
-                    }
-
-                    return (reader.GetInt32(0), reader.GetInt32(1));
-                }
+                var properties = context.GetTable<PFAccountingProperties>().OrderBy(p => p.RecordID).FirstOrDefault();
+                CurrentFiscalYear = properties?.CurrentFiscalYear ?? DateTime.Today.Year;
+                LastFiscalMonth = properties?.LastFiscalMonth ?? 12;
             }
         }
+
+        public int CurrentFiscalYear { get; }
+
+        public int LastFiscalMonth { get; }
+
+        /// <summary>The first day of the month after the last fiscal month, in the year before the one the year ends in (unless it ends in December).</summary>
+        public DateTime StartOfFinancialYear =>
+            new DateTime(LastFiscalMonth == 12 ? CurrentFiscalYear : CurrentFiscalYear - 1, LastFiscalMonth % 12 + 1, 1);
     }
 }

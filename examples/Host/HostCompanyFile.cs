@@ -1,5 +1,7 @@
 using System;
 using VALNEVIK.Huxley.API.Core;
+using VALNEVIK.Huxley.API.Entities;
+using VALNEVIK.Huxley.API.Services.Core;
 
 namespace Host
 {
@@ -13,11 +15,13 @@ namespace Host
 
         public const string DefaultConnectionString = "Host=127.0.0.1;Port=5432;Username=postgres;Database=companyfile";
 
+        private ICompany _company;
+        private IAccountingProperties _accountingProperties;
+
         public HostCompanyFile(string connectionString, IApplication application)
         {
             Connection = new HostConnection(connectionString);
             Application = application;
-            AccountingProperties = new HostAccountingProperties(connectionString);
         }
 
         /// <summary>The connection string from the environment, or this machine's default.</summary>
@@ -28,7 +32,11 @@ namespace Host
 
         public IApplication Application { get; }
 
-        /// <summary>The fiscal calendar, read from the company file's AccountingProperties row.</summary>
-        public IAccountingProperties AccountingProperties { get; }
+        /// <summary>Read from the company file when first asked for.</summary>
+        public ICompany Company => _company ??= new HostCompany(this);
+
+        public IAccountingProperties AccountingProperties => _accountingProperties ??= new HostAccountingProperties(this);
+
+        public IIntDefaultAccountSettingsService DefaultAccountSettingsService => new HostDefaultAccountSettingsService(this);
     }
 }
