@@ -114,12 +114,14 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
         internal IEnumerable<IRptCardSummary> GetCardSummaries(CardType cardType)
         {
+            // Cast outside the query: EF Core 3.1 would pass the enum itself for the short column.
+            var cardTypeValue = (short)cardType;
             using (var dataContext = CreateEFDataContext())
             {
                 return dataContext.GetTable<PCard>()
                     .Include(x => x.CardAddress)
                     .Include(x => x.ContactLog)
-                    .Where(card => card.CardType == (short)cardType)
+                    .Where(card => card.CardType == cardTypeValue)
                     .Select(card => new RptCardSummary
                     {
                         Id = card.RecordID,
