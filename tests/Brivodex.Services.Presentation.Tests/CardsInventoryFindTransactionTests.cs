@@ -84,9 +84,33 @@ namespace Brivodex.Services.Presentation.Tests
             Assert.Equal(new[] { 1, 3, 4 }, Find(amountTo: 10));
         }
 
+        [Fact]
+        public void ItemListTakesTheKindOfItemAndTheFiltersThatAreGiven()
+        {
+            var service = _rows.CompanyFile.Application.CreateService<IPresentationInventoryService>(_rows.CompanyFile);
+            string[] Items(ItemType type, string description = null, string supplier = null, string supplierItemNo = null) =>
+                service.GetItemList(type, description, supplier, supplierItemNo).Select(i => i.ItemNumber).ToArray();
+
+            Assert.Equal(new[] { "G-200", "K-400", "S-300", "W-100" }, Items(ItemType.All));
+            Assert.Equal(new[] { "G-200", "K-400", "S-300", "W-100" }, Items(ItemType.Sold));
+            Assert.Equal(new[] { "G-200", "W-100" }, Items(ItemType.Purchased));
+            Assert.Equal(new[] { "G-200", "K-400", "W-100" }, Items(ItemType.Inventoried));
+            Assert.Equal(new[] { "G-200", "W-100" }, Items(ItemType.PurchasedAndInventoried));
+
+            Assert.Equal(new[] { "W-100" }, Items(ItemType.All, description: "steel"));
+            Assert.Equal(new[] { "G-200", "W-100" }, Items(ItemType.All, supplier: "parts"));
+            Assert.Equal(new[] { "G-200" }, Items(ItemType.All, supplierItemNo: "G2"));
+            Assert.Equal(new[] { "G-200" }, Items(ItemType.All, description: "plastic", supplier: "parts"));
+            Assert.Equal(new[] { "W-100" }, Items(ItemType.All, supplier: "parts", supplierItemNo: "W1"));
+            Assert.Empty(Items(ItemType.All, description: "plastic", supplier: "parts", supplierItemNo: "W1"));
+            // A quote in the text is taken as a character, not as the end of the SQL string.
+            Assert.Empty(Items(ItemType.All, description: "o'clock"));
+        }
+
         /// <summary>
         /// A fresh company file with three cards and five transactions: sales 1 to 3 (3 in period
-        /// 13) and 5 (two financial lines) of customers, purchase 4 of a supplier.
+        /// 13) and 5 (two financial lines) of customers, purchase 4 of a supplier; and four items,
+        /// two of them bought from the supplier.
         /// </summary>
         public sealed class Rows : IDisposable
         {
@@ -120,7 +144,18 @@ INSERT INTO ""JournalTransaction"" (""RecordID"",""JournalType"",""Description""
  (2,4,'Sale; Smith consulting',false,'2024-04-10',2,0,'00000002',1,'00000000-0000-0000-0000-000000000001',now(),0,now()),
  (3,4,'Sale; Acme year-end',true,'2024-06-30',3,0,'00000003',1,'00000000-0000-0000-0000-000000000001',now(),0,now()),
  (4,5,'Purchase; Parts Supply',false,'2024-03-20',4,0,'P0000001',1,'00000000-0000-0000-0000-000000000001',now(),0,now()),
- (5,4,'Sale; Smith hours',false,'2024-05-02',5,0,'00000004',1,'00000000-0000-0000-0000-000000000001',now(),0,now());");
+ (5,4,'Sale; Smith hours',false,'2024-05-02',5,0,'00000004',1,'00000000-0000-0000-0000-000000000001',now(),0,now());
+INSERT INTO ""Item"" (""RecordID"",""ItemNumber"",""ItemName"",""ItemDescription"",""IsInactive"",""UseItemDescriptionOnSalesPurchases"",""LastModified"") VALUES
+ (1,'W-100','Widget','Blue steel widget',false,false,now()),
+ (2,'G-200','Gadget','Red plastic gadget',false,false,now()),
+ (3,'S-300','Service call','On-site service hour',false,false,now()),
+ (4,'K-400','Widget kit','Kit of two widgets',false,false,now());
+INSERT INTO ""SoldItem"" (""RecordID"",""ItemId"",""BaseSellingPrice"",""SellingUnitOfMeasure"",""NumberItemsPerSellingUnit"",""CalcSalesTaxOn"",""IsInclusive"") VALUES
+ (1,1,25.00,'each',1,0,false),(2,2,12.50,'each',1,0,false),(3,3,90.00,'hour',1,0,false),(4,4,45.00,'kit',1,0,false);
+INSERT INTO ""PurchasedItem"" (""RecordID"",""ItemId"",""SupplierId"",""SupplierItemNumber"",""BuyingUnitOfMeasure"",""StandardCostTaxInclusive"",""StandardCost"",""NumberItemsPerBuyingUnit"",""LastPurchasedPrice"") VALUES
+ (1,1,3,'PS-W1','box',false,10.00,10,9.50),(2,2,3,'PS-G2','box',false,5.00,5,4.80);
+INSERT INTO ""InventoriedItem"" (""RecordID"",""ItemId"",""MinimumLevelForReinventoryAlert"",""CurrentValueOnHandForPurchases"",""QuantityOnHandForPurchases"",""LastPrice"") VALUES
+ (1,1,20,150.00,15,9.50),(2,2,10,200.00,40,4.80),(4,4,5,0,0,0);");
             }
 
             public Host.HostCompanyFile CompanyFile => _fixture.CompanyFile;
