@@ -1,4 +1,5 @@
 using System;
+using VALNEVIK.Huxley.API.Configuration;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.API.Services.Core;
@@ -38,5 +39,8 @@ namespace Host
         public IAccountingProperties AccountingProperties => _accountingProperties ??= new HostAccountingProperties(this);
 
         public IIntDefaultAccountSettingsService DefaultAccountSettingsService => new HostDefaultAccountSettingsService(this);
+
+        /// <summary>The region of the company file; Australia unless set.</summary>
+        public IProductProfile ProductProfile { get; set; } = new HostProductProfile(ComplianceRegion.Australia);
     }
 }
