@@ -11,6 +11,9 @@ namespace VALNEVIK.Huxley.API.Entities
         Personal = 18,
 
         /// <summary>The custom lists and fields of jobs.</summary>
-        Job = 19
+        Job = 19,
+
+        /// <summary>The custom lists and fields of items.</summary>
+        Inventory = 20
     }
 }

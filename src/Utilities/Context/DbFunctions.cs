@@ -24,20 +24,33 @@ namespace VALNEVIK.Huxley.Utilities.Context
             throw new InvalidOperationException("ConvertToDecimal runs only inside a query.");
         }
 
+        /// <summary>The floating-point value as a decimal with the given precision and scale.</summary>
+        public static decimal ConvertToDecimal(double value, int precision, int scale)
+        {
+            throw new InvalidOperationException("ConvertToDecimal runs only inside a query.");
+        }
+
         public static void RegisterDbFunctions(ModelBuilder modelBuilder)
         {
             modelBuilder.HasDbFunction(Method(nameof(CharIndex)))
                 .HasTranslation(args => SqlFunctionExpression.Create(
                     "strpos", new[] { args.ElementAt(1), args.ElementAt(0) }, typeof(int), null));
 
-            modelBuilder.HasDbFunction(Method(nameof(ConvertToDecimal)))
+            modelBuilder.HasDbFunction(Method(nameof(ConvertToDecimal), typeof(decimal)))
                 .HasTranslation(args => SqlFunctionExpression.Create(
                     "round", new[] { args.ElementAt(0), args.ElementAt(2) }, typeof(decimal), null));
+
+            // A double precision value is made numeric first: PostgreSQL rounds to a scale only a
+            // numeric.
+            modelBuilder.HasDbFunction(Method(nameof(ConvertToDecimal), typeof(double)))
+                .HasTranslation(args => SqlFunctionExpression.Create(
+                    "round", new[] { SqlFunctionExpression.Create("numeric", new[] { args.ElementAt(0) }, typeof(decimal), null), args.ElementAt(2) }, typeof(decimal), null));
         }
 
-        private static MethodInfo Method(string name)
+        private static MethodInfo Method(string name, Type firstParameterType = null)
         {
-            return typeof(DbFunctions).GetMethod(name, BindingFlags.Public | BindingFlags.Static);
+            return typeof(DbFunctions).GetMethods(BindingFlags.Public | BindingFlags.Static)
+                .Single(m => m.Name == name && (firstParameterType == null || m.GetParameters()[0].ParameterType == firstParameterType));
         }
     }
 }

@@ -1,11 +1,11 @@
 using VALNEVIK.Huxley.Presentation.API;
+using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Inventory;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Inventory;
 using VALNEVIK.Huxley.Utilities;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Orm;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,7 +29,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
                 var numCommitted = GetCommittedQuantity(dataContext);
 
-                var soldItems = dataContext.GetTable<PSoldItem>()
+                var soldItems = dataContext.GetStockAlertItems()
                     .Where(item => includeInActiveItems || item.IsInactive == false);
 
                 var poolItem = GetInventoryPoolQuantity(dataContext);

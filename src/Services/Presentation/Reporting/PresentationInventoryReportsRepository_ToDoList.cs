@@ -29,7 +29,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
                 var poolItem = GetInventoryPoolQuantity(dataContext);
 
-                var soldItems = dataContext.GetTable<PSoldItem>()
+                var soldItems = dataContext.GetStockAlertItems()
                     .Where(item => item.IsInactive == false)
                     .Select(item =>
                         new

@@ -1,9 +1,7 @@
 using VALNEVIK.Huxley.API.Core;
-using VALNEVIK.Huxley.API.DataServices;
-using VALNEVIK.Huxley.ApplicationModel.Misc;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Inventory;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Inventory;
-using VALNEVIK.Huxley.Presentation.Entities;
+using VALNEVIK.Huxley.Presentation.Entities.EF;
 using System.Collections.Generic;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting
