@@ -5,5 +5,9 @@ namespace VALNEVIK.Huxley.API.Entities
     /// </summary>
     public enum CustomListType
     {
+        Customer = 15,
+        Supplier = 16,
+        Employee = 17,
+        Personal = 18
     }
 }

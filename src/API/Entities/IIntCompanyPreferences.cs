@@ -14,5 +14,8 @@ namespace VALNEVIK.Huxley.API.Entities
 
         /// <summary>False ages by calendar month instead of by days.</summary>
         bool UseDailyAging { get; }
+
+        /// <summary>0 names monthly ageing periods by month name, otherwise by month count.</summary>
+        int IdentifyAgeByMonthNumber { get; }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using VALNEVIK.Huxley.API.Core;
 
 namespace VALNEVIK.Huxley.BusinessLayer.Utilities
@@ -20,6 +21,18 @@ namespace VALNEVIK.Huxley.BusinessLayer.Utilities
             Value = foreignCurrencyId.HasValue ? value.GetValueOrDefault() : valueInLocalCurrency;
         }
 
+        /// <summary>An amount in the local currency.</summary>
+        public AmountValue(decimal valueInLocalCurrency)
+            : this(valueInLocalCurrency, null, null)
+        {
+        }
+
+        /// <summary>An amount of a transaction in the local currency.</summary>
+        public AmountValue(decimal valueInLocalCurrency, decimal? value)
+            : this(valueInLocalCurrency, value, null)
+        {
+        }
+
         /// <summary>The amount in the transaction's currency.</summary>
         public decimal Value { get; }
 
@@ -27,5 +40,10 @@ namespace VALNEVIK.Huxley.BusinessLayer.Utilities
 
         /// <summary>Null for a local currency amount.</summary>
         public int? ForeignCurrencyId { get; }
+
+        public override string ToString()
+        {
+            return Value.ToString(CultureInfo.InvariantCulture);
+        }
     }
 }

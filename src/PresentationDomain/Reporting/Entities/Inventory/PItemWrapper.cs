@@ -1,12 +1,8 @@
-using System;
-
 namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Inventory
 {
     /// <summary>
-    /// The columns of an item that the reports read, copied off the entity so that no context
-    /// stays attached.
+    /// An item with its accounts, quantity on hand and custom values, detached from the data context.
     /// </summary>
-    [Serializable]
     public class PItemWrapper
     {
         public int RecordID { get; set; }
@@ -27,7 +23,7 @@ namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Inventory
 
         public int? ExpenseAccountId { get; set; }
 
-        /// <summary>Null when not asked for or when the item is not inventoried.</summary>
+        /// <summary>Null when the quantity was not asked for or the item is not inventoried.</summary>
         public double? QuantityOnHand { get; set; }
 
         public string CustomList1 { get; set; }

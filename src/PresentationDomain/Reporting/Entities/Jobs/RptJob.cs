@@ -1,13 +1,45 @@
 using System;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Jobs;
 
 namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Jobs
 {
     /// <summary>
-    /// A job as the job reports show it.
+    /// A job as a report shows it, with its place in the job tree and its current totals.
     /// </summary>
     [Serializable]
-    public class RptJob
+    public class RptJob : IRptJob
     {
+        public RptJob()
+        {
+        }
+
+        public RptJob(int id, string name, string identifier, string description, string contact, string manager,
+            bool isTrackingReimbursements, bool isHeader, bool isVisible, DateTime? startDate, DateTime? endDate,
+            double percentCompleted, string subJobOf, int level, string topParentIdentifier, int? linkedCustomerCardId,
+            string linkedCustomerName, decimal currentIncome, decimal currentCosts, decimal currentExpenses)
+        {
+            Id = id;
+            Name = name;
+            Identifier = identifier;
+            Description = description;
+            Contact = contact;
+            Manager = manager;
+            IsTrackingReimbursements = isTrackingReimbursements;
+            IsHeader = isHeader;
+            IsVisible = isVisible;
+            StartDate = startDate;
+            EndDate = endDate;
+            PercentCompleted = percentCompleted;
+            SubJobOf = subJobOf;
+            Level = level;
+            TopParentIdentifier = topParentIdentifier;
+            LinkedCustomerCardId = linkedCustomerCardId;
+            LinkedCustomerName = linkedCustomerName;
+            CurrentIncome = currentIncome;
+            CurrentCosts = currentCosts;
+            CurrentExpenses = currentExpenses;
+        }
+
         public int Id { get; set; }
 
         public string Name { get; set; }
@@ -32,11 +64,23 @@ namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Jobs
 
         public double PercentCompleted { get; set; }
 
-        /// <summary>The parent job's identifier; empty for a top-level job.</summary>
+        /// <summary>The identifier of the parent job; empty for a top-level job.</summary>
         public string SubJobOf { get; set; }
+
+        /// <summary>The depth of the job in the job tree.</summary>
+        public int Level { get; set; }
+
+        /// <summary>The identifier of the top ancestor of the job.</summary>
+        public string TopParentIdentifier { get; set; }
 
         public int? LinkedCustomerCardId { get; set; }
 
         public string LinkedCustomerName { get; set; }
+
+        public decimal CurrentIncome { get; set; }
+
+        public decimal CurrentCosts { get; set; }
+
+        public decimal CurrentExpenses { get; set; }
     }
 }
