@@ -5,6 +5,8 @@ namespace VALNEVIK.Huxley.API.Entities.PayrollAU
     /// </summary>
     public enum PayrollCategoryType
     {
-        Wages = 2
+        Wages = 2,
+
+        Deduction = 3
     }
 }

@@ -4,15 +4,11 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Transactions;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.API.Data;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.PurchaseOrders;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.PurchaseOrders;
 using VALNEVIK.Huxley.Services.Presentation.Mappers;
-using VALNEVIK.Huxley.Services.Utilities;
-using VALNEVIK.ARLive.CommonLedger.Utility.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore;
 using PFE = VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
-using VALNEVIK.Huxley.Presentation.API.Data.Entities;
 using VALNEVIK.Huxley.Services.API;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
@@ -33,7 +29,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 IQueryable<T> subTotalQuery = null;
                 switch (purchaseOrderFormType)
                 {
-                    case PurchaseOrderFormType.PurchaseOrders:
+                    case PurchaseOrderFormType.PurchaseItemInvoice:
                         // Type 14 and 15 are the header and subtotal codes for purchase orders;
                         // quotes and invoices use 2 and 3. These codes must match
                         // GetPurchaseLineType or lines will be loaded but classed as Normal.
@@ -46,7 +42,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                                 ForeignCurrencyId = foreignCurrencyId
                             });
                         break;
-                    case PurchaseOrderFormType.PurchaseQuotes:
+                    case PurchaseOrderFormType.PurchaseItemQuote:
                         subTotalQuery = ctx.GetTable<PFE.PFPurchaseQuoteLine>().Where(line => line.ParentPurchaseQuoteId == eventId && (line.Type == 2 || line.Type == 3))
                             .Select(line => new T
                             {
@@ -56,7 +52,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                                 ForeignCurrencyId = foreignCurrencyId
                             });
                         break;
-                    case PurchaseOrderFormType.PurchaseInvoice:
+                    case PurchaseOrderFormType.PurchaseItemOrder:
                         subTotalQuery = ctx.GetTable<PFE.PFPurchaseOrderLine>().Where(line => line.ParentPurchaseOrderId == eventId && (line.Type == 2 || line.Type == 3))
                             .Select(line => new T
                             {
@@ -135,7 +131,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         {
             switch (purchaseOrderFormType)
             {
-                case PurchaseOrderFormType.PurchaseOrders:
+                case PurchaseOrderFormType.PurchaseItemInvoice:
                     switch (type)
                     {
                         case 14:
@@ -145,7 +141,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                         default:
                             return PurchaseLineType.Normal;
                     }
-                case PurchaseOrderFormType.PurchaseInvoice:
+                case PurchaseOrderFormType.PurchaseItemOrder:
                     switch (type)
                     {
                         case 2:
@@ -155,7 +151,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                         default:
                             return PurchaseLineType.Normal;
                     }
-                case PurchaseOrderFormType.PurchaseQuotes:
+                case PurchaseOrderFormType.PurchaseItemQuote:
                     switch (type)
                     {
                         case 2:

@@ -5,22 +5,9 @@ using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Cheque.LaserCheque;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
-using VALNEVIK.Huxley.Presentation.Entities.Filters;
-using VALNEVIK.Huxley.Presentation.Entities.Trans;
-using VALNEVIK.Huxley.Presentation.Entities.UI;
-using VALNEVIK.Huxley.Presentation.Entities.UI.Transaction;
-using VALNEVIK.Huxley.Presentation.Resources;
-using VALNEVIK.Huxley.Presentation.Entities.BusinessLogic.FilterUtilities;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities.Export;
 using VALNEVIK.Huxley.Presentation.Core;
-using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Cheque.MicrCheque;
-using VALNEVIK.Huxley.Presentation.Application.Classes;
-using VALNEVIK.Huxley.Presentation.Entities.Validation;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.Cheque.LaserCheque;
-using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.Cheque.MicrCheque;
-using VALNEVIK.Huxley.Services.Presentation.Validation;
-using VALNEVIK.Huxley.Presentation.API.Exceptions;
-using VALNEVIK.Huxley.Services.Presentation.Configuration;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {

@@ -1,40 +1,14 @@
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.DataAccessLayer;
-using VALNEVIK.Huxley.DataAccessLayer.Data;
-using VALNEVIK.Huxley.Domain.Entities;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.API.IndustrySpecific.PublicSectorModel;
-using VALNEVIK.Huxley.Presentation.API.PresentationPurchases;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.RemittanceAdvice;
-using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.StatementOfAccount;
-using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.StatementOfAccount.Purchases;
-using VALNEVIK.Huxley.Presentation.API.Reporting.Queries;
-using VALNEVIK.Huxley.Presentation.API.Reporting.Queries.AgedPayableByVendor;
-using VALNEVIK.Huxley.Presentation.API.Reporting.Queries.AgedPayableReport;
-using VALNEVIK.Huxley.Presentation.API.Reporting.Queries.AgedPayableReport.SummaryType;
-using VALNEVIK.Huxley.Presentation.API.Reporting.Queries.Purchases.TransactionJournal;
-using VALNEVIK.Huxley.Presentation.API.Reporting.Queries.Purchases.TransactionList;
-using VALNEVIK.Huxley.Presentation.API.Reporting.Queries.StatementOfAccount;
-using VALNEVIK.Huxley.Presentation.DomainEntities.Helper;
-using VALNEVIK.Huxley.Presentation.DomainEntities.PublicSectorModel;
-using VALNEVIK.Huxley.Presentation.DomainEntities.Reporting.Forms;
-using VALNEVIK.Huxley.Presentation.DomainEntities.Reporting.Forms.Sales;
-using VALNEVIK.Huxley.Presentation.DomainEntities.Reporting.Forms.StatementOfAccount;
-using VALNEVIK.Huxley.Presentation.DomainEntities.Reporting.Forms.StatementOfAccount.Purchases;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
-using VALNEVIK.Huxley.Presentation.Services;
-using VALNEVIK.Huxley.Report.API.Report;
-using VALNEVIK.Huxley.Services.Presentation.Basic;
 using VALNEVIK.Huxley.Services.Presentation.Reporting;
-using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.PurchaseInvoice;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.RemittanceAdvice;
-using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.StatementOfAccount;
 using VALNEVIK.Huxley.Utilities;
-using Huxley.Utilities.Core.Framework.Extensions.FuncExtension;
 using Microsoft.EntityFrameworkCore;
-using SD.LLBLGen.Pro.LinqSupportClasses;
 using SD.LLBLGen.Pro.ORMSupportClasses;
 using System;
 using System.Collections.Generic;
@@ -46,8 +20,6 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
 	public partial class PresentationPurchasesRepository
 	{
-        private ICompanyFile CompanyFile { get; }
-
         /// <summary>
         /// Builds one remittance advice summary for each id in the filter, reading every payment
         /// through a single data context that is disposed on return.

@@ -1,21 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using VALNEVIK.Huxley.API.Attachments;
 using VALNEVIK.Huxley.API.Core;
-using VALNEVIK.Huxley.API.Core.ValueObjects;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.API.BankFeed;
-using VALNEVIK.Huxley.Presentation.API.BankFeed.Entities.EF;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.RemittanceAdvice;
-using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.PaymentSummary;
-using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.PurchaseOrders;
 using VALNEVIK.Huxley.Presentation.Core;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.RemittanceAdvice;
-using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.PaymentSummary;
-using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.PurchaseOrders;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {

@@ -29,12 +29,12 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             switch (type)
             {
                 // These terms simply add the day count to the document date.
-                case TermsPaymentType.PaymentInDays:
-                case TermsPaymentType.CodPayment:
-                case TermsPaymentType.PrePayment:
+                case TermsPaymentType.Days:
+                case TermsPaymentType.CursorToInvoice:
+                case TermsPaymentType.PriorToInvoice:
                     return dateOccurred.AddDays(dueNumberOfDays);
 
-                case TermsPaymentType.NumberAfter:
+                case TermsPaymentType.DayOfMonthAfterInvoice:
                     // Zero means the end of the document's month.
                     if (dueNumberOfDays == 0)
                     {
@@ -58,7 +58,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                     // June.
                     return dateOccurred.AddDays(dueNumberOfDays - dateOccurred.Day);
 
-                case TermsPaymentType.CurrentMonth:
+                case TermsPaymentType.NextMonth:
                     // Zero is taken as the whole of next month, so the date lands on next month's
                     // last day.
                     if (dueNumberOfDays == 0)
@@ -70,7 +70,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                     // with N = 15 gives 15 February.
                     return lastDayOfCurrentMonth.AddDays(dueNumberOfDays);
 
-                case TermsPaymentType.DayOfMonth:
+                case TermsPaymentType.DayOfNextMonth:
                     // Zero or a day beyond next month's length is pinned to next month's last day.
                     // For example, 10 January with N = 31 in a 28-day February gives 28 February.
                     if (dueNumberOfDays == 0 || dueNumberOfDays > daysInNextMonth)
@@ -165,8 +165,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                     purchase.TaxSubtotalForeign = purchase.IncSubtotalForeign - purchase.ExSubtotalForeign;
                     // Print flags: "X" ticks the COD or prepaid box on the form, and an empty
                     // string leaves it blank.
-                    purchase.COD = purchase.Term.PaymentType == TermsPaymentType.CodPayment ? "X" : string.Empty;
-                    purchase.Prepaid = purchase.Term.PaymentType == TermsPaymentType.PrePayment ? "X" : string.Empty;
+                    purchase.COD = purchase.Term.PaymentType == TermsPaymentType.CursorToInvoice ? "X" : string.Empty;
+                    purchase.Prepaid = purchase.Term.PaymentType == TermsPaymentType.PriorToInvoice ? "X" : string.Empty;
 
                     result.Add(purchase);
                 }

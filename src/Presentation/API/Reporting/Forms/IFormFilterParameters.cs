@@ -1,4 +1,5 @@
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Invoices.Base;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.PurchaseOrders;
 
 namespace VALNEVIK.Huxley.Presentation.API.Reporting.Forms
 {
@@ -11,5 +12,7 @@ namespace VALNEVIK.Huxley.Presentation.API.Reporting.Forms
         int[] FormIds { get; }
 
         InvoiceFormType InvoiceFormType { get; }
+
+        PurchaseOrderFormType PurchaseOrderFormType { get; }
     }
 }

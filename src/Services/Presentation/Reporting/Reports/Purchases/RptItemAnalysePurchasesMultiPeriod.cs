@@ -2,7 +2,6 @@ using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Inventory;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Purchases;
 using System;
-using IEntity = VALNEVIK.Huxley.API.Core.IEntity;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Purchases
 {

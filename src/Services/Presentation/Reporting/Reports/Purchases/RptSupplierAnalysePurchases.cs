@@ -2,7 +2,6 @@ using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Purchases;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common;
 using System;
-using IEntity = VALNEVIK.Huxley.API.Core.IEntity;
 using VALNEVIK.Huxley.API.Core;
 
 

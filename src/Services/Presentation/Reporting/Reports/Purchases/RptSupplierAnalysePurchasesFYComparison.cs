@@ -3,7 +3,6 @@ using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Purchases;
 using System;
-using IEntity = VALNEVIK.Huxley.API.Core.IEntity;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Purchases
 {

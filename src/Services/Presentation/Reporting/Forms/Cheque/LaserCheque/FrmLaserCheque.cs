@@ -2,6 +2,7 @@ using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using System;
 using System.Collections.Generic;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Cheque.LaserCheque;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Payroll;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.Cheque.LaserCheque
 {
@@ -115,9 +116,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.Cheque.LaserCheq
         public string SuperannuationFundName { get; set; }
         public IEnumerable<IFrmLaserChequePayChequeLine> LaserChequePayChequeLines { get; set; }
         public string Category { get; set; }
-        public API.Reporting.Forms.Payroll.IFrmBankAccount BankAccount1 { get; set; }
-        public API.Reporting.Forms.Payroll.IFrmBankAccount BankAccount2 { get; set; }
-        public API.Reporting.Forms.Payroll.IFrmBankAccount BankAccount3 { get; set; }
+        public IFrmBankAccount BankAccount1 { get; set; }
+        public IFrmBankAccount BankAccount2 { get; set; }
+        public IFrmBankAccount BankAccount3 { get; set; }
     }
 
     [Serializable]
