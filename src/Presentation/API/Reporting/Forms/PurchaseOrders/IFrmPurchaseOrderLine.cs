@@ -5,5 +5,10 @@ namespace VALNEVIK.Huxley.Presentation.API.Reporting.Forms.PurchaseOrders
     /// </summary>
     public interface IFrmPurchaseOrderLine
     {
+        PurchaseLineType LineType { get; }
+
+        decimal? ExAmount { get; }
+
+        decimal? ExAmountForeign { get; }
     }
 }
