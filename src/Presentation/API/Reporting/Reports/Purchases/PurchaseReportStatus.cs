@@ -5,5 +5,11 @@ namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Purchases
     /// </summary>
     public enum PurchaseReportStatus
     {
+        All,
+        Open,
+        Closed,
+        Bill,
+        Order,
+        Quote
     }
 }
