@@ -230,6 +230,8 @@ namespace Brivodex.Services.Presentation.Tests
             public int[] FormIds { get; set; }
 
             public InvoiceFormType InvoiceFormType { get; set; }
+
+            public VALNEVIK.Huxley.Presentation.API.Reporting.Forms.PurchaseOrders.PurchaseOrderFormType PurchaseOrderFormType { get; set; }
         }
     }
 }
