@@ -4,7 +4,6 @@ using System.Linq;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
-using VALNEVIK.Huxley.Services.Presentation.Utilities;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {

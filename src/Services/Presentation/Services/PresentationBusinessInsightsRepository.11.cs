@@ -4,8 +4,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using VALNEVIK.Huxley.DataAccessLayer;
 using System.Data;
-using VALNEVIK.Huxley.DataAccessLayer.Data;
-using VALNEVIK.Huxley.DataAccessLayer.Data.Entities;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.Entities.EF;

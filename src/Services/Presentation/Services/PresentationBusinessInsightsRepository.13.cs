@@ -1,31 +1,19 @@
-using Huxley.ServiceModel.Extensions;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Entities;
-using VALNEVIK.Huxley.DataAccessLayer.Data;
-using VALNEVIK.Huxley.DataAccessLayer.Expressions.LLBLGen.Building;
-using VALNEVIK.Huxley.Domain.LLBLGen.Framework;
 using VALNEVIK.Huxley.Domain.LLBLGen.HelperClasses;
 using VALNEVIK.Huxley.Domain.LLBLGen.RelationClasses;
-using VALNEVIK.Huxley.Domain.LLBLGen.TypedViewClasses;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Payroll;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
-using VALNEVIK.Huxley.Services.Presentation.Extensions;
-using VALNEVIK.Huxley.Services.Presentation.Infrastructure.ModelFactories.Payroll;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
-using TCO.ARLive.CrossCultureSupport;
-using TCO.ARLive.DatabaseInformation;
-using TCO.ARLive.EntityManager;
-using TCO.ARLive.EntityManager.DataAccessLayer;
-using TCO.ARLive.EntityManager.RowEntities;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {

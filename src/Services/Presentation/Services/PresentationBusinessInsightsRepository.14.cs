@@ -2,22 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VALNEVIK.Huxley.API.Core;
-using VALNEVIK.Huxley.DataAccess.Core;
-using VALNEVIK.Huxley.Domain.Core;
 using VALNEVIK.Huxley.Domain.LLBLGen;
-using VALNEVIK.Huxley.Domain.LLBLGen.Transactor;
-using VALNEVIK.Huxley.IAPI.CompanyFileInspector.Services;
-using VALNEVIK.Huxley.IAPI.Reporting.Services;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Payroll;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Sales;
-using VALNEVIK.Huxley.Presentation.API.Repositories;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
-using VALNEVIK.Huxley.PresentationDomain.PresentationEntities.Transactions;
 using VALNEVIK.Huxley.Services.API;
-using VALNEVIK.Huxley.ServiceModel.Response;
-using VALNEVIK.Huxley.VersionIndependent.Utilities.Extensions;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {

@@ -5,20 +5,13 @@ using System.Text.RegularExpressions;
 
 using PresentationDomain = VALNEVIK.Huxley.PresentationDomain;
 
-using VALNEVIK.Huxley.External.Domain.Contracts.DBContext;
-using VALNEVIK.Huxley.External.Domain.Contracts.Queries;
-using VALNEVIK.Huxley.External.Domain.Contracts.Services;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Payroll;
-using VALNEVIK.Huxley.Presentation.Business.Reporting.Reports.BusinessLayerRW;
-using VALNEVIK.Huxley.Presentation.Contracts.ServiceContracts;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 using VALNEVIK.Huxley.Utilities;
-using VALNEVIK.Huxley.ValidationFramework;
-using VALNEVIK.Huxley.Report.API.Entities.QueryFilters;
 using VALNEVIK.Huxley.Services.Presentation.DynamicQueries;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services

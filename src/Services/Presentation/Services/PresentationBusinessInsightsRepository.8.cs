@@ -2,16 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using VALNEVIK.Huxley.CommonServices.Types;
-using VALNEVIK.Huxley.DataAccessLayer.RestrictionConfig;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.API.Helpers;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.Entities;
-using VALNEVIK.Huxley.Presentation.Entities.CommonClasses;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
-using VALNEVIK.ARLive.CommonLedger.Utility;
 
 
 

@@ -1,15 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using VALNEVIK.Huxley.DataAccessLayer.Data;
-using VALNEVIK.Huxley.DataAccessLayer.Frames;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
-using VALNEVIK.Huxley.Presentation.Info.BusinessInsights.Search;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
 using VALNEVIK.Huxley.Utilities;
-using DateFields = VALNEVIK.Huxley.DataAccessLayer.Data.DateFields;
-using TranAmountFields = VALNEVIK.Huxley.DataAccessLayer.Data.TranAmountFields;
 using Expression = System.Linq.Expressions.Expression;
 using VALNEVIK.Huxley.DataAccessLayer.Utilities;
 

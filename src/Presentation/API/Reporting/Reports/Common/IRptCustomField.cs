@@ -1,0 +1,9 @@
+namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common
+{
+    /// <summary>
+    /// A custom field value of a card as a report shows it.
+    /// </summary>
+    public interface IRptCustomField
+    {
+    }
+}
