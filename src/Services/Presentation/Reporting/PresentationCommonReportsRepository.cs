@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using VALNEVIK.Huxley.API.Core;
-using VALNEVIK.Huxley.DataAccessLayer.Data;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.Core;
@@ -13,6 +12,7 @@ using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Cards;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Common;
 using VALNEVIK.Huxley.Services.Presentation.Helper;
 using VALNEVIK.Huxley.Services.Presentation.Services;
+using VALNEVIK.Huxley.Utilities.Context;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common;
 using CustomFieldType = VALNEVIK.Huxley.API.Entities.CustomFieldType;
 using CustomListType = VALNEVIK.Huxley.API.Entities.CustomListType;
@@ -87,15 +87,15 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 {
                     case 0:
                         RecurringTransactions.AddRange(GetRecurringTransactionsList(-1, 0, false, true)
-                            .Where(x => (x.NextDue <= asOfDate && x.Frequency != RecurringFrequency.OneTimeOnly)));
+                            .Where(x => (x.NextDue <= asOfDate && x.Frequency != ScheduleFrequency.OneTimeOnly)));
                         break;
                     case 1:
                         RecurringTransactions.AddRange(GetRecurringTransactionsList(5, 0 ,false, true)
-                            .Where(x => (x.NextDue <= asOfDate && x.Frequency != RecurringFrequency.OneTimeOnly)));
+                            .Where(x => (x.NextDue <= asOfDate && x.Frequency != ScheduleFrequency.OneTimeOnly)));
                         break;
                     case 2:
                         RecurringTransactions.AddRange(GetRecurringTransactionsList(6, 0, false, true)
-                            .Where(x => (x.NextDue <= asOfDate && x.Frequency != RecurringFrequency.OneTimeOnly)));
+                            .Where(x => (x.NextDue <= asOfDate && x.Frequency != ScheduleFrequency.OneTimeOnly)));
                         break;
 
                 }

@@ -15,7 +15,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Common
             return new RptTerm
             {
                 Id = term.RecordID,
-                PaymentType = (API.ValueObjects.TermsPaymentType)(int)term.PaymentType,
+                PaymentType = (VALNEVIK.Huxley.API.ValueObjects.TermsPaymentType)(int)term.PaymentType,
                 DiscountForEarlyPayment = term.DiscountForEarlyPayment,
                 NumberOfDaysForDiscount = term.NumberOfDaysForDiscount,
                 NumberOfDaysForBalanceDue = term.NumberOfDaysForBalanceDue,
