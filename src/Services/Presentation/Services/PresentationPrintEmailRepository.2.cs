@@ -3,20 +3,14 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 	using System;
 	using System.Collections.Generic;
 	using System.Linq;
-	using VALNEVIK.Huxley.DataAccessLayer.Data;
 	using VALNEVIK.Huxley.Domain.LLBLGen;
 	using VALNEVIK.Huxley.Presentation.API;
 	using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
-	using VALNEVIK.Huxley.Presentation.API.Services;
 	using VALNEVIK.Huxley.Presentation.Entities.EF;
 	using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
-	using VALNEVIK.Huxley.Services.API.Mailers;
-	using VALNEVIK.Huxley.Services.LLBLGen;
 	using VALNEVIK.Huxley.Utilities;
 	using Huxley.ServiceModel;
 	using VALNEVIK.Huxley.BusinessLayer;
-	using VALNEVIK.Huxley.Common.BusinessEntities;
-	using VALNEVIK.Huxley.Presentation.API.PresentationEntities.Retrieve;
 
 	public partial class PresentationPrintEmailRepository
 	{

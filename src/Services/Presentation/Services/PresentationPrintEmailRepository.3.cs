@@ -4,17 +4,11 @@ using System.Linq;
 using System.Linq.Expressions;
 
 using VALNEVIK.Huxley.API.Enums;
-using VALNEVIK.Huxley.Core.Extensions;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.API.EFDomainEntities;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
-using VALNEVIK.Huxley.Services.API.ConfigurationProfiles;
-using VALNEVIK.Huxley.Services.Presentation.Interfaces;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
-using VALNEVIK.Huxley.IAPI.BusinessDomainServices;
-using VALNEVIK.Huxley.IAPI.Transactions;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {
