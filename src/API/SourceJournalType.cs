@@ -20,6 +20,9 @@ namespace VALNEVIK.Huxley.API
 
         Purchase = 5,
 
-        Inventory = 6
+        Inventory = 6,
+
+        /// <summary>Customer payments taken against sale orders (deposits).</summary>
+        OrderReceipt = 7
     }
 }

@@ -45,5 +45,11 @@ namespace VALNEVIK.Huxley.Utilities
             financialYear = date.Month > lastFiscalMonth ? date.Year + 1 : date.Year;
             period = is13Period ? 13 : (date.Month - lastFiscalMonth + 11) % 12 + 1;
         }
+
+        /// <summary>Today's date (no time part) on the machine that runs the services.</summary>
+        public static DateTime TodayForServices()
+        {
+            return DateTime.Today;
+        }
     }
 }

@@ -59,5 +59,11 @@ namespace VALNEVIK.Huxley.Utilities
 
             return result;
         }
+
+        /// <summary>The value of the key, or the default of the value type when the key is not there.</summary>
+        public static TValue GetValueElseDefault<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key)
+        {
+            return dictionary.TryGetValue(key, out TValue value) ? value : default(TValue);
+        }
     }
 }

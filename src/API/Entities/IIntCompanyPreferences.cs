@@ -3,7 +3,7 @@ namespace VALNEVIK.Huxley.API.Entities
     /// <summary>
     /// The company preferences that the program reads internally.
     /// </summary>
-    public interface IIntCompanyPreferences
+    public interface IIntCompanyPreferences : ICompanyPreferences
     {
         /// <summary>Days back from the as-of date where the first ageing period ends.</summary>
         int DaysInFirstAgePeriod { get; }

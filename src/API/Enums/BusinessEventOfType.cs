@@ -6,6 +6,10 @@ namespace VALNEVIK.Huxley.API.Enums
     public enum BusinessEventOfType
     {
         SaleOrder,
-        SaleQuote
+        SaleQuote,
+        /// <summary>A sale (the invoice of a customer).</summary>
+        Invoice = 6,
+        /// <summary>A purchase (the bill of a supplier).</summary>
+        Bill = 7
     }
 }

@@ -26,6 +26,9 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
 
         public decimal BalanceDue { get; set; }
 
+        /// <summary>The date on which the balance falls due under the bill's terms.</summary>
+        public DateTime DueDate { get; set; }
+
         public DateTime? DiscountDate { get; set; }
 
         public decimal DiscountAmount { get; set; }

@@ -17,7 +17,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
     /// find-transactions searches and the checks on business events. Every query opens its own
     /// context and materialises its result before the context is disposed.
     /// </summary>
-    public class PresentationRepository : BasePresentationRepository
+    public partial class PresentationRepository : BasePresentationRepository
     {
         private readonly IFindTransactionChargesPaymentsMapper _chargesPaymentsMapper = new FindTransactionChargesPaymentsMapper();
 

@@ -7,7 +7,7 @@ namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Cards
     /// A card with its balance and first addresses, as the sales and purchase reports show it.
     /// </summary>
     [Serializable]
-    public class RptGISCard : RptCardSummary
+    public class RptGISCard : RptCardSummary, IRptGISCard
     {
         public IRptAddresses Address1 { get; set; }
 

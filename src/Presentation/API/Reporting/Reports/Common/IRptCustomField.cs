@@ -1,3 +1,5 @@
+using VALNEVIK.Huxley.API.Entities;
+
 namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common
 {
     /// <summary>
@@ -5,5 +7,11 @@ namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common
     /// </summary>
     public interface IRptCustomField
     {
+
+        CustomFieldType FieldType { get; }
+
+        int FieldIndex { get; }
+
+        string Label { get; }
     }
 }

@@ -5,5 +5,19 @@ namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Inventory
     /// </summary>
     public interface IRptItemDetail
     {
+
+        int Id { get; }
+
+        IRptItemSummary ItemSummary { get; }
+
+        decimal? BaseSellingPrice { get; }
+
+        int? SellTaxCodeId { get; }
+
+        string SellingUnitOfMeasure { get; }
+
+        double? NumberItemsPerSellingUnit { get; }
+
+        decimal StandardCost { get; }
     }
 }
