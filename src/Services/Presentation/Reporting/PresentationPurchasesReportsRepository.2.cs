@@ -237,7 +237,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             if (asAtDate)
             {
                 var billIds = bills.Select(b => b.Id).ToList();
-                var lineTypes = new[] { PPayBillToPurchaseEventLine.PPayBillToPurchaseEventLine_TypeId, PSettlePurchaseReturnToPurchaseEventLine.PSettlePurchaseReturnToPurchaseEventLine_TypeId };
+                var lineTypes = new List<int> { PPayBillToPurchaseEventLine.PPayBillToPurchaseEventLine_TypeId, PSettlePurchaseReturnToPurchaseEventLine.PSettlePurchaseReturnToPurchaseEventLine_TypeId };
                 var paid = context.GetTable<PFBusinessEventLine>()
                     .Where(l => lineTypes.Contains(l.Type) && l.PurchaseEventId != null && billIds.Contains(l.PurchaseEventId.Value) &&
                                 l.BusinessEvent.DateOccurred < lastDay)

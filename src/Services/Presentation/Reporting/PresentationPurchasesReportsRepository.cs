@@ -79,8 +79,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 var bills = purchases.Where(p => p.Kind == PurchaseKind.Bill).Select(p => p.Id).ToList();
                 var orders = purchases.Where(p => p.Kind == PurchaseKind.Order).Select(p => p.Id).ToList();
                 var quotes = purchases.Where(p => p.Kind == PurchaseKind.Quote).Select(p => p.Id).ToList();
-                var billLineTypes = new[] { 13, 11, 40, 42, PPurchaseEventFreightLine.PPurchaseEventFreightLine_TypeId };
-                var orderLineTypes = new[] { 5, 6, 7, 10, 11 };
+                var billLineTypes = new List<int> { 13, 11, 40, 42, PPurchaseEventFreightLine.PPurchaseEventFreightLine_TypeId };
+                var orderLineTypes = new List<int> { 5, 6, 7, 10, 11 };
 
                 var lines = context.GetTable<PFBusinessEventLine>()
                     .Where(l => l.ParentBusinessEventId != null && bills.Contains(l.ParentBusinessEventId.Value) && billLineTypes.Contains(l.Type))

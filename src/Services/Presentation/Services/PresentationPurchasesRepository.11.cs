@@ -98,7 +98,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             using (var dataContext = this.CreateEfFlatDataContext())
             {
                 var orderExchangeRate = dataContext.GetTable<PFPurchaseOrder>().FirstOrDefault(po => po.RecordID == purchaseOrderId)?.CurrencyExchangeRate;
-                var lineTypes = new int[] { PPayBillToPurchaseOrderLine.PPayBillToPurchaseOrderLine_TypeId, PSettlePurchaseReturnToPurchaseOrderLine.PSettlePurchaseReturnToPurchaseOrderLine_TypeId };
+                var lineTypes = new int[] { PPayBillToPurchaseOrderLine.PPayBillToPurchaseOrderLine_TypeId, PSettlePurchaseReturnToPurchaseOrderLine.PSettlePurchaseReturnToPurchaseOrderLine_TypeId }.ToList();
 
                 // A settled return line counts its foreign amount only when it already holds a
                 // stored gain/loss. Otherwise it passes zero, so a computed gain/loss of 0 is

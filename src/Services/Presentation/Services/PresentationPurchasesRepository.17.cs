@@ -361,8 +361,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
         private static List<PurchaseFormLine> GetPurchaseEventLines(IEFFlatPresentationContext ctx, int id, int? foreignCurrencyId, params int[] types)
         {
+            var typeList = types.ToList();
             return ctx.GetTable<PFBusinessEventLine>()
-                .Where(l => l.ParentBusinessEventId == id && types.Contains(l.Type))
+                .Where(l => l.ParentBusinessEventId == id && typeList.Contains(l.Type))
                 .Select(l => new PurchaseFormLine
                 {
                     RecordId = l.RecordID, LineNumber = l.LineNumber, Description = l.Description, Date = l.Date, Amount = l.Amount, AmountForeign = l.AmountForeign,
@@ -374,8 +375,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
         private static List<PurchaseFormLine> GetPurchaseOrderLines(IEFFlatPresentationContext ctx, int id, int? foreignCurrencyId, params int[] types)
         {
+            var typeList = types.ToList();
             return ctx.GetTable<PFPurchaseOrderLine>()
-                .Where(l => l.ParentPurchaseOrderId == id && types.Contains(l.Type))
+                .Where(l => l.ParentPurchaseOrderId == id && typeList.Contains(l.Type))
                 .Select(l => new PurchaseFormLine
                 {
                     RecordId = l.RecordID, LineNumber = l.LineNumber, Description = l.Description, Date = l.Date, Amount = l.Amount, AmountForeign = l.AmountForeign,
@@ -387,8 +389,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
         private static List<PurchaseFormLine> GetPurchaseQuoteLines(IEFFlatPresentationContext ctx, int id, int? foreignCurrencyId, params int[] types)
         {
+            var typeList = types.ToList();
             return ctx.GetTable<PFPurchaseQuoteLine>()
-                .Where(l => l.ParentPurchaseQuoteId == id && types.Contains(l.Type))
+                .Where(l => l.ParentPurchaseQuoteId == id && typeList.Contains(l.Type))
                 .Select(l => new PurchaseFormLine
                 {
                     RecordId = l.RecordID, LineNumber = l.LineNumber, Description = l.Description, Date = l.Date, Amount = l.Amount, AmountForeign = l.AmountForeign,
