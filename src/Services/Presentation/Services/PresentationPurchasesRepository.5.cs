@@ -48,14 +48,14 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                     // Company details are read again for each payment and copied onto each
                     // summary.
                     var company = CompanyFile.Company;
-                    var transaction = (from cashPayment in context.GetTable<PCashPaymentEvent>().Include(_ => _.Category)
+                    var transaction = (from cashPayment in context.GetTable<PCashPaymentEvent>().Include(_ => _.Category).Where(c => c.RecordID == id).ToList()
 	                    where cashPayment.RecordID == id
 	                    let currencyCode = cashPayment.ForeignCurrencyId.HasValue ? cashPayment.ForeignCurrencyCode : localCurrencyCode
 	                    select new FrmRemittanceAdviceSummary {
 	                        ABN = company.ABN,
 	                        ABNBranch = company.ABNBranch,
 	                        ACN = company.ACN,
-	                        Category = cashPayment.Category.CategoryNumber ?? string.Empty,
+	                        Category = cashPayment.Category?.CategoryNumber ?? string.Empty,
 	                        ForeignCurrencyId = cashPayment.ForeignCurrencyId,
 	                        ChequeAmount = (decimal?)(cashPayment.CachedAmount + cashPayment.CachedTaxAmount),
 	                        ChequeAmountForeign = (decimal?)(cashPayment.CachedAmountForeign + cashPayment.CachedTaxAmountForeign),

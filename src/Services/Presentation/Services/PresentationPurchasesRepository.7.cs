@@ -46,6 +46,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                     var summary = dataContext.GetTable<PPayBillEvent>()
                         .Include(_ => _.Category)
                         .Where(payBillEvent => payBillEvent.RecordID == id)
+                        .ToList()
                         .Select(payBillEvent => new FrmRemittanceAdviceSummary
                                                     {
                                                         ABN = company.ABN,
