@@ -296,7 +296,12 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 var payments = context.GetTable<PFBusinessEventLine>()
                     .Where(l => l.Type == PPayBillToPurchaseEventLine.PPayBillToPurchaseEventLine_TypeId &&
                                 l.BusinessEvent.DateOccurred >= from && l.BusinessEvent.DateOccurred < to)
-                    .Select(l => new { Line = l, Payment = l.BusinessEvent, Bill = l.PurchaseEvent })
+                    .Select(l => new
+                    {
+                        Line = new { l.RecordID, l.Type, l.LineNumber, l.ParentBusinessEventId, l.Amount, l.AmountForeign },
+                        Payment = new { l.BusinessEvent.RecordID, l.BusinessEvent.Type, l.BusinessEvent.CardId, l.BusinessEvent.Description, l.BusinessEvent.DateOccurred, l.BusinessEvent.Memo, l.BusinessEvent.ForeignCurrencyId, l.BusinessEvent.ForeignCurrencyCode },
+                        Bill = l.PurchaseEvent == null ? null : new { l.PurchaseEvent.Description, l.PurchaseEvent.ReferenceForCard, l.PurchaseEvent.CachedAmount, l.PurchaseEvent.CachedTaxAmount, l.PurchaseEvent.CachedAmountForeign, l.PurchaseEvent.CachedTaxAmountForeign, l.PurchaseEvent.ForeignCurrencyId }
+                    })
                     .ToList()
                     .Where(p => Keeps(p.Payment.CardId) && (journalEvents == null || journalEvents.Contains(p.Payment.RecordID)))
                     .ToList();
