@@ -33,14 +33,14 @@ namespace Host
 
         public IApplication Application { get; }
 
-        /// <summary>The region of the company file; Australia unless set.</summary>
-        public IProductProfile ProductProfile { get; set; } = new HostProductProfile(ComplianceRegion.Australia);
-
         /// <summary>Read from the company file when first asked for.</summary>
         public ICompany Company => _company ??= new HostCompany(this);
 
         public IAccountingProperties AccountingProperties => _accountingProperties ??= new HostAccountingProperties(this);
 
         public IIntDefaultAccountSettingsService DefaultAccountSettingsService => new HostDefaultAccountSettingsService(this);
+
+        /// <summary>The region of the company file; Australia unless set.</summary>
+        public IProductProfile ProductProfile { get; set; } = new HostProductProfile(ComplianceRegion.Australia);
     }
 }

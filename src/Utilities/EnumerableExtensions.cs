@@ -26,5 +26,14 @@ namespace VALNEVIK.Huxley.Utilities
                 dictionary[keySelector(item)] = valueSelector(item);
             }
         }
+
+        /// <summary>Runs the action on each element, in order.</summary>
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+        {
+            foreach (T element in source)
+            {
+                action(element);
+            }
+        }
     }
 }

@@ -12,13 +12,13 @@ namespace VALNEVIK.Huxley.API.Core
 
         IApplication Application { get; }
 
-        IProductProfile ProductProfile { get; }
-
         /// <summary>The company whose books the file keeps.</summary>
         ICompany Company { get; }
 
         IAccountingProperties AccountingProperties { get; }
 
         IIntDefaultAccountSettingsService DefaultAccountSettingsService { get; }
+
+        IProductProfile ProductProfile { get; }
     }
 }

@@ -8,6 +8,12 @@ namespace VALNEVIK.Huxley.API.Entities
         Customer = 15,
         Supplier = 16,
         Employee = 17,
-        Personal = 18
+        Personal = 18,
+
+        /// <summary>The custom lists and fields of jobs.</summary>
+        Job = 19,
+
+        /// <summary>The custom lists and fields of items.</summary>
+        Inventory = 20
     }
 }

@@ -5,5 +5,9 @@ namespace VALNEVIK.Huxley.API.Entities
     /// </summary>
     public interface ICardBalanceAndHistory
     {
+
+        decimal CurrentBalance { get; }
+
+        int AverageDaysToPay { get; }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards;
 
 namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Cards
 {
@@ -7,7 +8,7 @@ namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Cards
     /// A card with its currency, as the detail reports show it.
     /// </summary>
     [Serializable]
-    public class RptCardDetail : RptGISCard
+    public class RptCardDetail : RptGISCard, IRptCardDetail
     {
         /// <summary>Null for a card in the local currency.</summary>
         public IRptCurrency Currency { get; set; }

@@ -2,6 +2,7 @@ using System;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards;
+using System.Collections.Generic;
 
 namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Cards
 {
@@ -72,5 +73,11 @@ namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Cards
         public string CustomList2 { get; set; }
 
         public string CustomList3 { get; set; }
+
+        public string Phone { get; set; }
+
+        public IList<int> Addresses { get; set; }
+
+        public IList<int> ContactLogs { get; set; }
     }
 }
