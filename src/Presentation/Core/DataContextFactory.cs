@@ -70,7 +70,7 @@ namespace VALNEVIK.Huxley.Presentation.Core
         /// <summary>
         /// Same steps as GetEFContext, but returns the flat presentation context.
         /// </summary>
-        public static IEFFlatPresentationContext GetEFFlatContext(ICompanyFile cf)
+        public static IEFFlatPresentationContext GetEFFlatContext(this ICompanyFile cf)
         {
             if (cf != null)
             {

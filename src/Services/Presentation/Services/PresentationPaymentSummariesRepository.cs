@@ -7,18 +7,14 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
     using VALNEVIK.Huxley.API;
     using VALNEVIK.Huxley.API.Core;
     using VALNEVIK.Huxley.DataAccessLayer;
-    using VALNEVIK.Huxley.DataAccessLayer.Data;
     using VALNEVIK.Huxley.Domain.LLBLGen;
     using VALNEVIK.Huxley.Presentation.API;
     using VALNEVIK.Huxley.Presentation.Core;
     using VALNEVIK.Huxley.Presentation.Entities.EF;
-    using VALNEVIK.Huxley.Presentation.ValueObjects;
-    using VALNEVIK.Huxley.Report.DataSource;
     using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.Payroll;
     using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Payroll;
     using VALNEVIK.Huxley.ServiceModel;
     using VALNEVIK.Huxley.Utilities;
-    using VALNEVIK.Huxley.ValidationFramework.Validation;
     using SD.LLBLGen.Pro.ORMSupportClasses;
 
     public partial class PresentationPaymentSummariesRepository

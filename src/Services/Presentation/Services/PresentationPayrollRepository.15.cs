@@ -2,33 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using VALNEVIK.Huxley.Domain.Common.Enum;
-using VALNEVIK.Huxley.Domain.Entities;
-using VALNEVIK.Huxley.Domain.Entities.Common;
-using VALNEVIK.Huxley.Domain.Entities.Payroll;
-using VALNEVIK.Huxley.Domain.Entities.Reporting;
-using VALNEVIK.Huxley.Domain.Entities.Reporting.Payroll;
-using VALNEVIK.Huxley.Domain.Entities.ValueTypes;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.API.DTOs;
-using VALNEVIK.Huxley.Presentation.API.DTOs.Job;
-using VALNEVIK.Huxley.Presentation.API.DTOs.Payroll;
-using VALNEVIK.Huxley.Presentation.API.Exceptions;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Cheque;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Cheque.LaserCheque;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Payroll;
-using VALNEVIK.Huxley.Presentation.API.Services;
-using VALNEVIK.Huxley.Presentation.API.Services.ServiceData.Payroll;
-using VALNEVIK.Huxley.Presentation.API.SystemAccount;
-using VALNEVIK.Huxley.Report.API.Report.SBCEFT;
-using VALNEVIK.Huxley.Services.DataTransferObjects.Payroll;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.Cheque.LaserCheque;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.Payroll;
-using VALNEVIK.Huxley.Utilities.Helpers;
-using VALNEVIK.Huxley.Utilities.Huxley.Helpers;
-using VALNEVIK.Huxley.Utilities.Printer;
-using VALNEVIK.Huxley.VersionInfoService.Helpers;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {

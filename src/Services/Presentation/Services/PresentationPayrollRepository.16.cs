@@ -2,7 +2,6 @@ using System.Linq;
 using Microsoft.EntityFrameworkCore;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.Domain;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.Cheque.LaserCheque;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.Payroll;
@@ -13,13 +12,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
     /// <summary>
     /// Loads payroll payment data and shapes it into the presentation form used for printing.
     /// </summary>
-    public class PresentationPayrollRepository
+    public partial class PresentationPayrollRepository
     {
-        /// <summary>
-        /// Supplies the company details that are printed on the cheque.
-        /// </summary>
-        private ICompanyFile CompanyFile { get; set; }
-
         /// <summary>
         /// Builds the pay cheque form for one employee payment event. The Include chains load the
         /// card's addresses, custom fields, custom lists with their list definitions, pay

@@ -1,14 +1,7 @@
-using VALNEVIK.Huxley.Presentation.API.Enums;
-using VALNEVIK.Huxley.PresentationDomain.CustomView.Payroll;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Jobs;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Payroll;
-using VALNEVIK.Huxley.Services.Presentation.Services.Payroll;
-using VALNEVIK.Huxley.Services.Presentation.Utilities.Helpers;
-using VALNEVIK.Huxley.Services.Utilities.RegisterHelper;
 using VALNEVIK.Huxley.Utilities;
 using FlatEntities = VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
-using VALNEVIK.HuxleyLegacy.Utilities.Extensions;
-using VALNEVIK.HuxleyLegacy.Utilities.RegisterExtension;
 using SD.LLBLGen.Pro.ORMSupportClasses;
 using System;
 using System.Collections.Generic;

@@ -3,35 +3,19 @@ using System.Collections.Generic;
 using System.Linq;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Enums;
-using VALNEVIK.Huxley.API.Reporting;
-using VALNEVIK.Huxley.API.Reporting.Reports.Payroll.Parameters;
-using VALNEVIK.Huxley.API.Reporting.Reports.Payroll.ReportItems;
-using VALNEVIK.Huxley.API.Reporting.ReportSortOptions;
 using VALNEVIK.Huxley.Domain.LLBLGen;
 using VALNEVIK.Huxley.Domain.LLBLGen.HelperClasses;
-using VALNEVIK.Huxley.Domain.LLBLGen.StoredProcMapping;
 using VALNEVIK.Huxley.DataAccessLayer.Utilities;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Payroll;
 using VALNEVIK.Huxley.Presentation.Core;
 using VALNEVIK.Huxley.Presentation.Entities;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
-using VALNEVIK.Huxley.Presentation.Entities.StoredProcQueryMapping;
-using VALNEVIK.Huxley.Presentation.Entities.StoredProcQueryMapping.ExtensionMethods;
-using VALNEVIK.Huxley.Presentation.Service.Extensions;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
-using VALNEVIK.Huxley.ServiceModel.PayrollServiceModel;
-using VALNEVIK.Huxley.Services.API.ServiceModels;
-using VALNEVIK.Huxley.Services.Presentation.Reporting.AURDataService;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Cards;
-using VALNEVIK.Huxley.Services.Presentation.Repository;
-using VALNEVIK.Huxley.Utilities.Helpers;
 using SD.LLBLGen.Pro.ORMSupportClasses;
-using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common;
-using VALNEVIK.Huxley.Presentation.Core.Utilities;
 using VALNEVIK.Huxley.Services.Presentation.Reporting;
-using VALNEVIK.Huxley.Services.Presentation.Reporting.ReportItems.Common;
-using DateTimeExtensions = VALNEVIK.Huxley.Presentation.API.Utilities.DateTimeExtensions;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {
@@ -66,7 +50,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         {
             using (var context = CreateEFDataContext())
             {
-                var employeeCards = context.GetCardsWithContext(identifiers: identifiers, customListValue1: customListValue1, customListValue2: customListValue2, customListValue3: customListValue3).Where(c => c.CardType == EMPLOYEE_PAYMENT_EVENT);
+                var employeeCards = context.GetCardsWithContext(null, null, null, null, identifiers, customListValue1, customListValue2, customListValue3).Where(c => c.CardType == EMPLOYEE_PAYMENT_EVENT);
 
                 // Employee cards are joined to their payment events on CardId, so a card with
                 // several events yields one row per event, and a card with none yields no row.

@@ -6,11 +6,9 @@ using System.Linq;
 using VALNEVIK.Huxley.Presentation.API.Reporting;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Payroll;
-using VALNEVIK.Huxley.Presentation.API.Services.Reporting.Reports.Payroll;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 using VALNEVIK.Huxley.PresentationDomain.Reporting;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Cards;
-using VALNEVIK.Huxley.PresentationDomain.Reporting.Reports.Payroll;
 using RptEmployeesActivitySummary = VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Payroll.RptEmployeesActivitySummary;
 using RptEmployeesActivityDetail = VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Payroll.RptEmployeesActivityDetail;
 #endregion
@@ -39,6 +37,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
         private sealed partial class ActivitySummaryProjection
         {
+            public IEnumerable<CardCustomListValueCache> cardCustomListValueCache;
+            public IEnumerable<CardCustomFieldValueCache> cardCustomFieldValueCache;
+
             /// <summary>
             /// Folds one employee's activity rows into a single total row. Name, identifier and
             /// card are taken from the first row, so they are assumed to be the same across the

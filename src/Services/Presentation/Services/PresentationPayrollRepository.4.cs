@@ -5,8 +5,6 @@ using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
 using VALNEVIK.Huxley.Services.Presentation.DynamicQueries;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Linq;
-using VALNEVIK.Huxley.Utilities.Logging;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,13 +1,10 @@
-using Huxley.Services.Presentation.Flat.Services;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Enums;
-using VALNEVIK.Huxley.DataAccessLayer.Data;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Payroll;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Cards;
 using VALNEVIK.Huxley.Services.Presentation;
-using VALNEVIK.Huxley.Services.Presentation.Flat.Services;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Payroll;
 using VALNEVIK.Huxley.Utilities;
 using System;

@@ -6,16 +6,11 @@ using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.API.Entities.PayrollAU;
 using VALNEVIK.Huxley.API.Services;
 using VALNEVIK.Huxley.Domain;
-using VALNEVIK.Huxley.Domain.Payroll;
-using VALNEVIK.Huxley.IAPI.Entities;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Payroll;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Payroll;
-using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.RFTermination;
-using VALNEVIK.Huxley.Utilities.DataConfig;
 using SD.LLBLGen.Pro.ORMSupportClasses;
-using PayrollDomainFactory = VALNEVIK.Huxley.Domain.Payroll.PayrollDomainFactory;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {

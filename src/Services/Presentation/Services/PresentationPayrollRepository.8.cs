@@ -3,17 +3,13 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using VALNEVIK.Huxley.API.Entities;
-using VALNEVIK.Huxley.API.Validaton;
-using VALNEVIK.Huxley.Core.BusinessLayer;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
 using VALNEVIK.Huxley.Services.API;
-using VALNEVIK.Huxley.DataAccessLayer.Data;
 using VALNEVIK.Huxley.DataAccessLayer.Utilities;
-using VALNEVIK.Huxley.Presentation.Entities.EF.DataContext;
 using VALNEVIK.Huxley.Utilities;
 using PEmployeePaymentEvent = VALNEVIK.Huxley.Presentation.Entities.EF.PEmployeePaymentEvent;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.Domain.LLBLGen;
-using VALNEVIK.Huxley.Domain.LLBLGen.CollectionClasses;
 using VALNEVIK.Huxley.Domain.LLBLGen.HelperClasses;
 using VALNEVIK.Huxley.DataAccessLayer.LLBLGen.Repositories;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
@@ -15,8 +14,6 @@ using SD.LLBLGen.Pro.ORMSupportClasses;
 using SD.LLBLGen.Pro.QuerySpec;
 using VALNEVIK.Huxley.Utilities.Collections;
 using VALNEVIK.Huxley.Services.API;
-using VALNEVIK.Huxley.API.Compliance;
-using VALNEVIK.Huxley.Core.Logging;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {

@@ -9,9 +9,6 @@ using VALNEVIK.Huxley.API.Services.Core;
 using VALNEVIK.Huxley.API.Entities;
 
 using APIPresentationCore = VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Services.Common;
-using VALNEVIK.Huxley.Services.Common.Server;
-using VALNEVIK.Huxley.API.Common.KeepSimple;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {

@@ -2,11 +2,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using Microsoft.EntityFrameworkCore;
-using VALNEVIK.Huxley.DataAccessLayer.Data;
-using Huxley.ServiceModel;
-using VALNEVIK.Huxley.BusinessLayer.Domain;
-using VALNEVIK.Huxley.DataAccessLayer.MapParsers;
-using VALNEVIK.Huxley.Domain.LLBLGen.CollectionClasses;
 using VALNEVIK.Huxley.Domain.LLBLGen.EntityClasses;
 using VALNEVIK.Huxley.Domain.LLBLGen.HelperClasses;
 using VALNEVIK.Huxley.Domain.LLBLGen.RelationClasses;
@@ -15,7 +10,6 @@ using VALNEVIK.Huxley.Presentation.Entities.EF;
 using SD.LLBLGen.Pro.ORMSupportClasses;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Cards;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Payroll;
-using EmploymentClassification = VALNEVIK.Huxley.Domain.LLBLGen.EntityClasses.EmploymentClassification;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {

@@ -1,25 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using VALNEVIK.Huxley.DataAccessLayer.Core;
-using VALNEVIK.Huxley.DataAccessLayer.Data;
-using VALNEVIK.Huxley.DataAccessLayer.Help;
 using VALNEVIK.Huxley.Domain.LLBLGen;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.API.Common;
 using VALNEVIK.Huxley.Presentation.API.Reporting;
 using VALNEVIK.Huxley.Presentation.API.Reporting.ContractorPayments;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
-using VALNEVIK.Huxley.Presentation.Reporting.ContractorPayments;
-using VALNEVIK.Huxley.Presentation.Reporting.Reports;
-using VALNEVIK.Huxley.Presentation.Reporting.Reports.Cards;
 using VALNEVIK.Huxley.Utilities;
-using Huxley.Utilities.Localization;
-using Huxley.Utilities.ModelFramework.Context;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting.ContractorPayments
 {
-	public class ContractorPaymentsReport : IContractorPaymentReport
+	public partial class ContractorPaymentsReport : IContractorPaymentReport
 	{
 		#region Private Fields
 		private DateTime _fromDate;

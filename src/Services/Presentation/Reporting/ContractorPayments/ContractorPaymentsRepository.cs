@@ -10,7 +10,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.ContractorPayments
   /// <summary>
   /// Contractor Payments Respository
   /// </summary>
-  public class ContractorPaymentsRepository : IContractorPaymentsRepository
+  public partial class ContractorPaymentsRepository : IContractorPaymentsRepository
   {
     private static readonly ILogger Logger = LogManager.GetCurrentClassLogger();
 

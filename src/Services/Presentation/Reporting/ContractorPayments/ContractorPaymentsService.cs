@@ -8,7 +8,6 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.ContractorPayments
   using VALNEVIK.Huxley.API.Core;
   using VALNEVIK.Huxley.API.Entities;
   using VALNEVIK.Huxley.BusinessLayer.Framework.Core;
-  using VALNEVIK.Huxley.Exceptions;
   using VALNEVIK.Huxley.Presentation.API;
   using VALNEVIK.Huxley.Presentation.API.Reporting.ContractorPayments;
   using VALNEVIK.Huxley.Presentation.Core;

@@ -3,7 +3,6 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.ContractorPayments
     using System;
     using System.Collections.Generic;
 
-    using VALNEVIK.Huxley.DataAccessLayer.Data;
     using VALNEVIK.Huxley.Presentation.API;
     using VALNEVIK.Huxley.Presentation.API.Reporting.ContractorPayments;
 

@@ -5,7 +5,6 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.PayrollCategories
     using System.Linq;
     using VALNEVIK.Huxley.DataAccessLayer.Utilities;
     using VALNEVIK.Huxley.Presentation.API;
-    using VALNEVIK.Huxley.Presentation.API.Entities;
     using VALNEVIK.Huxley.Presentation.API.Reporting;
     using VALNEVIK.Huxley.Presentation.Entities.EF;
     using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;

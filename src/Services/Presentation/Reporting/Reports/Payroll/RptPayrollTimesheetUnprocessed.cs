@@ -3,7 +3,6 @@
 using System;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Payroll;
-using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.TimeBilling;
 
 #endregion
 

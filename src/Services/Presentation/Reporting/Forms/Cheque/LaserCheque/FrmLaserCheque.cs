@@ -115,9 +115,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.Cheque.LaserCheq
         public string SuperannuationFundName { get; set; }
         public IEnumerable<IFrmLaserChequePayChequeLine> LaserChequePayChequeLines { get; set; }
         public string Category { get; set; }
-        public API.Reporting.Forms.Payroll.IFrmBankAccount BankAccount1 { get; set; }
-        public API.Reporting.Forms.Payroll.IFrmBankAccount BankAccount2 { get; set; }
-        public API.Reporting.Forms.Payroll.IFrmBankAccount BankAccount3 { get; set; }
+        public Huxley.Presentation.API.Reporting.Forms.Payroll.IFrmBankAccount BankAccount1 { get; set; }
+        public Huxley.Presentation.API.Reporting.Forms.Payroll.IFrmBankAccount BankAccount2 { get; set; }
+        public Huxley.Presentation.API.Reporting.Forms.Payroll.IFrmBankAccount BankAccount3 { get; set; }
     }
 
     [Serializable]

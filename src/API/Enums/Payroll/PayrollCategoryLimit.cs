@@ -1,0 +1,10 @@
+namespace VALNEVIK.Huxley.API.Enums.Payroll
+{
+    /// <summary>
+    /// The kind of limit on a payroll category.
+    /// </summary>
+    public enum PayrollCategoryLimit
+    {
+
+    }
+}

@@ -1,0 +1,10 @@
+namespace VALNEVIK.Huxley.API.Enums.Payroll
+{
+    /// <summary>
+    /// The period of a payroll category's limit.
+    /// </summary>
+    public enum PayrollLimitBasisPeriod
+    {
+
+    }
+}

@@ -1,0 +1,10 @@
+namespace VALNEVIK.Huxley.API.Enums.Payroll
+{
+    /// <summary>
+    /// How a superannuation category is calculated.
+    /// </summary>
+    public enum SuperannuationCalculationBasis
+    {
+
+    }
+}

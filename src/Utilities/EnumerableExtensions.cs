@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace VALNEVIK.Huxley.Utilities
+{
+    /// <summary>
+    /// Helpers over sequences.
+    /// </summary>
+    public static class EnumerableExtensions
+    {
+        /// <summary>
+        /// Runs the sequence into a list; a null sequence gives an empty list.
+        /// </summary>
+        public static List<T> ToListWithCheck<T>(this IEnumerable<T> source)
+        {
+            return source == null ? new List<T>() : source.ToList();
+        }
+
+        /// <summary>The items grouped by key, each key with the values of its items in order.</summary>
+        public static IDictionary<TKey, List<TValue>> ToMultiValueDictionary<T, TKey, TValue>(this IEnumerable<T> source, Func<T, TKey> keySelector, Func<T, TValue> valueSelector)
+        {
+            var result = new Dictionary<TKey, List<TValue>>();
+            foreach (var item in source)
+            {
+                var key = keySelector(item);
+                if (!result.TryGetValue(key, out var values))
+                {
+                    values = new List<TValue>();
+                    result.Add(key, values);
+                }
+
+                values.Add(valueSelector(item));
+            }
+
+            return result;
+        }
+
+        /// <summary>Adds every item to the dictionary; a key that is already there takes the later value.</summary>
+        public static void AddToDictionary<T, TKey, TValue>(this IEnumerable<T> source, IDictionary<TKey, TValue> dictionary, Func<T, TKey> keySelector, Func<T, TValue> valueSelector)
+        {
+            foreach (var item in source)
+            {
+                dictionary[keySelector(item)] = valueSelector(item);
+            }
+        }
+    }
+}
