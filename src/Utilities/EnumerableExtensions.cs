@@ -44,5 +44,23 @@ namespace VALNEVIK.Huxley.Utilities
                 dictionary[keySelector(item)] = valueSelector(item);
             }
         }
+
+        /// <summary>Runs the action on every item.</summary>
+        public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
+        {
+            foreach (var item in source)
+            {
+                action(item);
+            }
+        }
+
+        /// <summary>Adds the items to the collection in order.</summary>
+        public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (var item in items)
+            {
+                collection.Add(item);
+            }
+        }
     }
 }

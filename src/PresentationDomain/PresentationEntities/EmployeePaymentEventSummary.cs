@@ -8,11 +8,11 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
     /// </summary>
     public class EmployeePaymentEventSummary : IEmployeePaymentEventSummary
     {
-        public EmployeePaymentEventSummary(int id, int cardId, string number, string cardName, DateTime date, decimal? amount, string emailAddress, Guid uid)
+        public EmployeePaymentEventSummary(int id, int cardId, string eventIdentifier, string cardName, DateTime date, decimal? amount, string emailAddress, Guid uid)
         {
             Id = id;
             CardId = cardId;
-            Number = number;
+            EventIdentifier = eventIdentifier;
             CardName = cardName;
             Date = date;
             Amount = amount;
@@ -24,7 +24,7 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
 
         public int CardId { get; }
 
-        public string Number { get; }
+        public string EventIdentifier { get; }
 
         public string CardName { get; }
 

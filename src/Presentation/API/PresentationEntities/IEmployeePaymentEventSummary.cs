@@ -5,13 +5,11 @@ namespace VALNEVIK.Huxley.Presentation.API.PresentationEntities
     /// <summary>
     /// A pay of an employee as the print and email lists show it.
     /// </summary>
-    public interface IEmployeePaymentEventSummary
+    public interface IEmployeePaymentEventSummary : IEventIdentifierSearchable
     {
         int Id { get; }
 
         int CardId { get; }
-
-        string Number { get; }
 
         string CardName { get; }
 

@@ -1,20 +1,12 @@
 using System;
 using System.Linq;
 using VALNEVIK.Huxley.API.Entities;
-using VALNEVIK.Huxley.API.Presentation.Services.Reports;
 using VALNEVIK.Huxley.BusinessLayer.Utilities;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards;
-using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
-using VALNEVIK.Huxley.Presentation.Services.Exceptions;
-using VALNEVIK.Huxley.Presentation.Services.Reports.Common;
-using VALNEVIK.Huxley.PresentationDomain.Reporting.API.Entities.Cards;
-using VALNEVIK.Huxley.PresentationDomain.Reporting.API.Entities.Common;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Cards;
-using VALNEVIK.Huxley.Services.API.Reports;
 using VALNEVIK.Huxley.Utilities.General;
-using VALNEVIK.Huxley.Utilities.Validation;
 using CardType = VALNEVIK.Huxley.API.Entities.CardType;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Helper

@@ -226,7 +226,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                                  Rate = x.epel.Amount != 0 && x.epel.Hours != 0
                                             ? (decimal?)DbFunctions
                                                          .ConvertToDecimal(
-                                                                           (double)(x
+                                                                           (x
                                                                                         .epel.Amount /
                                                                                     x.epel.Hours),
                                                                            31,

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.EntityFrameworkCore;
+using VALNEVIK.Huxley.API.Entities.PayrollAU;
 using VALNEVIK.Huxley.DataAccessLayer.Utilities;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Payroll;
@@ -27,7 +28,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
                 // Only the state is kept; tax records are matched by state, not by the settings'
                 // own record.
-                string payrollState = payrollSettings.StatePayrollTax.State;
+                int payrollState = payrollSettings.StatePayrollTax.State;
 
                 // Category ids for the payroll state are loaded once and passed into every later
                 // query as an IN list; an empty list makes every total 0.

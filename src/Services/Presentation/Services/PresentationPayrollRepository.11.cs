@@ -3,12 +3,14 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using VALNEVIK.Huxley.API.Core;
+using VALNEVIK.Huxley.API.Entities.PayrollAU;
 using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.Huxley.DataAccessLayer.Utilities;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Payroll;
 using VALNEVIK.Huxley.Presentation.Flat.Entities;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
+using VALNEVIK.Huxley.Presentation.Flat.Entities.EnhancedEnums.StatePayroll;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Payroll;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services

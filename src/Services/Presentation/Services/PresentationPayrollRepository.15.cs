@@ -28,7 +28,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                     // A cheque without a date passes DateTime.MinValue when loading its lines.
                     cheque.LaserChequePayChequeLines = GetLaserChequePayChequeLines(context, cheque.CardId, cheque.Id, cheque.Date ?? default(DateTime));
                     // Gross counts only wage lines; other line types are left out of the total.
-                    cheque.GrossAmt = cheque.LaserChequePayChequeLines.Where(l => l.Type == ChequeLineType.Wages).Sum(l => l.Amount);
+                    cheque.GrossAmt = cheque.LaserChequePayChequeLines.Where(l => l.Type == (int)ChequeLineType.Wages).Sum(l => l.Amount);
                     var chequeAmount = cheque.ChequeAmount;
                     if (cheque.BankAccount1.AccountName != null)
                     {

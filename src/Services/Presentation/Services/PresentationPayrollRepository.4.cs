@@ -5,6 +5,7 @@ using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
 using VALNEVIK.Huxley.Services.Presentation.DynamicQueries;
 using VALNEVIK.Huxley.Utilities.Context;
+using VALNEVIK.Huxley.Utilities.Linq;
 using System;
 using System.Collections.Generic;
 using System.Linq;

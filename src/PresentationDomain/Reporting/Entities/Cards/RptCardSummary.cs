@@ -1,4 +1,6 @@
 using System;
+using VALNEVIK.Huxley.API.Core;
+using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards;
 
 namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Cards
@@ -34,5 +36,23 @@ namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Cards
         public string CustomField2 { get; set; }
 
         public string CustomField3 { get; set; }
+
+        public CardType Type { get; set; }
+
+        /// <summary>The CardType column as it is stored.</summary>
+        public int Ctype { get; set; }
+
+        public bool IsVisible { get; set; }
+
+        /// <summary>True for an active (visible) card.</summary>
+        public bool Status { get; set; }
+
+        public string Notes { get; set; }
+
+        public int? ForeignCurrencyId { get; set; }
+
+        public string TaxFileNumber { get; set; }
+
+        public IAmount CurrentBalanceValue { get; set; }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VALNEVIK.Huxley.Domain.LLBLGen;
+using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting;
 using VALNEVIK.Huxley.Presentation.API.Reporting.ContractorPayments;

@@ -168,9 +168,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.ContractorPayments
         var transaction = transactionList
           .Single(a => a.CardId == payeeDataRecord.CardId);
 
-        payeeDataRecord.TotalGST = transaction.PurchaseTaxTotal;
-        payeeDataRecord.TotalTaxWithheld = transaction.PurchaseTaxWithheldTotal;
-        payeeDataRecord.GrossAmountPaid = transaction.PurchaseValueTotal;
+        payeeDataRecord.TotalGST = (long)transaction.PurchaseTaxTotal;
+        payeeDataRecord.TotalTaxWithheld = (long)transaction.PurchaseTaxWithheldTotal;
+        payeeDataRecord.GrossAmountPaid = (long)transaction.PurchaseValueTotal;
 
         // Splits the single stored address into the two address lines the record holds.
         var addressLinesBlock = AddressLinesUtility.GetAddressLinesBlock(payeeDataRecord.StreetAddress);

@@ -11,7 +11,7 @@ namespace VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Payroll
 
         string AccountName { get; }
 
-        decimal? Amount { get; }
+        decimal? Amount { get; set; }
 
         AllocationType Type { get; }
     }

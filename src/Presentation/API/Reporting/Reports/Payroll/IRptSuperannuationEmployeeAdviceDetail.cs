@@ -1,14 +1,13 @@
 using System;
+using VALNEVIK.Huxley.IAPI.Entities;
 
 namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Payroll
 {
     /// <summary>
     /// A superannuation line of one pay of an employee.
     /// </summary>
-    public interface IRptSuperannuationEmployeeAdviceDetail
+    public interface IRptSuperannuationEmployeeAdviceDetail : IEntity
     {
-        int Id { get; }
-
         int EmployeeId { get; }
 
         string EmployeeName { get; }

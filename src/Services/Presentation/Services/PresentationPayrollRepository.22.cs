@@ -1,48 +1,19 @@
-using VALNEVIK.Brivodex.Services.Presentation.Entities;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.Payroll.EmployeesYtd;
-using VALNEVIK.Brivodex.Presentation.API;
-using VALNEVIK.Brivodex.Presentation.API.Reporting.Forms.CustomQuery;
-using VALNEVIK.Brivodex.Presentation.API.Reporting.Forms.Payroll.YEATaxSummary;
-using VALNEVIK.Brivodex.Presentation.Entities;
-using VALNEVIK.Brivodex.Presentation.Reporting.CustomQuery;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.CustomQuery;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.Employees.PayCheque;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.Employees.PayChequesAdvice;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.Employees.PaySlip;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.Payroll.BankReportFile;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.Payroll.EFTReconciliation;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.Payroll.PaymentSummary;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.Payroll.PayrollLiabilitiesExpenses;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.Payroll.TaxTable;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.Payroll.Timesheet;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.Payroll.WorkersCompensation;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.Payroll.YearEnd;
-using VALNEVIK.Brivodex.Services.Presentation.Services.Payroll;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.Payroll.PayGroupSalaryRange;
-using VALNEVIK.Brivodex.Presentation.Entities.EF;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.EMP.SuperFundEarningsDetails;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.Finance.DepositSlipSummary;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.Finance.ASICReport;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.Payroll.SuperannuationGuaranteeCharge;
+using VALNEVIK.Huxley.Presentation.API;
+using VALNEVIK.Huxley.Presentation.Entities;
+using VALNEVIK.Huxley.Presentation.Entities.EF;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.Employees.EmpPayAdvice;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.Payroll.PayHistory;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.Cheque.LaserCheque;
-using VALNEVIK.Brivodex.Presentation.API.Reporting.Forms.Cheque.LaserCheque;
+using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.Cheque.LaserCheque;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Cheque.LaserCheque;
 using SD.LLBLGen.Pro.ORMSupportClasses;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.CustomQuery.CustomQueryMemBased;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.Payroll.SuperannuationContributions;
-using VALNEVIK.Brivodex.API.Entities.PayrollAU;
+using VALNEVIK.Huxley.API.Entities.PayrollAU;
 using System.Data;
-using VALNEVIK.Brivodex.Presentation.API.Reporting.Forms.CustomQueries;
-using VALNEVIK.Brivodex.Services.Presentation.Reporting.Forms.Applicant;
-using VALNEVIK.Brivodex.Presentation.API.Reporting.Forms.Payroll;
-using VALNEVIK.Brivodex.Presentation.Flat.Entities.EF;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Payroll;
+using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 
-namespace VALNEVIK.Brivodex.Services.Presentation.Services
+namespace VALNEVIK.Huxley.Services.Presentation.Services
 {
 	public partial class PresentationPayrollRepository
     {
