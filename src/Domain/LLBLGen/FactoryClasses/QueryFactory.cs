@@ -15,5 +15,9 @@ namespace VALNEVIK.Huxley.Domain.LLBLGen.FactoryClasses
         }
 
         public EntityQuery<BusinessEventEntity> BusinessEvent => new EntityQuery<BusinessEventEntity>("BusinessEvent");
+
+        public EntityQuery<PurchaseOrderEntity> PurchaseOrder => new EntityQuery<PurchaseOrderEntity>("PurchaseOrder");
+
+        public EntityQuery<SupplierBuyingDetailsEntity> SupplierBuyingDetails => new EntityQuery<SupplierBuyingDetailsEntity>("SupplierBuyingDetails");
     }
 }

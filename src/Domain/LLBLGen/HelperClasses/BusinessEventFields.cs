@@ -36,6 +36,10 @@ namespace VALNEVIK.Huxley.Domain.LLBLGen.HelperClasses
 
         public static EntityField2 CardId => Field("CardId", "CardId", typeof(int?));
 
+        public static EntityField2 AppliedAmount => Field("AppliedAmount", "AppliedAmount", typeof(decimal?));
+
+        public static EntityField2 IsExcludedFromReportablePayments => Field("IsExcludedFromReportablePayments", "IsExcludedFromReportablePayments", typeof(bool));
+
         private static EntityField2 Field(string name, string column, Type dataType)
         {
             return new EntityField2(name, "BusinessEvent", column, dataType);

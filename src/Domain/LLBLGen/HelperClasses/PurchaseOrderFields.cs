@@ -8,6 +8,14 @@ namespace VALNEVIK.Huxley.Domain.LLBLGen.HelperClasses
     /// </summary>
     public static class PurchaseOrderFields
     {
+        public static EntityField2 RecordId => Field("RecordId", "RecordID", typeof(int));
+
+        public static EntityField2 Description => Field("Description", "Description", typeof(string));
+
+        public static EntityField2 Memo => Field("Memo", "Memo", typeof(string));
+
+        public static EntityField2 AllocatedAmount => Field("AllocatedAmount", "AllocatedAmount", typeof(decimal?));
+
         public static EntityField2 DateOccurred => Field("DateOccurred", "DateOccurred", typeof(DateTime));
 
         public static EntityField2 CachedAmount => Field("CachedAmount", "CachedAmount", typeof(decimal));

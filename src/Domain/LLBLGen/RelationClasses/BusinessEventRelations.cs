@@ -16,6 +16,10 @@ namespace VALNEVIK.Huxley.Domain.LLBLGen.RelationClasses
         public virtual EntityRelation BusinessEventLineEntityUsingParentBusinessEventId =>
             new EntityRelation(BusinessEventFields.RecordId, BusinessEventLineFields.ParentBusinessEventId);
 
+        /// <summary>BusinessEvent n - 1 Card over BusinessEvent.CardId.</summary>
+        public virtual EntityRelation CardEntityUsingCardId =>
+            new EntityRelation(CardFields.RecordId, BusinessEventFields.CardId);
+
         /// <summary>BusinessEvent n - 1 Account over BusinessEvent.AccountId.</summary>
         public virtual EntityRelation AccountEntityUsingAccountId =>
             new EntityRelation(AccountFields.RecordId, BusinessEventFields.AccountId);
