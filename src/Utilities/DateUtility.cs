@@ -3,11 +3,17 @@ using System;
 namespace VALNEVIK.Huxley.Utilities
 {
     /// <summary>
-    /// Dates of the payroll and financial year, which both run from 1 July to 30 June and are
-    /// named after the year they end in: payroll year 2024 is 1 July 2023 to 30 June 2024.
+    /// Calendar helpers. The payroll and financial years run from 1 July to 30 June and are named
+    /// after the year they end in: payroll year 2024 is 1 July 2023 to 30 June 2024.
     /// </summary>
     public static class DateUtility
     {
+        /// <summary>Midnight of the first day of the month that holds the date.</summary>
+        public static DateTime GetFirstDayOfThisMonth(DateTime date)
+        {
+            return new DateTime(date.Year, date.Month, 1);
+        }
+
         /// <summary>The payroll year that the date falls in.</summary>
         public static int GetPayrollYear(DateTime date)
         {

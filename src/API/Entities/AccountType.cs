@@ -1,21 +1,34 @@
 namespace VALNEVIK.Huxley.API.Entities
 {
     /// <summary>
-    /// The type of an account: the AcctType column (4 and 8 are income, 5 and 6 are cost and
-    /// expense).
+    /// The classification of an account, as stored in Account.AcctType; the value is the first
+    /// digit of the account number.
     /// </summary>
     public enum AccountType
     {
         Asset = 1,
+
         Liability = 2,
+
         Equity = 3,
+
         Income = 4,
-        Cost = 5,
+
+        /// <summary>Cost of sales.</summary>
+        COS = 5,
+
         Expense = 6,
+
         OtherIncome = 8,
+
+        OtherExpense = 9,
+
+        /// <summary>The cost of sales under the name the payroll journal uses.</summary>
+        Cost = COS,
 
         /// <summary>Kinds of asset that no AcctType code holds on its own.</summary>
         Bank = 10,
+
         OtherAsset = 11
     }
 }

@@ -1,9 +1,13 @@
 namespace VALNEVIK.Huxley.API.Entities
 {
     /// <summary>
-    /// The type of a card (the CardType column).
+    /// The kind of a card, as stored in Card.CardType.
     /// </summary>
     public enum CardType : short
     {
+        Customer = 15,
+        Supplier = 16,
+        Employee = 17,
+        Personal = 18
     }
 }

@@ -1,10 +1,10 @@
 namespace VALNEVIK.Huxley.API.Entities.TimeBilling
 {
     /// <summary>
-    /// The unit an activity is charged in (its UnitType column).
+    /// The unit that an activity is charged in, as stored in Activity.UnitType.
     /// </summary>
     public enum ActivityUnit
     {
-
+        Hours = 0
     }
 }

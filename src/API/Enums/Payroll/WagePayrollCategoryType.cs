@@ -1,11 +1,16 @@
 namespace VALNEVIK.Huxley.API.Enums.Payroll
 {
     /// <summary>
-    /// Whether a wages category pays gross wages or an allowance (the WageType of the category).
+    /// How a wages payroll category is paid, as stored in PayrollCategory.WageType.
     /// </summary>
     public enum WagePayrollCategoryType
     {
+        /// <summary>Gross wages: a WageType of 0.</summary>
         Gross = 0,
-        Allowance = 1
+
+        HourlyRate = 1,
+
+        /// <summary>An allowance, as the category summaries show any WageType but 0.</summary>
+        Allowance = 2
     }
 }

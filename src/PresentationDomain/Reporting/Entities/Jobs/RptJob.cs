@@ -4,26 +4,33 @@ using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Jobs;
 namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Jobs
 {
     /// <summary>
-    /// A job as the reports show it: its customer, dates, status, template, classification and
-    /// money.
+    /// A job as the job reports show it.
     /// </summary>
     [Serializable]
     public class RptJob : IRptJob
     {
+        public RptJob()
+        {
+        }
+
+        /// <summary>
+        /// A job with its customer, dates, status, template, classification and money; an
+        /// inactive job is not visible.
+        /// </summary>
         public RptJob(int id, string number, string selectedDescription, string customerNumber, string customerFirstname,
             string customerSurname, bool customerIsOrganisation, bool customerIsEmployee, bool inactive, DateTime startDate,
             DateTime endDate, decimal hoursAllocated, string status, int jobTemplateId, string jobTemplate, int jobClassificationId,
             string jobClassification, decimal revenueInclTax, decimal costInclTax, decimal amountLeftToSpend)
         {
             Id = id;
-            Number = number;
+            Identifier = number;
             SelectedDescription = selectedDescription;
             CustomerNumber = customerNumber;
             CustomerFirstname = customerFirstname;
             CustomerSurname = customerSurname;
             CustomerIsOrganisation = customerIsOrganisation;
             CustomerIsEmployee = customerIsEmployee;
-            Inactive = inactive;
+            IsVisible = !inactive;
             StartDate = startDate;
             EndDate = endDate;
             HoursAllocated = hoursAllocated;
@@ -37,44 +44,65 @@ namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Jobs
             AmountLeftToSpend = amountLeftToSpend;
         }
 
-        public int Id { get; }
+        public int Id { get; set; }
 
-        public string Number { get; }
+        public string Name { get; set; }
 
-        public string SelectedDescription { get; }
+        public string Identifier { get; set; }
 
-        public string CustomerNumber { get; }
+        public string Description { get; set; }
 
-        public string CustomerFirstname { get; }
+        public string Contact { get; set; }
 
-        public string CustomerSurname { get; }
+        public string Manager { get; set; }
 
-        public bool CustomerIsOrganisation { get; }
+        public bool IsTrackingReimbursements { get; set; }
 
-        public bool CustomerIsEmployee { get; }
+        public bool IsHeader { get; set; }
 
-        public bool Inactive { get; }
+        public bool IsVisible { get; set; }
 
-        public DateTime StartDate { get; }
+        public DateTime? StartDate { get; set; }
 
-        public DateTime EndDate { get; }
+        public DateTime? EndDate { get; set; }
 
-        public decimal HoursAllocated { get; }
+        public double PercentCompleted { get; set; }
 
-        public string Status { get; }
+        /// <summary>The parent job's identifier; empty for a top-level job.</summary>
+        public string SubJobOf { get; set; }
 
-        public int JobTemplateId { get; }
+        public int? LinkedCustomerCardId { get; set; }
 
-        public string JobTemplate { get; }
+        public string LinkedCustomerName { get; set; }
 
-        public int JobClassificationId { get; }
+        public string SelectedDescription { get; set; }
 
-        public string JobClassification { get; }
+        public string CustomerNumber { get; set; }
 
-        public decimal RevenueInclTax { get; }
+        public string CustomerFirstname { get; set; }
 
-        public decimal CostInclTax { get; }
+        public string CustomerSurname { get; set; }
 
-        public decimal AmountLeftToSpend { get; }
+        public bool CustomerIsOrganisation { get; set; }
+
+        public bool CustomerIsEmployee { get; set; }
+
+        public decimal HoursAllocated { get; set; }
+
+        public string Status { get; set; }
+
+        public int JobTemplateId { get; set; }
+
+        public string JobTemplate { get; set; }
+
+        public int JobClassificationId { get; set; }
+
+        public string JobClassification { get; set; }
+
+        public decimal RevenueInclTax { get; set; }
+
+        public decimal CostInclTax { get; set; }
+
+        public decimal AmountLeftToSpend { get; set; }
     }
 }

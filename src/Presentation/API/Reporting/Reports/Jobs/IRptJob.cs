@@ -7,6 +7,6 @@ namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Jobs
     {
         int Id { get; }
 
-        string Number { get; }
+        string Identifier { get; }
     }
 }
