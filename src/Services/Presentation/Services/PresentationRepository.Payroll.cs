@@ -35,13 +35,13 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                         .ThenInclude(csl => csl.CustomList)
                     .Include(c => c.CardCustomFieldValue)
                     .Include(c=>c.CardAddress)
-                        .ThenInclude(c => c.Address);
+                        .ThenInclude(c => c.Address).ToList();
                 // Navigation properties such as EmploymentClassification, TaxTable,
                 // SuperannuationFund and EmployeeTerminationDetails are read in the projection
                 // without null checks except for termination details; only that one is treated as
                 // optional.
                 var payrollCardDetails = 
-                    efCtx.GetTable<PEmployeePayrollDetails>();
+                    efCtx.GetTable<PEmployeePayrollDetails>().Include(e => e.EmploymentClassification).Include(e => e.TaxTable).Include(e => e.SuperannuationFund).Include(e => e.EmployeeTerminationDetails).AsEnumerable();
 
                 // Inner join: cards with no payroll record, and payroll records with no matching
                 // card, are left out of the report. A card matching several payroll rows appears
