@@ -72,7 +72,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         {
             var start = fromDate.StartOfDay();
             var end = toDate.StartOfNextDay();
-            var superLineTypes = new[]
+            var superLineTypes = new List<int>
             {
                 PEmployeePaymentEventSuperannuationDeductionBeforeTaxLine.PEmployeePaymentEventSuperannuationDeductionBeforeTaxLine_TypeId,
                 PEmployeePaymentEventSuperannuationDeductionAfterTaxLine.PEmployeePaymentEventSuperannuationDeductionAfterTaxLine_TypeId,
