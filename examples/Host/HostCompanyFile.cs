@@ -1,6 +1,8 @@
 using System;
 using VALNEVIK.Huxley.API.Configuration;
 using VALNEVIK.Huxley.API.Core;
+using VALNEVIK.Huxley.API.Entities;
+using VALNEVIK.Huxley.API.Services.Core;
 
 namespace Host
 {
@@ -13,6 +15,9 @@ namespace Host
         public const string ConnectionStringVariable = "HUXLEY_COMPANY_FILE";
 
         public const string DefaultConnectionString = "Host=127.0.0.1;Port=5432;Username=postgres;Database=companyfile";
+
+        private ICompany _company;
+        private IAccountingProperties _accountingProperties;
 
         public HostCompanyFile(string connectionString, IApplication application)
         {
@@ -27,6 +32,13 @@ namespace Host
         public IConnection Connection { get; }
 
         public IApplication Application { get; }
+
+        /// <summary>Read from the company file when first asked for.</summary>
+        public ICompany Company => _company ??= new HostCompany(this);
+
+        public IAccountingProperties AccountingProperties => _accountingProperties ??= new HostAccountingProperties(this);
+
+        public IIntDefaultAccountSettingsService DefaultAccountSettingsService => new HostDefaultAccountSettingsService(this);
 
         /// <summary>The region of the company file; Australia unless set.</summary>
         public IProductProfile ProductProfile { get; set; } = new HostProductProfile(ComplianceRegion.Australia);

@@ -3,15 +3,53 @@ using System;
 namespace VALNEVIK.Huxley.Utilities
 {
     /// <summary>
-    /// Calendar helpers. The payroll and financial years run from 1 July to 30 June and are named
-    /// after the year they end in: payroll year 2024 is 1 July 2023 to 30 June 2024.
+    /// Calendar and financial year helpers. A financial year is named by the calendar year in
+    /// which it ends, the one of its last month.
     /// </summary>
     public static class DateUtility
     {
-        /// <summary>Midnight of the first day of the month that holds the date.</summary>
-        public static DateTime GetFirstDayOfThisMonth(DateTime date)
+        public static DateTime GetFirstDayOfThisMonth(this DateTime date)
         {
             return new DateTime(date.Year, date.Month, 1);
+        }
+
+        public static DateTime GetLastDayOfThisMonth(this DateTime date)
+        {
+            return new DateTime(date.Year, date.Month, DateTime.DaysInMonth(date.Year, date.Month));
+        }
+
+        public static bool IsLastDayInMonth(this DateTime date)
+        {
+            return date.Day == DateTime.DaysInMonth(date.Year, date.Month);
+        }
+
+        /// <summary>The last moment of the day: 23:59:59.997, the last time SQL date-times hold.</summary>
+        public static DateTime GetEndOfDay(this DateTime date)
+        {
+            return date.Date.AddDays(1).AddMilliseconds(-3);
+        }
+
+        /// <summary>The end of the last day of the financial year that ends in the given year.</summary>
+        public static DateTime GetEndOfFinancialYearSecond(int financialYear, int lastFiscalMonth)
+        {
+            return GetEndOfDay(GetLastDayOfThisMonth(new DateTime(financialYear, lastFiscalMonth, 1)));
+        }
+
+        /// <summary>
+        /// The financial year of a date and its period in that year (1 for the month after the
+        /// last fiscal month); a 13th-period date is period 13 of its year.
+        /// </summary>
+        public static void GetFinancialYearAndPeriod(DateTime date, bool is13Period, int lastFiscalMonth,
+            int currentFiscalYear, out int financialYear, out int period)
+        {
+            financialYear = date.Month > lastFiscalMonth ? date.Year + 1 : date.Year;
+            period = is13Period ? 13 : (date.Month - lastFiscalMonth + 11) % 12 + 1;
+        }
+
+        /// <summary>Today's date (no time part) on the machine that runs the services.</summary>
+        public static DateTime TodayForServices()
+        {
+            return DateTime.Today;
         }
 
         /// <summary>The payroll year that the date falls in.</summary>
@@ -40,12 +78,6 @@ namespace VALNEVIK.Huxley.Utilities
         public static DateTime GetEndOfFinancialYearDay(int financialYear)
         {
             return PayrollYearEndDate(financialYear);
-        }
-
-        /// <summary>The last day of the date's month, at midnight.</summary>
-        public static DateTime GetLastDayOfThisMonth(DateTime date)
-        {
-            return new DateTime(date.Year, date.Month, DateTime.DaysInMonth(date.Year, date.Month));
         }
 
         /// <summary>

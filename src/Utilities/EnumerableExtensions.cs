@@ -5,38 +5,20 @@ using System.Linq;
 namespace VALNEVIK.Huxley.Utilities
 {
     /// <summary>
-    /// Helpers over sequences.
+    /// Helpers for sequences.
     /// </summary>
     public static class EnumerableExtensions
     {
-        /// <summary>
-        /// Runs the sequence into a list; a null sequence gives an empty list.
-        /// </summary>
+        /// <summary>The items as a list; null stays null.</summary>
         public static List<T> ToListWithCheck<T>(this IEnumerable<T> source)
         {
-            return source == null ? new List<T>() : source.ToList();
+            return source == null ? null : source.ToList();
         }
 
-        /// <summary>The items grouped by key, each key with the values of its items in order.</summary>
-        public static IDictionary<TKey, List<TValue>> ToMultiValueDictionary<T, TKey, TValue>(this IEnumerable<T> source, Func<T, TKey> keySelector, Func<T, TValue> valueSelector)
-        {
-            var result = new Dictionary<TKey, List<TValue>>();
-            foreach (var item in source)
-            {
-                var key = keySelector(item);
-                if (!result.TryGetValue(key, out var values))
-                {
-                    values = new List<TValue>();
-                    result.Add(key, values);
-                }
-
-                values.Add(valueSelector(item));
-            }
-
-            return result;
-        }
-
-        /// <summary>Adds every item to the dictionary; a key that is already there takes the later value.</summary>
+        /// <summary>
+        /// Adds each item under its key, summing nothing: an item whose key is already in the
+        /// dictionary replaces the value there.
+        /// </summary>
         public static void AddToDictionary<T, TKey, TValue>(this IEnumerable<T> source, IDictionary<TKey, TValue> dictionary, Func<T, TKey> keySelector, Func<T, TValue> valueSelector)
         {
             foreach (var item in source)
@@ -45,12 +27,12 @@ namespace VALNEVIK.Huxley.Utilities
             }
         }
 
-        /// <summary>Runs the action on every item.</summary>
+        /// <summary>Runs the action on each element, in order.</summary>
         public static void ForEach<T>(this IEnumerable<T> source, Action<T> action)
         {
-            foreach (var item in source)
+            foreach (T element in source)
             {
-                action(item);
+                action(element);
             }
         }
 

@@ -8,6 +8,10 @@ namespace VALNEVIK.Huxley.API.Entities
         Customer = 15,
         Supplier = 16,
         Employee = 17,
-        Personal = 18
+        Personal = 18,
+        /// <summary>No card type: no filter by type.</summary>
+        None = 0,
+        /// <summary>Jobs carry custom lists and fields like cards; no Card row has this type.</summary>
+        Job = 19
     }
 }

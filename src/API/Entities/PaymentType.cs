@@ -5,5 +5,11 @@ namespace VALNEVIK.Huxley.API.Entities
     /// </summary>
     public enum PaymentType : short
     {
+        Cheque = 1,
+        CreditCard = 2,
+        BankCard = 3,
+
+        /// <summary>A cheque printed from an exported payment file.</summary>
+        ChequeExport = 4
     }
 }

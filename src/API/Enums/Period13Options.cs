@@ -12,6 +12,15 @@ namespace VALNEVIK.Huxley.API.Enums
         This13Year = 1,
 
         /// <summary>The ordinary and the 13th period amounts together.</summary>
-        This12And13Year = 2
+        This12And13Year = 2,
+
+        /// <summary>The entries of the twelve periods only (as AllPeriods).</summary>
+        NoPeriod13Entries = AllPeriods,
+
+        /// <summary>The entries of period 13 only (as This13Year).</summary>
+        OnlyPeriod13Entries = This13Year,
+
+        /// <summary>The entries of the twelve periods and of period 13 (as This12And13Year).</summary>
+        IncludePeriod13 = This12And13Year
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using VALNEVIK.Huxley.API.Core;
 
 namespace VALNEVIK.Huxley.BusinessLayer.Utilities
@@ -21,7 +22,14 @@ namespace VALNEVIK.Huxley.BusinessLayer.Utilities
         }
 
         /// <summary>An amount in the local currency.</summary>
-        public AmountValue(decimal value) : this(value, null, null)
+        public AmountValue(decimal valueInLocalCurrency)
+            : this(valueInLocalCurrency, null, null)
+        {
+        }
+
+        /// <summary>An amount of a transaction in the local currency.</summary>
+        public AmountValue(decimal valueInLocalCurrency, decimal? value)
+            : this(valueInLocalCurrency, value, null)
         {
         }
 
@@ -32,5 +40,10 @@ namespace VALNEVIK.Huxley.BusinessLayer.Utilities
 
         /// <summary>Null for a local currency amount.</summary>
         public int? ForeignCurrencyId { get; }
+
+        public override string ToString()
+        {
+            return Value.ToString(CultureInfo.InvariantCulture);
+        }
     }
 }

@@ -7,7 +7,7 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
     /// <summary>
     /// A journal line found by a find-transactions search; one of Debit and Credit is zero.
     /// </summary>
-    public class FindTransactionDebitCredit : IFindTransactionDebitCredit
+    public class FindTransactionDebitCredit : IFindTransactionDebitCredit, IEventIdentifierSearchable
     {
         public int? BusinessEventId { get; set; }
 
@@ -42,5 +42,24 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
         public int? CurrencyId { get; set; }
 
         public string CurrencyCode { get; set; }
+
+        /// <summary>True when the amount is zero.</summary>
+        public bool IsVoid { get; set; }
+
+        public bool IsCredit { get; set; }
+
+        /// <summary>The type of the account of the line (AcctType).</summary>
+        public short AccountType { get; set; }
+
+        public bool IsBusinessEventAllowChange { get; set; }
+
+        public bool IsBusinessEventAllowDelete { get; set; }
+
+        public string Job { get; set; }
+
+        public string Payee { get; set; }
+
+        /// <summary>The line number within the transaction (0 for a transaction read as a whole).</summary>
+        public int Line { get; set; }
     }
 }

@@ -1,3 +1,6 @@
+using System;
+using VALNEVIK.Huxley.API;
+
 namespace VALNEVIK.Huxley.Presentation.API.PresentationEntities
 {
     /// <summary>
@@ -5,5 +8,13 @@ namespace VALNEVIK.Huxley.Presentation.API.PresentationEntities
     /// </summary>
     public interface IFindTransactionDebitCredit
     {
+        DateTime? DateOccurred { get; }
+
+        SourceJournalType SourceJournal { get; }
+
+        string EventIdentifier { get; }
+
+        /// <summary>The line number within the transaction (0 for a transaction read as a whole).</summary>
+        int Line { get; }
     }
 }

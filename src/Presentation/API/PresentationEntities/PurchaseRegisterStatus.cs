@@ -1,13 +1,11 @@
 namespace VALNEVIK.Huxley.Presentation.API.PresentationEntities
 {
     /// <summary>
-    /// How far a purchase has been paid.
+    /// The payment status of a purchase in the purchases register.
     /// </summary>
     public enum PurchaseRegisterStatus
     {
-        NotApplicable,
-        PartiallyPaid,
-        FullyPaid,
-        MemoAmountExceeded
+        Open,
+        Closed
     }
 }

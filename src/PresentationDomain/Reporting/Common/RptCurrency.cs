@@ -5,7 +5,8 @@ using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common;
 namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Common
 {
     /// <summary>
-    /// A currency as a report shows it, with the format its amounts are printed in.
+    /// A currency as a report shows it, with the number format of the local currency where it is
+    /// the local one.
     /// </summary>
     [Serializable]
     public class RptCurrency : IRptCurrency

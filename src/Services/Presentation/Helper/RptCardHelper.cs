@@ -3,11 +3,12 @@ using System.Linq;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.BusinessLayer.Utilities;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Cards;
-using VALNEVIK.Huxley.Utilities.General;
 using CardType = VALNEVIK.Huxley.API.Entities.CardType;
+using VALNEVIK.Huxley.Utilities;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Helper
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using VALNEVIK.Huxley.API.Core;
-using VALNEVIK.Huxley.DataAccessLayer.Data;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.Core;
@@ -16,6 +15,7 @@ using VALNEVIK.Huxley.Services.Presentation.Services;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common;
 using CustomFieldType = VALNEVIK.Huxley.API.Entities.CustomFieldType;
 using CustomListType = VALNEVIK.Huxley.API.Entities.CustomListType;
+using VALNEVIK.Huxley.Utilities.Context;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 {
@@ -87,15 +87,15 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 {
                     case 0:
                         RecurringTransactions.AddRange(GetRecurringTransactionsList(-1, 0, false, true)
-                            .Where(x => (x.NextDue <= asOfDate && x.Frequency != RecurringFrequency.OneTimeOnly)));
+                            .Where(x => (x.NextDue <= asOfDate && x.Frequency != ScheduleFrequency.OneTimeOnly)));
                         break;
                     case 1:
                         RecurringTransactions.AddRange(GetRecurringTransactionsList(5, 0 ,false, true)
-                            .Where(x => (x.NextDue <= asOfDate && x.Frequency != RecurringFrequency.OneTimeOnly)));
+                            .Where(x => (x.NextDue <= asOfDate && x.Frequency != ScheduleFrequency.OneTimeOnly)));
                         break;
                     case 2:
                         RecurringTransactions.AddRange(GetRecurringTransactionsList(6, 0, false, true)
-                            .Where(x => (x.NextDue <= asOfDate && x.Frequency != RecurringFrequency.OneTimeOnly)));
+                            .Where(x => (x.NextDue <= asOfDate && x.Frequency != ScheduleFrequency.OneTimeOnly)));
                         break;
 
                 }
@@ -467,7 +467,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             using (IEFPresentationContext context = CreateEFDataContext())
             {
                 return context.GetTable<PCustomField>()
-                    .Where(c => (fieldTypes != null && fieldTypes.Cast<Int32>().Contains (c.FieldType)))
+                    .Where(c => (fieldTypes != null && fieldTypes.Cast<Int32>().ToList().Contains (c.FieldType)))
                     .Select(c => new RptCustomField
                     {
                         FieldType = (CustomFieldType)c.FieldType,
@@ -487,7 +487,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             using (IEFPresentationContext context = CreateEFDataContext())
             {
                 return context.GetTable<PCustomList>()
-                        .Where(c => (listTypes != null && listTypes.Cast<Int32>().Contains(c.ListType)))
+                        .Where(c => (listTypes != null && listTypes.Cast<Int32>().ToList().Contains(c.ListType)))
                         .Select(c => new RptCustomList
                         {
                             ListType = (CustomListType)c.ListType,
@@ -512,7 +512,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 List<RptCustomListValue> result = (from c in customroles
                                                    join v in customroleaccounts on c.RecordID equals v.CustomListRecordId
                                                    where listTypes != null &&
-                                                          listTypes.Cast<Int32>().Contains(c.ListType)
+                                                          listTypes.Cast<Int32>().ToList().Contains(c.ListType)
                                                    select new RptCustomListValue
                                                    {
                                                        ListType = (CustomListType)c.ListType,

@@ -12,6 +12,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
     using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.Payroll;
     using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Cards;
     using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Payroll;
+    using VALNEVIK.Huxley.Services.Presentation.Helper;
 
     public partial class PresentationPaymentSummariesRepository
     {

@@ -16,6 +16,7 @@ using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Cards;
 using SD.LLBLGen.Pro.ORMSupportClasses;
 using VALNEVIK.Huxley.Services.Presentation.Reporting;
+using VALNEVIK.Huxley.Services.Presentation.Helper;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {

@@ -14,6 +14,7 @@ using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Cards;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Payroll;
 using VALNEVIK.Huxley.Utilities;
+using VALNEVIK.Huxley.Services.Presentation.Helper;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {

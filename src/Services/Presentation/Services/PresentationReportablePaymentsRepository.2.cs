@@ -11,6 +11,7 @@ using VALNEVIK.Huxley.Domain.LLBLGen.FactoryClasses;
 using VALNEVIK.Huxley.Domain.LLBLGen.HelperClasses;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
+using VALNEVIK.Huxley.Services.Presentation.Helper;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {

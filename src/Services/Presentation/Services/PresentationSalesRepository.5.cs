@@ -2,63 +2,16 @@
     using System.Collections.Generic;
     using System.Linq;
     using VALNEVIK.Huxley.API;
-    using VALNEVIK.Huxley.API.Assets;
-    using VALNEVIK.Huxley.API.Authentication;
-    using VALNEVIK.Huxley.API.Cards;
-    using VALNEVIK.Huxley.API.Common;
-    using VALNEVIK.Huxley.API.Cost;
-    using VALNEVIK.Huxley.API.DeferredItems;
-    using VALNEVIK.Huxley.API.Inventory;
-    using VALNEVIK.Huxley.API.Journals.Spending;
-    using VALNEVIK.Huxley.API.Migrations;
-    using VALNEVIK.Huxley.API.Payroll;
-    using VALNEVIK.Huxley.API.Projects;
-    using VALNEVIK.Huxley.API.ProjectSpending;
-    using VALNEVIK.Huxley.API.Reporting;
-    using VALNEVIK.Huxley.API.Reporting.Forms;
-    using VALNEVIK.Huxley.API.Reporting.Forms.Amendments;
-    using VALNEVIK.Huxley.API.Reporting.Forms.Conversions;
-    using VALNEVIK.Huxley.API.Reporting.Forms.MailingLabels;
-    using VALNEVIK.Huxley.API.Reporting.Forms.StockOrder;
-    using VALNEVIK.Huxley.API.Reporting.SpendMoney.Grouping.Group;
-    using VALNEVIK.Huxley.API.Reporting.SpendMoney.Grouping.Summary;
-    using VALNEVIK.Huxley.API.Reporting.SpendMoney.Transaction;
-    using VALNEVIK.Huxley.API.Sales;
-    using VALNEVIK.Huxley.API.Sales.Events;
-    using VALNEVIK.Huxley.API.Security;
-    using VALNEVIK.Huxley.API.Settings;
-    using VALNEVIK.Huxley.API.Spending;
-    using VALNEVIK.Huxley.API.StatementData;
-    using VALNEVIK.Huxley.API.Tax;
-    using VALNEVIK.Huxley.API.TaxForms;
-    using VALNEVIK.Huxley.API.Terms;
     using VALNEVIK.Huxley.API.ValueObjects;
     using VALNEVIK.Huxley.Presentation.API;
-    using VALNEVIK.Huxley.Presentation.API.Admin.Period;
-    using VALNEVIK.Huxley.Presentation.API.Inventory.Item;
     using VALNEVIK.Huxley.Presentation.API.Reporting.Forms;
     using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Card;
     using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.MailingLabels;
-    using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Sales;
-    using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Sales.SaleOrderReport;
-    using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Sales.SaleOrders;
-    using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Spending;
-    using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Spending.PurchaseOrderReport;
     using VALNEVIK.Huxley.Presentation.Entities.EF;
     using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
     using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Cards;
-    using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Sales.Invoices;
-    using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Sales.SalesOrders;
-    using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Spending.StockOrders.Dtos;
-    using VALNEVIK.Huxley.Services.Presentation.Security;
     using VALNEVIK.Huxley.Services.Presentation.Services;
-    using VALNEVIK.Huxley.Services.Presentation.Utilities;
     using VALNEVIK.Huxley.Utilities;
-    using VALNEVIK.Huxley.Utilities.Enum;
-    using VALNEVIK.Presentation.Common.Enums;
-    using VALNEVIK.Queueing.Contracts.V1.QueueableReport;
-    using VALNEVIK.Queueing.Contracts.V1.ReportParameters;
-    using VALNEVIK.Queueing.Contracts.V1.ReportParameters.ReportData;
     using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.MailingLabels;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
@@ -69,14 +22,14 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         {
             // Only cards whose RecordID is in FormIds are returned. Ids with no card are silently
             // dropped.
-            var recordIds = parameters.FormIds;
+            IEnumerable<int> recordIds = parameters.FormIds;
             using (var context = CreateEFFlatDataContext())
             {
                 var query = context.GetCardWithAddressesQuery().Where(card => recordIds.Contains(card.RecordID) && card != null);
 
                 // ToList runs the query before the context is disposed. Returning the bare query
                 // would fail on enumeration.
-                return query
+                return query.ToList()
                     .Select(card => new FrmMailingLabelSummary
                     {
                         Id = card.RecordID,

@@ -1,13 +1,18 @@
-using System.Collections.Generic;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Invoices.Base;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.PurchaseOrders;
 
 namespace VALNEVIK.Huxley.Presentation.API.Reporting.Forms
 {
     /// <summary>
-    /// What a form is printed for.
+    /// Which records a printed form is built for.
     /// </summary>
     public interface IFormFilterParameters
     {
-        /// <summary>The record ids of the transactions to print.</summary>
-        IEnumerable<int> FormIds { get; }
+        /// <summary>The records to build a form for, in the order the forms are wanted.</summary>
+        int[] FormIds { get; }
+
+        InvoiceFormType InvoiceFormType { get; }
+
+        PurchaseOrderFormType PurchaseOrderFormType { get; }
     }
 }

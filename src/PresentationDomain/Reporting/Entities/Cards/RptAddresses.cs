@@ -4,17 +4,23 @@ using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards;
 namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Cards
 {
     /// <summary>
-    /// An address of a card, with the whole address as one block of text and its parts.
+    /// An address of a card as a report shows it.
     /// </summary>
     [Serializable]
     public class RptAddresses : IRptAddresses
     {
-        public string Salutation { get; set; }
-
-        public string ContactName { get; set; }
-
-        /// <summary>The address as it prints, in one block.</summary>
+        /// <summary>The whole address as one text: street, then city, state and postcode, then country.</summary>
         public string Address { get; set; }
+
+        public string Street { get; set; }
+
+        public string City { get; set; }
+
+        public string State { get; set; }
+
+        public string PostalCode { get; set; }
+
+        public string Country { get; set; }
 
         public string Phone1 { get; set; }
 
@@ -28,14 +34,8 @@ namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Cards
 
         public string WebAddress { get; set; }
 
-        public string Street { get; set; }
+        public string Salutation { get; set; }
 
-        public string City { get; set; }
-
-        public string State { get; set; }
-
-        public string PostalCode { get; set; }
-
-        public string Country { get; set; }
+        public string ContactName { get; set; }
     }
 }

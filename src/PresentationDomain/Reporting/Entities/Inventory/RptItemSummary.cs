@@ -1,12 +1,13 @@
 using System;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Inventory;
 
 namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Inventory
 {
     /// <summary>
-    /// An item as the inventory reports show it, with its first three custom lists and fields.
+    /// An item as a report shows it.
     /// </summary>
     [Serializable]
-    public class RptItemSummary
+    public class RptItemSummary : IRptItemSummary
     {
         public int Id { get; set; }
 
@@ -14,9 +15,9 @@ namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Inventory
 
         public string Name { get; set; }
 
-        public bool IsActive { get; set; }
-
         public string Description { get; set; }
+
+        public bool IsActive { get; set; }
 
         public int? IncomeAccountId { get; set; }
 

@@ -50,7 +50,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.ContractorPayments
 
     private VALNEVIK.Huxley.Presentation.API.IEFFlatPresentationContext CreateEfDataContext()
     {
-      return CompanyFile.GetEFFlatContext();
+      return DataContextFactory.GetEFFlatContext(CompanyFile);
     }
   }
 }

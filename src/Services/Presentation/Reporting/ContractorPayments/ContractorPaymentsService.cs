@@ -194,7 +194,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.ContractorPayments
 
     private IEFFlatPresentationContext CreateEFFlatDataContext()
     {
-      return CompanyFile.GetEFFlatContext();
+      return DataContextFactory.GetEFFlatContext(CompanyFile);
     }
   }
 }

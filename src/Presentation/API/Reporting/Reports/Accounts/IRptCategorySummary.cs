@@ -1,12 +1,9 @@
 namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts
 {
     /// <summary>
-    /// A category (cost centre) as the reports show it.
+    /// A category as a report shows it.
     /// </summary>
     public interface IRptCategorySummary
     {
-        int Id { get; }
-
-        string Description { get; }
     }
 }

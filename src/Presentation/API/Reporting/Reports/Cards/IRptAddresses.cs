@@ -1,18 +1,16 @@
 namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards
 {
     /// <summary>
-    /// An address of a card, with the whole address as one block of text and its parts.
+    /// An address of a card as a report shows it.
     /// </summary>
     public interface IRptAddresses
     {
+
+        string Salutation { get; }
+
         string ContactName { get; }
 
-        /// <summary>The address as it prints, in one block.</summary>
         string Address { get; }
-
-        string Phone1 { get; }
-
-        string Email { get; }
 
         string Street { get; }
 
@@ -23,5 +21,17 @@ namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards
         string PostalCode { get; }
 
         string Country { get; }
+
+        string Phone1 { get; }
+
+        string Phone2 { get; }
+
+        string Phone3 { get; }
+
+        string Fax { get; }
+
+        string Email { get; }
+
+        string WebAddress { get; }
     }
 }

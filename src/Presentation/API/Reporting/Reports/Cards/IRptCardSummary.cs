@@ -1,15 +1,25 @@
+using System.Collections.Generic;
+using VALNEVIK.Huxley.API.Core;
+using VALNEVIK.Huxley.API.Entities;
+
 namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards
 {
     /// <summary>
-    /// A card as the reports show it: its name, identifiers and custom lists and fields.
+    /// A card as a report shows it.
     /// </summary>
     public interface IRptCardSummary
     {
+        string CardName { get; }
+
         int Id { get; }
+
+        CardType Type { get; }
+
+        int Ctype { get; }
 
         string CardIdentifier { get; }
 
-        bool IsIndividual { get; }
+        string Identifier { get; }
 
         string Name { get; }
 
@@ -17,8 +27,17 @@ namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards
 
         string CompanyName { get; }
 
-        /// <summary>The card's tags, joined.</summary>
-        string Identifier { get; }
+        bool IsIndividual { get; }
+
+        bool IsVisible { get; }
+
+        bool Status { get; }
+
+        string Notes { get; }
+
+        int? ForeignCurrencyId { get; }
+
+        string Phone { get; }
 
         string CustomList1 { get; }
 
@@ -31,5 +50,13 @@ namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards
         string CustomField2 { get; }
 
         string CustomField3 { get; }
+
+        string TaxFileNumber { get; }
+
+        IAmount CurrentBalanceValue { get; }
+
+        IList<int> Addresses { get; }
+
+        IList<int> ContactLogs { get; }
     }
 }

@@ -1,12 +1,10 @@
 namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Jobs
 {
     /// <summary>
-    /// A job as the reports show it.
+    /// A job as a report shows it.
     /// </summary>
     public interface IRptJob
     {
         int Id { get; }
-
-        string Identifier { get; }
     }
 }

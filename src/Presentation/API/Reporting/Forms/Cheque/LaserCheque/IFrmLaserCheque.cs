@@ -1,9 +1,9 @@
 namespace VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Cheque.LaserCheque
 {
     /// <summary>
-    /// A plain laser cheque.
+    /// A printed laser cheque for a supplier or cash payment.
     /// </summary>
-    public interface IFrmLaserCheque : IFrmLaserChequeSummary
+    public interface IFrmLaserCheque
     {
     }
 }

@@ -1,12 +1,9 @@
-using System.Collections.Generic;
-
 namespace VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Cheque.LaserCheque
 {
     /// <summary>
-    /// A cheque paying a supplier, with the purchases it pays.
+    /// A printed laser cheque for a supplier payment, with the purchases it paid.
     /// </summary>
-    public interface IFrmLaserChequePayable : IFrmLaserChequeSummary
+    public interface IFrmLaserChequePayable
     {
-        IEnumerable<IFrmLaserChequePayableLine> LaserChequePayableLines { get; }
     }
 }

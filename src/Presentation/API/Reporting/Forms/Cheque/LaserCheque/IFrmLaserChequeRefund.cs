@@ -1,14 +1,9 @@
-using System.Collections.Generic;
-
 namespace VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Cheque.LaserCheque
 {
     /// <summary>
-    /// A refund cheque with the invoices it refunds.
+    /// A printed laser cheque for a refund, with the sales it refunded.
     /// </summary>
-    public interface IFrmLaserChequeRefund : IFrmLaserChequeSummary
+    public interface IFrmLaserChequeRefund
     {
-        string Category { get; }
-
-        IEnumerable<IFrmLaserChequeRefundLine> LaserChequeRefundLines { get; }
     }
 }
