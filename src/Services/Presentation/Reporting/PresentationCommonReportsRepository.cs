@@ -12,6 +12,7 @@ using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Cards;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Common;
 using VALNEVIK.Huxley.Services.Presentation.Helper;
 using VALNEVIK.Huxley.Services.Presentation.Services;
+using VALNEVIK.Huxley.Utilities.Context;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common;
 using CustomFieldType = VALNEVIK.Huxley.API.Entities.CustomFieldType;
 using CustomListType = VALNEVIK.Huxley.API.Entities.CustomListType;
