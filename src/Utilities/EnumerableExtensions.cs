@@ -35,5 +35,14 @@ namespace VALNEVIK.Huxley.Utilities
                 action(element);
             }
         }
+
+        /// <summary>Adds the items to the collection in order.</summary>
+        public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (var item in items)
+            {
+                collection.Add(item);
+            }
+        }
     }
 }

@@ -21,6 +21,14 @@ namespace VALNEVIK.Huxley.API.Entities
 
         OtherIncome = 8,
 
-        OtherExpense = 9
+        OtherExpense = 9,
+
+        /// <summary>The cost of sales under the name the payroll journal uses.</summary>
+        Cost = COS,
+
+        /// <summary>Kinds of asset that no AcctType code holds on its own.</summary>
+        Bank = 10,
+
+        OtherAsset = 11
     }
 }

@@ -10,5 +10,10 @@ namespace VALNEVIK.Huxley.API.Enums
         OtherPurchase = 3,
         InventoryAdjustment = 4,
         InventoryBuildUp = 5,
+
+        /// <summary>The superannuation lines of an employee payment, by their Type code.</summary>
+        EmployeePaymentEventDatasetEmployeePaymentEventLineTypesSuperRemuneration = 7,
+        EmployeePaymentEventDatasetEmployeePaymentEventLineTypesSuperAfterTax = 8,
+        EmployeePaymentEventDatasetEmployeePaymentEventLineTypesSuperExpenseAdjustment = 9
     }
 }

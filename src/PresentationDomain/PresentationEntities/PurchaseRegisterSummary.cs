@@ -63,5 +63,14 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
         {
             return HashCode.Combine(PurchaseType, Id);
         }
+
+        /// <summary>
+        /// A bill is open while its amount (with tax) is more than what has been applied to it, or
+        /// when it has no amount; otherwise it is closed.
+        /// </summary>
+        internal static PurchaseRegisterStatus GetBillStatus(decimal? amount, decimal appliedAmount)
+        {
+            return amount == null || amount > appliedAmount ? PurchaseRegisterStatus.Open : PurchaseRegisterStatus.Closed;
+        }
     }
 }

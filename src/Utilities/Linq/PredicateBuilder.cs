@@ -16,6 +16,13 @@ namespace VALNEVIK.Huxley.Utilities.Linq
         }
 
         /// <summary>Both conditions.</summary>
+        /// <summary>left OR right.</summary>
+        public static Expression<Func<T, bool>> Or<T>(this Expression<Func<T, bool>> left, Expression<Func<T, bool>> right)
+        {
+            var body = new ParameterReplacer(right.Parameters[0], left.Parameters[0]).Visit(right.Body);
+            return Expression.Lambda<Func<T, bool>>(Expression.OrElse(left.Body, body), left.Parameters);
+        }
+
         public static Expression<Func<T, bool>> And<T>(this Expression<Func<T, bool>> left, Expression<Func<T, bool>> right)
         {
             ParameterExpression parameter = left.Parameters[0];

@@ -5,6 +5,12 @@ namespace VALNEVIK.Huxley.API.Enums.Payroll
     /// </summary>
     public enum WagePayrollCategoryType
     {
-        HourlyRate = 1
+        /// <summary>Gross wages: a WageType of 0.</summary>
+        Gross = 0,
+
+        HourlyRate = 1,
+
+        /// <summary>An allowance, as the category summaries show any WageType but 0.</summary>
+        Allowance = 2
     }
 }

@@ -40,6 +40,8 @@ namespace VALNEVIK.Huxley.Domain.LLBLGen.HelperClasses
 
         public static EntityField2 CachedTaxAmountForeign => Field("CachedTaxAmountForeign", "CachedTaxAmountForeign", typeof(decimal?));
 
+        public static EntityField2 IsExcludedFromReportablePayments => Field("IsExcludedFromReportablePayments", "IsExcludedFromReportablePayments", typeof(bool));
+
         public static EntityField2 AppliedAmount => Field("AppliedAmount", "AppliedAmount", typeof(decimal?));
 
         public static EntityField2 AppliedAmountForeign => Field("AppliedAmountForeign", "AppliedAmountForeign", typeof(decimal?));

@@ -54,5 +54,19 @@ namespace VALNEVIK.Huxley.Services.Presentation.Helper
                     return string.Empty;
             }
         }
+
+        /// <summary>
+        /// A company's name, or an individual's as "Last, First" ("Last" alone without a first
+        /// name).
+        /// </summary>
+        internal static string GetCardNameLastCommaFirst(bool isIndividual, string companyName, string lastName, string firstName)
+        {
+            if (!isIndividual)
+            {
+                return companyName;
+            }
+
+            return string.IsNullOrEmpty(firstName) ? lastName : lastName + ", " + firstName;
+        }
     }
 }

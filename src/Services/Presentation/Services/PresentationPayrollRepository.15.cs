@@ -2,33 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using VALNEVIK.Huxley.Domain.Common.Enum;
-using VALNEVIK.Huxley.Domain.Entities;
-using VALNEVIK.Huxley.Domain.Entities.Common;
-using VALNEVIK.Huxley.Domain.Entities.Payroll;
-using VALNEVIK.Huxley.Domain.Entities.Reporting;
-using VALNEVIK.Huxley.Domain.Entities.Reporting.Payroll;
-using VALNEVIK.Huxley.Domain.Entities.ValueTypes;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.API.DTOs;
-using VALNEVIK.Huxley.Presentation.API.DTOs.Job;
-using VALNEVIK.Huxley.Presentation.API.DTOs.Payroll;
-using VALNEVIK.Huxley.Presentation.API.Exceptions;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Cheque;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Cheque.LaserCheque;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Payroll;
-using VALNEVIK.Huxley.Presentation.API.Services;
-using VALNEVIK.Huxley.Presentation.API.Services.ServiceData.Payroll;
-using VALNEVIK.Huxley.Presentation.API.SystemAccount;
-using VALNEVIK.Huxley.Report.API.Report.SBCEFT;
-using VALNEVIK.Huxley.Services.DataTransferObjects.Payroll;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.Cheque.LaserCheque;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.Payroll;
-using VALNEVIK.Huxley.Utilities.Helpers;
-using VALNEVIK.Huxley.Utilities.Huxley.Helpers;
-using VALNEVIK.Huxley.Utilities.Printer;
-using VALNEVIK.Huxley.VersionInfoService.Helpers;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {
@@ -48,7 +28,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                     // A cheque without a date passes DateTime.MinValue when loading its lines.
                     cheque.LaserChequePayChequeLines = GetLaserChequePayChequeLines(context, cheque.CardId, cheque.Id, cheque.Date ?? default(DateTime));
                     // Gross counts only wage lines; other line types are left out of the total.
-                    cheque.GrossAmt = cheque.LaserChequePayChequeLines.Where(l => l.Type == ChequeLineType.Wages).Sum(l => l.Amount);
+                    cheque.GrossAmt = cheque.LaserChequePayChequeLines.Where(l => l.Type == (int)ChequeLineType.Wages).Sum(l => l.Amount);
                     var chequeAmount = cheque.ChequeAmount;
                     if (cheque.BankAccount1.AccountName != null)
                     {

@@ -2,11 +2,6 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using Microsoft.EntityFrameworkCore;
-using VALNEVIK.Huxley.DataAccessLayer.Data;
-using Huxley.ServiceModel;
-using VALNEVIK.Huxley.BusinessLayer.Domain;
-using VALNEVIK.Huxley.DataAccessLayer.MapParsers;
-using VALNEVIK.Huxley.Domain.LLBLGen.CollectionClasses;
 using VALNEVIK.Huxley.Domain.LLBLGen.EntityClasses;
 using VALNEVIK.Huxley.Domain.LLBLGen.HelperClasses;
 using VALNEVIK.Huxley.Domain.LLBLGen.RelationClasses;
@@ -15,7 +10,6 @@ using VALNEVIK.Huxley.Presentation.Entities.EF;
 using SD.LLBLGen.Pro.ORMSupportClasses;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Cards;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Payroll;
-using EmploymentClassification = VALNEVIK.Huxley.Domain.LLBLGen.EntityClasses.EmploymentClassification;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {
@@ -41,13 +35,13 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                         .ThenInclude(csl => csl.CustomList)
                     .Include(c => c.CardCustomFieldValue)
                     .Include(c=>c.CardAddress)
-                        .ThenInclude(c => c.Address);
+                        .ThenInclude(c => c.Address).ToList();
                 // Navigation properties such as EmploymentClassification, TaxTable,
                 // SuperannuationFund and EmployeeTerminationDetails are read in the projection
                 // without null checks except for termination details; only that one is treated as
                 // optional.
                 var payrollCardDetails = 
-                    efCtx.GetTable<PEmployeePayrollDetails>();
+                    efCtx.GetTable<PEmployeePayrollDetails>().Include(e => e.EmploymentClassification).Include(e => e.TaxTable).Include(e => e.SuperannuationFund).Include(e => e.EmployeeTerminationDetails).AsEnumerable();
 
                 // Inner join: cards with no payroll record, and payroll records with no matching
                 // card, are left out of the report. A card matching several payroll rows appears

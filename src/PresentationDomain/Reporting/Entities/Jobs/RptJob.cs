@@ -13,6 +13,37 @@ namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Jobs
         {
         }
 
+        /// <summary>
+        /// A job with its customer, dates, status, template, classification and money; an
+        /// inactive job is not visible.
+        /// </summary>
+        public RptJob(int id, string number, string selectedDescription, string customerNumber, string customerFirstname,
+            string customerSurname, bool customerIsOrganisation, bool customerIsEmployee, bool inactive, DateTime startDate,
+            DateTime endDate, decimal hoursAllocated, string status, int jobTemplateId, string jobTemplate, int jobClassificationId,
+            string jobClassification, decimal revenueInclTax, decimal costInclTax, decimal amountLeftToSpend)
+        {
+            Id = id;
+            Identifier = number;
+            SelectedDescription = selectedDescription;
+            CustomerNumber = customerNumber;
+            CustomerFirstname = customerFirstname;
+            CustomerSurname = customerSurname;
+            CustomerIsOrganisation = customerIsOrganisation;
+            CustomerIsEmployee = customerIsEmployee;
+            IsVisible = !inactive;
+            StartDate = startDate;
+            EndDate = endDate;
+            HoursAllocated = hoursAllocated;
+            Status = status;
+            JobTemplateId = jobTemplateId;
+            JobTemplate = jobTemplate;
+            JobClassificationId = jobClassificationId;
+            JobClassification = jobClassification;
+            RevenueInclTax = revenueInclTax;
+            CostInclTax = costInclTax;
+            AmountLeftToSpend = amountLeftToSpend;
+        }
+
         public RptJob(int id, string name, string identifier, string description, string contact, string manager,
             bool isTrackingReimbursements, bool isHeader, bool isVisible, DateTime? startDate, DateTime? endDate,
             double percentCompleted, string subJobOf, int level, string topParentIdentifier, int? linkedCustomerCardId,
@@ -82,5 +113,35 @@ namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Jobs
         public decimal CurrentCosts { get; set; }
 
         public decimal CurrentExpenses { get; set; }
+
+        public string SelectedDescription { get; set; }
+
+        public string CustomerNumber { get; set; }
+
+        public string CustomerFirstname { get; set; }
+
+        public string CustomerSurname { get; set; }
+
+        public bool CustomerIsOrganisation { get; set; }
+
+        public bool CustomerIsEmployee { get; set; }
+
+        public decimal HoursAllocated { get; set; }
+
+        public string Status { get; set; }
+
+        public int JobTemplateId { get; set; }
+
+        public string JobTemplate { get; set; }
+
+        public int JobClassificationId { get; set; }
+
+        public string JobClassification { get; set; }
+
+        public decimal RevenueInclTax { get; set; }
+
+        public decimal CostInclTax { get; set; }
+
+        public decimal AmountLeftToSpend { get; set; }
     }
 }

@@ -8,7 +8,6 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.ContractorPayments
   using VALNEVIK.Huxley.API.Core;
   using VALNEVIK.Huxley.API.Entities;
   using VALNEVIK.Huxley.BusinessLayer.Framework.Core;
-  using VALNEVIK.Huxley.Exceptions;
   using VALNEVIK.Huxley.Presentation.API;
   using VALNEVIK.Huxley.Presentation.API.Reporting.ContractorPayments;
   using VALNEVIK.Huxley.Presentation.Core;
@@ -169,9 +168,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.ContractorPayments
         var transaction = transactionList
           .Single(a => a.CardId == payeeDataRecord.CardId);
 
-        payeeDataRecord.TotalGST = transaction.PurchaseTaxTotal;
-        payeeDataRecord.TotalTaxWithheld = transaction.PurchaseTaxWithheldTotal;
-        payeeDataRecord.GrossAmountPaid = transaction.PurchaseValueTotal;
+        payeeDataRecord.TotalGST = (long)transaction.PurchaseTaxTotal;
+        payeeDataRecord.TotalTaxWithheld = (long)transaction.PurchaseTaxWithheldTotal;
+        payeeDataRecord.GrossAmountPaid = (long)transaction.PurchaseValueTotal;
 
         // Splits the single stored address into the two address lines the record holds.
         var addressLinesBlock = AddressLinesUtility.GetAddressLinesBlock(payeeDataRecord.StreetAddress);
@@ -195,7 +194,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.ContractorPayments
 
     private IEFFlatPresentationContext CreateEFFlatDataContext()
     {
-      return CompanyFile.GetEFFlatContext();
+      return DataContextFactory.GetEFFlatContext(CompanyFile);
     }
   }
 }

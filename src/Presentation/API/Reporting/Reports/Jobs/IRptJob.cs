@@ -5,5 +5,6 @@ namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Jobs
     /// </summary>
     public interface IRptJob
     {
+        int Id { get; }
     }
 }

@@ -5,5 +5,9 @@ namespace VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Cheque.LaserCheque
     /// </summary>
     public interface IFrmLaserChequePayChequeLine
     {
+        /// <summary>The Type of the line's payroll category.</summary>
+        int Type { get; }
+
+        decimal? Amount { get; }
     }
 }
