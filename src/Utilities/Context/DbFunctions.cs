@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Query.SqlExpressions;
+using Microsoft.EntityFrameworkCore.Storage;
 
 namespace VALNEVIK.Huxley.Utilities.Context
 {
@@ -30,6 +31,8 @@ namespace VALNEVIK.Huxley.Utilities.Context
             throw new InvalidOperationException("ConvertToDecimal runs only inside a query.");
         }
 
+        private static readonly RelationalTypeMapping NumericTypeMapping = new DecimalTypeMapping("numeric");
+
         public static void RegisterDbFunctions(ModelBuilder modelBuilder)
         {
             modelBuilder.HasDbFunction(Method(nameof(CharIndex)))
@@ -44,7 +47,10 @@ namespace VALNEVIK.Huxley.Utilities.Context
             // numeric.
             modelBuilder.HasDbFunction(Method(nameof(ConvertToDecimal), typeof(double)))
                 .HasTranslation(args => SqlFunctionExpression.Create(
-                    "round", new[] { SqlFunctionExpression.Create("numeric", new[] { args.ElementAt(0) }, typeof(decimal), null), args.ElementAt(2) }, typeof(decimal), null));
+                    "round",
+                    new[] { SqlFunctionExpression.Create("pg_catalog", "numeric", new[] { args.ElementAt(0) }, typeof(decimal), NumericTypeMapping), args.ElementAt(2) },
+                    typeof(decimal),
+                    NumericTypeMapping));
         }
 
         private static MethodInfo Method(string name, Type firstParameterType = null)

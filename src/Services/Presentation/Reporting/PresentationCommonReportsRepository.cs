@@ -467,7 +467,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             using (IEFPresentationContext context = CreateEFDataContext())
             {
                 return context.GetTable<PCustomField>()
-                    .Where(c => (fieldTypes != null && fieldTypes.Cast<Int32>().Contains (c.FieldType)))
+                    .Where(c => (fieldTypes != null && fieldTypes.Cast<Int32>().ToList().Contains (c.FieldType)))
                     .Select(c => new RptCustomField
                     {
                         FieldType = (CustomFieldType)c.FieldType,
@@ -487,7 +487,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             using (IEFPresentationContext context = CreateEFDataContext())
             {
                 return context.GetTable<PCustomList>()
-                        .Where(c => (listTypes != null && listTypes.Cast<Int32>().Contains(c.ListType)))
+                        .Where(c => (listTypes != null && listTypes.Cast<Int32>().ToList().Contains(c.ListType)))
                         .Select(c => new RptCustomList
                         {
                             ListType = (CustomListType)c.ListType,
@@ -512,7 +512,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 List<RptCustomListValue> result = (from c in customroles
                                                    join v in customroleaccounts on c.RecordID equals v.CustomListRecordId
                                                    where listTypes != null &&
-                                                          listTypes.Cast<Int32>().Contains(c.ListType)
+                                                          listTypes.Cast<Int32>().ToList().Contains(c.ListType)
                                                    select new RptCustomListValue
                                                    {
                                                        ListType = (CustomListType)c.ListType,
