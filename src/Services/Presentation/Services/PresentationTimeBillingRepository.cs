@@ -18,7 +18,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
     /// </summary>
     /// <threadsafety static="true" instance="false" />
     /// <preliminary/>
-    public class PresentationTimeBillingRepository
+    public partial class PresentationTimeBillingRepository
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="PresentationTimeBillingRepository"/> class.
