@@ -9,8 +9,8 @@ using Xunit;
 namespace Brivodex.Services.Presentation.Tests
 {
     /// <summary>
-    /// The cards, inventory and find-transaction part: its services built through the host, on rows
-    /// inserted into a fresh company file.
+    /// The cards, inventory, time billing and find-transaction part: its services built through the
+    /// host, on rows inserted into a fresh company file.
     /// </summary>
     public class CardsInventoryFindTransactionTests : IClassFixture<CardsInventoryFindTransactionTests.Rows>
     {
@@ -107,10 +107,26 @@ namespace Brivodex.Services.Presentation.Tests
             Assert.Empty(Items(ItemType.All, description: "o'clock"));
         }
 
+        [Fact]
+        public void ActivitySlipsAreCompletedWhenNothingIsLeftToBillElseInProgress()
+        {
+            var service = _rows.CompanyFile.Application.CreateService<IPresentationTimeBillingService>(_rows.CompanyFile);
+
+            // Slip 1 is billed in full; slips 2 (nothing billed) and 3 (half billed) are not; slip 5
+            // is of an activity that is not charged and is in neither list.
+            Assert.Equal(new[] { 1 }, service.GetCompletedActivitySlipSummary(1, 4, 1).Select(s => s.Id));
+            Assert.Equal(new[] { 2, 3 }, service.GetWorkProgActivitySlipSummary(1, 4, 1).Select(s => s.Id));
+            // An adjustment counts in what is left: 120 less 20 for slip 4.
+            Assert.Equal(new[] { 100m }, service.GetWorkProgActivitySlipSummary(2, null, null, true, true).Select(s => s.Billable));
+            // Without the "all" flags the job and the employee must match: slip 4 has no job.
+            Assert.Equal(new[] { 4 }, service.GetWorkProgActivitySlipSummary(2, 4, null, false, false).Select(s => s.Id));
+            Assert.Empty(service.GetWorkProgActivitySlipSummary(2, 4, 1, false, false));
+        }
+
         /// <summary>
         /// A fresh company file with three cards and five transactions: sales 1 to 3 (3 in period
-        /// 13) and 5 (two financial lines) of customers, purchase 4 of a supplier; and four items,
-        /// two of them bought from the supplier.
+        /// 13) and 5 (two financial lines) of customers, purchase 4 of a supplier; four items, two
+        /// of them bought from the supplier; and five activity slips of an employee.
         /// </summary>
         public sealed class Rows : IDisposable
         {
@@ -155,7 +171,22 @@ INSERT INTO ""SoldItem"" (""RecordID"",""ItemId"",""BaseSellingPrice"",""Selling
 INSERT INTO ""PurchasedItem"" (""RecordID"",""ItemId"",""SupplierId"",""SupplierItemNumber"",""BuyingUnitOfMeasure"",""StandardCostTaxInclusive"",""StandardCost"",""NumberItemsPerBuyingUnit"",""LastPurchasedPrice"") VALUES
  (1,1,3,'PS-W1','box',false,10.00,10,9.50),(2,2,3,'PS-G2','box',false,5.00,5,4.80);
 INSERT INTO ""InventoriedItem"" (""RecordID"",""ItemId"",""MinimumLevelForReinventoryAlert"",""CurrentValueOnHandForPurchases"",""QuantityOnHandForPurchases"",""LastPrice"") VALUES
- (1,1,20,150.00,15,9.50),(2,2,10,200.00,40,4.80),(4,4,5,0,0,0);");
+ (1,1,20,150.00,15,9.50),(2,2,10,200.00,40,4.80),(4,4,5,0,0,0);
+INSERT INTO ""Card"" (""RecordID"",""CardType"",""Name"",""Name2"",""CardIdentifier"",""IsVisible"",""IsIndividual"",""CompanyName"",""DisplayInLocalCurrency"",""Created"",""LastModified"") VALUES
+ (4,17,'Nguyen','Lan','EMP001',true,true,NULL,false,now(),now());
+INSERT INTO ""TaxCode"" (""RecordID"",""Rate"",""Threshold"",""TaxCodeType"",""Code"",""Description"",""IncludeInGstReturn"",""IsSystem"",""CollectedBehaviour"",""PayedBehaviour"",""LastModified"") VALUES (1,10,0,1,'GST','Goods and services tax',true,false,0,0,now());
+INSERT INTO ""Activity"" (""RecordID"",""Identifier"",""Name"",""IsVisible"",""UseDescriptionOnSales"",""Chargeable"",""Rate"",""SoldTaxCodeId"",""UnitType"",""RateToUse"",""LastModified"") VALUES
+ (1,'CONSULT','Consulting',true,false,true,120,1,0,0,now()),
+ (2,'TRAVEL','Travel',true,false,true,1.50,1,1,0,now()),
+ (3,'ADMIN','Admin',true,false,false,0,1,0,0,now());
+INSERT INTO ""Job"" (""RecordID"",""OpenIncome"",""OpenCosts"",""OpenExpenses"",""PercentCompleted"",""CustomerCardId"",""IsTrackReimbursements"",""IsHeader"",""Identifier"",""IsActive"",""Name"",""CachedTotalBudget"",""CachedBudgetedAmountCompleted"",""LastModified"") VALUES
+ (1,0,0,0,0,1,false,false,'J100',true,'Acme fit-out',0,0,now());
+INSERT INTO ""ActivitySlip"" (""RecordID"",""ProviderCardId"",""Identifier"",""Date"",""CustomerId"",""ActivityId"",""UnitCount"",""Notes"",""AdjustmentCount"",""AlreadyBilledCount"",""Rate"",""AdjustmentAmount"",""AlreadyBilledAmount"",""JobId"",""HoursPaidAmount"",""PaidToEmployeeAmount"",""LastModified"") VALUES
+ (1,4,'S001','2024-05-01',1,1,2,'Design review',0,2,120,0,240,1,0,0,now()),
+ (2,4,'S002','2024-05-02',1,1,1.5,'Site visit',0,0,120,0,0,1,0,0,now()),
+ (3,4,'S003','2024-05-03',1,2,40,'Kilometres',0,20,1.50,0,30,1,0,0,now()),
+ (4,4,'S004','2024-05-03',2,1,1,'Phone advice',0,0,120,-20,0,NULL,0,0,now()),
+ (5,4,'S005','2024-05-04',1,3,3,'Filing',0,0,0,0,0,1,0,0,now());");
             }
 
             public Host.HostCompanyFile CompanyFile => _fixture.CompanyFile;
