@@ -4,7 +4,6 @@ using VALNEVIK.Huxley.API.Services;
 using VALNEVIK.Huxley.API.Services.Core;
 using VALNEVIK.Huxley.BusinessLayer.Framework.Core;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.API.Common;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.TimeBilling;
 using VALNEVIK.Huxley.ServiceModel;
 using System;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using VALNEVIK.Huxley.Services.Presentation.QueryAnalyzers;
 using VALNEVIK.Huxley.Services.Presentation.DynamicQueries;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.TimeBilling;
 

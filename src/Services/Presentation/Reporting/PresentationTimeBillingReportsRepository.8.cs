@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 
-using VALNEVIK.Huxley.DataAccessLayer.Data;
 using VALNEVIK.Huxley.API.Entities;
 
 
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.API.Entities;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.TimeBilling;
 
 using VALNEVIK.Huxley.Presentation.Entities.EF;

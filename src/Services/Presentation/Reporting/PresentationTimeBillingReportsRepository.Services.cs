@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.TimeBilling;
-using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Shared;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.TimeBilling;
 
 

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
-using System.Data;
 using System.Linq;
-using Brivodex.Services.DataAccessLayer;
-using VALNEVIK.Brivodex.Services.Core.Time;
 
-namespace VALNEVIK.Brivodex.Services.Presentation.Reporting
+namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 {
     public partial class PresentationTimeBillingReportsRepository
     {
