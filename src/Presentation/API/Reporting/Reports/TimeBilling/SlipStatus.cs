@@ -1,14 +1,23 @@
 namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.TimeBilling
 {
     /// <summary>
-    /// Which activity slips a time billing report takes, by what is left to bill.
+    /// The billing status of an activity slip, and the statuses a time billing report takes.
     /// </summary>
     public enum SlipStatus
     {
+        /// <summary>Every slip (as a filter).</summary>
         All = 0,
+
+        /// <summary>Billed in full: nothing left to bill.</summary>
         Completed = 1,
+
+        /// <summary>Billed in part.</summary>
         AlreadyBilled = 2,
+
+        /// <summary>Not billed yet.</summary>
         Processed = 3,
-        Total = 4,
+
+        /// <summary>Every slip, for the totals of the productivity reports (as a filter).</summary>
+        Total = 4
     }
 }

@@ -1,0 +1,1 @@
+ AND act."Chargeable" = true

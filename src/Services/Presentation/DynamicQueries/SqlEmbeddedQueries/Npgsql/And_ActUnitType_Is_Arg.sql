@@ -1,0 +1,1 @@
+ AND act."UnitType" = {0}

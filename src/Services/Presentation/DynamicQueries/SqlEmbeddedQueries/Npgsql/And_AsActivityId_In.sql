@@ -1,0 +1,1 @@
+ AND "as"."ActivityId" IN ({0})

@@ -1,0 +1,1 @@
+ AND "as"."JobId" IN ({0})

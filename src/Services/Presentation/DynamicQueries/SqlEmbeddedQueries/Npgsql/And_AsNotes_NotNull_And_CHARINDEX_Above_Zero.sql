@@ -1,0 +1,1 @@
+ AND "as"."Notes" IS NOT NULL AND strpos("as"."Notes", '{0}') > 0

@@ -1,0 +1,1 @@
+ AND "as"."ProviderCardId" IN ({0})

@@ -1,0 +1,1 @@
+ AND "as"."Rate" * "as"."UnitCount" < 

@@ -1,0 +1,1 @@
+ AND ("as"."AlreadyBilledAmount" <> 0 OR "as"."AlreadyBilledCount" <> 0)

@@ -1,0 +1,1 @@
+ AND act."Chargeable" = true AND (round("as"."Rate" * "as"."UnitCount", 2) + "as"."AdjustmentAmount" - "as"."AlreadyBilledAmount" <> 0 OR "as"."UnitCount" + "as"."AdjustmentCount" - "as"."AlreadyBilledCount" <> 0)
