@@ -25,6 +25,8 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
 
         public int? CustomerId { get; set; }
 
+        public string CustomerName { get; set; }
+
         public int? JobId { get; set; }
 
         public string JobIdentifier { get; set; }

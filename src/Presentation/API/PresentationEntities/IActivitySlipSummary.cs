@@ -23,6 +23,8 @@ namespace VALNEVIK.Huxley.Presentation.API.PresentationEntities
 
         int? CustomerId { get; }
 
+        string CustomerName { get; }
+
         int? JobId { get; }
 
         string JobIdentifier { get; }
