@@ -17,5 +17,8 @@ namespace VALNEVIK.Huxley.API.Entities
 
         /// <summary>0 names monthly ageing periods by month name, otherwise by month count.</summary>
         int IdentifyAgeByMonthNumber { get; }
+
+        /// <summary>True where account identifiers are alphanumeric (kept as typed, hyphens included).</summary>
+        bool UseAlphaAccountIdentifier { get; }
     }
 }

@@ -16,5 +16,7 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
         public int DaysInThirdAgePeriod { get; set; }
 
         public int IdentifyAgeByMonthNumber { get; set; }
+
+        public bool UseAlphaAccountIdentifier { get; set; }
     }
 }

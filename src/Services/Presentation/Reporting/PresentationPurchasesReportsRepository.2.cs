@@ -296,6 +296,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             public int DaysInThirdAgePeriod { get; set; }
             public bool UseDailyAging { get; set; }
             public int IdentifyAgeByMonthNumber { get; set; }
+            public bool UseAlphaAccountIdentifier { get; set; }
         }
 
         /// <summary>A bill with what is owed on it.</summary>

@@ -41,7 +41,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                     DaysInFirstAgePeriod = preferences.DaysInFirstAgePeriod,
                     DaysInSecondAgePeriod = preferences.DaysInSecondAgePeriod,
                     DaysInThirdAgePeriod = preferences.DaysInThirdAgePeriod,
-                    IdentifyAgeByMonthNumber = preferences.IdentifyAgeByMonthNumber
+                    IdentifyAgeByMonthNumber = preferences.IdentifyAgeByMonthNumber,
+                    UseAlphaAccountIdentifier = preferences.UseAlphaAccountIdentifier
                 };
             }
         }

@@ -177,7 +177,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                                                                  line.Amount,
                                                                  line.Description,
                                                                  (short?)account.ChartLevel,
-                                                                 (Export.AccountType)account.AcctType);
+                                                                 (VALNEVIK.Huxley.Presentation.API.PresentationEntities.Export.AccountType)account.AcctType);
                 // Materialised before the context is disposed, because the query cannot run
                 // afterwards.
                 var lines = query.ToList<IFrmLaserChequeRegularLine>();

@@ -7,7 +7,6 @@ using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities.Export;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities.Export;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
-using VALNEVIK.Huxley.DataAccessLayer.Data;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
 {

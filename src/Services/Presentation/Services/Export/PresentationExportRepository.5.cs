@@ -4,22 +4,13 @@ using System.Linq;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities.Export;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
-using VALNEVIK.Huxley.Presentation.Entities.EF.Basic;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
-using VALNEVIK.Huxley.Presentation.Services.Utility;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities.Export;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.API.Filter;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
-using VALNEVIK.Huxley.Presentation.API.PresentationEntities.Manual;
-using VALNEVIK.Huxley.Presentation.API.QueryArguments;
 using VALNEVIK.Huxley.API.Services.Core;
 using VALNEVIK.Huxley.ServiceModel;
-using VALNEVIK.Huxley.Services.API.Export;
-using VALNEVIK.Huxley.Utilities.ExtensionMethods;
-using PLine = VALNEVIK.Huxley.Presentation.Flat.Entities.EF.PLine;
-using PFCardRelationshipSalesperson = VALNEVIK.Huxley.Presentation.Flat.Entities.EF.PFCardRelationshipSalesperson;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services.Export {
     public partial class PresentationExportRepository : BasePresentationRepository {
@@ -29,7 +20,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export {
 
             // Tags are loaded once and filtered in memory per card; a card with no record id gets
             // an empty list rather than null.
-            Func<int?, List<string>> GetTagsForCard = (cardRecordId) => cardRecordId.HasValue ? tags.Where(t => t.RecordID == cardRecordId).Select(x => x.Tag).ToList() : new List<string> { };
+            Func<int?, List<string>> GetTagsForCard = (cardRecordId) => cardRecordId.HasValue ? tags.Where(t => t.Key == cardRecordId).SelectMany(x => x.Value).ToList() : new List<string> { };
             // The query is returned unexecuted, so the context must stay open until the caller
             // enumerates it.
             IEnumerable<IContactLogDetail> cls = dataContext.GetTable<PContactLog>()
@@ -41,7 +32,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export {
                     ContactDate = c.ContactDate,
                     ContactLogRecordId = c.RecordID,
                     ContactName = c.ContactName,
-                    ElapseTime = c.ElapseTime.Value,
+                    ElapseTime = c.ElapseTime,
                     NextContactDate = c.NextContactDate,
                     Notes = c.Notes,
                     RemoveContact = string.Empty,

@@ -6,11 +6,8 @@ using VALNEVIK.Huxley.Presentation.API.PresentationEntities.Export;
 using VALNEVIK.Huxley.Presentation.Core;
 using VALNEVIK.Huxley.Presentation.Entities;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
-using VALNEVIK.Huxley.Presentation.Flat.Queries;
-using VALNEVIK.Huxley.Services.Exceptions;
 using VALNEVIK.Huxley.ServiceModel;
 using System.Collections.Generic;
-using VALNEVIK.Huxley.PresentationDomain.Presentation;
 using VALNEVIK.Huxley.Services.Presentation.Services.Export;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
