@@ -165,6 +165,8 @@ namespace Brivodex.Services.Presentation.Tests
             public bool UseDailyAging { get; set; } = true;
 
             public int IdentifyAgeByMonthNumber { get; set; }
+
+            public bool UseAlphaAccountIdentifier { get; set; }
         }
 
         private sealed class Item : IAgedItem
