@@ -1,3 +1,5 @@
+using VALNEVIK.Huxley.API.Services.Core;
+
 namespace VALNEVIK.Huxley.API.Core
 {
     /// <summary>
@@ -8,5 +10,9 @@ namespace VALNEVIK.Huxley.API.Core
         IConnection Connection { get; }
 
         IApplication Application { get; }
+
+        IAccountingProperties AccountingProperties { get; }
+
+        IIntDefaultAccountSettingsService DefaultAccountSettingsService { get; }
     }
 }

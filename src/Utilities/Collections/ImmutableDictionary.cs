@@ -34,6 +34,25 @@ namespace VALNEVIK.Huxley.Utilities.Collections
 
         public bool TryGetValue(TKey key, out TValue value) => _items.TryGetValue(key, out value);
 
+        /// <summary>
+        /// The value of the key; for a missing key the fallback's value, or an exception when
+        /// throwIfMissing is set.
+        /// </summary>
+        public TValue GetValue(TKey key, Func<TValue> fallback, bool throwIfMissing)
+        {
+            if (_items.TryGetValue(key, out var value))
+            {
+                return value;
+            }
+
+            if (throwIfMissing)
+            {
+                throw new KeyNotFoundException($"The key {key} is not in the map.");
+            }
+
+            return fallback();
+        }
+
         public IEnumerator<KeyValuePair<TKey, TValue>> GetEnumerator() => _items.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

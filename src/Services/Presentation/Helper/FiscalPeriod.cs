@@ -1,8 +1,5 @@
 using System;
-using EntityFramework.Extensions;
 using VALNEVIK.Huxley.API.Core;
-using VALNEVIK.Huxley.Core;
-using VALNEVIK.Huxley.Presentation.API.Models;
 using VALNEVIK.Huxley.Utilities;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Helper

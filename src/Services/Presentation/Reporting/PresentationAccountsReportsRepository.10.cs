@@ -2,14 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VALNEVIK.Huxley.API.Core;
-using VALNEVIK.Huxley.API.Core.Exceptions;
 using VALNEVIK.Huxley.API.Enums;
-using VALNEVIK.Huxley.API.ReportsComponents;
-using VALNEVIK.Huxley.Core;
-using VALNEVIK.Huxley.DataAccessLayer.Huxley.EntityClasses;
-using VALNEVIK.Huxley.DataAccessLayer.Huxley.FactoryClasses;
-using VALNEVIK.Huxley.DataAccessLayer.Huxley.HelperClasses;
-using VALNEVIK.Huxley.DataAccessLayer.Huxley.RelationClasses;
 using VALNEVIK.Huxley.BusinessLayer.Utilities;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Reports.Accounts;
@@ -19,7 +12,6 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 {
     public partial class PresentationAccountsReportsRepository
     {
-        private readonly ICompanyFile _companyFile;
         /// <summary>
         /// Returns balance sheet accounts with this year's and last year's closing balances, with
         /// header totals rolled up from their children.

@@ -1,12 +1,8 @@
 using Microsoft.EntityFrameworkCore;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.API.Enums;
-using VALNEVIK.Huxley.BusinessLayer.Reporting.DomainMapper;
 using VALNEVIK.Huxley.DataAccessLayer;
-using VALNEVIK.Huxley.Domain.Model;
-using VALNEVIK.Huxley.IAPI;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.API.Extensions;
 using VALNEVIK.Huxley.Presentation.API.Reporting;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.Presentation.Entities;

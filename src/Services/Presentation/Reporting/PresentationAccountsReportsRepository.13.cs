@@ -3,26 +3,13 @@ using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Reports.Accounts;
-using VALNEVIK.Huxley.Services.Presentation.Factories;
 using VALNEVIK.Huxley.Services.Presentation.Helper;
-using VALNEVIK.Huxley.Services.Presentation.Helper.PresentationDomain.Extensions;
 using VALNEVIK.Huxley.Services.Presentation.Reporting;
 using VALNEVIK.Huxley.Services.Presentation.Services;
-using VALNEVIK.Huxley.Services.ServiceModel;
-using VALNEVIK.Huxley.Services.ServiceModel.Accounts;
-using VALNEVIK.Huxley.Services.ServiceModel.Accounts.Budgets;
-using VALNEVIK.Huxley.Services.ServiceModel.Reporting;
-using VALNEVIK.Huxley.Utilities.SystemHelpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AccountType = VALNEVIK.Huxley.API.Enums.AccountType;
-using ExpenseAccount = VALNEVIK.Huxley.Presentation.Entities.EF.ExpenseAccount;
-using IncomeAccount = VALNEVIK.Huxley.Presentation.Entities.EF.IncomeAccount;
 using PAccount = VALNEVIK.Huxley.Presentation.Entities.EF.PAccount;
-using PCostofSalesAccount = VALNEVIK.Huxley.Presentation.Entities.EF.CostOfSalesAccount;
-using PExpenseAccount = VALNEVIK.Huxley.Presentation.Entities.EF.ExpenseAccount;
-using PIncomeAccount = VALNEVIK.Huxley.Presentation.Entities.EF.IncomeAccount;
 
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting

@@ -1,6 +1,4 @@
-using VALNEVIK.Huxley.API.Common.CompanyFile.Repository;
 using VALNEVIK.Huxley.API.Enums;
-using VALNEVIK.Huxley.PresentationDomain.Entities;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.Services.Presentation.Helper;
 using System;
@@ -8,15 +6,12 @@ using System.Collections.Generic;
 using System.Linq;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.BusinessLayer.Utilities;
-using VALNEVIK.Huxley.Domain.Shared;
 using VALNEVIK.Huxley.PresentationDomain;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Reports;
 
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
-using VALNEVIK.Huxley.Services.Presentation.Reporting.PresentationAccountsReportsRepositoryHelper;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports;
-using VALNEVIK.Huxley.Shared.Extensions;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 {

@@ -7,7 +7,6 @@ using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Reports.Accounts;
-using VALNEVIK.Huxley.Services.Presentation.Reporting.Helper;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.ProfitAndLoss;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting;

@@ -5,18 +5,14 @@ using System.Linq;
 using System.Linq.Expressions;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Entities;
-using VALNEVIK.Huxley.API.Message.Enums;
-using VALNEVIK.Huxley.PresentationDomain.Reporting.OptionsProviders;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.PresentationDomain.Reporting;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
-using VALNEVIK.Huxley.ValidationFramework;
 using PAccount = VALNEVIK.Huxley.Presentation.Entities.EF.PAccount;
 using VALNEVIK.Huxley.Utilities;
-using VALNEVIK.Huxley.Presentation.Messages.Enums;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 {

@@ -2,24 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VALNEVIK.Huxley.API.Entities;
-using VALNEVIK.Huxley.API.Helpers;
-using VALNEVIK.Huxley.Data;
-using VALNEVIK.Huxley.IAPI.Reporting.Params;
-using VALNEVIK.Huxley.Presentation.Data.BusinessLogic.Reports;
-using VALNEVIK.Huxley.Presentation.Data.Transformers;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
-using VALNEVIK.Huxley.Presentation.Entities.ProcedureModels.Transactions;
-using VALNEVIK.Huxley.Presentation.Helpers.Common;
-using VALNEVIK.Huxley.Presentation.Helpers.Reporting;
-using VALNEVIK.Huxley.Presentation.Helpers.Reporting.Trial_Balance;
-using VALNEVIK.Huxley.Presentation.IData.Mappers;
 using VALNEVIK.Huxley.PresentationDomain.Reporting;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Reports.Accounts;
-using VALNEVIK.Huxley.Services.IServiceContracts.Reporting;
-using Assert = VALNEVIK.Huxley.PresentationDomain.Utilities.Assert;
-using Huxley.ValidationFramework;
-using VALNEVIK.Huxley.PresentationDomain.Validation.Reporting.Accounts;
-using VALNEVIK.Huxley.PresentationDomain.Constants;
 using VALNEVIK.ARLive.CommonLedger.Utility;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using VALNEVIK.Huxley.DataAccessLayer.Data;
 using System.ComponentModel.DataAnnotations;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Accounts.Jobs;
 using VALNEVIK.Huxley.Utilities;
-using VALNEVIK.Huxley.Utilities.Extensions;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts.Jobs;
 

@@ -2,17 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Huxley.Core.Linq;
-using Huxley.IAPI.Accounts;
-using Huxley.ServiceModel.Accounts.Reports;
-using VALNEVIK.Huxley.Business.Reporting.Accounts;
-using VALNEVIK.Huxley.DataAccessLayer.Reporting.Accounts;
-using Huxley.Domain.LLBLGen.Huxley.Accounts;
-using       VALNEVIK.Huxley.IAPI.Reporting.Accounts;
-using       VALNEVIK.Huxley.Services.API.Reporting.Accounts;
-using       VALNEVIK.Huxley.Services.Translation;
-using       VALNEVIK.Huxley.ServiceModel.Reporting.Accounts;
-using VALNEVIK.Huxley.Services.Presentation.Reporting.DataContracts;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 {

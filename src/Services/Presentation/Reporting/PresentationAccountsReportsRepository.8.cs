@@ -3,35 +3,14 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using Huxley.DataAccessLayer.DAO;
-using Huxley.DataAccessLayer.DataAccessor;
-using Huxley.DataAccessLayer.Entities.CollectionClasses;
-using Huxley.DataAccessLayer.ORM.Relations;
-using Huxley.DataAccessLayer.ORM.StoredProcedures;
-using Huxley.DataAccessLayer.ORM.TypedLists;
-using Huxley.DataAccessLayer.ORM.TypedListTypeDefinitions;
-using Huxley.DataAccessLayer.Utility;
-using Huxley.Domain.LLBLGen.Presentation.ARLive;
-using Huxley.Domain.LLBLGen.Presentation.ARLive.EntityClasses;
-using Huxley.Domain.LLBLGen.Presentation.ARLive.FactoryClasses;
-using Huxley.Domain.LLBLGen.Presentation.ARLive.HelperClasses;
-using Huxley.Domain.LLBLGen.Presentation.ARLive.RelationClasses;
-using Huxley.Domain.LLBLGen.Presentation.ARLive.StoredProcedures;
-using Huxley.Domain.LLBLGen.Presentation.ARLive.TypedListClasses;
-using Huxley.Domain.LLBLGen.Presentation.ARLive.TypedViewClasses;
-using Huxley.VersionIndependent.Utilities;
 
-using Huxley.ValidationFramework;
 using SD.LLBLGen.Pro.ORMSupportClasses;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Entities;
-using VALNEVIK.Huxley.API.Entities.ProfitSplit;
 using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.ARLive.CommonLedger;
 using VALNEVIK.ARLive.CommonLedger.Utility;
-using VALNEVIK.Huxley.DataAccessLayer.Data;
 using VALNEVIK.Huxley.Utilities;
-using VALNEVIK.Huxley.Presentation.Helper;
 using VALNEVIK.Huxley.Services.Presentation.Helper;
 
 

@@ -1,24 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using VALNEVIK.Huxley.API.Accounts;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Entities;
-using VALNEVIK.Huxley.API.IAPI.Accounts;
-using VALNEVIK.Huxley.API.Startup;
-using VALNEVIK.Huxley.PresentationDomain.Entities;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.Core;
-using VALNEVIK.Huxley.Presentation.Core.EntityFramework;
 using VALNEVIK.Huxley.Services.Presentation.BusinessDomainMappingRules;
-using VALNEVIK.Huxley.Services.Presentation.DTO.Reporting;
-using VALNEVIK.Huxley.Services.Utilities;
-using VALNEVIK.Huxley.Services.Presentation.Reporting.Queries;
-using VALNEVIK.Huxley.Services.Presentation.Reporting.ViewModels;
-using SD.LLBLGen.Pro.LinqSupportClasses;
 using Array = System.Array;
 using static VALNEVIK.Huxley.API.Entities.AccountType;
-using VALNEVIK.Huxley.ValidationFramework;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 {

@@ -6,20 +6,13 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
     using System.Collections.Generic;
     using System.Linq;
     using VALNEVIK.Huxley.Utilities;
-    using VALNEVIK.Huxley.PresentationDomain.Reporting.Common.Interfaces;
-    using VALNEVIK.Huxley.PresentationDomain.Reporting.Common;
     using VALNEVIK.Huxley.PresentationDomain.Reporting.Reports.Accounts;
 
     using VALNEVIK.Huxley.API.Entities;
     using VALNEVIK.Huxley.API.Enums;
-    using VALNEVIK.Huxley.Services.Common;
-    using VALNEVIK.Huxley.QueryObjects;
     using VALNEVIK.Huxley.Presentation.Entities.EF;
     using VALNEVIK.ARLive.CommonLedger.Utility;
     using VALNEVIK.Huxley.Services.Presentation.Reporting.ProfitAndLoss;
-    using VALNEVIK.Huxley.PresentationDomain.Reporting.Reports.Profile;
-    using VALNEVIK.Huxley.Utilities.Period;
-    using Objects.ExtensionMethods;
 
     public partial class PresentationAccountsReportsRepository
     {

@@ -1,8 +1,7 @@
 using System;
 using VALNEVIK.Huxley.API.Core;
-using VALNEVIK.Huxley.API.DataServices;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
-using VALNEVIK.Huxley.Presentation.Entities;
+using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Accounts.Categories;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting

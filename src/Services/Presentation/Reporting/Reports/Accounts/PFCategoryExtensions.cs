@@ -1,5 +1,5 @@
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Accounts;
-using VALNEVIK.Huxley.Presentation.Flat.Entities;
+using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Accounts
 {

@@ -1,5 +1,4 @@
 using System;
-using VALNEVIK.Huxley.Domain.Reporting.CurrentUser;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts.Categories;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Accounts.Categories

@@ -1,0 +1,17 @@
+namespace VALNEVIK.Huxley.API.Entities
+{
+    /// <summary>
+    /// The purpose of a default account, as stored in CompanyDefaultAccount.AccountIndex.
+    /// </summary>
+    public enum DefaultAccountSettingType
+    {
+        CurrentYearEarnings = 1,
+        RetainedEarnings = 2,
+        AccountsReceivable = 3,
+        AccountsPayable = 4,
+        CustomerAccount = 5,
+        LinkAccountForPurchases = 6,
+        LinkAccountForSundryPurchasesDebit = 7,
+        LinkAccountForOverpaymentDebit = 8,
+    }
+}

@@ -1,0 +1,20 @@
+namespace VALNEVIK.Huxley.API.Entities
+{
+    /// <summary>
+    /// The detail type of an account within its account type (the account's SubAcctType column).
+    /// </summary>
+    public enum SubAccountType : short
+    {
+        BankAccount = 1,
+        AccountsReceivable = 2,
+        AccountsPayable = 7,
+        Sales = 11,
+        Income = 12,
+        DiscountIncome = 13,
+        CostOfSales = 14,
+        Expense = 15,
+        DepreciationExpense = 16,
+        OtherIncome = 17,
+        OtherExpense = 18,
+    }
+}

@@ -1,0 +1,13 @@
+namespace VALNEVIK.Huxley.API.Enums
+{
+    /// <summary>
+    /// The journals that a report shows as a transaction's source, by journal number.
+    /// </summary>
+    public enum SourceJournalTypes
+    {
+        All = 0,
+        GeneralJournal = 1,
+        Sales = 4,
+        Purchases = 5,
+    }
+}

@@ -1,0 +1,18 @@
+namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts
+{
+    /// <summary>
+    /// A category as the reports list it.
+    /// </summary>
+    public interface IRptCategorySummary
+    {
+        int Id { get; }
+
+        string Identifier { get; }
+
+        string Name { get; }
+
+        string Description { get; }
+
+        bool IsActive { get; }
+    }
+}

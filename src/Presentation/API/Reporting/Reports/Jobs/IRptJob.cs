@@ -1,0 +1,9 @@
+namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Jobs
+{
+    /// <summary>
+    /// The job of a report line.
+    /// </summary>
+    public interface IRptJob
+    {
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using VALNEVIK.Huxley.API.Entities;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
+
+namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Reports.Accounts
+{
+    /// <summary>
+    /// One balance sheet account with its balance at the end of each period of the fiscal year, period 13 last.
+    /// </summary>
+    [Serializable]
+    public class RptBalanceSheetMultiPeriodSpreadsheet : IRptBalanceSheetMultiPeriodSpreadsheet
+    {
+        public int Id { get; set; }
+
+        public string Identifier { get; set; }
+
+        public string AccountName { get; set; }
+
+        public AccountType AccountType { get; set; }
+
+        public SubAccountType SubType { get; set; }
+
+        public int Level { get; set; }
+
+        public bool IsHeader { get; set; }
+
+        public bool IsVisible { get; set; }
+
+        public int? ParentId { get; set; }
+
+        public bool ShowReportSubTotal { get; set; }
+
+        public decimal[] Periods { get; set; }
+    }
+}

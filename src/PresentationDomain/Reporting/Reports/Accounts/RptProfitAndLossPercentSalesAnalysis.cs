@@ -1,0 +1,33 @@
+using System;
+using VALNEVIK.Huxley.API.Entities;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
+
+namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Reports.Accounts
+{
+    /// <summary>
+    /// One profit and loss account with its balance, budget and last year's balance for the period.
+    /// </summary>
+    [Serializable]
+    public class RptProfitAndLossPercentSalesAnalysis : IRptProfitAndLossPercentSalesAnalysis
+    {
+        public int Id { get; set; }
+
+        public string Name { get; set; }
+
+        public string DisplayId { get; set; }
+
+        public AccountType Type { get; set; }
+
+        public string SortId { get; set; }
+
+        public bool IsHeader { get; set; }
+
+        public decimal OpeningBalance { get; set; }
+
+        public decimal SelectedPeriodBalance { get; set; }
+
+        public decimal Budgeted { get; set; }
+
+        public decimal LastYearBalance { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace VALNEVIK.Huxley.Services.Presentation.Reporting
+{
+    public class PresentationCategoriesReportsRepository
+    {
+    }
+}
