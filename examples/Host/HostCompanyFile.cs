@@ -1,5 +1,7 @@
 using System;
 using VALNEVIK.Huxley.API.Core;
+using VALNEVIK.Huxley.API.Services.Core;
+using VALNEVIK.Huxley.BusinessLayer.DefaultAccountSettings;
 
 namespace Host
 {
@@ -17,6 +19,8 @@ namespace Host
         {
             Connection = new HostConnection(connectionString);
             Application = application;
+            AccountingProperties = new HostAccountingProperties(connectionString);
+            DefaultAccountSettingsService = new DefaultAccountSettingsService(this);
         }
 
         /// <summary>The connection string from the environment, or this machine's default.</summary>
@@ -26,5 +30,9 @@ namespace Host
         public IConnection Connection { get; }
 
         public IApplication Application { get; }
+
+        public IAccountingProperties AccountingProperties { get; }
+
+        public IIntDefaultAccountSettingsService DefaultAccountSettingsService { get; }
     }
 }

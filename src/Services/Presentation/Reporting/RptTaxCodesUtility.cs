@@ -20,7 +20,6 @@ using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.GstSalesTax;
 using VALNEVIK.Huxley.Utilities;
 using VALNEVIK.Huxley.Utilities.Context;
-using VALNEVIK.Huxley.Utilities.Presentation.Data;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 {

@@ -1,0 +1,19 @@
+namespace VALNEVIK.Huxley.Services.Presentation.Reporting
+{
+    /// <summary>
+    /// One account's figures over a date range: what it held when the range began and how much it
+    /// moved within the range, both with the account's natural sign.
+    /// </summary>
+    public class AccountActivitySummary
+    {
+        public int AccountId { get; set; }
+
+        /// <summary>
+        /// The balance before the range for a balance sheet account; for a profit and loss
+        /// account, the conversion opening balance when it falls in the range.
+        /// </summary>
+        public decimal OpeningBalance { get; set; }
+
+        public decimal ChangeInBalance { get; set; }
+    }
+}
