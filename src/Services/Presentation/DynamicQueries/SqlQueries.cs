@@ -1,9 +1,5 @@
-using VALNEVIK.ARLive.CommonLedger.Utility;
-using VALNEVIK.Databases.CommonDL;
 using VALNEVIK.Huxley.API.Core;
-using VALNEVIK.Huxley.Core;
 using VALNEVIK.Huxley.DataAccessLayer.Resources;
-using VALNEVIK.Huxley.DataAccessLayer.Services;
 using VALNEVIK.Huxley.DataAccessLayer.Utilities;
 using VALNEVIK.Huxley.Domain.LLBLGen;
 using VALNEVIK.Huxley.Domain.LLBLGen.HelperClasses;

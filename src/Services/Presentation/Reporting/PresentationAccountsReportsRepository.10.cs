@@ -40,26 +40,26 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 // dropped from the report entirely.
                 var dataSource = allAccounts
                 .Join(thisYearBalance,
-                    l1 => l1.AcctId,
-                    l2 => l2.AccountId,
+                    l1 => l1.RecordID,
+                    l2 => l2.Id,
                     (l1, l2) => new { l1, l2 })
                 .Join(lastYearBalance,
-                    rs => rs.l1.AcctId,
-                    l2 => l2.AccountId,
+                    rs => rs.l1.RecordID,
+                    l2 => l2.Id,
                     (rs, r2) => new RptBalanceSheetLastYearAnalysis()
                 {
-                    AcctId = rs.l1.AcctId,
-                    Name = rs.l1.Name,
-                    DisplayID = rs.l1.DisplayId,
-                    ParentAccount = new ParentAccount() { AcctId = rs.l1.ParentAcctId },
+                    AcctId = rs.l1.RecordID,
+                    Name = rs.l1.AccountName,
+                    DisplayID = rs.l1.Identifier,
+                    ParentAccount = new ParentAccount() { AcctId = rs.l1.ParentPtr },
                     IsHeader = rs.l1.IsHeader,
-                    Indenting = rs.l1.Indenting,
-                    Level = rs.l1.Lvl,
-                    Position = rs.l1.Dsply,
-                    SortBy = string.Format("{0:00}-{1:00}", rs.l1.AcctType, rs.l1.Dsply),
+                    Indenting = rs.l1.ChartLevel,
+                    Level = rs.l1.ChartLevel,
+                    Position = rs.l1.AccountNumber,
+                    SortBy = string.Format("{0:00}-{1:00}", rs.l1.AcctType, rs.l1.AccountNumber),
 
-                    ThisYearBalance = rs.l2.ClosingBalance,
-                    LastYearBalance = r2.ClosingBalance
+                    ThisYearBalance = new AmountValue(rs.l2.Amount),
+                    LastYearBalance = new AmountValue(r2.Amount)
 
                 })
                 .ToList();
@@ -72,8 +72,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     // Children include both postings and sub-headers; a header with no children
                     // gets a total of zero, overwriting its own balance.
                     var children = dataSource.Where(r => r.ParentAccount.AcctId == header.AcctId).ToList();
-                    var totalTY = children.Sum(_ => _.ThisYearBalance);
-                    var totalLY = children.Sum(_ => _.LastYearBalance);
+                    var totalTY = children.Sum(_ => _.ThisYearBalance.ValueInLocalCurrency);
+                    var totalLY = children.Sum(_ => _.LastYearBalance.ValueInLocalCurrency);
                     header.ThisYearBalance = new AmountValue(totalTY);
                     header.LastYearBalance = new AmountValue(totalLY);
                 }

@@ -54,7 +54,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 var lastYearEnd = helper.FirstDayOfCurrentFiscalYear.Date.AddSeconds(-1);
                 // Last year's closing balances include period 13, so year-end adjustments are
                 // carried into this year's opening figures.
-                IReadOnlyList<AccountBalanceTotalSummary> lastYearBalances = helper.GetAccountAsOfBalances(lastYearEnd, Period13Options.Include13);
+                IReadOnlyList<AccountBalanceTotalSummary> lastYearBalances = helper.GetAccountAsOfBalances(lastYearEnd, Period13Options.IncludePeriod13);
 
                 // Each GroupJoin with SelectMany and DefaultIfEmpty is a left outer join, so an
                 // account with no budget, no current balance or no prior balance still appears,
@@ -160,15 +160,15 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                         CompanyTradingName = a.bankDetail?.CompanyTradingName,
                         BankCode = a.bankDetail?.BankCode,
                         DirectEntryUserId = a.bankDetail?.DirectEntryUserId,
-                        Balance = helper.IsCurrentEarningAccount(a.account.RecordID) && period13Option != Period13Options.Exclude13 ? 
-                                                       helper.GetCurrentYearEarningsAsOfBalance(asAt, Period13Options.Exclude13, false) : 
+                        Balance = helper.IsCurrentEarningAccount(a.account.RecordID) && period13Option != Period13Options.NoPeriod13Entries ? 
+                                                       helper.GetCurrentYearEarningsAsOfBalance(asAt, Period13Options.NoPeriod13Entries, false) : 
                                                        a.balance?.Amount ?? decimal.Zero,
                         Budgeted = (a.budget?.Amount ?? decimal.Zero) + 
                                             ((helper.IsCurrentEarningAccount(a.account.RecordID) || a.prevBalance == null ) ? 
                                             decimal.Zero : 
                                             a.prevBalance.Amount) +
                                             (helper.IsRetainedEarningAccount(a.account.RecordID) ? 
-                                            lastYearBalances.Where(b => b.BalanceType == AccountBalanceType.ProfitNLoss).Sum(d => d.Amount * (ReportAccountBalanceHelper.IsCreditAccount((short)d.AccountType) ? 1 : -1)):
+                                            lastYearBalances.Where(b => b.BalanceType == AccountBalanceType.ProfitNLoss).Sum(d => d.Amount * (ReportAccountBalanceHelper.IsCredit(d.AccountType) ? 1 : -1)):
                                             decimal.Zero),
                     };
                     return result;

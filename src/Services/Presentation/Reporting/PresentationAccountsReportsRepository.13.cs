@@ -1,4 +1,5 @@
 using VALNEVIK.Huxley.API.Core;
+using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
@@ -44,20 +45,20 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
              // report.
              var list= plAccounts.Join(
                 lastYearActivity,
-                account => account.AccountId,
+                account => account.RecordID,
                 activity => activity.AccountId,
                 (account, activity) => new {account, activity}).Join(
                     currentDatedActivity,
-                    a => a.account.AccountId,
+                    a => a.account.RecordID,
                     activityToday => activityToday.AccountId, (a1, activity) => new RptProfitAndLossLastYearAnalysis
                     {
-                        AccountNumber = a1.account.DisplayID,
-                        AccountName = a1.account.Name,
-                        AccountType = a1.account.Type.ToEnum<AccountType>(),
-                        CurrentYearBalance = activity.YTDTotal,
-                        LastYearBalance = a1.activity.YTDTotal,
-                        LastYearActivityBalance = a1.activity.Total,
-                        CurrentYearActivityBalance = activity.Total
+                        AccountNumber = a1.account.Identifier,
+                        AccountName = a1.account.AccountName,
+                        AccountType = (AccountType)a1.account.AcctType,
+                        CurrentYearBalance = activity.OpeningBalance + activity.ChangeInBalance,
+                        LastYearBalance = a1.activity.OpeningBalance + a1.activity.ChangeInBalance,
+                        LastYearActivityBalance = a1.activity.ChangeInBalance,
+                        CurrentYearActivityBalance = activity.ChangeInBalance
                     }).ToList();
 
 

@@ -77,7 +77,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     IsVisible = g.Key.IsVisible,
                     ParentPtr = g.Key.ParentPtr,
                     ReportSubtotal = g.Key.ReportSubtotal,
-                    Budget = g.Sum(s => s.Amount)
+                    MonthlyBudget = g.Sum(s => s.Amount)
                 }
             ).ToList();
         }

@@ -20,11 +20,11 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
         public IEnumerable<IRptProfitAndLossBudget> GetProfitAndLossBudgetList(DateTime fromDate, DateTime toDate)
         {
-                   var tempAccounts = GetPnLAccountsWithBudgets(fromDate, toDate, withBudget: true);
+                   var tempAccounts = GetPnLAccountsWithBudgets(fromDate, toDate, includeBudget: true);
 
             var helper = new ReportAccountBalanceHelper(_companyFile);
 
-            var currentSummary = helper.GetActivityForDetailAccount(fromDate, toDate, Period13Options.AllPeriods, null, ProfitAndLossAccountTypes);
+            var currentSummary = helper.GetActivityForDetailAccount(fromDate, toDate, Period13Options.IncludePeriod13, null, ProfitAndLossAccountTypes);
          
            // Inner join: accounts missing from the activity summary do not appear. The budget
            // comes from the account list and the balance from the activity summary.
@@ -37,7 +37,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                    Name = a.Account.Name,
                    DisplayId = a.Account.DisplayId,
                    Type = a.Account.Type,
-                   SortId = a.Account.SortId,
+                   SortId = a.Account.SortId, IsHeader = a.Account.IsHeader,
                    OpeningBalance = new AmountValue(b.OpeningBalance),
                    SelectedPeriodBalance = new AmountValue(b.OpeningBalance + b.ChangeInBalance),
                })
@@ -46,11 +46,11 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 // Headers are visited in descending SortId. Each header is overwritten with the
                 // sum over every non-header row in the list, not only the rows beneath it. Header
                 // rows are excluded from the sum, so headers never add into one another.
-                foreach (var header in pnlList.Where(x => CSValueChecker.IsCentralSalesHeaderDisplayId(x.DisplayId)).OrderByDescending(x => x.SortId))
+                foreach (var header in pnlList.Where(x => x.IsHeader).OrderByDescending(x => x.SortId))
                 {
-                    var details = pnlList.Where(x => !CSValueChecker.IsCentralSalesHeaderDisplayId(x.DisplayId)).ToList();
-                    header.SelectedPeriodBalance = new AmountValue(details.Sum(x => x.SelectedPeriodBalance.Amount));
-                    header.Budgeted = new AmountValue(details.Sum(x =>x.Budgeted.Amount));
+                    var details = pnlList.Where(x => !x.IsHeader).ToList();
+                    header.SelectedPeriodBalance = new AmountValue(details.Sum(x => x.SelectedPeriodBalance.ValueInLocalCurrency));
+                    header.Budgeted = new AmountValue(details.Sum(x =>x.Budgeted.ValueInLocalCurrency));
                 }
             return pnlList;
         }
@@ -70,7 +70,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     : helper.FirstDayOfNextFiscalYear);
 
             DateTime yearEndDate = toDate;
-            var accounts = GetProfitAndLossAccounts();
+            var accounts = GetPnLAccountsWithBudgets(fromDate, toDate, includeBudget: false).Select(a => a.Account);
 
             var currentPeriodSummary = helper.GetActivityForDetailAccount(fromDate, toDate, option, null, ProfitAndLossAccountTypes);
             // The year-to-date range runs from that fiscal year start to toDate, so it always
@@ -92,19 +92,19 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     Name = a.Account.Name,
                     DisplayId = a.Account.DisplayId,
                     Type = a.Account.Type,
-                    SortId = a.Account.SortId,
+                    SortId = a.Account.SortId, IsHeader = a.Account.IsHeader,
                 })
                 .ToList();
 
-            foreach (var header in profitAndLossList.Where(x=> CSValueChecker.IsCentralSalesHeaderDisplayId(x.DisplayId))
+            foreach (var header in profitAndLossList.Where(x=> x.IsHeader)
                     .OrderByDescending(x => x.SortId))
                 {
                 var headerId = header.Id;
                 header.SelectedPeriodBalance = profitAndLossList
-                    .Where(x => !CSValueChecker.IsCentralSalesHeaderDisplayId(x.DisplayId) && x.Id == headerId)
+                    .Where(x => !x.IsHeader && x.Id == headerId)
                     .Sum(x => x.SelectedPeriodBalance);
                 header.YearToDateBalance = profitAndLossList
-                    .Where(x => !CSValueChecker.IsCentralSalesHeaderDisplayId(x.DisplayId) && x.Id == headerId)
+                    .Where(x => !x.IsHeader && x.Id == headerId)
                     .Sum(x => x.YearToDateBalance);
                 }
             return profitAndLossList.ToList();
@@ -122,7 +122,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             var lastYearFrom = from.AddYears(-1);
             var lastYearTo = DateHelper.GetLastYear(to);
             var helper = new ReportAccountBalanceHelper(_companyFile);
-            var accounts = GetProfitAndLossAccounts();
+            var accounts = GetPnLAccountsWithBudgets(fromDate, toDate, includeBudget: false).Select(a => a.Account);
 
             var currentSummary = helper.GetActivityForDetailAccount(fromDate, toDate, option, null, ProfitAndLossAccountTypes);
             var lastYearSummary = helper.GetActivityForDetailAccount(lastYearFrom, lastYearTo, option, null, ProfitAndLossAccountTypes);
@@ -139,15 +139,15 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                    Name = a.Account.Name,
                    DisplayId = a.Account.DisplayId,
                    Type = a.Account.Type,
-                   SortId = a.Account.SortId
+                   SortId = a.Account.SortId, IsHeader = a.Account.IsHeader
                })
                 .ToList();
 
 
-            foreach (var header in profitAndLossList.Where(x=> CSValueChecker.IsCentralSalesHeaderDisplayId(x.DisplayId)).OrderByDescending(x => x.SortId))
+            foreach (var header in profitAndLossList.Where(x=> x.IsHeader).OrderByDescending(x => x.SortId))
             {
                 // Every header receives the same totals: the sum of all non-header rows.
-                var detailList = profitAndLossList.Where(x => !CSValueChecker.IsCentralSalesHeaderDisplayId(x.DisplayId))
+                var detailList = profitAndLossList.Where(x => !x.IsHeader)
                     .ToList();
                 header.CurrentYearBalance = detailList.Sum(x => x.CurrentYearBalance);
                 header.LastYearBalance = detailList.Sum(x => x.LastYearBalance);
@@ -167,7 +167,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             // Budgets are only fetched when the period option is not week by week. Otherwise the
             // budget values come from GetPnLAccountsWithBudgets called without budgets.
             var accounts =
-                GetPnLAccountsWithBudgets(fromDate, toDate, withBudget: option != Period13Options.WeekByWeek);
+                GetPnLAccountsWithBudgets(fromDate, toDate, includeBudget: option != Period13Options.OnlyPeriod13Entries);
             var helper = new ReportAccountBalanceHelper(_companyFile);
 
             var summaryCurrent = helper.GetActivityForDetailAccount(fromDateCurrent, toDateCurrent, option, null, ProfitAndLossAccountTypes);
@@ -188,16 +188,16 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     Name = a.Account.Account.Name,
                     DisplayId = a.Account.Account.DisplayId,
                     Type = a.Account.Account.Type,
-                    SortId = a.Account.Account.SortId,
+                    SortId = a.Account.Account.SortId, IsHeader = a.Account.Account.IsHeader,
                     OpeningBalance = a.Summary.OpeningBalance,
                 })
                 .ToList();
 
             // As in the other lists, each header is set to the sum of all non-header rows. The
             // loop order does not change the result, because header rows are never summed.
-            foreach (var header in profitAndLossList.Where(x => CSValueChecker.IsCentralSalesHeaderDisplayId(x.DisplayId)).OrderByDescending(x => x.SortId))
+            foreach (var header in profitAndLossList.Where(x => x.IsHeader).OrderByDescending(x => x.SortId))
             {
-                var detailList = profitAndLossList.Where(x => !CSValueChecker.IsCentralSalesHeaderDisplayId(x.DisplayId))
+                var detailList = profitAndLossList.Where(x => !x.IsHeader)
                       .ToList();
                 header.SelectedPeriodBalance = detailList.Sum(x => x.SelectedPeriodBalance);
 

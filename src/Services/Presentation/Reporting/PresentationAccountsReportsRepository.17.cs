@@ -51,9 +51,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                                   on jl.JournalTransactionRecordId equals jt.RecordID
                               where jt.DateOccurred >= dateFrom
                                     && jt.DateOccurred <= dateTo
-                                    && ((p13Option == Period13Options.Basic13 && jt.Is13Period)
-                                        || (p13Option == Period13Options.In12 && !jt.Is13Period)
-                                        || (p13Option == Period13Options.Override13 || p13Option == Period13Options.NoneAccrual))
+                                    && ((p13Option == Period13Options.OnlyPeriod13Entries && jt.Is13Period)
+                                        || (p13Option == Period13Options.NoPeriod13Entries && !jt.Is13Period)
+                                        || p13Option == Period13Options.IncludePeriod13)
                               select new
                               {
                                   // Credits stay positive and debits are negated, so a credit of

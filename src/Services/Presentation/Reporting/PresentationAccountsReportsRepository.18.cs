@@ -357,7 +357,37 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
             public bool ReportSubtotal { get; set; }
 
-            public decimal Budget { get; set; }
+            public decimal MonthlyBudget { get; set; }
+
+            /// <summary>The account as the profit and loss lists name its fields.</summary>
+            public ProfitAndLossAccount Account => new ProfitAndLossAccount
+            {
+                AccountId = RecordID,
+                Name = AccountName,
+                DisplayId = Identifier,
+                Type = (AccountType)AcctType,
+                SortId = Identifier,
+                IsHeader = IsHeader,
+            };
+        }
+
+        /// <summary>
+        /// An account of a profit and loss list: its record key, name, identifier (also its sort
+        /// key) and type.
+        /// </summary>
+        private class ProfitAndLossAccount
+        {
+            public int AccountId { get; set; }
+
+            public string Name { get; set; }
+
+            public string DisplayId { get; set; }
+
+            public AccountType Type { get; set; }
+
+            public string SortId { get; set; }
+
+            public bool IsHeader { get; set; }
         }
 
         #endregion

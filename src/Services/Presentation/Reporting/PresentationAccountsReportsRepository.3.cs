@@ -21,11 +21,11 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
         {
             // This is the first month of the 24-month window, one year before the start of the
             // current financial year.
-            DateTime fromDate = base._companyFile.AccountingProperties.StartOfFinancialYear.AddYears(-1);
-            var currentFy = base._companyFile.AccountingProperties.CurrentFiscalYear;
+            DateTime fromDate = this._companyFile.AccountingProperties.StartOfFinancialYear.AddYears(-1);
+            var currentFy = this._companyFile.AccountingProperties.CurrentFiscalYear;
             // The "+ 1" turns LastFiscalMonth into the operating month. When it comes out as
             // exactly 1, the flag below is cleared. For example, a LastFiscalMonth of 0 gives 1.
-            var lastOperatingMonth = base._companyFile.AccountingProperties.LastFiscalMonth + 1;
+            var lastOperatingMonth = this._companyFile.AccountingProperties.LastFiscalMonth + 1;
             var hasLessThan13OperatingMonths = true;
             var lastLastYear = currentFy - 2;
             var lastYear = currentFy - 1;
@@ -35,7 +35,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 hasLessThan13OperatingMonths = false;
             }
 
-            using (var efContext = base.CreateEFDataContext())
+            using (var efContext = this.CreateEFDataContext())
             {
                 // Registers from this year onward are left out of the opening balances. While the
                 // flag is set, the cut-off moves back one more year. For example, with currentFy
@@ -259,7 +259,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     // keys, so both are the same anonymous type and compare by value. If a member
                     // is renamed or reordered, every lookup misses.
                     var func =
-                        Utilities.CollectionExtensions.GetValueElseDefault(resultLY, jobHistory);
+                        Utilities.DictionaryExtensions.GetValueElseDefault(resultLY, jobHistory);
                     // A job with no registers in the two years read for the previous year's period
                     // 13 is skipped here. Its LYPeriod13 fields keep the values they were given
                     // when the row was built.
@@ -271,7 +271,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                         rptJobHistories.LYPeriod13Inc = valueItem.LYPeriod13Inc;
                     }
                     var func1 =
-                        Utilities.CollectionExtensions.GetValueElseDefault(resultCY, jobHistory);
+                        Utilities.DictionaryExtensions.GetValueElseDefault(resultCY, jobHistory);
                     // This works like the previous-year case. A job with no registers in the two
                     // years read keeps its CYPeriod13 fields unchanged.
                     if (func1 != null)

@@ -50,8 +50,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                                       .Select(_ => new
                                       {
                                           _.AccountId,
-                                          Amount = (option != Period13Options.Period13 ? _.Activity + _.Adjustment : 0)
-                                                   + (option != Period13Options.NoPeriod ? _.Activity13Period + _.Adjustment13Period : 0)
+                                          Amount = (option != Period13Options.OnlyPeriod13Entries ? _.Activity + _.Adjustment : 0)
+                                                   + (option != Period13Options.NoPeriod13Entries ? _.Activity13Period + _.Adjustment13Period : 0)
                                       })
                                       .GroupBy(_ => _.AccountId, (id, g) => new
                                       {

@@ -131,8 +131,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                             Id = account.RecordID,
                             Identifier = account.Identifier,
                             AccountName = account.AccountName,
-                            AccountType = (API.Entities.AccountType)account.AcctType,
-                            SubType = (API.Entities.SubAccountType)account.SubAcctType,
+                            AccountType = (Huxley.API.Entities.AccountType)account.AcctType,
+                            SubType = (Huxley.API.Entities.SubAccountType)account.SubAcctType,
                             Level = account.ChartLevel,
                             IsHeader = account.IsHeader,
                             IsVisible = account.IsVisible,
@@ -141,7 +141,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                             Periods =
                             helper.IsCurrentEarningAccount(account.RecordID)
                                 ? new decimal[13]
-                                : ReportAccountBalanceHelper.IsBalanceSheetAccount((API.Entities.AccountType)account.AcctType)
+                                : ReportAccountBalanceHelper.IsBalanceSheetAccount((Huxley.API.Entities.AccountType)account.AcctType)
                                     ? helper.GetBalanceSheetMultiPeriodSpreadsheetBalance(account, registers, fiscalPeriod, fiscalYear)
                                     : profitAndLossHelper.GetMultiPeriodSpreadsheetBalance(account, registers, fiscalPeriod, fiscalYear)
                         }).ToList();
@@ -163,10 +163,10 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                         {
                             sumPLAccountPeriodBalances = 0;
                         }
-                        // Income and liability balances add to current earnings while every other
+                        // Income and other income balances add to current earnings while every other
                         // profit and loss type is subtracted, so the current earnings row carries
                         // a cumulative year-to-date net profit for periods 0 to 11.
-                        sumPLAccountPeriodBalances += profitAndLossAccounts.Sum(a => new[] { API.Entities.AccountType.Income, API.Entities.AccountType.Liabilities }.Contains(a.AccountType) ? a.Periods[period] : -a.Periods[period]);
+                        sumPLAccountPeriodBalances += profitAndLossAccounts.Sum(a => new[] { Huxley.API.Entities.AccountType.Income, Huxley.API.Entities.AccountType.OtherIncome }.Contains(a.AccountType) ? a.Periods[period] : -a.Periods[period]);
                         accountCYEarning.Periods[period] = sumPLAccountPeriodBalances;
                     }
 
@@ -183,7 +183,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                         // current fiscal year, so the earnings balance covers that whole year
                         // including period 13.
                         var firstDayOfFinancialYear = helper.FirstDayOfCurrentFiscalYear.Date.AddYears(1).AddSeconds(-1);
-                        var pYearEarningBalances = helper.GetCurrentYearEarningsAsOfBalance(firstDayOfFinancialYear, Period13Options.Period13, false);
+                        var pYearEarningBalances = helper.GetCurrentYearEarningsAsOfBalance(firstDayOfFinancialYear, Period13Options.IncludePeriod13, false);
                         // Only periods 0 to 11 receive the carried-forward earnings; period 13 is
                         // left unchanged.
                         for (int i = 0; i < 12; i++)

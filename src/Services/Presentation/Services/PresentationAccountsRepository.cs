@@ -60,8 +60,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         private static IQueryable<PAccount> GetProfitAndLossAccounts(IEFPresentationContext dataContext)
         {
             return dataContext.GetTable<PAccount>().Where(account =>
-                    account.AcctType == (short)AccountType.Revenue
-                 || account.AcctType == (short)AccountType.Dividends
+                    account.AcctType == (short)AccountType.Income
+                 || account.AcctType == (short)AccountType.OtherIncome
                  || account.AcctType == (short)AccountType.Expense
                  || account.AcctType == (short)AccountType.CostOfSales
                  || account.AcctType == (short)AccountType.OtherExpense
@@ -152,11 +152,11 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 { AccountType.Asset, true },
                 { AccountType.Liability, true },
                 { AccountType.Equity, true },
-                { AccountType.Revenue, false },
+                { AccountType.Income, false },
                 { AccountType.CostOfSales, false },
                 { AccountType.Expense, false },
                 { AccountType.OtherExpense, false },
-                { AccountType.Dividends, false },
+                { AccountType.OtherIncome, false },
             });
 
         internal static bool IsBalanceSheetAccountType(AccountType accType)

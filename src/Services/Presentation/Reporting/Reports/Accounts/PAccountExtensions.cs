@@ -25,9 +25,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Accounts
                            AccountDescription = account.AccountDescription,
                            AccountName = account.AccountName,
                            Identifier = account.Identifier,
-                           AccountType = (API.Entities.AccountType)account.AcctType,
-                           SubType = (API.Entities.SubAccountType)account.SubAcctType,
-                           IsCredit = ReportAccountBalanceHelper.IsCreditAccount(account.AcctType)
+                           AccountType = (Huxley.API.Entities.AccountType)account.AcctType,
+                           SubType = (Huxley.API.Entities.SubAccountType)account.SubAcctType,
+                           IsCredit = ReportAccountBalanceHelper.IsCredit((Huxley.API.Entities.AccountType)account.AcctType)
                        };
         }
 
