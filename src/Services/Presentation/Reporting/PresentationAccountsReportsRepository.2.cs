@@ -9,7 +9,6 @@ using VALNEVIK.Huxley.Domain.LLBLGen.HelperClasses;
 using VALNEVIK.Huxley.Domain.LLBLGen.RelationClasses;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
-using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.GstSalesTax;
 using VALNEVIK.Huxley.Services.Presentation;
 using VALNEVIK.Huxley.Services.Presentation.BusinessDomainMappingRules;
 using VALNEVIK.Huxley.Services.Presentation.DynamicQueries;
@@ -176,78 +175,6 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             }
 
             return results?.AmountForeign;
-        }
-
-        private IEnumerable<IRptExceptionsTaxCodeReconciliationParent> GetExceptionsTaxCodeReconciliationParentHeader(
-            DateTime fromDate, DateTime toDate, Period13Options option)
-        {
-            // The range is widened to whole months, for example 15 Mar to 10 May becomes 1 Mar to
-            // 31 May.
-            if (!DateUtility.IsFirstDayInMonth(fromDate))
-            {
-                fromDate = DateUtility.GetFirstDayOfThisMonth(fromDate);
-            }
-
-            if (!DateUtility.IsLastDayInMonth(toDate))
-            {
-                toDate = DateUtility.GetLastDayOfThisMonth(toDate);
-            }
-
-            // Moving toDate to the end of the day keeps entries dated on the last day inside the
-            // range.
-            toDate = DateUtility.GetEndOfDay(toDate);
-
-            using (var helper = new RptTaxCodesUtility(_companyFile))
-            {
-                // Accounts with no record id collapse to 0 here; Distinct keeps one balance lookup
-                // per account even when several tax codes share it.
-                var accountIds = helper.GetTaxLinkedAccountList()
-                    .Select(a => a.AccountRecordId.GetValueOrDefault())
-                    .Distinct()
-                    .ToList();
-
-                var reportBalanceHelper = new ReportAccountBalanceHelper(_companyFile);
-                var accountBalances = reportBalanceHelper
-                    .GetAccountBalances(toDate, option, accountIds, null)
-                    .ToDictionary(a => a.Id, a => a.Amount);
-
-                // One parent row per linked account id; an account that is both a collected and a
-                // paid account for several codes contributes every code to its group.
-                return helper.GetTaxLinkedAccountList()
-                    .GroupBy(a => a.AccountRecordId)
-                    .Select(group => CreateExceptionsTaxCodeReconciliationParent(group, accountBalances,
-                        fromDate, toDate, option, helper))
-                    .Where(a => a.ActualAccountBalanceAmount != decimal.Zero || a.ExpectedAccountBalanceAmount != decimal.Zero)
-                    .ToList();
-            }
-        }
-
-        private static decimal GetExpectedAccountBalanceAmount(DateTime fromDate, DateTime toDate,
-            IRptTaxLinkedAccount acct, Period13Options option, RptTaxCodesUtility helper)
-        {
-            decimal totalTaxCollected;
-            decimal totalTaxPaid;
-            helper.GetTaxCollectedAndTaxPaid(acct.TaxCodeId,
-                acct.IsTaxCollectedAccount, acct.IsTaxPaidAccount,
-                fromDate, toDate, option, out totalTaxCollected, out totalTaxPaid);
-
-            // Fuel and withholding tax amounts carry the opposite sign to ordinary tax, so both
-            // totals are negated before the credit or debit rule applies.
-            if (acct.CodeType == TaxCodeType.FuelTax || acct.CodeType == TaxCodeType.WithholdingTax)
-            {
-                totalTaxPaid = -totalTaxPaid;
-                totalTaxCollected = -totalTaxCollected;
-            }
-
-            // Debit-mapped accounts expect paid minus collected; credit-mapped ones expect
-            // collected minus paid. Collected 100 and paid 40 gives 60 on a credit account and -60
-            // on a debit one.
-            if (!MappingRules.IsCreditMapAccount[acct.AccountType])
-            {
-                return totalTaxPaid - totalTaxCollected;
-            }
-
-            return totalTaxCollected - totalTaxPaid;
         }
 
         private static TValue GetValueWrap<TKey, TValue>(ImmutableDictionary<TKey, TValue> immutable, TKey type, Func<TValue> func)

@@ -5,5 +5,7 @@ namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Jobs
     /// </summary>
     public interface IRptJob
     {
+        /// <summary>The job's record key.</summary>
+        int Id { get; }
     }
 }

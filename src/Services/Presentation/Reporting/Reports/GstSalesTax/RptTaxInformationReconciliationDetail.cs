@@ -1,5 +1,4 @@
 using VALNEVIK.Huxley.API.Entities;
-using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.GstSalesTax;
 using System;
 
