@@ -68,5 +68,17 @@ namespace VALNEVIK.Huxley.Utilities
                 action(element);
             }
         }
+
+        /// <summary>True when the sequence has no element.</summary>
+        public static bool IsEmpty<T>(this IEnumerable<T> source)
+        {
+            return !source.Any();
+        }
+
+        /// <summary>True when the value is one of the values given.</summary>
+        public static bool In<T>(this T value, IEnumerable<T> values)
+        {
+            return values.Contains(value);
+        }
     }
 }

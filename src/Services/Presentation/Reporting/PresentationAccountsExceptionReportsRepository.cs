@@ -8,10 +8,11 @@ using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Accounts;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using VALNEVIK.Huxley.Utilities.Context;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 {
-    public class PresentationAccountsExceptionReportsRepository
+    public partial class PresentationAccountsExceptionReportsRepository
     {
         private readonly Huxley.API.Core.ICompanyFile _companyFile;
 

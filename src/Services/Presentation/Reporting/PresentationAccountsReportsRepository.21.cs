@@ -100,7 +100,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
         IQueryable<PAccount> accounts, IQueryable<PAccountBudget> budgets, DateTime from)
         {
             // GroupJoin keeps accounts that have no budgets; their Budgets sequence is empty.
-            var accountBudgets = accounts.GroupJoin(budgets, acct => acct.RecordID, budget => budget.AccountPtr, (acct, budget) => new
+            var accountBudgets = accounts.GroupJoin(budgets, acct => acct.RecordID, budget => budget.AccountId, (acct, budget) => new
             {
                 Account = acct,
                 Budgets = budget

@@ -75,7 +75,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                                                          a.account.AccountName,
                                                          a.account.ConversionOpeningBalance,
                                                          IsForeignCurrency = a.account.ForeignCurrencyId != null,
-                                                         Balance = includeConversionOpeningBalance(a.account) ? (a.account.ConversionOpeningBalance - (balance.Amount ?? 0)) : (balance.Amount ?? 0)
+                                                         Balance = includeConversionOpeningBalance(a.account) ? (a.account.ConversionOpeningBalance + (balance.Amount ?? 0)) : (balance.Amount ?? 0)
 
                                                      }).ToList();
 
@@ -113,8 +113,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                         .Select(balance => new
                                         {
                                             result = balance,
-                                            resultBalance = helper.ConvertBalance(balance.IsForeignCurrency,
-                                                                                      balance.OpeningBalance,
+                                            resultBalance = helper.ConvertBalance(balance.AccountType,
                                                                                       balance.Balance)
                                         })
                         .Select(a => new

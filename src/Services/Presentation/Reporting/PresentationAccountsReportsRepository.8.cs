@@ -11,6 +11,7 @@ using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.ARLive.CommonLedger;
 using VALNEVIK.ARLive.CommonLedger.Utility;
 using VALNEVIK.Huxley.Utilities;
+using VALNEVIK.Huxley.Utilities.Context;
 using VALNEVIK.Huxley.Services.Presentation.Helper;
 
 
@@ -50,9 +51,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                         IsVisible = a.IsVisible,
                         ParentId = a.ParentPtr,
                         ShowReportSubTotal = false,
-                        CurrentYear = b.CurrentYear,
-                        Previous = b.Previous,
-                        Variance = b.Variance,
+                        Balance = b.Amount,
                     }).ToList();
 
                 foreach (var header in rows.Where(_ => _.IsHeader).OrderByDescending(_ => _.Level))
@@ -92,7 +91,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             // The cash report starts from the accrual report and adjusts it with the
             // accrual-minus-cash differences at the start of the year and at the as-at date.
             var resultAccrual = GetBalanceSheetList(asAt, option);
-            return CalculateBalanceSheetCash(resultAccrual.ToList(), accountsMinusCashAtPeriod, accountsMinusCashAtStartOfFiscalYear);
+            return CalculateBalanceSheetCash(resultAccrual.Cast<RptBalanceSheet>().ToList(), accountsMinusCashAtPeriod, accountsMinusCashAtStartOfFiscalYear);
         }
 
         public IEnumerable<IRptBalanceSheetMultiPeriodSpreadsheet> GetBalanceSheetMultiPeriodSpreadsheetList(DateTime toDate)

@@ -172,6 +172,12 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             return balances;
         }
 
+        /// <summary>One account's balance as at the date, as GetAccountAsOfBalances gives it; null for an unknown account.</summary>
+        public AccountBalanceTotalSummary GetBalance(int accountId, DateTime asAt, Period13Options option)
+        {
+            return GetAccountAsOfBalances(asAt, option).FirstOrDefault(b => b.Id == accountId);
+        }
+
         /// <summary>
         /// Every account's own balance as at the date (period 13 included), without the net profit
         /// that the earnings accounts carry.
