@@ -1,4 +1,5 @@
 using System;
+using VALNEVIK.Huxley.API.Configuration;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Services.Core;
 using VALNEVIK.Huxley.BusinessLayer.DefaultAccountSettings;
@@ -30,6 +31,9 @@ namespace Host
         public IConnection Connection { get; }
 
         public IApplication Application { get; }
+
+        /// <summary>The region of the company file; Australia unless set.</summary>
+        public IProductProfile ProductProfile { get; set; } = new HostProductProfile(ComplianceRegion.Australia);
 
         public IAccountingProperties AccountingProperties { get; }
 

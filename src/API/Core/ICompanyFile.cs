@@ -11,6 +11,8 @@ namespace VALNEVIK.Huxley.API.Core
 
         IApplication Application { get; }
 
+        IProductProfile ProductProfile { get; }
+
         IAccountingProperties AccountingProperties { get; }
 
         IIntDefaultAccountSettingsService DefaultAccountSettingsService { get; }

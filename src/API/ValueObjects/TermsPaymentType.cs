@@ -3,7 +3,7 @@ namespace VALNEVIK.Huxley.API.ValueObjects
     /// <summary>
     /// How the payment terms of a transaction count the days until payment is due.
     /// </summary>
-    public enum TermsPaymentType
+    public enum TermsPaymentType : short
     {
         CashOnDelivery = 0,
         Prepaid = 1,

@@ -1,7 +1,7 @@
 namespace VALNEVIK.Huxley.Presentation.API.PresentationEntities
 {
     /// <summary>
-    /// A row that a lookup finds by its record key.
+    /// A row that lists and lookups find by its record key.
     /// </summary>
     public interface ILookupKey
     {

@@ -33,8 +33,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 IQueryable<PFJournalTransaction> transactions = dataContext.GetTable<PFJournalTransaction>();
                 var rows = events
                     .Where(be => be.DateOccurred >= after &&
-                                 (option != Period13Options.NoPeriod13Entries || !be.DateOccurredIs13Period) &&
-                                 (option != Period13Options.OnlyPeriod13Entries || be.DateOccurredIs13Period))
+                                 (option != Period13Options.AllPeriods || !be.DateOccurredIs13Period) &&
+                                 (option != Period13Options.This13Year || be.DateOccurredIs13Period))
                     .Select(be => new { Event = be, be.Card, JournalType = transactions.Where(jt => jt.BusinessEventId == be.RecordID).Select(jt => (int?)jt.JournalType).FirstOrDefault() })
                     .OrderBy(r => r.Event.DateOccurred)
                     .ToList();
@@ -147,8 +147,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 var lines = journalLines
                     .Where(jl => jl.AccountRecordId != null && accountIds.Contains(jl.AccountRecordId.Value) &&
                                  jl.JournalTransaction.DateOccurred < end &&
-                                 (option != Period13Options.NoPeriod13Entries || !jl.JournalTransaction.Is13Period) &&
-                                 (option != Period13Options.OnlyPeriod13Entries || jl.JournalTransaction.Is13Period))
+                                 (option != Period13Options.AllPeriods || !jl.JournalTransaction.Is13Period) &&
+                                 (option != Period13Options.This13Year || jl.JournalTransaction.Is13Period))
                     .Select(jl => new
                     {
                         jl.RecordID,

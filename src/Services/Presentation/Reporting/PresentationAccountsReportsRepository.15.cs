@@ -24,7 +24,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
             var helper = new ReportAccountBalanceHelper(_companyFile);
 
-            var currentSummary = helper.GetActivityForDetailAccount(fromDate, toDate, Period13Options.IncludePeriod13, null, ProfitAndLossAccountTypes);
+            var currentSummary = helper.GetActivityForDetailAccount(fromDate, toDate, Period13Options.This12And13Year, null, ProfitAndLossAccountTypes);
          
            // Inner join: accounts missing from the activity summary do not appear. The budget
            // comes from the account list and the balance from the activity summary.
@@ -167,7 +167,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             // Budgets are only fetched when the period option is not week by week. Otherwise the
             // budget values come from GetPnLAccountsWithBudgets called without budgets.
             var accounts =
-                GetPnLAccountsWithBudgets(fromDate, toDate, includeBudget: option != Period13Options.OnlyPeriod13Entries);
+                GetPnLAccountsWithBudgets(fromDate, toDate, includeBudget: option != Period13Options.This13Year);
             var helper = new ReportAccountBalanceHelper(_companyFile);
 
             var summaryCurrent = helper.GetActivityForDetailAccount(fromDateCurrent, toDateCurrent, option, null, ProfitAndLossAccountTypes);

@@ -202,9 +202,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
         private static IEnumerable<SourceJournalType> GetValidJournalTypes()
         {
             yield return SourceJournalType.None;
-            yield return SourceJournalType.Payments;
-            yield return SourceJournalType.RemittanceAdvice;
-            yield return SourceJournalType.TransactionJournal;
+            yield return SourceJournalType.SpendMoney;
+            yield return SourceJournalType.Purchase;
+            yield return SourceJournalType.GeneralJournal;
         }
     }
 }

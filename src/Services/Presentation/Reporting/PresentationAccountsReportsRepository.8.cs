@@ -182,7 +182,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                         // current fiscal year, so the earnings balance covers that whole year
                         // including period 13.
                         var firstDayOfFinancialYear = helper.FirstDayOfCurrentFiscalYear.Date.AddYears(1).AddSeconds(-1);
-                        var pYearEarningBalances = helper.GetCurrentYearEarningsAsOfBalance(firstDayOfFinancialYear, Period13Options.IncludePeriod13, false);
+                        var pYearEarningBalances = helper.GetCurrentYearEarningsAsOfBalance(firstDayOfFinancialYear, Period13Options.This12And13Year, false);
                         // Only periods 0 to 11 receive the carried-forward earnings; period 13 is
                         // left unchanged.
                         for (int i = 0; i < 12; i++)

@@ -63,8 +63,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     .Where(jl => jl.AccountRecordId != null && ids.Contains(jl.AccountRecordId.Value) &&
                                  jl.JournalTransaction.DateOccurred < end &&
                                  (from == null || jl.JournalTransaction.DateOccurred >= from) &&
-                                 (option != Period13Options.NoPeriod13Entries || !jl.JournalTransaction.Is13Period) &&
-                                 (option != Period13Options.OnlyPeriod13Entries || jl.JournalTransaction.Is13Period))
+                                 (option != Period13Options.AllPeriods || !jl.JournalTransaction.Is13Period) &&
+                                 (option != Period13Options.This13Year || jl.JournalTransaction.Is13Period))
                     .Select(jl => new LinkedAccountLine
                     {
                         JournalLineId = jl.RecordID,

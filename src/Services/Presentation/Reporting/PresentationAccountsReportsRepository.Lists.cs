@@ -71,8 +71,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 var end = to.Date.AddDays(1);
                 var lines = journalLines
                     .Where(jl => jl.JournalTransaction.DateOccurred >= from.Date && jl.JournalTransaction.DateOccurred < end &&
-                                 (option != Period13Options.NoPeriod13Entries || !jl.JournalTransaction.Is13Period) &&
-                                 (option != Period13Options.OnlyPeriod13Entries || jl.JournalTransaction.Is13Period))
+                                 (option != Period13Options.AllPeriods || !jl.JournalTransaction.Is13Period) &&
+                                 (option != Period13Options.This13Year || jl.JournalTransaction.Is13Period))
                     .Select(jl => new { jl.AccountRecordId, jl.IsCredit, jl.Amount })
                     .ToList()
                     .GroupBy(jl => jl.AccountRecordId)
@@ -143,8 +143,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                                    join jt in journalTransactions on jl.JournalTransactionRecordId equals jt.RecordID
                                    join be in businessEvents on jt.BusinessEventId equals be.RecordID
                                    where jt.DateOccurred >= dateFrom && jt.DateOccurred <= dateTo && cashTypes.Contains(be.Type)
-                                         && (p13Option != Period13Options.NoPeriod13Entries || !jt.Is13Period)
-                                         && (p13Option != Period13Options.OnlyPeriod13Entries || jt.Is13Period)
+                                         && (p13Option != Period13Options.AllPeriods || !jt.Is13Period)
+                                         && (p13Option != Period13Options.This13Year || jt.Is13Period)
                                    select new
                                    {
                                        jl.AccountRecordId,
@@ -337,8 +337,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             return (from jl in journalLines
                     join jt in journalTransactions on jl.JournalTransactionRecordId equals jt.RecordID
                     where jt.DateOccurred <= asAt
-                          && (option != Period13Options.NoPeriod13Entries || !jt.Is13Period)
-                          && (option != Period13Options.OnlyPeriod13Entries || jt.Is13Period)
+                          && (option != Period13Options.AllPeriods || !jt.Is13Period)
+                          && (option != Period13Options.This13Year || jt.Is13Period)
                     select new { jl.JournalTransactionRecordId, jl.AccountRecordId, jl.IsCredit, jl.Amount })
                 .ToList()
                 .GroupBy(jl => new { jl.JournalTransactionRecordId, jl.AccountRecordId, jl.IsCredit })

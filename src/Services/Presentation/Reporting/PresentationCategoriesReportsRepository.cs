@@ -82,8 +82,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             return journalLines
                 .Where(jl => jl.AccountRecordId != null && jl.JournalTransaction.BusinessEvent.CategoryId != null &&
                              jl.JournalTransaction.DateOccurred >= fromDate.Date && jl.JournalTransaction.DateOccurred < end &&
-                             (option != Period13Options.NoPeriod13Entries || !jl.JournalTransaction.Is13Period) &&
-                             (option != Period13Options.OnlyPeriod13Entries || jl.JournalTransaction.Is13Period))
+                             (option != Period13Options.AllPeriods || !jl.JournalTransaction.Is13Period) &&
+                             (option != Period13Options.This13Year || jl.JournalTransaction.Is13Period))
                 .Select(jl => new CategoryLine
                 {
                     JournalLineId = jl.RecordID,
@@ -223,7 +223,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                             AccountTypeID = account.AcctType,
                             AccountType = account.AcctType,
                             CategoryID = cat?.RecordID,
-                            Is13Period = option != Period13Options.NoPeriod13Entries,
+                            Is13Period = option != Period13Options.AllPeriods,
                             ParentAccountName = account.ParentPtr.HasValue && accounts.TryGetValue(account.ParentPtr.Value, out var parent) ? parent.AccountName : null,
                             AccountName = account.AccountName,
                             AccountIdentifier = account.Identifier,
@@ -412,8 +412,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 default: return decimal.Zero;
             }
 
-            return (option != Period13Options.OnlyPeriod13Entries ? amount : decimal.Zero)
-                   + (option != Period13Options.NoPeriod13Entries ? amount13 : decimal.Zero);
+            return (option != Period13Options.This13Year ? amount : decimal.Zero)
+                   + (option != Period13Options.AllPeriods ? amount13 : decimal.Zero);
         }
     }
 }

@@ -184,7 +184,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
         /// </summary>
         public IReadOnlyList<AccountBalanceTotalSummary> GetActivityForDetailAccount(DateTime asAt)
         {
-            return RawBalances(Load(), asAt, Period13Options.IncludePeriod13);
+            return RawBalances(Load(), asAt, Period13Options.This12And13Year);
         }
 
         /// <summary>
@@ -339,8 +339,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
         private static decimal Amount(PAccountRegister register, Period13Options option)
         {
-            return (option != Period13Options.OnlyPeriod13Entries ? register.Activity + register.Adjustment : decimal.Zero)
-                   + (option != Period13Options.NoPeriod13Entries ? register.Activity13Period + register.Adjustment13Period : decimal.Zero);
+            return (option != Period13Options.This13Year ? register.Activity + register.Adjustment : decimal.Zero)
+                   + (option != Period13Options.AllPeriods ? register.Activity13Period + register.Adjustment13Period : decimal.Zero);
         }
 
         private static decimal Sum(Data data, int accountId, int fromKey, int toKey, Period13Options option)
