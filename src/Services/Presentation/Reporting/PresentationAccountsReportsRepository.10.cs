@@ -32,7 +32,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             using (var ctx = CreateEFDataContext())
             {
                 var allAccounts = ctx.GetTable<VALNEVIK.Huxley.Presentation.Entities.EF.PAccount>()
-                    .Where(_ => ReportAccountBalanceHelper.BalanceSheetAccounts().Cast<int>().Contains(_.AcctType))
+                    .Where(_ => BalanceSheetAccountTypeNumbers.Contains(_.AcctType))
                     .ToList();
 
 

@@ -199,7 +199,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 			{
 				// ToList runs the query before the context is disposed. If the query were returned
 				// unexecuted, enumerating it later would fail on the disposed context.
-				return _dataContext.GetTable<PAccount>().Where(_ => ProfitAndLossAccountTypes.Cast<int>().Contains((int)_.AcctType)).ToList();
+				return _dataContext.GetTable<PAccount>().Where(_ => ProfitAndLossAccountTypeNumbers.Contains((int)_.AcctType)).ToList();
 			}
 		}
 	}

@@ -15,7 +15,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             using var dataContext = CreateEFDataContext();
 
             var accounts = dataContext.GetTable<PAccount>()
-                .Where(account => ProfitAndLossAccountTypes.Cast<int>().Contains((int)account.AcctType));
+                .Where(account => ProfitAndLossAccountTypeNumbers.Contains((int)account.AcctType));
             var budgets = dataContext.GetTable<PAccountBudget>();
 
             return (from account in accounts

@@ -28,11 +28,11 @@ public partial class PresentationAccountsReportsRepository
             
             // Both queries are materialised, so the group join below runs in memory.
             var entityQuery = eFDataContext.GetTable<PAccount>()
-                .Where(_ => ProfitAndLossAccountTypes.Cast<int>().Contains((int)_.AcctType)).ToList();
+                .Where(_ => ProfitAndLossAccountTypeNumbers.Contains((int)_.AcctType)).ToList();
 
             var entityRegisterQuery = eFDataContext.GetTable<PAccountRegister>()
                 .Where(_ => 
-                    ProfitAndLossAccountTypes.Cast<int>().Contains((int) _.Account.AcctType) 
+                    ProfitAndLossAccountTypeNumbers.Contains((int) _.Account.AcctType) 
                     && firstDayOfFiscalYear.Year * 100 + firstDayOfFiscalYear.Month <= _.Year * 100 + _.Month 
                     && lastDayOfFiscalYear.Year * 100 + lastDayOfFiscalYear.Month >= _.Year * 100 + _.Month).ToList();
             

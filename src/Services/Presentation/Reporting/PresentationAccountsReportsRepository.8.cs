@@ -37,7 +37,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 // The account table is materialised before the in-memory join with the balances;
                 // an account with no matching balance row is left out of the report.
                 var rows = entities.GetTable<PAccount>()
-                    .Where(_ => ReportAccountBalanceHelper.BalanceSheetAccounts().Cast<int>().Contains(_.AcctType))
+                    .Where(_ => BalanceSheetAccountTypeNumbers.Contains(_.AcctType))
                     .ToList()
                     .Join(balances, a => a.RecordID, b => b.Id, (a, b) => new RptBalanceSheet
                     {
@@ -116,8 +116,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 // registers from the start month onward, while other accounts take only registers
                 // inside the requested fiscal year.
                 var accountRegisters = entities.GetTable<PAccountRegister>().Where(_ =>
-                    (ReportAccountBalanceHelper.BalanceSheetAccounts().Cast<int>().Contains(_.Account.AcctType) && (_.Year * 100 + _.Month) >= (fromDateForBalanceSheets.Year * 100 + fromDateForBalanceSheets.Month))
-                    || (!ReportAccountBalanceHelper.BalanceSheetAccounts().Cast<int>().Contains(_.Account.AcctType) && (_.Year * 100 + _.Month) >= (firstDayOfFiscalYear.Year * 100 + firstDayOfFiscalYear.Month) && (_.Year * 100 + _.Month) <= (lastDayOfFiscalYear.Year * 100 + lastDayOfFiscalYear.Month))
+                    (BalanceSheetAccountTypeNumbers.Contains(_.Account.AcctType) && (_.Year * 100 + _.Month) >= (fromDateForBalanceSheets.Year * 100 + fromDateForBalanceSheets.Month))
+                    || (!BalanceSheetAccountTypeNumbers.Contains(_.Account.AcctType) && (_.Year * 100 + _.Month) >= (firstDayOfFiscalYear.Year * 100 + firstDayOfFiscalYear.Month) && (_.Year * 100 + _.Month) <= (lastDayOfFiscalYear.Year * 100 + lastDayOfFiscalYear.Month))
                 ).ToList();
 
                 // get account tpe balances for each period fiscalMonth up to the current period

@@ -30,7 +30,7 @@ public partial class PresentationAccountsReportsRepository
         {
             // Balance sheet accounts only
             var accounts = ctx.GetTable<PAccount>()
-                .Where(_ => ReportAccountBalanceHelper.BalanceSheetAccounts().Cast<int>().Contains(_.AcctType))
+                .Where(_ => BalanceSheetAccountTypeNumbers.Contains(_.AcctType))
                 .ToList();
 
             // Budget rows store only a year and a month, so ranges are compared as Year*100+Month.

@@ -29,6 +29,12 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
         private ILookup<(int JobId, int Year, int Month), PJobRegister> _jobRegistersByMonth;
 
+        /// <summary>The numbers of the balance sheet account types, as a list that a query can send.</summary>
+        private static List<int> BalanceSheetAccountTypeNumbers => ReportAccountBalanceHelper.BalanceSheetAccounts().Cast<int>().ToList();
+
+        /// <summary>The numbers of the profit and loss account types, as a list that a query can send.</summary>
+        private List<int> ProfitAndLossAccountTypeNumbers => ProfitAndLossAccountTypes.Cast<int>().ToList();
+
         /// <summary>
         /// The account list with each account's balance as at the date instead of its current
         /// balance.

@@ -45,12 +45,12 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
         public static IEnumerable<AccountType> BalanceSheetAccounts()
         {
-            return MappingRules.IsBalanceSheetMapAccount.Where(x => x.Value).Select(x => x.Key);
+            return MappingRules.IsBalanceSheetMapAccount.Where(x => x.Value).Select(x => x.Key).ToList();
         }
 
         public static IEnumerable<AccountType> ProfitNLossAccounts()
         {
-            return MappingRules.IsBalanceSheetMapAccount.Where(x => !x.Value).Select(x => x.Key);
+            return MappingRules.IsBalanceSheetMapAccount.Where(x => !x.Value).Select(x => x.Key).ToList();
         }
 
         public static bool IsBalanceSheetAccount(AccountType accountType)

@@ -642,7 +642,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.AccountTransactions
             public PFTaxTransaction TaxTransaction;
         }
 
-        private static readonly short[] TaxableCodes = { 4, 2, 1 };
+        private static readonly List<short> TaxableCodes = new List<short> { 4, 2, 1 };
 
         private void ProcessPurchaseEventLines(IEnumerable<PurchaseEventLineSummary> lines,
             IDictionary<int?, decimal> expandedTaxByPurchaseEvent)
