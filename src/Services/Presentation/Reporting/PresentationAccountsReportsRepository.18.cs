@@ -66,7 +66,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
                 // Balance sheet account types are excluded, which leaves only the income and
                 // expense accounts a profit-and-loss sheet needs.
-                var accounts = db.GetTable<PAccount>().Where(account => !acmi.excludedAccountTypes.Contains(account.AcctType));
+                var accounts = db.GetTable<PAccount>().Where(account => !acmi.excludedAccountTypes.Contains(account.AcctType)).ToList();
 
                 // Budgets are stored as separate Year and Month columns, so the range test
                 // compares (Year, Month) pairs rather than dates. For a year from 1 Jul 2023 to 30
