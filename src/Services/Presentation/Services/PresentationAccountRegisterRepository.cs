@@ -99,7 +99,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                                                                          t.RecordID,
                                                                          AccountType = (AccountType)t.AcctType,
                                                                          OpeningBalance = t.ConversionOpeningBalance
-                                                                     });
+                                                                     }).ToList();
 
                 // Each balance-sheet account runs a separate total query here, so cost grows with
                 // the number of accounts.
