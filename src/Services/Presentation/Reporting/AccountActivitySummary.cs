@@ -15,5 +15,11 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
         public decimal OpeningBalance { get; set; }
 
         public decimal ChangeInBalance { get; set; }
+
+        /// <summary>The movement within the range.</summary>
+        public decimal Total => ChangeInBalance;
+
+        /// <summary>The balance at the end of the range: the opening balance and the movement.</summary>
+        public decimal YTDTotal => OpeningBalance + ChangeInBalance;
     }
 }

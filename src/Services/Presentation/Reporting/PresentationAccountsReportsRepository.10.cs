@@ -21,45 +21,45 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             var helper = new ReportAccountBalanceHelper(_companyFile);
 
             var endingMonth = DateUtility.GetMonthEnd(asAt);
-            var thisYearBalance = helper.GetAccountAsOfBalances(endingMonth, period13Option);
+            var thisYearBalance = helper.GetAccountAsOfBalances(endingMonth, period13Option).Select(b => new { AccountId = b.Id, ClosingBalance = new AmountValue(b.Amount) }).ToList();
 
             // The comparison point is the month end one year earlier, e.g. an asAt of 15 March
             // 2024 compares with 31 March 2023.
             var lastYearEndingMonth = DateUtility.GetMonthEnd(asAt.AddYears(-1));
-            var lastYearBalance = helper.GetAccountAsOfBalances(lastYearEndingMonth, period13Option);
+            var lastYearBalance = helper.GetAccountAsOfBalances(lastYearEndingMonth, period13Option).Select(b => new { AccountId = b.Id, ClosingBalance = new AmountValue(b.Amount) }).ToList();
 
 
             using (var ctx = CreateEFDataContext())
             {
                 var allAccounts = ctx.GetTable<VALNEVIK.Huxley.Presentation.Entities.EF.PAccount>()
                     .Where(_ => BalanceSheetAccountTypeNumbers.Contains(_.AcctType))
-                    .ToList();
+                    .ToList().Select(LastYearAccount.From).ToList();
 
 
                 // Both joins are inner joins, so an account missing from either year's balances is
                 // dropped from the report entirely.
                 var dataSource = allAccounts
                 .Join(thisYearBalance,
-                    l1 => l1.RecordID,
-                    l2 => l2.Id,
+                    l1 => l1.AcctId,
+                    l2 => l2.AccountId,
                     (l1, l2) => new { l1, l2 })
                 .Join(lastYearBalance,
-                    rs => rs.l1.RecordID,
-                    l2 => l2.Id,
+                    rs => rs.l1.AcctId,
+                    l2 => l2.AccountId,
                     (rs, r2) => new RptBalanceSheetLastYearAnalysis()
                 {
-                    AcctId = rs.l1.RecordID,
-                    Name = rs.l1.AccountName,
-                    DisplayID = rs.l1.Identifier,
-                    ParentAccount = new ParentAccount() { AcctId = rs.l1.ParentPtr },
+                    AcctId = rs.l1.AcctId,
+                    Name = rs.l1.Name,
+                    DisplayID = rs.l1.DisplayId,
+                    ParentAccount = new ParentAccount() { AcctId = rs.l1.ParentAcctId },
                     IsHeader = rs.l1.IsHeader,
-                    Indenting = rs.l1.ChartLevel,
-                    Level = rs.l1.ChartLevel,
-                    Position = rs.l1.AccountNumber,
-                    SortBy = string.Format("{0:00}-{1:00}", rs.l1.AcctType, rs.l1.AccountNumber),
+                    Indenting = rs.l1.Indenting,
+                    Level = rs.l1.Lvl,
+                    Position = rs.l1.Dsply,
+                    SortBy = string.Format("{0:00}-{1:00}", rs.l1.AcctType, rs.l1.Dsply),
 
-                    ThisYearBalance = new AmountValue(rs.l2.Amount),
-                    LastYearBalance = new AmountValue(r2.Amount)
+                    ThisYearBalance = rs.l2.ClosingBalance,
+                    LastYearBalance = r2.ClosingBalance
 
                 })
                 .ToList();

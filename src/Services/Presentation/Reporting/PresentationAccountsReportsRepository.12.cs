@@ -193,13 +193,13 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 			return cashAmount;
 		}
 
-		private IEnumerable<PAccount> GetProfitAndLossAccounts()
+		private IEnumerable<ProfitAndLossAccount> GetProfitAndLossAccounts()
 		{
 			using (IEFPresentationContext _dataContext = CreateEFDataContext())
 			{
 				// ToList runs the query before the context is disposed. If the query were returned
 				// unexecuted, enumerating it later would fail on the disposed context.
-				return _dataContext.GetTable<PAccount>().Where(_ => ProfitAndLossAccountTypeNumbers.Contains((int)_.AcctType)).ToList();
+				return _dataContext.GetTable<PAccount>().Where(_ => ProfitAndLossAccountTypeNumbers.Contains((int)_.AcctType)).ToList().Select(ProfitAndLossAccount.From).ToList();
 			}
 		}
 	}

@@ -45,20 +45,20 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
              // report.
              var list= plAccounts.Join(
                 lastYearActivity,
-                account => account.RecordID,
+                account => account.AccountId,
                 activity => activity.AccountId,
                 (account, activity) => new {account, activity}).Join(
                     currentDatedActivity,
-                    a => a.account.RecordID,
+                    a => a.account.AccountId,
                     activityToday => activityToday.AccountId, (a1, activity) => new RptProfitAndLossLastYearAnalysis
                     {
-                        AccountNumber = a1.account.Identifier,
-                        AccountName = a1.account.AccountName,
-                        AccountType = (AccountType)a1.account.AcctType,
-                        CurrentYearBalance = activity.OpeningBalance + activity.ChangeInBalance,
-                        LastYearBalance = a1.activity.OpeningBalance + a1.activity.ChangeInBalance,
-                        LastYearActivityBalance = a1.activity.ChangeInBalance,
-                        CurrentYearActivityBalance = activity.ChangeInBalance
+                        AccountNumber = a1.account.DisplayId,
+                        AccountName = a1.account.Name,
+                        AccountType = a1.account.Type,
+                        CurrentYearBalance = activity.YTDTotal,
+                        LastYearBalance = a1.activity.YTDTotal,
+                        LastYearActivityBalance = a1.activity.Total,
+                        CurrentYearActivityBalance = activity.Total
                     }).ToList();
 
 

@@ -70,7 +70,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     : helper.FirstDayOfNextFiscalYear);
 
             DateTime yearEndDate = toDate;
-            var accounts = GetPnLAccountsWithBudgets(fromDate, toDate, includeBudget: false).Select(a => a.Account);
+            var accounts = GetProfitAndLossAccounts();
 
             var currentPeriodSummary = helper.GetActivityForDetailAccount(fromDate, toDate, option, null, ProfitAndLossAccountTypes);
             // The year-to-date range runs from that fiscal year start to toDate, so it always
@@ -122,7 +122,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             var lastYearFrom = from.AddYears(-1);
             var lastYearTo = DateHelper.GetLastYear(to);
             var helper = new ReportAccountBalanceHelper(_companyFile);
-            var accounts = GetPnLAccountsWithBudgets(fromDate, toDate, includeBudget: false).Select(a => a.Account);
+            var accounts = GetProfitAndLossAccounts();
 
             var currentSummary = helper.GetActivityForDetailAccount(fromDate, toDate, option, null, ProfitAndLossAccountTypes);
             var lastYearSummary = helper.GetActivityForDetailAccount(lastYearFrom, lastYearTo, option, null, ProfitAndLossAccountTypes);

@@ -377,6 +377,16 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
         /// </summary>
         private class ProfitAndLossAccount
         {
+            public static ProfitAndLossAccount From(PAccount account) => new ProfitAndLossAccount
+            {
+                AccountId = account.RecordID,
+                Name = account.AccountName,
+                DisplayId = account.Identifier,
+                Type = (AccountType)account.AcctType,
+                SortId = account.Identifier,
+                IsHeader = account.IsHeader,
+            };
+
             public int AccountId { get; set; }
 
             public string Name { get; set; }

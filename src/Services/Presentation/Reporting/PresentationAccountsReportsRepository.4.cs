@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using VALNEVIK.Huxley.API.Entities;
 
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting
@@ -21,20 +20,20 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
         /// <returns>Decimal.</returns>
         static private decimal GetCertainJobBudgetHistoryYearSpanned13Period(int betweenYearOf, int toYearOf, Int16 acctType, IEnumerable<JobRegisterHistory> query)
 		{
-			// acctType is compared against AccountType values cast to int. Income and OtherIncome
-			// read income figures, Expense and OtherExpense read expense figures, and CostOfSales reads
+			// acctType is compared against AccountTypeCode values cast to int. Revenue and Income
+			// read income figures, Expense and NOA read expense figures, and CostofSales reads
 			// cost figures.
 			switch (acctType)
 			{
-				case (int)AccountType.Income:
-				case (int)AccountType.OtherIncome:
+				case (int)AccountTypeCode.Revenue:
+				case (int)AccountTypeCode.Income:
 					// Both bounds are inclusive, so 2019 to 2021 adds three years. If
 					// betweenYearOf is above toYearOf, nothing matches and the sum is 0.
 					return query.Where(jr => jr.Year >= betweenYearOf && jr.Year <= toYearOf).Sum(jr => jr.Income13Period);
-				case (int)AccountType.Expense:
-				case (int)AccountType.OtherExpense:
+				case (int)AccountTypeCode.Expense:
+				case (int)AccountTypeCode.NOA:
 					return query.Where(jr => jr.Year >= betweenYearOf && jr.Year <= toYearOf).Sum(jr => jr.Expense13Period);
-				case (int)AccountType.CostOfSales:
+				case (int)AccountTypeCode.CostofSales:
 					return query.Where(jr => jr.Year >= betweenYearOf && jr.Year <= toYearOf).Sum(jr => jr.Cost13Period);
 				default:
 					// Any other account type sums Cost13Period over every row in the query, with
@@ -50,14 +49,14 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
         {
             switch (acctType)
             {
-                case (int)AccountType.Income:
-                case (int)AccountType.OtherIncome:
+                case (int)AccountTypeCode.Revenue:
+                case (int)AccountTypeCode.Income:
                     // The sum over no matching rows is 0, not an error.
                     return query.Where(jr => jr.Year == year).Sum(jr => jr.Income13Period);
-                case (int)AccountType.Expense:
-                case (int)AccountType.OtherExpense:
+                case (int)AccountTypeCode.Expense:
+                case (int)AccountTypeCode.NOA:
                     return query.Where(jr => jr.Year == year).Sum(jr => jr.Expense13Period);
-                case (int)AccountType.CostOfSales:
+                case (int)AccountTypeCode.CostofSales:
                     return query.Where(jr => jr.Year == year).Sum(jr => jr.Cost13Period);
                 default:
                     // Any other account type sums Cost13Period over every row, whatever the year.
@@ -72,15 +71,15 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
         {
             switch (acctType)
             {
-                case (int)AccountType.Income:
-                case (int)AccountType.OtherIncome:
+                case (int)AccountTypeCode.Revenue:
+                case (int)AccountTypeCode.Income:
                     // Only the first row matching the month and year counts; later duplicates are
                     // ignored. With no match, FirstOrDefault yields 0.
                     return query.Where(jr => jr.Month == month && jr.Year == year).Select(jr => jr.Income).FirstOrDefault();
-                case (int)AccountType.Expense:
-                case (int)AccountType.OtherExpense:
+                case (int)AccountTypeCode.Expense:
+                case (int)AccountTypeCode.NOA:
                     return query.Where(jr => jr.Month == month && jr.Year == year).Select(jr => jr.Expense).FirstOrDefault();
-                case (int)AccountType.CostOfSales:
+                case (int)AccountTypeCode.CostofSales:
                     return query.Where(jr => jr.Month == month && jr.Year == year).Select(jr => jr.Cost).FirstOrDefault();
                 default:
                     // Any other account type takes Cost from the first row of the query, with no

@@ -29,6 +29,44 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
         private ILookup<(int JobId, int Year, int Month), PJobRegister> _jobRegistersByMonth;
 
+        /// <summary>
+        /// A balance sheet account as the last year analysis names its fields: its record key,
+        /// name, identifier, parent, chart level (its indent) and number (its place on the sheet).
+        /// </summary>
+        private class LastYearAccount
+        {
+            public static LastYearAccount From(PAccount account) => new LastYearAccount
+            {
+                AcctId = account.RecordID,
+                Name = account.AccountName,
+                DisplayId = account.Identifier,
+                ParentAcctId = account.ParentPtr,
+                IsHeader = account.IsHeader,
+                Indenting = account.ChartLevel,
+                Lvl = account.ChartLevel,
+                Dsply = account.AccountNumber,
+                AcctType = account.AcctType,
+            };
+
+            public int AcctId { get; set; }
+
+            public string Name { get; set; }
+
+            public string DisplayId { get; set; }
+
+            public int? ParentAcctId { get; set; }
+
+            public bool IsHeader { get; set; }
+
+            public int Indenting { get; set; }
+
+            public int Lvl { get; set; }
+
+            public int Dsply { get; set; }
+
+            public short AcctType { get; set; }
+        }
+
         /// <summary>The numbers of the balance sheet account types, as a list that a query can send.</summary>
         private static List<int> BalanceSheetAccountTypeNumbers => ReportAccountBalanceHelper.BalanceSheetAccounts().Cast<int>().ToList();
 
