@@ -19,12 +19,16 @@ namespace Host
                 var properties = context.GetTable<PFAccountingProperties>().OrderBy(p => p.RecordID).FirstOrDefault();
                 CurrentFiscalYear = properties?.CurrentFiscalYear ?? DateTime.Today.Year;
                 LastFiscalMonth = properties?.LastFiscalMonth ?? 12;
+                ConvertDate = properties?.ConvertDate ?? StartOfFinancialYear;
             }
         }
 
         public int CurrentFiscalYear { get; }
 
         public int LastFiscalMonth { get; }
+
+        /// <summary>The date the company file was converted; the start of the financial year without a record.</summary>
+        public DateTime ConvertDate { get; }
 
         /// <summary>The first day of the month after the last fiscal month, in the year before the one the year ends in (unless it ends in December).</summary>
         public DateTime StartOfFinancialYear =>

@@ -33,5 +33,12 @@ namespace Host
                     .ToList();
             }
         }
+
+        /// <summary>A purpose without a record gives a setting with no account.</summary>
+        public IDefaultAccountSetting GetDefaultAccount(DefaultAccountSettingType settingType)
+        {
+            return GetDefaultAccounts().FirstOrDefault(setting => setting.SettingType == settingType)
+                   ?? new HostDefaultAccountSetting(settingType, null);
+        }
     }
 }

@@ -18,6 +18,18 @@ namespace VALNEVIK.Huxley.Utilities
             return new DateTime(date.Year, date.Month, DateTime.DaysInMonth(date.Year, date.Month));
         }
 
+        /// <summary>The last day of the month of the date; its last moment with endOfDay.</summary>
+        public static DateTime GetMonthEnd(this DateTime date, bool endOfDay = false)
+        {
+            var lastDay = GetLastDayOfThisMonth(date);
+            return endOfDay ? GetEndOfDay(lastDay) : lastDay;
+        }
+
+        public static bool IsFirstDayInMonth(DateTime date)
+        {
+            return date.Day == 1;
+        }
+
         public static bool IsLastDayInMonth(this DateTime date)
         {
             return date.Day == DateTime.DaysInMonth(date.Year, date.Month);
@@ -88,6 +100,12 @@ namespace VALNEVIK.Huxley.Utilities
         {
             int offset = ((int)date.DayOfWeek - (int)firstDayOfWeek + 7) % 7;
             return date.Date.AddDays(-offset);
+        }
+
+        /// <summary>The last day of a fiscal year, which is named by the calendar year it ends in.</summary>
+        public static DateTime GetEndOfFinancialYearDay(int financialYear, int lastFiscalMonth)
+        {
+            return new DateTime(financialYear, lastFiscalMonth, DateTime.DaysInMonth(financialYear, lastFiscalMonth));
         }
     }
 }

@@ -2,10 +2,12 @@ namespace VALNEVIK.Huxley.API.Entities
 {
     /// <summary>
     /// The classification of an account, as stored in Account.AcctType; the value is the first
-    /// digit of the account number.
+    /// digit of the account number. Zero stands for every type in a filter.
     /// </summary>
     public enum AccountType
     {
+        All = 0,
+
         Asset = 1,
 
         Liability = 2,
@@ -19,6 +21,9 @@ namespace VALNEVIK.Huxley.API.Entities
 
         Expense = 6,
 
+        /// <summary>The current year earnings, reported with the profit and loss.</summary>
+        CurrentEarning = 7,
+
         OtherIncome = 8,
 
         OtherExpense = 9,
@@ -29,6 +34,8 @@ namespace VALNEVIK.Huxley.API.Entities
         /// <summary>Kinds of asset that no AcctType code holds on its own.</summary>
         Bank = 10,
 
-        OtherAsset = 11
+        OtherAsset = 11,
+
+        CostOfSales = COS
     }
 }

@@ -5,5 +5,7 @@ namespace VALNEVIK.Huxley.API.Entities
     /// </summary>
     public enum AllocationType
     {
+        Percentage = 0,
+        Amount = 1,
     }
 }

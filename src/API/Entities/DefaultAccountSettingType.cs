@@ -6,6 +6,14 @@ namespace VALNEVIK.Huxley.API.Entities
     public enum DefaultAccountSettingType
     {
         TrackingClearing,
-        AccountRounding
+        AccountRounding,
+        CurrentYearEarnings = 1,
+        RetainedEarnings = 2,
+        AccountsReceivable = 3,
+        AccountsPayable = 4,
+        CustomerAccount = 5,
+        LinkAccountForPurchases = 6,
+        LinkAccountForSundryPurchasesDebit = 7,
+        LinkAccountForOverpaymentDebit = 8,
     }
 }

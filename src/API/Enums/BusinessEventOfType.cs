@@ -10,6 +10,10 @@ namespace VALNEVIK.Huxley.API.Enums
         /// <summary>A sale (the invoice of a customer).</summary>
         Invoice = 6,
         /// <summary>A purchase (the bill of a supplier).</summary>
-        Bill = 7
+        Bill = 7,
+        TransactionJournal = 2,
+        Payments = 4,
+        Purchases = Bill,
+        RemittanceAdvice = 14,
     }
 }

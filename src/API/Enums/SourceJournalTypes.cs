@@ -5,6 +5,9 @@ namespace VALNEVIK.Huxley.API.Enums
     /// </summary>
     public enum SourceJournalTypes
     {
-
+        All = 0,
+        GeneralJournal = 1,
+        Sales = 4,
+        Purchases = 5,
     }
 }

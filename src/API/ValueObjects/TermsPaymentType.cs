@@ -1,7 +1,7 @@
 namespace VALNEVIK.Huxley.API.ValueObjects
 {
     /// <summary>
-    /// How the due date of credit terms is worked out, as stored in Terms.PaymentType.
+    /// How the payment terms of a transaction count the days until payment is due.
     /// </summary>
     public enum TermsPaymentType : short
     {
@@ -21,6 +21,13 @@ namespace VALNEVIK.Huxley.API.ValueObjects
         NextMonth = 4,
 
         /// <summary>Due on a day of the month after the invoice month.</summary>
-        DayOfNextMonth = 5
+        DayOfNextMonth = 5,
+
+        CashOnDelivery = CursorToInvoice,
+        Prepaid = PriorToInvoice,
+        NumberOfDayNetNumberOfDays = Days,
+        NumberOfDayNetNumberOfDayAfterEOM = NextMonth,
+        DiscountWithinNumberOfDaysNetNumberOfDays = 6,
+        DiscountWithinNumberOfDaysNetNumberOfDaysAfterEOM = 7,
     }
 }

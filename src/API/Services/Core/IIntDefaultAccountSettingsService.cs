@@ -9,5 +9,8 @@ namespace VALNEVIK.Huxley.API.Services.Core
     public interface IIntDefaultAccountSettingsService
     {
         IEnumerable<IDefaultAccountSetting> GetDefaultAccounts();
+
+        /// <summary>The setting of one purpose; its AccountId is null when no account is set.</summary>
+        IDefaultAccountSetting GetDefaultAccount(DefaultAccountSettingType settingType);
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using VALNEVIK.Huxley.Presentation.API.Entities;
 
 namespace VALNEVIK.Huxley.Presentation.API.Reporting
 {

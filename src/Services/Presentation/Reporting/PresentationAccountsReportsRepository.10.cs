@@ -2,14 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VALNEVIK.Huxley.API.Core;
-using VALNEVIK.Huxley.API.Core.Exceptions;
 using VALNEVIK.Huxley.API.Enums;
-using VALNEVIK.Huxley.API.ReportsComponents;
-using VALNEVIK.Huxley.Core;
-using VALNEVIK.Huxley.DataAccessLayer.Huxley.EntityClasses;
-using VALNEVIK.Huxley.DataAccessLayer.Huxley.FactoryClasses;
-using VALNEVIK.Huxley.DataAccessLayer.Huxley.HelperClasses;
-using VALNEVIK.Huxley.DataAccessLayer.Huxley.RelationClasses;
 using VALNEVIK.Huxley.BusinessLayer.Utilities;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Reports.Accounts;
@@ -19,7 +12,6 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 {
     public partial class PresentationAccountsReportsRepository
     {
-        private readonly ICompanyFile _companyFile;
         /// <summary>
         /// Returns balance sheet accounts with this year's and last year's closing balances, with
         /// header totals rolled up from their children.
@@ -29,19 +21,19 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             var helper = new ReportAccountBalanceHelper(_companyFile);
 
             var endingMonth = DateUtility.GetMonthEnd(asAt);
-            var thisYearBalance = helper.GetAccountAsOfBalances(endingMonth, period13Option);
+            var thisYearBalance = helper.GetAccountAsOfBalances(endingMonth, period13Option).Select(b => new { AccountId = b.Id, ClosingBalance = new AmountValue(b.Amount) }).ToList();
 
             // The comparison point is the month end one year earlier, e.g. an asAt of 15 March
             // 2024 compares with 31 March 2023.
             var lastYearEndingMonth = DateUtility.GetMonthEnd(asAt.AddYears(-1));
-            var lastYearBalance = helper.GetAccountAsOfBalances(lastYearEndingMonth, period13Option);
+            var lastYearBalance = helper.GetAccountAsOfBalances(lastYearEndingMonth, period13Option).Select(b => new { AccountId = b.Id, ClosingBalance = new AmountValue(b.Amount) }).ToList();
 
 
             using (var ctx = CreateEFDataContext())
             {
                 var allAccounts = ctx.GetTable<VALNEVIK.Huxley.Presentation.Entities.EF.PAccount>()
-                    .Where(_ => ReportAccountBalanceHelper.BalanceSheetAccounts().Cast<int>().Contains(_.AcctType))
-                    .ToList();
+                    .Where(_ => BalanceSheetAccountTypeNumbers.Contains(_.AcctType))
+                    .ToList().Select(LastYearAccount.From).ToList();
 
 
                 // Both joins are inner joins, so an account missing from either year's balances is
@@ -80,8 +72,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     // Children include both postings and sub-headers; a header with no children
                     // gets a total of zero, overwriting its own balance.
                     var children = dataSource.Where(r => r.ParentAccount.AcctId == header.AcctId).ToList();
-                    var totalTY = children.Sum(_ => _.ThisYearBalance);
-                    var totalLY = children.Sum(_ => _.LastYearBalance);
+                    var totalTY = children.Sum(_ => _.ThisYearBalance.ValueInLocalCurrency);
+                    var totalLY = children.Sum(_ => _.LastYearBalance.ValueInLocalCurrency);
                     header.ThisYearBalance = new AmountValue(totalTY);
                     header.LastYearBalance = new AmountValue(totalLY);
                 }

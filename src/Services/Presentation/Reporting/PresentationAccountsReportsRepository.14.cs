@@ -15,7 +15,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             using var dataContext = CreateEFDataContext();
 
             var accounts = dataContext.GetTable<PAccount>()
-                .Where(account => ProfitAndLossAccountTypes.Cast<int>().Contains((int)account.AcctType));
+                .Where(account => ProfitAndLossAccountTypeNumbers.Contains((int)account.AcctType));
             var budgets = dataContext.GetTable<PAccountBudget>();
 
             return (from account in accounts
@@ -77,7 +77,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     IsVisible = g.Key.IsVisible,
                     ParentPtr = g.Key.ParentPtr,
                     ReportSubtotal = g.Key.ReportSubtotal,
-                    Budget = g.Sum(s => s.Amount)
+                    MonthlyBudget = g.Sum(s => s.Amount)
                 }
             ).ToList();
         }

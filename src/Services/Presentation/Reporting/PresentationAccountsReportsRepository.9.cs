@@ -2,29 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Huxley.Enumerations;
-using Huxley.Framework.v2_3;
-using Huxley.Utilities;
-using Huxley.ValidationFramework;
-using VALNEVIK.Huxley.API.BankReconciliation;
-using VALNEVIK.Huxley.API.Entities.Accounts;
+using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.API.Enums;
-using VALNEVIK.Huxley.API.Interfaces;
-using VALNEVIK.Huxley.Common;
 using VALNEVIK.Huxley.DataAccessLayer;
-using VALNEVIK.Huxley.Domain.Accounts;
-using VALNEVIK.Huxley.Domain.DefaultCategorisationRules;
-using VALNEVIK.Huxley.Enums;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Reports.Accounts;
-using VALNEVIK.Huxley.Services.API.ServiceInterfaces;
 using VALNEVIK.Huxley.Services.Presentation.Helper;
-using VALNEVIK.Huxley.Validation;
-using VALNEVIK.Huxley.VersionIndependent.DataAccessLayer;
-using VALNEVIK.Huxley.VersionIndependent.Utilities.Company;
-using DataRow = VALNEVIK.Huxley.ServiceModel.Entities.DataRow;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting;
 
@@ -45,7 +30,7 @@ public partial class PresentationAccountsReportsRepository
         {
             // Balance sheet accounts only
             var accounts = ctx.GetTable<PAccount>()
-                .Where(_ => ReportAccountBalanceHelper.BalanceSheetAccounts().Cast<int>().Contains(_.AcctType))
+                .Where(_ => BalanceSheetAccountTypeNumbers.Contains(_.AcctType))
                 .ToList();
 
             // Budget rows store only a year and a month, so ranges are compared as Year*100+Month.

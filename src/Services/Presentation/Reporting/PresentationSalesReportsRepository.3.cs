@@ -137,7 +137,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 	    {
 		    var trackingAccount = CompanyFile.DefaultAccountSettingsService.GetDefaultAccounts()
 			    .FirstOrDefault(x => x.SettingType == DefaultAccountSettingType.TrackingClearing);
-		    var reportAccountBalanceHelper = new ReportAccountBalanceHelper(CompanyFile);
+		    var reportAccountBalanceHelper = new Helper.ReportAccountBalanceHelper(CompanyFile);
 		    var trackingBalance = reportAccountBalanceHelper.GetBalance(trackingAccount?.AccountId, asOfDate);
 		    // A missing tracking clearing account or a missing balance yields zero rather than an
 		    // error.

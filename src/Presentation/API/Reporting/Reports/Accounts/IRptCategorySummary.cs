@@ -5,5 +5,14 @@ namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts
     /// </summary>
     public interface IRptCategorySummary
     {
+        int Id { get; }
+
+        string Identifier { get; }
+
+        string Name { get; }
+
+        string Description { get; }
+
+        bool IsActive { get; }
     }
 }
