@@ -8,6 +8,7 @@ using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting;
 using VALNEVIK.Huxley.Services.Presentation.Helper;
 using VALNEVIK.Huxley.Services.Presentation.Reporting;
+using ReportAccountBalanceHelper = VALNEVIK.Huxley.Services.Presentation.Reporting.ReportAccountBalanceHelper;
 using Xunit;
 
 namespace Brivodex.Services.Presentation.Tests
