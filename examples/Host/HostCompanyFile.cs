@@ -1,6 +1,9 @@
 using System;
 using VALNEVIK.Huxley.API.Configuration;
 using VALNEVIK.Huxley.API.Core;
+using VALNEVIK.Huxley.API.Entities;
+using VALNEVIK.Huxley.API.Services.Core;
+using VALNEVIK.Huxley.BusinessLayer.DefaultAccountSettings;
 
 namespace Host
 {
@@ -18,6 +21,8 @@ namespace Host
         {
             Connection = new HostConnection(connectionString);
             Application = application;
+            AccountingProperties = new HostAccountingProperties(connectionString);
+            DefaultAccountSettingsService = new DefaultAccountSettingsService(this);
         }
 
         /// <summary>The connection string from the environment, or this machine's default.</summary>
@@ -30,5 +35,14 @@ namespace Host
 
         /// <summary>The region of the company file; Australia unless set.</summary>
         public IProductProfile ProductProfile { get; set; } = new HostProductProfile(ComplianceRegion.Australia);
+
+        /// <summary>Read from the company file when first asked for.</summary>
+        public ICompany Company => _company ??= new HostCompany(this);
+
+        public IAccountingProperties AccountingProperties { get; }
+
+        public IIntDefaultAccountSettingsService DefaultAccountSettingsService { get; }
+
+        private ICompany _company;
     }
 }

@@ -12,5 +12,11 @@ namespace VALNEVIK.Huxley.Utilities
         {
             return new DateTime(date.Year, date.Month, 1);
         }
+
+        /// <summary>The last tick of the day that holds the date.</summary>
+        public static DateTime GetEndOfDay(this DateTime date)
+        {
+            return date.Date.AddDays(1).AddTicks(-1);
+        }
     }
 }

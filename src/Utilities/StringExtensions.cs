@@ -10,5 +10,11 @@ namespace VALNEVIK.Huxley.Utilities
         {
             return string.IsNullOrWhiteSpace(value) ? defaultValue : value;
         }
+
+        /// <summary>True when the value is null, empty or white space.</summary>
+        public static bool IsBlank(this string value)
+        {
+            return string.IsNullOrWhiteSpace(value);
+        }
     }
 }

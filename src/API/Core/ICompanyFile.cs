@@ -1,3 +1,6 @@
+using VALNEVIK.Huxley.API.Entities;
+using VALNEVIK.Huxley.API.Services.Core;
+
 namespace VALNEVIK.Huxley.API.Core
 {
     /// <summary>
@@ -10,5 +13,12 @@ namespace VALNEVIK.Huxley.API.Core
         IApplication Application { get; }
 
         IProductProfile ProductProfile { get; }
+
+        /// <summary>The company whose books the file keeps.</summary>
+        ICompany Company { get; }
+
+        IAccountingProperties AccountingProperties { get; }
+
+        IIntDefaultAccountSettingsService DefaultAccountSettingsService { get; }
     }
 }

@@ -21,6 +21,9 @@ namespace VALNEVIK.Huxley.API.Entities
 
         OtherIncome = 8,
 
-        OtherExpense = 9
+        OtherExpense = 9,
+
+        /// <summary>A heading line of a report, which is no account of its own.</summary>
+        Header = 10
     }
 }

@@ -12,6 +12,18 @@ namespace VALNEVIK.Huxley.API.Enums
         This13Year = 1,
 
         /// <summary>The ordinary and the 13th period amounts together.</summary>
-        This12And13Year = 2
+        This12And13Year = 2,
+
+        /// <summary>The entries of period 13 left out.</summary>
+        Ignore13Period = 3,
+
+        /// <summary>The balances with the activity of period 13 in them.</summary>
+        IncludeBalanceActivityAndP13 = 4,
+
+        /// <summary>The entries of period 13 shown with the others.</summary>
+        Show13ThPeriod = 5,
+
+        /// <summary>The entries of the period 13 that follows the range left out.</summary>
+        HideNext13ThPeriod = 6
     }
 }

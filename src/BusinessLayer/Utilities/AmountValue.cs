@@ -9,6 +9,12 @@ namespace VALNEVIK.Huxley.BusinessLayer.Utilities
     [Serializable]
     public class AmountValue : IAmount
     {
+        /// <summary>An amount in the local currency only.</summary>
+        public AmountValue(decimal valueInLocalCurrency)
+            : this(valueInLocalCurrency, null, null)
+        {
+        }
+
         /// <summary>
         /// Without a foreign currency id the value is the local one; a null foreign value counts
         /// as zero.

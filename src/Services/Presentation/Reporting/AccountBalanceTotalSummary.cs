@@ -1,5 +1,4 @@
 using VALNEVIK.Huxley.API.Entities;
-using VALNEVIK.Huxley.API.Helpers;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 {

@@ -19,7 +19,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
     using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Banking;
     using VALNEVIK.Huxley.Utilities;
 
-    public class PresentationBankingReportsRepository
+    public partial class PresentationBankingReportsRepository
     {
         /// <summary>
         /// This is the company-property name under which the selected payment ids are stored.
@@ -95,8 +95,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
                 var selectedPayments = GetSelectedPayments(dataContext);
                 var connection = this.CompanyFile.Connection;
-                var query = dataContext.GetQuery<UnProcessedElectronicPaymentQuery>()
-                             .FromSql(SqlQueries.Init(connection).BankingReportsRepository_UnProcessedElectronicPayment)
+                var query = ((DbSet<UnProcessedElectronicPaymentQuery>)dataContext.GetQuery<UnProcessedElectronicPaymentQuery>())
+                             .FromSqlRaw(SqlQueries.Init(connection).BankingReportsRepository_UnProcessedElectronicPayment)
                              .Where(payments => payments.AccountId == bankAccountsForEletronicPayments.AccountId && payments.DateOccurred <= asOfDate)
                              .Select(payments => new RptUnprocessElectronicPayment
                              {

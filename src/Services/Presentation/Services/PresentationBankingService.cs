@@ -1,12 +1,9 @@
 using System.Collections.Generic;
 using VALNEVIK.Huxley.API.Core;
-using VALNEVIK.Huxley.API.Exceptions;
 using VALNEVIK.Huxley.BusinessLayer.Framework.Core;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.API.Core;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.RemittanceAdvice;
-using VALNEVIK.Huxley.Services.Presentation.Reporting.DataProviders;
 using VALNEVIK.Huxley.ServiceModel;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services

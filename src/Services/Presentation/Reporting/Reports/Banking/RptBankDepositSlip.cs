@@ -1,12 +1,12 @@
 using System;
-using VALNEVIK.Brivodex.Presentation.API.Reporting.Reports.Common;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common;
 
-namespace VALNEVIK.Brivodex.Services.Presentation.Reporting.Reports.Banking
+namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Banking
 {
     using System.Collections.Generic;
 
-    using VALNEVIK.Brivodex.Presentation.API.PresentationEntities;
-    using VALNEVIK.Brivodex.Presentation.API.Reporting.Reports.Banking;
+    using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
+    using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Banking;
 
     /// <summary>
     /// Flat row for the bank deposit slip report, one per payment line of a deposit event, carrying

@@ -1,0 +1,21 @@
+namespace VALNEVIK.Huxley.API.Entities
+{
+    /// <summary>
+    /// The purpose of a default account, as stored in CompanyDefaultAccount.AccountIndex.
+    /// </summary>
+    public enum DefaultAccountSettingType
+    {
+        CurrentYearEarnings = 1,
+        RetainedEarnings = 2,
+        AccountsReceivable = 3,
+        AccountsPayable = 4,
+        CustomerAccount = 5,
+        LinkAccountForPurchases = 6,
+        LinkAccountForSundryPurchasesDebit = 7,
+        LinkAccountForOverpaymentDebit = 8,
+        /// <summary>The account that receipts wait in until they are banked.</summary>
+        UndepositedFunds = 9,
+        /// <summary>The bank account that electronic payments are paid from.</summary>
+        Bank = 10,
+    }
+}

@@ -1,0 +1,26 @@
+namespace VALNEVIK.Huxley.API.Enums
+{
+    /// <summary>
+    /// The kind of a business event: the number stored in the event's Type column, and above 100
+    /// the kinds that tell a credit card account apart from a bank account.
+    /// </summary>
+    public enum BusinessEventOfType
+    {
+        None = 0,
+        TransactionJournal = 2,
+        /// <summary>Spend money (a cash payment).</summary>
+        Spend = 4,
+        PaymentMadeCashAccountTransfer = 4,
+        PurchasesBill = 7,
+        PaymentMadeBill = 14,
+        PaymentMadeCreditCardAccountTransfer = 104,
+        PurchasesCreditCardBill = 107,
+        PaymentMadeCreditCardBill = 114,
+        /// <summary>A customer's overpayment reversed.</summary>
+        CORV = 201,
+        /// <summary>A supplier's overpayment reversed.</summary>
+        DORV = 202,
+        /// <summary>A payment allocated to its transactions.</summary>
+        Allocation = 203
+    }
+}

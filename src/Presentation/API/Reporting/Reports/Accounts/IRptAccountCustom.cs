@@ -1,0 +1,34 @@
+using VALNEVIK.Huxley.API.Entities;
+
+namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts
+{
+    /// <summary>
+    /// An account as a report line carries it, with two amounts that the report fills.
+    /// </summary>
+    public interface IRptAccountCustom
+    {
+        int Id { get; }
+
+        string Identifier { get; }
+
+        string AccountName { get; }
+
+        string AccountDescription { get; }
+
+        AccountType AccountType { get; }
+
+        SubAccountType SubType { get; }
+
+        bool IsHeader { get; }
+
+        int Level { get; }
+
+        int? ParentId { get; }
+
+        bool IsCredit { get; }
+
+        decimal? Amount01 { get; }
+
+        decimal? Amount02 { get; }
+    }
+}
