@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -85,6 +86,28 @@ namespace Host
             if (type == typeof(DateTime))
             {
                 return DateTime.Parse(value, CultureInfo.InvariantCulture);
+            }
+
+            // A list is given as its items separated by commas.
+            var element = type.IsArray ? type.GetElementType()
+                : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(IEnumerable<>) ? type.GetGenericArguments()[0] : null;
+            if (element != null)
+            {
+                var items = value.Split(',', StringSplitOptions.RemoveEmptyEntries).Select(v => Convert(v, element)).ToArray();
+                var array = Array.CreateInstance(element, items.Length);
+                Array.Copy(items, array, items.Length);
+                return array;
+            }
+
+            // An interface is given in the form that the host's class for it parses.
+            if (type.IsInterface)
+            {
+                var parser = typeof(Program).Assembly.GetTypes()
+                    .FirstOrDefault(t => type.IsAssignableFrom(t) && t.GetMethod("Parse", new[] { typeof(string) }) != null);
+                if (parser != null)
+                {
+                    return parser.GetMethod("Parse", new[] { typeof(string) }).Invoke(null, new object[] { value });
+                }
             }
 
             return System.Convert.ChangeType(value, type, CultureInfo.InvariantCulture);

@@ -138,9 +138,10 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     .ToDictionary(e => e.RecordID);
                 var depositIds = deposits.Keys.ToList();
 
+                var depositLineTypes = _cashReceiptEventLineType.ToList();
                 IQueryable<PFBusinessEventLine> eventLines = dataContext.GetTable<PFBusinessEventLine>();
                 var lines = eventLines
-                    .Where(l => l.ParentBusinessEventId != null && depositIds.Contains(l.ParentBusinessEventId.Value) && _cashReceiptEventLineType.Contains(l.Type) && l.OriginalEventId != null)
+                    .Where(l => l.ParentBusinessEventId != null && depositIds.Contains(l.ParentBusinessEventId.Value) && depositLineTypes.Contains(l.Type) && l.OriginalEventId != null)
                     .Select(l => new { l.RecordID, DepositId = l.ParentBusinessEventId.Value, BankedId = l.OriginalEventId.Value })
                     .ToList();
 
@@ -233,9 +234,10 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 var heldIds = held.Select(e => e.RecordID).ToList();
 
                 // The date of the bank deposit that banked each payment, when it was banked.
+                var depositLineTypes = _cashReceiptEventLineType.ToList();
                 IQueryable<PFBusinessEventLine> eventLines = dataContext.GetTable<PFBusinessEventLine>();
                 var depositLines = eventLines
-                    .Where(l => l.OriginalEventId != null && heldIds.Contains(l.OriginalEventId.Value) && _cashReceiptEventLineType.Contains(l.Type) && l.ParentBusinessEventId != null)
+                    .Where(l => l.OriginalEventId != null && heldIds.Contains(l.OriginalEventId.Value) && depositLineTypes.Contains(l.Type) && l.ParentBusinessEventId != null)
                     .Select(l => new { BankedId = l.OriginalEventId.Value, DepositId = l.ParentBusinessEventId.Value })
                     .ToList();
                 var depositIds = depositLines.Select(l => l.DepositId).Distinct().ToList();
@@ -304,9 +306,10 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     .ToDictionary(e => e.RecordID);
                 var batchIds = batches.Keys.ToList();
 
+                var paymentLineTypes = _electronicPaymentLineType.ToList();
                 IQueryable<PFBusinessEventLine> eventLines = dataContext.GetTable<PFBusinessEventLine>();
                 var lines = eventLines
-                    .Where(l => l.ParentBusinessEventId != null && batchIds.Contains(l.ParentBusinessEventId.Value) && _electronicPaymentLineType.Contains(l.Type) && l.OriginalEventId != null)
+                    .Where(l => l.ParentBusinessEventId != null && batchIds.Contains(l.ParentBusinessEventId.Value) && paymentLineTypes.Contains(l.Type) && l.OriginalEventId != null)
                     .Select(l => new { l.RecordID, BatchId = l.ParentBusinessEventId.Value, PaidId = l.OriginalEventId.Value, l.Amount, l.Description, l.JobId })
                     .ToList();
 

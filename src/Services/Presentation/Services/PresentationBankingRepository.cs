@@ -90,7 +90,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
         internal IEnumerable<IFrmRemittanceAdviceSummary> GetRemittanceAdviceCreditRefunds(IFormFilterParameters parameters)
         {
-            var refundIds = parameters.FormIds;
+            var refundIds = parameters.FormIds.ToList();
             var company = CompanyFile.Company;
             using (var dataContext = CreateEFDataContext())
             {
