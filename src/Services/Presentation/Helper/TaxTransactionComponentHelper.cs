@@ -1,4 +1,3 @@
-using VALNEVIK.Huxley.Presentation.API.Models;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Helper
 {

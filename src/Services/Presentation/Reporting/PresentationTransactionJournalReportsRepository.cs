@@ -5,16 +5,14 @@ using VALNEVIK.Huxley.API.Configuration;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.BusinessLayer.Framework.Core;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.API.Reporting.Report.Common;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.TransactionJournals;
 using VALNEVIK.Huxley.Presentation.Core;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.TransactionJournals;
-using VALNEVIK.Huxley.DataAccessLayer.Data;
+using VALNEVIK.Huxley.Utilities.Context;
 using VALNEVIK.Huxley.Presentation.Entities;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Common;
-using VALNEVIK.Huxley.Common.Search.Filtering;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 {
@@ -24,7 +22,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
     /// Owns short-lived data contexts. Each query opens its own context and disposes of it before
     /// returning.
     /// </summary>
-    public class PresentationTransactionJournalReportsRepository
+    public partial class PresentationTransactionJournalReportsRepository
     {
         internal PresentationTransactionJournalReportsRepository(ICompanyFile companyFile)
         {
@@ -158,7 +156,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
         /// The nullable filters and isDisbursement are forwarded as they are. The repository
         /// decides what null means for each.
         /// </summary>
-        public IEnumerable<IRptTransactionJournal> GetTransactionJournal(DateTime? fromDate, DateTime? toDate, int? JournalType, Enums.Period13Options period13Option, bool? isDisbursement)
+        public IEnumerable<IRptTransactionJournal> GetTransactionJournal(DateTime? fromDate, DateTime? toDate, int? JournalType, Huxley.API.Enums.Period13Options period13Option, bool? isDisbursement)
         {
             return new PresentationTransactionJournalReportsRepository(CompanyFile).
                 GetTransactionJournal(fromDate, toDate, JournalType, period13Option, isDisbursement);

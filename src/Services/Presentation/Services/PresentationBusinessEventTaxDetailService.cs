@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using VALNEVIK.Huxley.API.Core;
-using VALNEVIK.Huxley.API.Exceptions;
 using VALNEVIK.Huxley.BusinessLayer.Framework.Core;
-using VALNEVIK.Huxley.Common.Utility;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.API.Core;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.GstSalesTax;
-using VALNEVIK.Huxley.Services.Presentation.Reporting.DataProviders;
 using VALNEVIK.Huxley.ServiceModel;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services

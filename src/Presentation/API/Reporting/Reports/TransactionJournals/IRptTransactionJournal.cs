@@ -1,0 +1,9 @@
+namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.TransactionJournals
+{
+    /// <summary>
+    /// A journal line of the transaction journal report.
+    /// </summary>
+    public interface IRptTransactionJournal
+    {
+    }
+}
