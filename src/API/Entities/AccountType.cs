@@ -2,10 +2,12 @@ namespace VALNEVIK.Huxley.API.Entities
 {
     /// <summary>
     /// The classification of an account, as stored in Account.AcctType; the value is the first
-    /// digit of the account number.
+    /// digit of the account number. Zero stands for every type in a filter.
     /// </summary>
     public enum AccountType
     {
+        All = 0,
+
         Asset = 1,
 
         Liability = 2,
@@ -14,10 +16,12 @@ namespace VALNEVIK.Huxley.API.Entities
 
         Income = 4,
 
-        /// <summary>Cost of sales.</summary>
-        COS = 5,
+        CostOfSales = 5,
 
         Expense = 6,
+
+        /// <summary>The current year earnings, reported with the profit and loss.</summary>
+        CurrentEarning = 7,
 
         OtherIncome = 8,
 

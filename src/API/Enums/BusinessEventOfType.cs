@@ -1,17 +1,20 @@
 namespace VALNEVIK.Huxley.API.Enums
 {
     /// <summary>
-    /// The kind of a business event: the number stored in the event's Type column, and above 100
-    /// the kinds that tell a credit card account apart from a bank account.
+    /// The kind of a business event, by the number stored in the event's Type column, and above
+    /// 100 the kinds that tell a credit card account apart from a bank account.
     /// </summary>
     public enum BusinessEventOfType
     {
         None = 0,
         TransactionJournal = 2,
+        Payments = 4,
         /// <summary>Spend money (a cash payment).</summary>
         Spend = 4,
         PaymentMadeCashAccountTransfer = 4,
+        Purchases = 7,
         PurchasesBill = 7,
+        RemittanceAdvice = 14,
         PaymentMadeBill = 14,
         PaymentMadeCreditCardAccountTransfer = 104,
         PurchasesCreditCardBill = 107,

@@ -1,28 +1,16 @@
 using VALNEVIK.Huxley.API.Core;
+using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Reports.Accounts;
-using VALNEVIK.Huxley.Services.Presentation.Factories;
 using VALNEVIK.Huxley.Services.Presentation.Helper;
-using VALNEVIK.Huxley.Services.Presentation.Helper.PresentationDomain.Extensions;
 using VALNEVIK.Huxley.Services.Presentation.Reporting;
 using VALNEVIK.Huxley.Services.Presentation.Services;
-using VALNEVIK.Huxley.Services.ServiceModel;
-using VALNEVIK.Huxley.Services.ServiceModel.Accounts;
-using VALNEVIK.Huxley.Services.ServiceModel.Accounts.Budgets;
-using VALNEVIK.Huxley.Services.ServiceModel.Reporting;
-using VALNEVIK.Huxley.Utilities.SystemHelpers;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AccountType = VALNEVIK.Huxley.API.Enums.AccountType;
-using ExpenseAccount = VALNEVIK.Huxley.Presentation.Entities.EF.ExpenseAccount;
-using IncomeAccount = VALNEVIK.Huxley.Presentation.Entities.EF.IncomeAccount;
 using PAccount = VALNEVIK.Huxley.Presentation.Entities.EF.PAccount;
-using PCostofSalesAccount = VALNEVIK.Huxley.Presentation.Entities.EF.CostOfSalesAccount;
-using PExpenseAccount = VALNEVIK.Huxley.Presentation.Entities.EF.ExpenseAccount;
-using PIncomeAccount = VALNEVIK.Huxley.Presentation.Entities.EF.IncomeAccount;
 
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting
@@ -57,20 +45,20 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
              // report.
              var list= plAccounts.Join(
                 lastYearActivity,
-                account => account.AccountId,
+                account => account.RecordID,
                 activity => activity.AccountId,
                 (account, activity) => new {account, activity}).Join(
                     currentDatedActivity,
-                    a => a.account.AccountId,
+                    a => a.account.RecordID,
                     activityToday => activityToday.AccountId, (a1, activity) => new RptProfitAndLossLastYearAnalysis
                     {
-                        AccountNumber = a1.account.DisplayID,
-                        AccountName = a1.account.Name,
-                        AccountType = a1.account.Type.ToEnum<AccountType>(),
-                        CurrentYearBalance = activity.YTDTotal,
-                        LastYearBalance = a1.activity.YTDTotal,
-                        LastYearActivityBalance = a1.activity.Total,
-                        CurrentYearActivityBalance = activity.Total
+                        AccountNumber = a1.account.Identifier,
+                        AccountName = a1.account.AccountName,
+                        AccountType = (AccountType)a1.account.AcctType,
+                        CurrentYearBalance = activity.OpeningBalance + activity.ChangeInBalance,
+                        LastYearBalance = a1.activity.OpeningBalance + a1.activity.ChangeInBalance,
+                        LastYearActivityBalance = a1.activity.ChangeInBalance,
+                        CurrentYearActivityBalance = activity.ChangeInBalance
                     }).ToList();
 
 
