@@ -11,22 +11,16 @@ using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.GstSalesTax;
 using VALNEVIK.Huxley.PresentationDomain.Reporting;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Common;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.GstSalesTax;
-using VALNEVIK.Huxley.PresentationDomain.Reporting.Filters;
 using VALNEVIK.Huxley.Services.Presentation.Helper;
-using VALNEVIK.Huxley.Services.Presentation.Infrastucture;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.GstSalesTax;
 using VALNEVIK.Huxley.ServiceModel;
-using VALNEVIK.Huxley.Services.API.Interfaces.Data;
 using VALNEVIK.Huxley.Utilities;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Diagnostics.CodeAnalysis;
-using VALNEVIK.Huxley.Presentation.API.Flat;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
-using VALNEVIK.Huxley.Presentation.API.Flat.Entities;
-using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Common;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 {

@@ -5,7 +5,7 @@ using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.Core;
-using VALNEVIK.Huxley.Presentation.Entities;
+using VALNEVIK.Huxley.Presentation.Entities.EF;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 {
@@ -26,10 +26,10 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
         }
 
 
-        private IPresentationContext CreateDataContext()
+        private IEFPresentationContext CreateDataContext()
         {
             // Each lookup opens its own context on the company file and disposes it afterwards.
-            return DataContextFactory.GetContext(CompanyFile);
+            return DataContextFactory.GetEFContext(CompanyFile);
         }
 
         /// <summary>

@@ -1,22 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Huxley.Core.Extensions;
-using Huxley.Core.Lib.ExtensionMethods;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting;
 using VALNEVIK.Huxley.Presentation.Entities;
-using VALNEVIK.Huxley.Presentation.Entities.Criteria;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
-using Huxley.VersionIndependent.Utilities;
-using SBCFinancialLineCriteria = VALNEVIK.Huxley.Presentation.Entities.Criteria.SBCFinancialLineCriteria;
-using SGFinancialLineCriteria = VALNEVIK.Huxley.Presentation.Entities.Criteria.SGFinancialLineCriteria;
-using SOFinancialLineCriteria = VALNEVIK.Huxley.Presentation.Entities.Criteria.SOFinancialLineCriteria;
-using SPFinancialLineCriteria = VALNEVIK.Huxley.Presentation.Entities.Criteria.SPFinancialLineCriteria;
-using Huxley.DataAccessLayer.Data;
-using Huxley.ServiceModel.Extensions;
-using VALNEVIK.Huxley.DataAccessLayer.Data;
 
 // ReSharper disable PossibleInvalidOperationException
 
