@@ -222,8 +222,10 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             var paymentIds = payments.Keys.ToList();
             IQueryable<PFBusinessEventLine> eventLines = context.GetTable<PFBusinessEventLine>();
             var shares = eventLines.Where(l => l.Type == lineType && l.ParentBusinessEventId != null && paymentIds.Contains(l.ParentBusinessEventId.Value))
+                .Select(l => new { l.ParentBusinessEventId, l.SaleEventId, l.PurchaseEventId, l.Amount })
                 .ToList()
-                .Select(l => new { Payment = payments[l.ParentBusinessEventId.Value], PaidId = paidEventOf(l, payments[l.ParentBusinessEventId.Value]), Amount = l.Amount.GetValueOrDefault() })
+                .Select(l => new { Line = new PFBusinessEventLine { ParentBusinessEventId = l.ParentBusinessEventId, SaleEventId = l.SaleEventId, PurchaseEventId = l.PurchaseEventId, Amount = l.Amount }, Payment = payments[l.ParentBusinessEventId.Value] })
+                .Select(l => new { l.Payment, PaidId = paidEventOf(l.Line, l.Payment), Amount = l.Line.Amount.GetValueOrDefault() })
                 .Where(s => s.PaidId.HasValue && s.Amount != 0)
                 .ToList();
 

@@ -12,7 +12,7 @@ using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting.GSTReport
 {
   [Serializable]
-  public class GSTReport : Report, IGSTReport
+  public partial class GSTReport : Report, IGSTReport
   {
     private readonly bool _isAccrual;
     /// <summary>
