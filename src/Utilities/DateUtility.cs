@@ -14,7 +14,7 @@ namespace VALNEVIK.Huxley.Utilities
         }
 
         /// <summary>The first day of the month of the date, at midnight.</summary>
-        public static DateTime GetFirstDayOfThisMonth(DateTime date)
+        public static DateTime GetFirstDayOfThisMonth(this DateTime date)
         {
             return new DateTime(date.Year, date.Month, 1);
         }
@@ -69,6 +69,26 @@ namespace VALNEVIK.Huxley.Utilities
         public static DateTime GetEndOfFinancialYearSecond(int financialYear, int lastFiscalMonth)
         {
             return GetEndOfDay(GetEndOfFinancialYearDay(financialYear, lastFiscalMonth));
+        }
+
+        /// <summary>The date, or the Monday after it when it falls on a weekend.</summary>
+        public static DateTime GetNextWorkingDay(this DateTime date)
+        {
+            switch (date.DayOfWeek)
+            {
+                case DayOfWeek.Saturday:
+                    return date.AddDays(2);
+                case DayOfWeek.Sunday:
+                    return date.AddDays(1);
+                default:
+                    return date;
+            }
+        }
+
+        /// <summary>The day of the date as ISO 8601 writes it: yyyy-MM-dd.</summary>
+        public static string ToIsoDateString(this DateTime date)
+        {
+            return date.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 }

@@ -80,5 +80,11 @@ namespace VALNEVIK.Huxley.Utilities
         {
             return values.Contains(value);
         }
+
+        /// <summary>The elements as text, separated by commas.</summary>
+        public static string ToCsv<T>(this IEnumerable<T> source)
+        {
+            return string.Join(",", source);
+        }
     }
 }

@@ -9,6 +9,14 @@ namespace VALNEVIK.Huxley.API.Enums
         None = 0,
         TransactionJournal = 2,
         Payments = 4,
+        /// <summary>Money paid out (a cash payment).</summary>
+        Payment = 4,
+        /// <summary>Money received (a cash receipt).</summary>
+        Receipt = 5,
+        Sale = 6,
+        Invoice = 6,
+        Purchase = 7,
+        Bill = 7,
         /// <summary>Spend money (a cash payment).</summary>
         Spend = 4,
         PaymentMadeCashAccountTransfer = 4,
@@ -17,6 +25,14 @@ namespace VALNEVIK.Huxley.API.Enums
         RemittanceAdvice = 14,
         PaymentMadeBill = 14,
         PaymentMadeCreditCardAccountTransfer = 104,
+        /// <summary>Money paid out of a credit card account.</summary>
+        CreditPayment = 104,
+        /// <summary>Money received into a credit card account.</summary>
+        CreditReceipt = 105,
+        CreditSale = 106,
+        CreditInvoice = 106,
+        CreditPurchase = 107,
+        CreditBill = 107,
         PurchasesCreditCardBill = 107,
         PaymentMadeCreditCardBill = 114,
         /// <summary>A customer's overpayment reversed.</summary>

@@ -24,6 +24,12 @@ namespace VALNEVIK.Huxley.API.Enums
         Show13ThPeriod = 5,
 
         /// <summary>The entries of the period 13 that follows the range left out.</summary>
-        HideNext13ThPeriod = 6
+        HideNext13ThPeriod = 6,
+
+        /// <summary>The entries of period 13 left out.</summary>
+        Exclude13th = 7,
+
+        /// <summary>The entries of period 13 only.</summary>
+        Only13th = 8
     }
 }

@@ -247,10 +247,12 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             switch (option)
             {
                 case Period13Options.This13Year:
+                case Period13Options.Only13th:
                     return is13Period;
                 case Period13Options.AllPeriods:
                 case Period13Options.Ignore13Period:
                 case Period13Options.HideNext13ThPeriod:
+                case Period13Options.Exclude13th:
                     return !is13Period;
                 default:
                     return true;

@@ -70,7 +70,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 // Spend events on the paid side are negated so the sign is reversed for them; on
                 // the collected side a spend keeps its sign. For example rows of 4.50 and 5.50 on
                 // a paid spend give -10.00.
-                taxAmountVariance = firstRow.BusinessEventTypeID == (int)API.Enums.BusinessEventOfType.Spend && !isCollected
+                taxAmountVariance = firstRow.BusinessEventTypeID == (int)Huxley.API.Enums.BusinessEventOfType.Spend && !isCollected
                     ? -taxAmountVariance
                     : taxAmountVariance;
 
@@ -169,8 +169,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
             // The query runs against the flat context, so the result can still be composed further
             // before it is sent to the database.
-            var flatQuery = _efFlatDataContext.GetTable<PFBusinessEvent>()
-                .FromSql(sqlQuery);
+            var flatQuery = ((DbContext)_efFlatDataContext).Set<PFBusinessEvent>()
+                .FromSqlRaw(sqlQuery);
             return flatQuery;
         }
 
