@@ -10,10 +10,60 @@ using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Banking;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.GstSalesTax;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.TransactionJournals;
 using VALNEVIK.Huxley.API.Enums;
+using VALNEVIK.Huxley.Presentation.API.Reporting;
+using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.GstSalesTax;
+using VALNEVIK.Huxley.Services.Presentation.Reporting;
+using VALNEVIK.Huxley.Services.Presentation.Reporting.GSTReport;
 using Xunit;
 
 namespace Brivodex.Services.Presentation.Tests
 {
+    /// <summary>
+    /// Rows inserted into a test company file.
+    /// </summary>
+    internal static class TestRows
+    {
+        /// <summary>
+        /// Inserts a row with the given values; the other columns that may not be null and have no
+        /// default get a zero, false, empty or minimal value of their type.
+        /// </summary>
+        public static void Insert(CompanyFileFixture fixture, string table, object row)
+        {
+            var values = row as IDictionary<string, object>
+                ?? row.GetType().GetProperties().ToDictionary(p => p.Name, p => p.GetValue(row));
+            using (var connection = new NpgsqlConnection(fixture.ConnectionString))
+            {
+                var required = connection.Query<(string Name, string Type)>(
+                    "SELECT column_name, data_type FROM information_schema.columns WHERE table_name = @Table AND is_nullable = 'NO' AND column_default IS NULL AND is_identity = 'NO'",
+                    new { Table = table });
+                var parameters = new DynamicParameters();
+                foreach (var (name, type) in required.Where(c => !values.ContainsKey(c.Name)))
+                {
+                    parameters.Add(name, type switch
+                    {
+                        "boolean" => (object)false,
+                        "timestamp without time zone" => new DateTime(2000, 1, 1),
+                        "uuid" => Guid.Empty,
+                        "bytea" => new byte[0],
+                        "character varying" or "text" => string.Empty,
+                        "smallint" => (short)0,
+                        "double precision" => 0.0,
+                        "numeric" => 0m,
+                        _ => 0
+                    });
+                }
+
+                foreach (var value in values)
+                {
+                    parameters.Add(value.Key, value.Value);
+                }
+
+                var columns = parameters.ParameterNames.ToList();
+                connection.Execute($"INSERT INTO \"{table}\" ({string.Join(", ", columns.Select(c => $"\"{c}\""))}) VALUES ({string.Join(", ", columns.Select(c => "@" + c))})", parameters);
+            }
+        }
+    }
+
     /// <summary>
     /// A company file with a month of banking: receipts banked by a deposit, a cheque, electronic
     /// payments sent and waiting, a refund, and taxed sales, purchases and payments.
@@ -121,45 +171,7 @@ namespace Brivodex.Services.Presentation.Tests
             }
         }
 
-        /// <summary>
-        /// Inserts a row with the given values; the other columns that may not be null and have no
-        /// default get a zero, false, empty or minimal value of their type.
-        /// </summary>
-        private void Insert(string table, object row)
-        {
-            var values = row as IDictionary<string, object>
-                ?? row.GetType().GetProperties().ToDictionary(p => p.Name, p => p.GetValue(row));
-            using (var connection = new NpgsqlConnection(Fixture.ConnectionString))
-            {
-                var required = connection.Query<(string Name, string Type)>(
-                    "SELECT column_name, data_type FROM information_schema.columns WHERE table_name = @Table AND is_nullable = 'NO' AND column_default IS NULL AND is_identity = 'NO'",
-                    new { Table = table });
-                var parameters = new DynamicParameters();
-                foreach (var (name, type) in required.Where(c => !values.ContainsKey(c.Name)))
-                {
-                    parameters.Add(name, type switch
-                    {
-                        "boolean" => (object)false,
-                        "timestamp without time zone" => new DateTime(2000, 1, 1),
-                        "uuid" => Guid.Empty,
-                        "bytea" => new byte[0],
-                        "character varying" or "text" => string.Empty,
-                        "smallint" => (short)0,
-                        "double precision" => 0.0,
-                        "numeric" => 0m,
-                        _ => 0
-                    });
-                }
-
-                foreach (var value in values)
-                {
-                    parameters.Add(value.Key, value.Value);
-                }
-
-                var columns = parameters.ParameterNames.ToList();
-                connection.Execute($"INSERT INTO \"{table}\" ({string.Join(", ", columns.Select(c => $"\"{c}\""))}) VALUES ({string.Join(", ", columns.Select(c => "@" + c))})", parameters);
-            }
-        }
+        private void Insert(string table, object row) => TestRows.Insert(Fixture, table, row);
     }
 
     public class BankingAndTaxTests : IClassFixture<BankingCompanyFile>
@@ -244,6 +256,203 @@ namespace Brivodex.Services.Presentation.Tests
             Assert.Equal(new[] { ("CHQ100", "6-1000", false, 99m), ("CHQ100", "1-1110", true, 99m) }, disbursements.Select(l => (l.EventId, l.Identifier, l.IsCredit, l.Amount)));
             Assert.Empty(service.GetTransactionJournal(new DateTime(2023, 1, 1), new DateTime(2023, 1, 31), null, Period13Options.AllPeriods, null));
             Assert.Equal("Waratah Supplies", Assert.Single(service.GetJournalHeader(5, 3).Cast<RptJournals>()).CardName);
+        }
+    }
+
+    /// <summary>
+    /// A company file with taxed sales, purchases and money spent and received in April 2024,
+    /// a sale half paid, a purchase paid in full, a credit note, a sale at a second rate, a line
+    /// whose tax was changed by hand, and tax codes of a threshold and of consolidated kinds.
+    /// </summary>
+    public sealed class TaxCompanyFile : IDisposable
+    {
+        public TaxCompanyFile()
+        {
+            Fixture = new CompanyFileFixture();
+            Insert("AccountingProperties", new { RecordID = 1, ConvertDate = new DateTime(2023, 7, 1), LastFiscalMonth = 6, CurrentFiscalYear = 2024, NumberPeriods = 12 });
+            Insert("CompanyInfo", new { RecordID = 1, CompanyName = "Kowhai Traders", TaxNumber = "123-456-789" });
+            Insert("CompanySettings", new { RecordID = 1, CurrencyFormatCode = "NZD" });
+            Insert("CompanyPreferences", new { RecordID = 1, DisplayPayee = false });
+            foreach (var (id, identifier, type, taxCode) in new[] { (1, "1-1110", 1, (int?)null), (2, "2-1310", 2, null), (3, "2-1330", 2, null), (4, "4-1000", 4, (int?)1), (5, "6-1000", 6, (int?)2) })
+            {
+                Insert("Account", new { RecordID = id, Identifier = identifier, AccountName = identifier, AcctType = (short)type, IsVisible = true, TaxCodeRecordId = taxCode });
+            }
+
+            Insert("Card", new { RecordID = 1, CardType = (short)15, CompanyName = "Rata Cafe", IsIndividual = false, IsVisible = true });
+            Insert("TaxCode", new { RecordID = 1, Code = "GST", Description = "Goods and Services Tax", Rate = 15.0, TaxCodeType = (short)1, IncludeInGstReturn = true });
+            Insert("TaxCode", new { RecordID = 2, Code = "E", Description = "Exempt", Rate = 0.0, TaxCodeType = (short)1, IncludeInGstReturn = true });
+            Insert("TaxCode", new { RecordID = 3, Code = "LCT", Description = "Luxury car tax", Rate = 33.0, Threshold = 330m, TaxCodeType = (short)6 });
+            Insert("TaxCode", new { RecordID = 4, Code = "WET", Description = "Wine equalisation tax", Rate = 29.0, TaxCodeType = (short)8 });
+            Insert("TaxCode", new { RecordID = 5, Code = "CON", Description = "LCT and WET", Rate = 0.0, TaxCodeType = (short)4 });
+            Insert("TaxCode", new { RecordID = 6, Code = "WHT", Description = "Withholding", Rate = 20.0, TaxCodeType = (short)11 });
+            Insert("ConsolidatedTaxCode", new { TaxCodeOwnerRecordId = 5, TaxCodeElementRecordId = 3 });
+            Insert("ConsolidatedTaxCode", new { TaxCodeOwnerRecordId = 5, TaxCodeElementRecordId = 4 });
+            Insert("TaxCodeCollectedAccount", new { TaxCodeId = 1, AccountRecordId = 2 });
+            Insert("TaxCodePaidAccount", new { TaxCodeId = 1, AccountRecordId = 3 });
+
+            // A sale of 1000 + 150, half paid on 20 April; a purchase of 400 + 60 paid on 22 April; a
+            // cash sale of 100 + 15 entered under E although its account's code is GST; a credit
+            // note of -200 - 30; a sale at the old rate of 12.5%; a sale whose tax was typed as 16.
+            Taxed(1, 6, "2024-04-05", "IN1001", 1000m, 150m, 150m, 15.0, 1, true, 4);
+            Taxed(2, 7, "2024-04-07", "PO2001", 400m, 60m, 60m, 15.0, 1, false, 5);
+            Taxed(3, 5, "2024-04-09", "CR2001", 100m, 15m, 15m, 15.0, 1, true, 4, taxCodeOnLine: 2);
+            Taxed(4, 6, "2024-04-25", "IN1003", -200m, -30m, -30m, 15.0, 1, true, 4);
+            Taxed(5, 6, "2024-04-26", "IN1004", 80m, 10m, 10m, 12.5, 1, true, 4);
+            Taxed(6, 6, "2024-04-27", "IN1005", 100m, 16m, 15m, 15.0, 1, true, 4);
+            Event(10, 11, "2024-04-20", "CR2002", 575m);
+            Insert("BusinessEventLine", new { RecordID = 10, Type = 43, ParentBusinessEventId = 10, SaleEventId = 1, Amount = 575m, AmountForeign = 0m });
+            Event(11, 14, "2024-04-22", "CHQ201", 460m);
+            Insert("BusinessEventLine", new { RecordID = 11, Type = 58, ParentBusinessEventId = 11, PurchaseEventId = 2, Amount = 460m, AmountForeign = 0m });
+        }
+
+        public CompanyFileFixture Fixture { get; }
+
+        public T Service<T>() where T : class => Fixture.CompanyFile.Application.CreateService<T>(Fixture.CompanyFile);
+
+        public void Dispose() => Fixture.Dispose();
+
+        private void Event(int id, int type, string date, string number, decimal amount, decimal tax = 0m)
+        {
+            Insert("BusinessEvent", new { RecordID = id, Type = type, DateOccurred = DateTime.Parse(date), Description = number, Memo = "Memo " + number, CardId = 1, CachedAmount = amount, CachedTaxAmount = tax });
+        }
+
+        private void Taxed(int id, int type, string date, string number, decimal amount, decimal tax, decimal calculatedTax, double rate, int taxCodeId, bool collected, int accountId, int? taxCodeOnLine = null)
+        {
+            Event(id, type, date, number, amount, tax);
+            Insert("TaxTransaction", new { RecordID = id, Date = DateTime.Parse(date), TaxCodeId = taxCodeOnLine ?? taxCodeId, IsCollected = collected });
+            Insert("TaxTransactionComponent", new { RecordID = id, Type = 2, TaxTransactionId = id, TaxCodeId = taxCodeOnLine ?? taxCodeId, Amount = tax, Rate = rate, CalculatedTaxAmount = calculatedTax, TaxBasisAmount = amount });
+            Insert("BusinessEventLine", new { RecordID = id, Type = type == 6 ? 85 : type == 7 ? 84 : 6, ParentBusinessEventId = id, AccountId = accountId, Amount = amount, AmountForeign = 0m, TaxTransactionId = id, LineNumber = 1 });
+        }
+
+        private void Insert(string table, object row) => TestRows.Insert(Fixture, table, row);
+    }
+
+    public class GstAndSalesTaxTests : IClassFixture<TaxCompanyFile>
+    {
+        private static readonly DateTime April1 = new DateTime(2024, 4, 1);
+        private static readonly DateTime April30 = new DateTime(2024, 4, 30);
+
+        private readonly TaxCompanyFile _file;
+
+        public GstAndSalesTaxTests(TaxCompanyFile file)
+        {
+            _file = file;
+        }
+
+        [Fact]
+        public void GstReportGivesTheTaxOfTheSalesAndPurchasesOfAPeriodAndNothingForAnEmptyOne()
+        {
+            var service = _file.Service<IPresentationGstReportService>();
+
+            var summary = service.GetGstSummaryAccrual(April1, April30, Period13Options.AllPeriods, new[] { 1 }).Cast<RptGSTDetail>().ToList();
+            Assert.Equal(new[] { ("IN1001", 150m), ("IN1003", -30m), ("IN1004", 10m), ("IN1005", 16m) }, summary.Where(d => d.IsSale).Select(d => (d.IDNumber, d.TaxCollected.Value)));
+            Assert.Equal(new[] { ("PO2001", 60m) }, summary.Where(d => !d.IsSale).Select(d => (d.IDNumber, d.TaxPaid.Value)));
+            Assert.Empty(service.GetGstSummaryAccrual(new DateTime(2023, 4, 1), new DateTime(2023, 4, 30), Period13Options.AllPeriods, new[] { 1 }));
+            var note = Assert.Single(service.GetGstDetailDebitNotesAndCreditNotes(April1, April30, Period13Options.AllPeriods).Cast<RptGstDetailDebitNotesAndCreditNotes>());
+            Assert.Equal(("IN1003", -200m, -30m), (note.IDNumber, note.Amount, note.TaxAmount));
+        }
+
+        [Fact]
+        public void GstDetailOnACashBasisTakesThePaidShareOfEachTransaction()
+        {
+            var cash = _file.Service<IPresentationGstReportService>().GetGstDetailCash(April1, April30, Period13Options.AllPeriods, new[] { 1 }).Cast<RptGSTDetail>().ToList();
+
+            var sale = Assert.Single(cash, d => d.IDNumber == "IN1001");
+            Assert.Equal((new DateTime(2024, 4, 20), 500m, 75m), (sale.Date, sale.SaleValue.Value, sale.TaxCollected.Value));
+            var purchase = Assert.Single(cash, d => d.IDNumber == "PO2001");
+            Assert.Equal((400m, 60m), (purchase.PurchaseValue.Value, purchase.TaxPaid.Value));
+            Assert.DoesNotContain(cash, d => d.IDNumber == "IN1004");
+        }
+
+        [Fact]
+        public void SalesTaxReportsReconcileListAndCheckTheTaxCodes()
+        {
+            var service = _file.Service<IPresentationGstSalesTaxReportsService>();
+
+            var reconciliation = service.GetTaxInformationReconciliationSummaryList(April1, April30, Period13Options.AllPeriods).Cast<RptTaxInformationReconciliation>();
+            Assert.Equal(new[] { ("2-1310", 146m, 0m), ("2-1330", 0m, 60m) }, reconciliation.Select(r => (r.AccountIdentifier, r.TaxCollected, r.TaxPaid)));
+            var variance = Assert.Single(service.GetTaxAmountVarianceList(April1, April30, Period13Options.AllPeriods).Cast<RptTaxAmountVariance>());
+            Assert.Equal(("IN1005", 16m, 15m), (variance.TransactionReferenceCode, variance.PostedTax, variance.CalculatedTax));
+            var exception = Assert.Single(service.GetTaxCodeExceptionsCashList(April1, April30, 0, Period13Options.AllPeriods).Cast<RptTaxCodeExceptions>());
+            Assert.Equal(("CR2001", "E", "GST"), (exception.IdNumber, exception.EnteredCode, exception.DefaultCode));
+            Assert.Equal(new[] { "CON", "E", "GST", "LCT", "WET", "WHT" }, service.GetRptTaxCodeList().Cast<RptTaxCodeList>().Select(t => t.Code));
+        }
+
+        [Fact]
+        public void NewZealandReturnOnAnAccrualBasisAndOnACashBasis()
+        {
+            var service = _file.Service<IPresentationGstSalesTaxReportsService>();
+
+            var accrual = (RptNZGSTReturnForm)service.GetNZGSTReturnForm(new HostNZGSTReturnOptions { ReportingFrequency = NZGSTReportingPeriod.TwoMonthly, LastReportingDate = April30, ReportingBasis = NZGSTAccountingBasis.Accrual });
+            // GST collected (box 8) takes the 15 entered under E as well; GST paid is box 12.
+            Assert.Equal((new DateTime(2024, 3, 1), new DateTime(2024, 5, 28), 161m, 60m, 101m, true), (accrual.FromDate, accrual.DueDate, accrual.Box8, accrual.Box12, accrual.Box15, accrual.IsToPay));
+            var cash = (RptNZGSTReturnForm)service.GetNZGSTReturnForm(new HostNZGSTReturnOptions { ReportingFrequency = NZGSTReportingPeriod.TwoMonthly, LastReportingDate = April30, ReportingBasis = NZGSTAccountingBasis.Cash });
+            Assert.Equal((75m + 15m, 60m), (cash.Box8, cash.Box12));
+            var invalid = Assert.Single(service.Validate(new HostNZGSTReturnOptions { ReportingFrequency = NZGSTReportingPeriod.None, LastReportingDate = April30 }));
+            Assert.Equal(VALNEVIK.Huxley.API.Core.Validation.ValidationCodes.NZGSTReportingFrequencyNotSet, invalid.Code);
+        }
+
+        [Theory]
+        [InlineData(0.0, 100.0, 80.0, 0.0)]
+        [InlineData(0.1, 100.0, 150.0, 5.0)]
+        [InlineData(0.1, 100.0, -150.0, -5.0)]
+        [InlineData(0.15, 0.0, 200.0, 30.0)]
+        public void SimpleTaxCalculatorTaxesTheAmountAboveTheThreshold(double rate, double threshold, double amount, double tax)
+        {
+            var calculator = new SimpleTaxCalculator((decimal)rate, (decimal)threshold);
+
+            Assert.Equal((decimal)tax, calculator.CalculateTax((decimal)amount));
+        }
+
+        [Fact]
+        public void SimpleTaxCalculatorTakesTheTaxOutOfAnAmountAboveTheThreshold()
+        {
+            Assert.Equal(150m, new SimpleTaxCalculator(0.1m, 100m).GetTaxExclusiveAmount(155m));
+            Assert.Equal(200m, new SimpleTaxCalculator(0.15m, 0m).GetTaxExclusiveAmount(230m));
+        }
+
+        [Fact]
+        public void TaxCalculationConvertsBetweenInclusiveAndExclusiveValues()
+        {
+            var helper = new ReportTaxCalculationHelper(_file.Fixture.CompanyFile);
+
+            // A plain code: its rate on top; a GST code passes the amount through.
+            Assert.Equal(129m, Math.Round(helper.CalculateInclusiveValueFromExclusive(100m, 4), 2));
+            Assert.Equal(100m, Math.Round(helper.CalculateExclusiveValueFromInclusive(129m, 4, 1.0), 2));
+            Assert.Equal(100m, helper.CalculateInclusiveValueFromExclusive(100m, 1));
+            // A threshold code: 33% on the part above 330 less GST (330 / 1.15), nothing below it.
+            Assert.Equal(100m, helper.CalculateInclusiveValueFromExclusive(100m, 3));
+            Assert.Equal(Math.Round(500m + (500m - 330m / 1.15m) * 0.33m, 2), Math.Round(helper.CalculateInclusiveValueFromExclusive(500m, 3), 2));
+            Assert.Equal(500m, Math.Round(helper.CalculateExclusiveValueFromInclusive(helper.CalculateInclusiveValueFromExclusive(500m, 3), 3, 1.0), 2));
+            // A consolidated code: the threshold part of its LCT element and the WET element's 29% on the whole.
+            var consolidated = helper.CalculateInclusiveValueFromExclusive(500m, 5);
+            Assert.Equal(Math.Round(500m + (500m - 330m / 1.15m) * 0.33m + 500m * 0.29m, 2), Math.Round(consolidated, 2));
+            Assert.Equal(500m, Math.Round(helper.CalculateExclusiveValueFromInclusive(consolidated, 5, 1.0), 2));
+            // A withholding code counts its rate negative.
+            Assert.Equal(80m, Math.Round(helper.CalculateInclusiveValueFromExclusive(100m, 6), 2));
+        }
+
+        [Fact]
+        public void GstReportGroupsByTaxCodeAndRateAndCountsOnAnAccrualOrACashBasis()
+        {
+            Assert.True(new GSTReportTaxCodeGroupKey(1, 15.0).Equals(new GSTReportTaxCodeGroupKey(1, 15.0)));
+            Assert.False(new GSTReportTaxCodeGroupKey(1, 15.0).Equals(new GSTReportTaxCodeGroupKey(1, 12.5)));
+            Assert.False(new GSTReportTaxCodeGroupKey(1, 15.0).Equals(new GSTReportTaxCodeGroupKey(2, 15.0)));
+
+            var runner = _file.Service<IReportRunnerService>();
+            var accrual = runner.GetGSTReport(April1, April30, false, true);
+            Assert.Equal(new Dictionary<double, decimal> { [15.0] = 136m, [12.5] = 10m }, accrual.GetTaxCollectedGroupedByTaxRate(1));
+            Assert.Equal(146m, accrual.GetTaxCollected(1));
+            Assert.Equal(16m, accrual.GetTaxCollected(1, true));
+            Assert.Equal(60m, accrual.GetTaxPaid(1));
+            Assert.Equal(460m, accrual.GetPurchaseValue(1));
+
+            var cash = runner.GetGSTReport(April1, April30, false, false);
+            Assert.Equal(75m, cash.GetTaxCollected(1));
+            Assert.Equal(575m, cash.GetSaleValue(1));
+            Assert.Equal(60m, cash.GetTaxPaid(1));
+            Assert.Equal(15m, cash.GetTaxCollected(2));
+            Assert.False(cash.HasTaxCollected(3));
         }
     }
 }

@@ -163,6 +163,10 @@ namespace Brivodex.Services.Presentation.Tests
             public int DaysInThirdAgePeriod { get; set; } = 90;
 
             public bool UseDailyAging { get; set; } = true;
+
+            public int IdentifyAgeByMonthNumber { get; set; }
+
+            public bool DisplayPayee { get; set; }
         }
 
         private sealed class Item : IAgedItem
