@@ -107,5 +107,25 @@ namespace VALNEVIK.Huxley.Utilities
         {
             return new DateTime(financialYear, lastFiscalMonth, DateTime.DaysInMonth(financialYear, lastFiscalMonth));
         }
+
+        /// <summary>The date, or the Monday after it when it falls on a weekend.</summary>
+        public static DateTime GetNextWorkingDay(this DateTime date)
+        {
+            switch (date.DayOfWeek)
+            {
+                case DayOfWeek.Saturday:
+                    return date.AddDays(2);
+                case DayOfWeek.Sunday:
+                    return date.AddDays(1);
+                default:
+                    return date;
+            }
+        }
+
+        /// <summary>The day of the date as ISO 8601 writes it: yyyy-MM-dd.</summary>
+        public static string ToIsoDateString(this DateTime date)
+        {
+            return date.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+        }
     }
 }

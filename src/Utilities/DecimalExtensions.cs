@@ -12,5 +12,17 @@ namespace VALNEVIK.Huxley.Utilities
         {
             return Math.Abs(value);
         }
+
+        /// <summary>The value rounded as money is rounded: to cents, halves away from zero.</summary>
+        public static decimal Round(this decimal value)
+        {
+            return Math.Round(value, 2, MidpointRounding.AwayFromZero);
+        }
+
+        /// <summary>The value rounded to the decimals, halves away from zero; null stays null.</summary>
+        public static decimal? RoundAwayFromZero(this decimal? value, int decimals)
+        {
+            return value.HasValue ? Math.Round(value.Value, decimals, MidpointRounding.AwayFromZero) : (decimal?)null;
+        }
     }
 }

@@ -36,6 +36,9 @@ namespace VALNEVIK.Huxley.API.Entities
 
         OtherAsset = 11,
 
-        CostOfSales = COS
+        CostOfSales = COS,
+
+        /// <summary>A heading line of a report, which is no account of its own.</summary>
+        Header = 12
     }
 }

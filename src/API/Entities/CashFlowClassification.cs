@@ -6,5 +6,6 @@ namespace VALNEVIK.Huxley.API.Entities
     /// </summary>
     public enum CashFlowClassification : short
     {
+        NotApplicable = 0,
     }
 }

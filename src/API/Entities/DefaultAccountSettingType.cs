@@ -15,5 +15,9 @@ namespace VALNEVIK.Huxley.API.Entities
         LinkAccountForPurchases = 6,
         LinkAccountForSundryPurchasesDebit = 7,
         LinkAccountForOverpaymentDebit = 8,
+        /// <summary>The account that receipts wait in until they are banked.</summary>
+        UndepositedFunds = 9,
+        /// <summary>The bank account that electronic payments are paid from.</summary>
+        Bank = 10,
     }
 }

@@ -5,6 +5,8 @@ namespace VALNEVIK.Huxley.API.Entities
     /// </summary>
     public enum SubAccountType : short
     {
+        /// <summary>A header account, which holds no transactions.</summary>
+        Header = 0,
         BankAccount = 1,
         AccountsReceivable = 2,
         AccountsPayable = 7,
@@ -16,5 +18,7 @@ namespace VALNEVIK.Huxley.API.Entities
         DepreciationExpense = 16,
         OtherIncome = 17,
         OtherExpense = 18,
+        /// <summary>A detail account of no special kind.</summary>
+        NormalSubAccount = 19,
     }
 }

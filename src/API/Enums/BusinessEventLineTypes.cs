@@ -14,6 +14,26 @@ namespace VALNEVIK.Huxley.API.Enums
         /// <summary>The superannuation lines of an employee payment, by their Type code.</summary>
         EmployeePaymentEventDatasetEmployeePaymentEventLineTypesSuperRemuneration = 7,
         EmployeePaymentEventDatasetEmployeePaymentEventLineTypesSuperAfterTax = 8,
-        EmployeePaymentEventDatasetEmployeePaymentEventLineTypesSuperExpenseAdjustment = 9
+        EmployeePaymentEventDatasetEmployeePaymentEventLineTypesSuperExpenseAdjustment = 9,
+
+        SpentMoney = 101,
+        SpentMoneyTransferNonGst = 102,
+        SpentMoneyTransferGST = 103,
+        SpentMoneyTransferVAT = 104,
+        SpentMoneyTransferBAS = 105,
+        SpentMoneyTransferMisc = 106,
+        ReceivedMoney = 111,
+        ReceivedMoneyTransferExempt = 112,
+        ReceivedMoneyTransferNonGst = 113,
+        ReceivedMoneyTransferGst = 114,
+        ReceivedMoneyTransferBAS = 115,
+        ReceivedMoneyTransferCashback = 116,
+        ReceivedMoneyTransferMisc = 117,
+        ReceivedMoneyTransferForeign = 118,
+        ReceivedMoneyTransferNonrec = 119,
+        RecieptSurchargeForSales = 120,
+        RecieptSurchargeForServices = 121,
+        RecieptRefundFromSupplier = 122,
+        QuickCash = 123
     }
 }

@@ -7,7 +7,10 @@ namespace VALNEVIK.Huxley.API.Enums
     {
         All = 0,
         GeneralJournal = 1,
+        Receipts = 2,
+        Disbursements = 3,
         Sales = 4,
         Purchases = 5,
+        Inventory = 6,
     }
 }

@@ -5,6 +5,14 @@ namespace VALNEVIK.Huxley.API.Enums
     /// </summary>
     public enum TaxTransactionComponentType
     {
-        TaxCredit = 1
+        TaxCredit = 1,
+        /// <summary>Tax collected on a sale.</summary>
+        Collected = 11,
+        /// <summary>Tax paid on a purchase.</summary>
+        Paid = 12,
+        /// <summary>Tax owed and not yet paid.</summary>
+        Payable = 13,
+        /// <summary>Tax to be received back.</summary>
+        Receivable = 14
     }
 }

@@ -18,5 +18,7 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
         public int IdentifyAgeByMonthNumber { get; set; }
 
         public bool UseAlphaAccountIdentifier { get; set; }
+
+        public bool DisplayPayee { get; set; }
     }
 }

@@ -21,5 +21,11 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
         /// <summary>The balance at the end of the range: the opening balance and the movement.</summary>
         public decimal YTDTotal => OpeningBalance + ChangeInBalance;
+
+        /// <summary>The account, as the balance summaries name it.</summary>
+        public int Id => AccountId;
+
+        /// <summary>What the account held when the range ended.</summary>
+        public decimal Amount => OpeningBalance + ChangeInBalance;
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.Presentation.API.Reporting;
 using VALNEVIK.Huxley.API.Enums;
+using TaxCodeType = VALNEVIK.Huxley.API.Entities.TaxCodeType;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Configuration;
 using VALNEVIK.Huxley.Presentation.API;

@@ -8,6 +8,7 @@ using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.Core;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
+using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 using VALNEVIK.Huxley.Services.Presentation.BusinessDomainMappingRules;
 using VALNEVIK.Huxley.Services.Presentation.Helper;
 
@@ -135,6 +136,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             return accountId != 0 && accountId == CurrentEarningAccountId;
         }
 
+        /// <summary>The retained earnings account; 0 when none is set.</summary>
+        public int RetainedEarningAccount => _earningsAccountIds.Value.RetainedEarnings;
+
         public bool IsRetainedEarningAccount(int accountId)
         {
             return accountId != 0 && accountId == _earningsAccountIds.Value.RetainedEarnings;
@@ -185,6 +189,74 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
         public IReadOnlyList<AccountBalanceTotalSummary> GetActivityForDetailAccount(DateTime asAt)
         {
             return RawBalances(Load(), asAt, Period13Options.This12And13Year);
+        }
+
+        /// <summary>
+        /// Each detail account of the given ids and types (null for all) with its own balance as
+        /// at the date under the option, without the net profit that the earnings accounts carry.
+        /// </summary>
+        public IReadOnlyList<AccountBalanceTotalSummary> GetActivityForDetailAccount(DateTime asAt, Period13Options option,
+            IEnumerable<int> accountIds, IEnumerable<AccountType> accountTypes)
+        {
+            var data = Load();
+            var ids = accountIds?.ToList();
+            var types = accountTypes?.ToList();
+            var detailIds = data.Accounts.Where(a => !a.IsHeader).Select(a => a.RecordID).ToList();
+            return RawBalances(data, asAt, option)
+                .Where(b => detailIds.Contains(b.Id) && (ids == null || ids.Contains(b.Id)) && (types == null || types.Contains(b.AccountType)))
+                .ToList();
+        }
+
+        /// <summary>
+        /// The balances as at the date, as GetAccountAsOfBalances gives them, of the given accounts
+        /// (all when null) of the given types (all when null).
+        /// </summary>
+        public IReadOnlyList<AccountBalanceTotalSummary> GetAccountBalances(DateTime asAt, Period13Options option,
+            IEnumerable<int> accountIds, IEnumerable<AccountType> accountTypes)
+        {
+            var ids = accountIds?.ToList();
+            var types = accountTypes?.ToList();
+            return GetAccountAsOfBalances(asAt, option)
+                .Where(b => (ids == null || ids.Contains(b.Id)) && (types == null || types.Contains(b.AccountType)))
+                .ToList();
+        }
+
+        /// <summary>
+        /// The journal lines posted to the account and dated between the two days (both included)
+        /// whose transactions the option lets through.
+        /// </summary>
+        public IList<PFJournalLine> GetJournals(IEFFlatPresentationContext context, int accountId, DateTime fromDate, DateTime toDate, Period13Options option)
+        {
+            var from = fromDate.Date;
+            var to = toDate.Date.AddDays(1);
+            IQueryable<PFJournalLine> lines = context.GetTable<PFJournalLine>();
+            return lines.Where(l => l.AccountRecordId == accountId && l.JournalTransaction.DateOccurred >= from && l.JournalTransaction.DateOccurred < to)
+                .Select(l => new { Line = l, l.JournalTransaction.Is13Period })
+                .ToList()
+                .Where(l => IsIncluded(l.Is13Period, option))
+                .Select(l => l.Line)
+                .ToList();
+        }
+
+        /// <summary>
+        /// Whether an entry of the adjustments period (period 13), or an ordinary one, counts under
+        /// the option.
+        /// </summary>
+        internal static bool IsIncluded(bool is13Period, Period13Options option)
+        {
+            switch (option)
+            {
+                case Period13Options.This13Year:
+                case Period13Options.Only13th:
+                    return is13Period;
+                case Period13Options.AllPeriods:
+                case Period13Options.Ignore13Period:
+                case Period13Options.HideNext13ThPeriod:
+                case Period13Options.Exclude13th:
+                    return !is13Period;
+                default:
+                    return true;
+            }
         }
 
         /// <summary>
@@ -339,8 +411,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
         private static decimal Amount(PAccountRegister register, Period13Options option)
         {
-            return (option != Period13Options.This13Year ? register.Activity + register.Adjustment : decimal.Zero)
-                   + (option != Period13Options.AllPeriods ? register.Activity13Period + register.Adjustment13Period : decimal.Zero);
+            return (IsIncluded(false, option) ? register.Activity + register.Adjustment : decimal.Zero)
+                   + (IsIncluded(true, option) ? register.Activity13Period + register.Adjustment13Period : decimal.Zero);
         }
 
         private static decimal Sum(Data data, int accountId, int fromKey, int toKey, Period13Options option)
