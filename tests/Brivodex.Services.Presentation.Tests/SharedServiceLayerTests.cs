@@ -167,6 +167,8 @@ namespace Brivodex.Services.Presentation.Tests
             public int IdentifyAgeByMonthNumber { get; set; }
 
             public bool UseAlphaAccountIdentifier { get; set; }
+
+            public bool DisplayPayee { get; set; }
         }
 
         private sealed class Item : IAgedItem

@@ -15,5 +15,8 @@ namespace VALNEVIK.Huxley.API.Core
 
         /// <summary>The first day of the current financial year.</summary>
         DateTime StartOfFinancialYear { get; }
+
+        /// <summary>The date the company file was converted: its first month of transactions.</summary>
+        DateTime ConvertDate { get; }
     }
 }

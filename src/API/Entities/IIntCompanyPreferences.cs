@@ -20,5 +20,8 @@ namespace VALNEVIK.Huxley.API.Entities
 
         /// <summary>True where account identifiers are alphanumeric (kept as typed, hyphens included).</summary>
         bool UseAlphaAccountIdentifier { get; }
+
+        /// <summary>True when reports show a payment's payee instead of its memo.</summary>
+        bool DisplayPayee { get; }
     }
 }

@@ -21,6 +21,24 @@ namespace VALNEVIK.Huxley.API.Enums
         OnlyPeriod13Entries = This13Year,
 
         /// <summary>The entries of the twelve periods and of period 13 (as This12And13Year).</summary>
-        IncludePeriod13 = This12And13Year
+        IncludePeriod13 = This12And13Year,
+
+        /// <summary>The entries of period 13 left out.</summary>
+        Ignore13Period = 3,
+
+        /// <summary>The balances with the activity of period 13 in them.</summary>
+        IncludeBalanceActivityAndP13 = 4,
+
+        /// <summary>The entries of period 13 shown with the others.</summary>
+        Show13ThPeriod = 5,
+
+        /// <summary>The entries of the period 13 that follows the range left out.</summary>
+        HideNext13ThPeriod = 6,
+
+        /// <summary>The entries of period 13 left out.</summary>
+        Exclude13th = 7,
+
+        /// <summary>The entries of period 13 only.</summary>
+        Only13th = 8
     }
 }

@@ -5,6 +5,12 @@ namespace VALNEVIK.Huxley.API.Enums
     /// </summary>
     public enum SourceJournalTypes
     {
-
+        All = 0,
+        GeneralJournal = 1,
+        Receipts = 2,
+        Disbursements = 3,
+        Sales = 4,
+        Purchases = 5,
+        Inventory = 6,
     }
 }

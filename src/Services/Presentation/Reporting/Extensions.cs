@@ -119,7 +119,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 case AccountType.Expense:
                 case AccountType.OtherExpense:
                     return GetAccountTotal(categoryRegisterEntry.Expense, categoryRegisterEntry.Expense13Period, period13Option);
-                case AccountType.COS:
+                case AccountType.CostOfSales:
                     return GetAccountTotal(categoryRegisterEntry.Cost, categoryRegisterEntry.Cost13Period, period13Option);
                 // Account types without a column pair here give zero rather than an error, so an
                 // unmapped type reports silently as nothing.

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using VALNEVIK.Huxley.API.Core;
+using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Reports.Accounts;
@@ -8,7 +9,6 @@ using System.Linq;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.Utilities;
-using VALNEVIK.Huxley.Utilities.General;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 {
@@ -193,13 +193,13 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 			return cashAmount;
 		}
 
-		private IEnumerable<PAccount> GetProfitAndLossAccounts()
+		private IEnumerable<ProfitAndLossAccount> GetProfitAndLossAccounts()
 		{
 			using (IEFPresentationContext _dataContext = CreateEFDataContext())
 			{
 				// ToList runs the query before the context is disposed. If the query were returned
 				// unexecuted, enumerating it later would fail on the disposed context.
-				return _dataContext.GetTable<PAccount>().Where(_ => ProfitAndLossAccountTypes.Cast<int>().Contains((int)_.AcctType)).ToList();
+				return _dataContext.GetTable<PAccount>().Where(_ => ProfitAndLossAccountTypeNumbers.Contains((int)_.AcctType)).ToList().Select(ProfitAndLossAccount.From).ToList();
 			}
 		}
 	}

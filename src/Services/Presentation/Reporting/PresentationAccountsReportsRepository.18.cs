@@ -5,18 +5,14 @@ using System.Linq;
 using System.Linq.Expressions;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Entities;
-using VALNEVIK.Huxley.API.Message.Enums;
-using VALNEVIK.Huxley.PresentationDomain.Reporting.OptionsProviders;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.PresentationDomain.Reporting;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
-using VALNEVIK.Huxley.ValidationFramework;
 using PAccount = VALNEVIK.Huxley.Presentation.Entities.EF.PAccount;
 using VALNEVIK.Huxley.Utilities;
-using VALNEVIK.Huxley.Presentation.Messages.Enums;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 {
@@ -70,7 +66,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
                 // Balance sheet account types are excluded, which leaves only the income and
                 // expense accounts a profit-and-loss sheet needs.
-                var accounts = db.GetTable<PAccount>().Where(account => !acmi.excludedAccountTypes.Contains(account.AcctType));
+                var accounts = db.GetTable<PAccount>().Where(account => !acmi.excludedAccountTypes.Contains(account.AcctType)).ToList();
 
                 // Budgets are stored as separate Year and Month columns, so the range test
                 // compares (Year, Month) pairs rather than dates. For a year from 1 Jul 2023 to 30
@@ -361,7 +357,47 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
             public bool ReportSubtotal { get; set; }
 
-            public decimal Budget { get; set; }
+            public decimal MonthlyBudget { get; set; }
+
+            /// <summary>The account as the profit and loss lists name its fields.</summary>
+            public ProfitAndLossAccount Account => new ProfitAndLossAccount
+            {
+                AccountId = RecordID,
+                Name = AccountName,
+                DisplayId = Identifier,
+                Type = (AccountType)AcctType,
+                SortId = Identifier,
+                IsHeader = IsHeader,
+            };
+        }
+
+        /// <summary>
+        /// An account of a profit and loss list: its record key, name, identifier (also its sort
+        /// key) and type.
+        /// </summary>
+        private class ProfitAndLossAccount
+        {
+            public static ProfitAndLossAccount From(PAccount account) => new ProfitAndLossAccount
+            {
+                AccountId = account.RecordID,
+                Name = account.AccountName,
+                DisplayId = account.Identifier,
+                Type = (AccountType)account.AcctType,
+                SortId = account.Identifier,
+                IsHeader = account.IsHeader,
+            };
+
+            public int AccountId { get; set; }
+
+            public string Name { get; set; }
+
+            public string DisplayId { get; set; }
+
+            public AccountType Type { get; set; }
+
+            public string SortId { get; set; }
+
+            public bool IsHeader { get; set; }
         }
 
         #endregion

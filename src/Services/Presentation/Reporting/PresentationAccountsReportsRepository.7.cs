@@ -1,18 +1,11 @@
 using VALNEVIK.ARLive.CommonLedger.Utility;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.API.Enums;
-using VALNEVIK.Huxley.API.ServiceModel;
-using VALNEVIK.Huxley.Domain.Entities;
-using VALNEVIK.Huxley.Domain.IServices;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
-using VALNEVIK.Huxley.Presentation.Entities.EF.Extensions;
 using VALNEVIK.Huxley.PresentationDomain;
-using VALNEVIK.Huxley.PresentationDomain.Entities;
-using VALNEVIK.Huxley.PresentationFramework.IPresentationServices;
-using VALNEVIK.Huxley.PresentationFramework.Services;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.Utilities;
 using SD.LLBLGen.Pro.ORMSupportClasses;
@@ -57,8 +50,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                                       .Select(_ => new
                                       {
                                           _.AccountId,
-                                          Amount = (option != Period13Options.Period13 ? _.Activity + _.Adjustment : 0)
-                                                   + (option != Period13Options.NoPeriod ? _.Activity13Period + _.Adjustment13Period : 0)
+                                          Amount = (option != Period13Options.This13Year ? _.Activity + _.Adjustment : 0)
+                                                   + (option != Period13Options.AllPeriods ? _.Activity13Period + _.Adjustment13Period : 0)
                                       })
                                       .GroupBy(_ => _.AccountId, (id, g) => new
                                       {
@@ -82,7 +75,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                                                          a.account.AccountName,
                                                          a.account.ConversionOpeningBalance,
                                                          IsForeignCurrency = a.account.ForeignCurrencyId != null,
-                                                         Balance = includeConversionOpeningBalance(a.account) ? (a.account.ConversionOpeningBalance - (balance.Amount ?? 0)) : (balance.Amount ?? 0)
+                                                         Balance = includeConversionOpeningBalance(a.account) ? (a.account.ConversionOpeningBalance + (balance.Amount ?? 0)) : (balance.Amount ?? 0)
 
                                                      }).ToList();
 
@@ -120,8 +113,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                         .Select(balance => new
                                         {
                                             result = balance,
-                                            resultBalance = helper.ConvertBalance(balance.IsForeignCurrency,
-                                                                                      balance.OpeningBalance,
+                                            resultBalance = helper.ConvertBalance(balance.AccountType,
                                                                                       balance.Balance)
                                         })
                         .Select(a => new

@@ -3,35 +3,15 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using Huxley.DataAccessLayer.DAO;
-using Huxley.DataAccessLayer.DataAccessor;
-using Huxley.DataAccessLayer.Entities.CollectionClasses;
-using Huxley.DataAccessLayer.ORM.Relations;
-using Huxley.DataAccessLayer.ORM.StoredProcedures;
-using Huxley.DataAccessLayer.ORM.TypedLists;
-using Huxley.DataAccessLayer.ORM.TypedListTypeDefinitions;
-using Huxley.DataAccessLayer.Utility;
-using Huxley.Domain.LLBLGen.Presentation.ARLive;
-using Huxley.Domain.LLBLGen.Presentation.ARLive.EntityClasses;
-using Huxley.Domain.LLBLGen.Presentation.ARLive.FactoryClasses;
-using Huxley.Domain.LLBLGen.Presentation.ARLive.HelperClasses;
-using Huxley.Domain.LLBLGen.Presentation.ARLive.RelationClasses;
-using Huxley.Domain.LLBLGen.Presentation.ARLive.StoredProcedures;
-using Huxley.Domain.LLBLGen.Presentation.ARLive.TypedListClasses;
-using Huxley.Domain.LLBLGen.Presentation.ARLive.TypedViewClasses;
-using Huxley.VersionIndependent.Utilities;
 
-using Huxley.ValidationFramework;
 using SD.LLBLGen.Pro.ORMSupportClasses;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Entities;
-using VALNEVIK.Huxley.API.Entities.ProfitSplit;
 using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.ARLive.CommonLedger;
 using VALNEVIK.ARLive.CommonLedger.Utility;
-using VALNEVIK.Huxley.DataAccessLayer.Data;
 using VALNEVIK.Huxley.Utilities;
-using VALNEVIK.Huxley.Presentation.Helper;
+using VALNEVIK.Huxley.Utilities.Context;
 using VALNEVIK.Huxley.Services.Presentation.Helper;
 
 
@@ -57,7 +37,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 // The account table is materialised before the in-memory join with the balances;
                 // an account with no matching balance row is left out of the report.
                 var rows = entities.GetTable<PAccount>()
-                    .Where(_ => ReportAccountBalanceHelper.BalanceSheetAccounts().Cast<int>().Contains(_.AcctType))
+                    .Where(_ => BalanceSheetAccountTypeNumbers.Contains(_.AcctType))
                     .ToList()
                     .Join(balances, a => a.RecordID, b => b.Id, (a, b) => new RptBalanceSheet
                     {
@@ -71,9 +51,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                         IsVisible = a.IsVisible,
                         ParentId = a.ParentPtr,
                         ShowReportSubTotal = false,
-                        CurrentYear = b.CurrentYear,
-                        Previous = b.Previous,
-                        Variance = b.Variance,
+                        Balance = b.Amount,
                     }).ToList();
 
                 foreach (var header in rows.Where(_ => _.IsHeader).OrderByDescending(_ => _.Level))
@@ -113,7 +91,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             // The cash report starts from the accrual report and adjusts it with the
             // accrual-minus-cash differences at the start of the year and at the as-at date.
             var resultAccrual = GetBalanceSheetList(asAt, option);
-            return CalculateBalanceSheetCash(resultAccrual.ToList(), accountsMinusCashAtPeriod, accountsMinusCashAtStartOfFiscalYear);
+            return CalculateBalanceSheetCash(resultAccrual.Cast<RptBalanceSheet>().ToList(), accountsMinusCashAtPeriod, accountsMinusCashAtStartOfFiscalYear);
         }
 
         public IEnumerable<IRptBalanceSheetMultiPeriodSpreadsheet> GetBalanceSheetMultiPeriodSpreadsheetList(DateTime toDate)
@@ -138,8 +116,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 // registers from the start month onward, while other accounts take only registers
                 // inside the requested fiscal year.
                 var accountRegisters = entities.GetTable<PAccountRegister>().Where(_ =>
-                    (ReportAccountBalanceHelper.BalanceSheetAccounts().Cast<int>().Contains(_.Account.AcctType) && (_.Year * 100 + _.Month) >= (fromDateForBalanceSheets.Year * 100 + fromDateForBalanceSheets.Month))
-                    || (!ReportAccountBalanceHelper.BalanceSheetAccounts().Cast<int>().Contains(_.Account.AcctType) && (_.Year * 100 + _.Month) >= (firstDayOfFiscalYear.Year * 100 + firstDayOfFiscalYear.Month) && (_.Year * 100 + _.Month) <= (lastDayOfFiscalYear.Year * 100 + lastDayOfFiscalYear.Month))
+                    (BalanceSheetAccountTypeNumbers.Contains(_.Account.AcctType) && (_.Year * 100 + _.Month) >= (fromDateForBalanceSheets.Year * 100 + fromDateForBalanceSheets.Month))
+                    || (!BalanceSheetAccountTypeNumbers.Contains(_.Account.AcctType) && (_.Year * 100 + _.Month) >= (firstDayOfFiscalYear.Year * 100 + firstDayOfFiscalYear.Month) && (_.Year * 100 + _.Month) <= (lastDayOfFiscalYear.Year * 100 + lastDayOfFiscalYear.Month))
                 ).ToList();
 
                 // get account tpe balances for each period fiscalMonth up to the current period
@@ -152,8 +130,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                             Id = account.RecordID,
                             Identifier = account.Identifier,
                             AccountName = account.AccountName,
-                            AccountType = (API.Entities.AccountType)account.AcctType,
-                            SubType = (API.Entities.SubAccountType)account.SubAcctType,
+                            AccountType = (Huxley.API.Entities.AccountType)account.AcctType,
+                            SubType = (Huxley.API.Entities.SubAccountType)account.SubAcctType,
                             Level = account.ChartLevel,
                             IsHeader = account.IsHeader,
                             IsVisible = account.IsVisible,
@@ -162,7 +140,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                             Periods =
                             helper.IsCurrentEarningAccount(account.RecordID)
                                 ? new decimal[13]
-                                : ReportAccountBalanceHelper.IsBalanceSheetAccount((API.Entities.AccountType)account.AcctType)
+                                : ReportAccountBalanceHelper.IsBalanceSheetAccount((Huxley.API.Entities.AccountType)account.AcctType)
                                     ? helper.GetBalanceSheetMultiPeriodSpreadsheetBalance(account, registers, fiscalPeriod, fiscalYear)
                                     : profitAndLossHelper.GetMultiPeriodSpreadsheetBalance(account, registers, fiscalPeriod, fiscalYear)
                         }).ToList();
@@ -184,10 +162,10 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                         {
                             sumPLAccountPeriodBalances = 0;
                         }
-                        // Income and liability balances add to current earnings while every other
+                        // Income and other income balances add to current earnings while every other
                         // profit and loss type is subtracted, so the current earnings row carries
                         // a cumulative year-to-date net profit for periods 0 to 11.
-                        sumPLAccountPeriodBalances += profitAndLossAccounts.Sum(a => new[] { API.Entities.AccountType.Income, API.Entities.AccountType.Liabilities }.Contains(a.AccountType) ? a.Periods[period] : -a.Periods[period]);
+                        sumPLAccountPeriodBalances += profitAndLossAccounts.Sum(a => new[] { Huxley.API.Entities.AccountType.Income, Huxley.API.Entities.AccountType.OtherIncome }.Contains(a.AccountType) ? a.Periods[period] : -a.Periods[period]);
                         accountCYEarning.Periods[period] = sumPLAccountPeriodBalances;
                     }
 
@@ -204,7 +182,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                         // current fiscal year, so the earnings balance covers that whole year
                         // including period 13.
                         var firstDayOfFinancialYear = helper.FirstDayOfCurrentFiscalYear.Date.AddYears(1).AddSeconds(-1);
-                        var pYearEarningBalances = helper.GetCurrentYearEarningsAsOfBalance(firstDayOfFinancialYear, Period13Options.Period13, false);
+                        var pYearEarningBalances = helper.GetCurrentYearEarningsAsOfBalance(firstDayOfFinancialYear, Period13Options.This12And13Year, false);
                         // Only periods 0 to 11 receive the carried-forward earnings; period 13 is
                         // left unchanged.
                         for (int i = 0; i < 12; i++)

@@ -297,6 +297,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             public bool UseDailyAging { get; set; }
             public int IdentifyAgeByMonthNumber { get; set; }
             public bool UseAlphaAccountIdentifier { get; set; }
+            public bool DisplayPayee { get; set; }
         }
 
         /// <summary>A bill with what is owed on it.</summary>

@@ -42,7 +42,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                     DaysInSecondAgePeriod = preferences.DaysInSecondAgePeriod,
                     DaysInThirdAgePeriod = preferences.DaysInThirdAgePeriod,
                     IdentifyAgeByMonthNumber = preferences.IdentifyAgeByMonthNumber,
-                    UseAlphaAccountIdentifier = preferences.UseAlphaAccountIdentifier
+                    UseAlphaAccountIdentifier = preferences.UseAlphaAccountIdentifier,
+                    DisplayPayee = preferences.DisplayPayee
                 };
             }
         }

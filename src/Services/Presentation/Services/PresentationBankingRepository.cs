@@ -6,25 +6,20 @@ using System.Linq;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.API.Enums;
-using VALNEVIK.Huxley.API.Report;
+using BusinessEventLineTypes = VALNEVIK.Huxley.API.Enums.BusinessEventLineTypes;
 using VALNEVIK.Huxley.BusinessLayer;
 using VALNEVIK.Huxley.DataAccessLayer;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.API.Entities;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.RemittanceAdvice;
-using VALNEVIK.Huxley.Presentation.API.Request;
-using VALNEVIK.Huxley.Presentation.Core.Entities;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.Presentation.Entities.EF.Core;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
 using VALNEVIK.Huxley.Report.API;
-using VALNEVIK.Huxley.Services.Presentation.Contract.Data;
 using VALNEVIK.Huxley.Services.Presentation.Reporting;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.RemittanceAdvice;
 using VALNEVIK.Huxley.Utilities;
-using VALNEVIK.ARLive.CommonLedger.Utility;
 using VALNEVIK.Huxley.Services.Presentation.Core;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms;
 using VALNEVIK.Huxley.VersionIndependent.Utilities;
@@ -96,7 +91,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
         internal IEnumerable<IFrmRemittanceAdviceSummary> GetRemittanceAdviceCreditRefunds(IFormFilterParameters parameters)
         {
-            var refundIds = parameters.FormIds;
+            var refundIds = parameters.FormIds.ToList();
             var company = CompanyFile.Company;
             using (var dataContext = CreateEFDataContext())
             {
@@ -181,7 +176,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                         InvoiceNo = k.sale.Description,
                         InvoiceDate = k.sale.DateOccurred
                     }
-                }).ToMultiValueDictionary(k => k.RefundId, v => v.Line);
+                }).ToMultiValueDictionary(k => k.RefundId, v => v.Line).ToDictionary(p => p.Key, p => (IList<FrmRemittanceAdviceLine>)p.Value);
         }
     }
 

@@ -1,3 +1,5 @@
+using VALNEVIK.Huxley.API.Entities;
+
 namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts
 {
     /// <summary>
@@ -10,5 +12,23 @@ namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts
         string Identifier { get; }
 
         string AccountName { get; }
+
+        string AccountDescription { get; }
+
+        AccountType AccountType { get; }
+
+        SubAccountType SubType { get; }
+
+        bool IsHeader { get; }
+
+        int Level { get; }
+
+        int? ParentId { get; }
+
+        bool IsCredit { get; }
+
+        decimal? Amount01 { get; }
+
+        decimal? Amount02 { get; }
     }
 }
