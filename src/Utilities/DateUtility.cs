@@ -41,6 +41,12 @@ namespace VALNEVIK.Huxley.Utilities
             return date.Date.AddDays(1).AddMilliseconds(-3);
         }
 
+        /// <summary>The last moment of the day of a date that may be missing; null stays null.</summary>
+        public static DateTime? GetEndOfDay(this DateTime? date)
+        {
+            return date.HasValue ? GetEndOfDay(date.Value) : (DateTime?)null;
+        }
+
         /// <summary>The end of the last day of the financial year that ends in the given year.</summary>
         public static DateTime GetEndOfFinancialYearSecond(int financialYear, int lastFiscalMonth)
         {

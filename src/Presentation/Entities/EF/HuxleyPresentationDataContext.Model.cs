@@ -341,6 +341,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
         private DbSet<PSaleQuoteAdjustmentLine> PSaleQuoteAdjustmentLine { get; set; }
         private DbSet<PSaleQuoteFreightLine> PSaleQuoteFreightLine { get; set; }
         private DbSet<PSaleQuoteItemLine> PSaleQuoteItemLine { get; set; }
+        private DbSet<PSaleQuoteLine> PSaleQuoteLine { get; set; }
         private DbSet<PSaleQuoteMiscellaneousLine> PSaleQuoteMiscellaneousLine { get; set; }
         private DbSet<PSaleQuoteProfessionalLine> PSaleQuoteProfessionalLine { get; set; }
         private DbSet<PSaleQuoteRoundingLine> PSaleQuoteRoundingLine { get; set; }
@@ -905,6 +906,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
             RegisterUnmappedProperties<PSaleQuoteHeaderLine>(modelBuilder, false);
             RegisterUnmappedProperties<PSaleQuoteHeaderLineTemplate>(modelBuilder, false);
             RegisterUnmappedProperties<PSaleQuoteItemLine>(modelBuilder, false);
+            RegisterUnmappedProperties<PSaleQuoteLine>(modelBuilder, false);
             RegisterUnmappedProperties<PSaleQuoteItemLineTemplate>(modelBuilder, false);
             RegisterUnmappedProperties<PSaleQuoteLineBase>(modelBuilder, true);
             RegisterUnmappedProperties<PSaleQuoteLineTemplateBase>(modelBuilder, true);
@@ -1398,6 +1400,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 .HasValue<PSaleQuoteAdjustmentLine>(10)
                 .HasValue<PSaleQuoteFreightLine>(6)
                 .HasValue<PSaleQuoteItemLine>(8)
+                .HasValue<PSaleQuoteLine>(5)
                 .HasValue<PSaleQuoteMiscellaneousLine>(11)
                 .HasValue<PSaleQuoteProfessionalLine>(12)
                 .HasValue<PSaleQuoteRoundingLine>(9)

@@ -11,6 +11,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 	using VALNEVIK.Huxley.Utilities;
 	using Huxley.ServiceModel;
 	using VALNEVIK.Huxley.BusinessLayer;
+	using VALNEVIK.Huxley.API.Entities;
 
 	public partial class PresentationPrintEmailRepository
 	{
@@ -32,7 +33,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 			// above.
 			var businessEventIdsGrouped =
 				businessEvents.Select(businessEvent => new { ID = businessEvent.RecordID, CardId = businessEvent.CardId.Value })
-							  .ToMultiValueDictionary(x => x.CardId, x => x.ID);
+							  .ToMultiValueDictionary(x => x.CardId, x => x.ID).ToDictionary(p => p.Key, p => (IList<int>)p.Value);
 			return businessEventIdsGrouped;
 		}
 		public IEnumerable<IPrintStatementsSummary> GetPrintStatementSummaryForActivities
@@ -56,10 +57,11 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 				var businessEventIdsGrouped = businessEvents.Select(be => new
 				{
 					RecordID = be.RecordID,
+					CardId = be.CardId,
 				}).ToList();
 
 				Func<int, IEnumerable<int>> GetBusinessIds =
-					cardId => businessEventIdsGrouped.Where(r => r.RecordID == cardId).Select(r => r.RecordID);
+					cardId => businessEventIdsGrouped.Where(r => r.CardId == cardId).Select(r => r.RecordID);
 
 				// The inner join drops any card that has no balance row. Only customer cards are
 				// kept, and when filter.CardId is set, only that one card.

@@ -80,9 +80,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                     ReceiptDate = be.DateOccurred,
                     ReceiptNumber = be.Description,
                     IsBusinessEventAllowChange = be.IsEditable,
-                    ReceiptType = be.Type == PCashReceiptEvent.PCashReceiptEvent_TypeId ? PrintingReceiptType.Receipt : PrintingReceiptType.Invoice
+                    ReceiptType = be.Type == PCashReceiptEvent.PCashReceiptEvent_TypeId ? PrintingReceiptType.ReceiptType_Incoming : PrintingReceiptType.ReceiptType_Outgoing
                 }).ToList()
-                .Where(x => IsShowPrintedOrEmailedRecordViaFilter(DocumentAction.Print, !filter.UnprintedOrUnsentOnly, x.DeliveryAction, x.DeliveryIntention, x.Printed))
+                .Where(x => IsShowPrintedOrEmailedRecordViaFilter(DocumentAction.Printed, !filter.UnprintedOrUnsentOnly, x.DeliveryAction, x.DeliveryIntention, x.Printed))
                 .Select(x => new PrintReceiptSummary(x.Amount)
                 {
                     Id = x.Id,

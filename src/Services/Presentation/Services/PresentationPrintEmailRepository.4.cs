@@ -73,7 +73,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                     // Filter Select By Default
                     .Where(x => IsShowPrintedOrEmailedRecordViaFilter
                     (
-                        DocumentAction.Email,
+                        DocumentAction.Emailed,
                         !filter.UnprintedOrUnsentOnly,
                         x.DeliveryAction,
                         x.DeliveryIntention,

@@ -29,7 +29,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             // Every event property type except the integer one. A property of any other type is
             // never treated as the created-by-screen marker, even when its name and value match.
             var excludeEventProperties = PEventProperty.PEventProperty_TypeIds
-                .Where(a => a != PEventPropertyInt.PEventPropertyInt_TypeId).ToArray();
+                .Where(a => a != PEventPropertyInt.PEventPropertyInt_TypeId).ToList();
             // Because && binds tighter than ||, the date range and the created-by-screen exclusion
             // apply only to cash receipt events. Receive payment events are returned whatever
             // their date or properties.
@@ -55,7 +55,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             {
                 // Without delivery data there is nothing to e-mail, so any other action hides the
                 // record.
-                if(targetAction != DocumentAction.Print)
+                if(targetAction != DocumentAction.Printed)
                 {
                     return false;
                 }
@@ -67,7 +67,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
             // For printing, the printed flag wins over the delivery flags. An already printed
             // record follows the show-printed choice alone.
-            if (targetAction == DocumentAction.Print && printed)
+            if (targetAction == DocumentAction.Printed && printed)
             {
                 return isShowPrinted;
             }

@@ -1,6 +1,6 @@
-using VALNEVIK.Brivodex.Presentation.API;
+using VALNEVIK.Huxley.Presentation.API;
 
-namespace VALNEVIK.Brivodex.Services.Presentation.Services
+namespace VALNEVIK.Huxley.Services.Presentation.Services
 {
     public partial class PresentationPrintEmailRepository
     {
@@ -8,12 +8,12 @@ namespace VALNEVIK.Brivodex.Services.Presentation.Services
         /// The company file is kept for the repository's lifetime and decides which data every
         /// context created here reads.
         /// </summary>
-        public PresentationPrintEmailRepository(VALNEVIK.Brivodex.API.Core.ICompanyFile companyFile)
+        public PresentationPrintEmailRepository(VALNEVIK.Huxley.API.Core.ICompanyFile companyFile)
         {
             CompanyFile = companyFile;
         }
 
-        private VALNEVIK.Brivodex.API.Core.ICompanyFile CompanyFile { get; set; }
+        private VALNEVIK.Huxley.API.Core.ICompanyFile CompanyFile { get; set; }
 
         /// <summary>
         /// Each call asks the factory for a context bound to this repository's company file;
@@ -21,12 +21,12 @@ namespace VALNEVIK.Brivodex.Services.Presentation.Services
         /// </summary>
         private IEFPresentationContext CreateEFDataContext()
         {
-            return VALNEVIK.Brivodex.Presentation.Core.DataContextFactory.GetEFContext(CompanyFile);
+            return VALNEVIK.Huxley.Presentation.Core.DataContextFactory.GetEFContext(CompanyFile);
         }
 
         private IEFFlatPresentationContext CreateEFFlatDataContext()
         {
-            return VALNEVIK.Brivodex.Presentation.Core.DataContextFactory.GetEFFlatContext(CompanyFile);
+            return VALNEVIK.Huxley.Presentation.Core.DataContextFactory.GetEFFlatContext(CompanyFile);
         }
     }
 }

@@ -1,0 +1,38 @@
+using System;
+using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
+
+namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
+{
+    /// <summary>
+    /// A sale as the email list shows it, with the addresses of its card.
+    /// </summary>
+    public class PrintInvoicesEmailSummary : IPrintInvoicesEmailSummary
+    {
+        public int Id { get; set; }
+
+        public int CardId { get; set; }
+
+        public string InvoiceNumber { get; set; }
+
+        public string CustomerName { get; set; }
+
+        public DateTime DateOccurred { get; set; }
+
+        public decimal Amount { get; set; }
+
+        public Guid Uid { get; set; }
+
+        public string EmailAddress1 { get; set; }
+
+        public string EmailAddress2 { get; set; }
+
+        public string EmailAddress3 { get; set; }
+
+        public string EmailAddress4 { get; set; }
+
+        public string EmailAddress5 { get; set; }
+
+        /// <summary>The sale number, by which a number range selects.</summary>
+        public string EventIdentifier => InvoiceNumber;
+    }
+}
