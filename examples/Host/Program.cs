@@ -129,7 +129,15 @@ namespace Host
 
             return string.Join(" ", type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
                 .Where(p => p.GetIndexParameters().Length == 0)
-                .Select(p => $"{p.Name}={System.Convert.ToString(p.GetValue(value), CultureInfo.InvariantCulture)}"));
+                .Select(p => $"{p.Name}={FormatValue(p.GetValue(value))}"));
+        }
+
+        /// <summary>A list value as its items separated by commas, in brackets.</summary>
+        private static string FormatValue(object value)
+        {
+            return value is IEnumerable items && !(value is string)
+                ? "[" + string.Join(",", items.Cast<object>().Select(i => System.Convert.ToString(i, CultureInfo.InvariantCulture))) + "]"
+                : System.Convert.ToString(value, CultureInfo.InvariantCulture);
         }
     }
 }
