@@ -1,4 +1,3 @@
-using System;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 
 namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
@@ -6,22 +5,8 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
     /// <summary>
     /// A payment as the remittance advice email list shows it, with the addresses of its card.
     /// </summary>
-    public class PrintAdvicesEmailSummary : IPrintAdvicesEmailSummary
+    public class PrintAdvicesEmailSummary : PrintAdvicesSummary, IPrintAdvicesEmailSummary
     {
-        public int Id { get; set; }
-
-        public int CardId { get; set; }
-
-        public string Payee { get; set; }
-
-        public string ChequeNumber { get; set; }
-
-        public DateTime DateOccurred { get; set; }
-
-        public decimal Amount { get; set; }
-
-        public Guid Uid { get; set; }
-
         public string EmailAddress1 { get; set; }
 
         public string EmailAddress2 { get; set; }
@@ -31,8 +16,5 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
         public string EmailAddress4 { get; set; }
 
         public string EmailAddress5 { get; set; }
-
-        /// <summary>The cheque number, by which a number range selects.</summary>
-        public string EventIdentifier => ChequeNumber;
     }
 }

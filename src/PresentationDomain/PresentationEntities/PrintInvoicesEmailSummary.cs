@@ -6,20 +6,8 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
     /// <summary>
     /// A sale as the email list shows it, with the addresses of its card.
     /// </summary>
-    public class PrintInvoicesEmailSummary : IPrintInvoicesEmailSummary
+    public class PrintInvoicesEmailSummary : PrintInvoicesSummary, IPrintInvoicesEmailSummary
     {
-        public int Id { get; set; }
-
-        public int CardId { get; set; }
-
-        public string InvoiceNumber { get; set; }
-
-        public string CustomerName { get; set; }
-
-        public DateTime DateOccurred { get; set; }
-
-        public decimal Amount { get; set; }
-
         public Guid Uid { get; set; }
 
         public string EmailAddress1 { get; set; }
@@ -31,8 +19,5 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
         public string EmailAddress4 { get; set; }
 
         public string EmailAddress5 { get; set; }
-
-        /// <summary>The sale number, by which a number range selects.</summary>
-        public string EventIdentifier => InvoiceNumber;
     }
 }

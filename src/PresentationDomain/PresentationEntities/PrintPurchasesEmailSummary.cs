@@ -6,20 +6,8 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
     /// <summary>
     /// A purchase as the email list shows it, with the addresses of its card.
     /// </summary>
-    public class PrintPurchasesEmailSummary : IPrintPurchasesEmailSummary
+    public class PrintPurchasesEmailSummary : PrintPurchasesSummary, IPrintPurchasesEmailSummary
     {
-        public int Id { get; set; }
-
-        public int CardId { get; set; }
-
-        public string PurchaseNumber { get; set; }
-
-        public string SupplierName { get; set; }
-
-        public DateTime DateOccurred { get; set; }
-
-        public decimal Amount { get; set; }
-
         public Guid Uid { get; set; }
 
         public string EmailAddress1 { get; set; }
@@ -31,8 +19,5 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
         public string EmailAddress4 { get; set; }
 
         public string EmailAddress5 { get; set; }
-
-        /// <summary>The purchase number, by which a number range selects.</summary>
-        public string EventIdentifier => PurchaseNumber;
     }
 }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 
 namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
@@ -6,16 +5,8 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
     /// <summary>
     /// A customer as the statement email list shows it, with the addresses of its card.
     /// </summary>
-    public class PrintStatementsEmailSummary : IPrintStatementsEmailSummary
+    public class PrintStatementsEmailSummary : PrintStatementsSummary, IPrintStatementsEmailSummary
     {
-        public int Id { get; set; }
-
-        public string Payee { get; set; }
-
-        public decimal Balance { get; set; }
-
-        public IEnumerable<int> BusinessEventIds { get; set; }
-
         public string EmailAddress1 { get; set; }
 
         public string EmailAddress2 { get; set; }

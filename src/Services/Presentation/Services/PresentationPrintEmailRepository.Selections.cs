@@ -24,7 +24,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
     public partial class PresentationPrintEmailRepository
     {
         /// <summary>
-        /// A document as the lists read it, with its delivery flags.
+        /// A document as the lists read it, with its delivery flags and, for an email list, the
+        /// five email addresses of its card.
         /// </summary>
         private sealed class DeliveryRow
         {
@@ -37,6 +38,20 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             public int? DeliveryAction { get; set; }
             public int? DeliveryIntention { get; set; }
             public Guid Uid { get; set; }
+            public string[] Emails { get; set; }
+        }
+
+        /// <summary>
+        /// A row of a document; the name is first and last name for an individual card, the
+        /// company name otherwise.
+        /// </summary>
+        private static DeliveryRow Row(int id, int? cardId, string number, bool isIndividual, string name, string name2, string companyName, DateTime date, decimal amount, int? deliveryAction, int? deliveryIntention, Guid? uid)
+        {
+            return new DeliveryRow
+            {
+                Id = id, CardId = cardId ?? 0, Number = number, Name = isIndividual ? name + " " + name2 : companyName, Date = date, Amount = amount,
+                DeliveryAction = deliveryAction, DeliveryIntention = deliveryIntention, Uid = uid ?? Guid.Empty
+            };
         }
 
         /// <summary>
@@ -52,19 +67,26 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         /// The rows that the list for targetAction shows: unprinted (or unsent) only unless
         /// showAll, a document counting as printed when its delivery action has the printed bit.
         /// A given number bound narrows them by FilterByIDRange; otherwise they keep their order.
+        /// An email list's rows get the addresses of their cards.
         /// </summary>
-        private List<DeliveryRow> SelectForDelivery(IEnumerable<DeliveryRow> rows, DocumentAction targetAction, bool showAll, string numberFrom, string numberTo)
+        private List<DeliveryRow> SelectForDelivery(IEFPresentationContext dataContext, IEnumerable<DeliveryRow> rows, DocumentAction targetAction, bool showAll, string numberFrom, string numberTo)
         {
             var shown = rows.Where(r => IsShowPrintedOrEmailedRecordViaFilter(targetAction, showAll, r.DeliveryAction, r.DeliveryIntention,
                 (r.DeliveryAction.GetValueOrDefault() & (int)DocumentAction.Printed) != 0)).ToList();
-            if (string.IsNullOrEmpty(numberFrom) && string.IsNullOrEmpty(numberTo))
+            if (!string.IsNullOrEmpty(numberFrom) || !string.IsNullOrEmpty(numberTo))
             {
-                return shown;
+                var byId = shown.ToDictionary(r => r.Id);
+                shown = PresentationRepository.FilterByIDRange(shown.Select(r => new PrintInvoicesSummary { Id = r.Id, InvoiceNumber = r.Number }), numberFrom, numberTo)
+                    .Select(s => byId[s.Id]).ToList();
             }
 
-            var byNumber = shown.ToDictionary(r => r.Id);
-            return PresentationRepository.FilterByIDRange(shown.Select(r => new PrintInvoicesSummary { Id = r.Id, InvoiceNumber = r.Number }), numberFrom, numberTo)
-                .Select(s => byNumber[s.Id]).ToList();
+            if (targetAction == DocumentAction.Emailed)
+            {
+                var emails = GetCardEmails(dataContext, shown.Select(r => r.CardId));
+                shown.ForEach(r => r.Emails = EmailsOf(emails, r.CardId));
+            }
+
+            return shown;
         }
 
         /// <summary>
@@ -88,125 +110,85 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         #region Remittance advices
 
         /// <summary>
-        /// Supplier bill payments, customer refunds or cash payments above zero in the date range,
-        /// not reversed, of the cards that the filters select; a cash payment, when propertyName
-        /// is given, only with an event property of that name and value.
+        /// The payments of one event type (bill payment, refund or cash payment) above zero in the
+        /// date range, not reversed, of the cards (of cardType, when given) that the filters
+        /// select; when propertyName is given, only those with an event property of that name and
+        /// value.
         /// </summary>
-        private List<DeliveryRow> GetAdviceRows(IEFPresentationContext dataContext, Type eventType, int? cardId, int? customListValue1, int? customListValue2, int? customListValue3, DateTime? fromDate, DateTime? toDate, string identifiers, string propertyName, string propertyValue)
+        private List<DeliveryRow> GetAdviceRows(IEFPresentationContext dataContext, int eventTypeId, CardType? cardType, int? cardId, int? customListValue1, int? customListValue2, int? customListValue3, DateTime? fromDate, DateTime? toDate, string identifiers, string propertyName, string propertyValue)
         {
             DateTime? toDatePrecise = toDate.GetEndOfDay();
-            var cards = GetCardsUsingFilters(dataContext, identifiers, null, null, customListValue1, customListValue2, customListValue3)
-                .Where(c => cardId == null || c.RecordID == cardId);
-            IQueryable<DeliveryRow> rows;
-            if (eventType == typeof(PPayBillEvent))
+            short? cardTypeValue = (short?)cardType;
+            var cardIds = GetCardsUsingFilters(dataContext, identifiers, null, null, customListValue1, customListValue2, customListValue3)
+                .Where(c => (cardId == null || c.RecordID == cardId) && (cardTypeValue == null || c.CardType == cardTypeValue))
+                .Select(c => c.RecordID).ToList();
+            bool anyProperty = string.IsNullOrEmpty(propertyName);
+            bool isInt = int.TryParse(propertyValue, out int intValue);
+            using (var flatDataContext = CreateEFFlatDataContext())
             {
-                rows = from c in cards.Where(c => c.CardType == (short)CardType.Supplier)
-                       join be in dataContext.GetTable<PPayBillEvent>() on (int?)c.RecordID equals be.CardId
-                       where (fromDate == null || be.DateOccurred >= fromDate) && (toDate == null || be.DateOccurred <= toDatePrecise)
-                             && be.CachedAmount > 0 && be.ReversalBusinessEventId == null
-                       select new DeliveryRow
-                       {
-                           Id = be.RecordID, CardId = c.RecordID, Number = be.Description,
-                           Name = c.IsIndividual ? c.Name + " " + c.Name2 : c.CompanyName,
-                           Date = be.DateOccurred, Amount = be.CachedAmount + be.CachedTaxAmount,
-                           DeliveryAction = be.DeliveryAction, DeliveryIntention = be.DeliveryIntention, Uid = be.UID ?? Guid.Empty
-                       };
-            }
-            else if (eventType == typeof(PPayRefundEvent))
-            {
-                rows = from c in cards.Where(c => c.CardType == (short)CardType.Customer)
-                       join be in dataContext.GetTable<PPayRefundEvent>() on (int?)c.RecordID equals be.CardId
-                       where (fromDate == null || be.DateOccurred >= fromDate) && (toDate == null || be.DateOccurred <= toDatePrecise)
-                             && be.CachedAmount > 0 && be.ReversalBusinessEventId == null
-                       select new DeliveryRow
-                       {
-                           Id = be.RecordID, CardId = c.RecordID, Number = be.Description,
-                           Name = c.IsIndividual ? c.Name + " " + c.Name2 : c.CompanyName,
-                           Date = be.DateOccurred, Amount = be.CachedAmount + be.CachedTaxAmount,
-                           DeliveryAction = be.DeliveryAction, DeliveryIntention = be.DeliveryIntention, Uid = be.UID ?? Guid.Empty
-                       };
-            }
-            else
-            {
-                bool anyProperty = string.IsNullOrEmpty(propertyName);
-                bool isInt = int.TryParse(propertyValue, out int intValue);
-                rows = from c in cards
-                       join be in dataContext.GetTable<PCashPaymentEvent>() on (int?)c.RecordID equals be.CardId
-                       where (fromDate == null || be.DateOccurred >= fromDate) && (toDate == null || be.DateOccurred <= toDatePrecise)
-                             && be.CachedAmount > 0 && be.ReversalBusinessEventId == null
-                             && (anyProperty
-                                 || be.EventProperty.OfType<PEventPropertyString>().Any(p => p.Name == propertyName && p.ValueString == propertyValue)
-                                 || (isInt && be.EventProperty.OfType<PEventPropertyInt>().Any(p => p.Name == propertyName && p.ValueInt == intValue)))
-                       select new DeliveryRow
-                       {
-                           Id = be.RecordID, CardId = c.RecordID, Number = be.Description,
-                           Name = c.IsIndividual ? c.Name + " " + c.Name2 : c.CompanyName,
-                           Date = be.DateOccurred, Amount = be.CachedAmount + be.CachedTaxAmount,
-                           DeliveryAction = be.DeliveryAction, DeliveryIntention = be.DeliveryIntention, Uid = be.UID ?? Guid.Empty
-                       };
-            }
-
-            return rows.ToList();
-        }
-
-        private IEnumerable<IPrintAdvicesSummary> GetPrintAdvices(Type eventType, int? cardId, string chequeFromId, string chequeToId, int? customListValue1, int? customListValue2, int? customListValue3, DateTime? fromDate, DateTime? toDate, string identifiers, bool selectUnprintedOnly, string propertyName, string propertyValue)
-        {
-            using (var dataContext = CreateEFDataContext())
-            {
-                var rows = GetAdviceRows(dataContext, eventType, cardId, customListValue1, customListValue2, customListValue3, fromDate, toDate, identifiers, propertyName, propertyValue);
-                return SelectForDelivery(rows, DocumentAction.Printed, !selectUnprintedOnly, chequeFromId, chequeToId)
-                    .Select(r => new PrintAdvicesSummary { Id = r.Id, CardId = r.CardId, Payee = r.Name, ChequeNumber = r.Number, DateOccurred = r.Date, Amount = r.Amount, Uid = r.Uid })
-                    .Cast<IPrintAdvicesSummary>().ToList();
+                return flatDataContext.GetTable<VALNEVIK.Huxley.Presentation.Flat.Entities.EF.PFBusinessEvent>()
+                    .Where(be => be.Type == eventTypeId && be.CardId != null && cardIds.Contains(be.CardId.Value)
+                                 && (fromDate == null || be.DateOccurred >= fromDate) && (toDate == null || be.DateOccurred <= toDatePrecise)
+                                 && be.CachedAmount > 0 && be.ReversalBusinessEventId == null
+                                 && (anyProperty || be.EventProperty.Any(p => p.Name == propertyName && (p.ValueString == propertyValue || (isInt && p.ValueInt == intValue)))))
+                    .Select(be => Row(be.RecordID, be.CardId, be.Description, be.Card.IsIndividual, be.Card.Name, be.Card.Name2, be.Card.CompanyName, be.DateOccurred,
+                        be.CachedAmount.GetValueOrDefault() + be.CachedTaxAmount.GetValueOrDefault(), be.DeliveryAction, be.DeliveryIntention, be.UID))
+                    .ToList();
             }
         }
 
-        private IEnumerable<IPrintAdvicesEmailSummary> GetEmailAdvices(Type eventType, int? cardId, string chequeFromId, string chequeToId, int? customListValue1, int? customListValue2, int? customListValue3, DateTime? fromDate, DateTime? toDate, string identifiers, bool selectUnprintedOnly, string propertyName, string propertyValue)
+        private List<DeliveryRow> GetAdvices(DocumentAction targetAction, int eventTypeId, CardType? cardType, int? cardId, string chequeFromId, string chequeToId, int? customListValue1, int? customListValue2, int? customListValue3, DateTime? fromDate, DateTime? toDate, string identifiers, bool selectUnprintedOnly, string propertyName, string propertyValue)
         {
             using (var dataContext = CreateEFDataContext())
             {
-                var rows = SelectForDelivery(GetAdviceRows(dataContext, eventType, cardId, customListValue1, customListValue2, customListValue3, fromDate, toDate, identifiers, propertyName, propertyValue),
-                    DocumentAction.Emailed, !selectUnprintedOnly, chequeFromId, chequeToId);
-                var emails = GetCardEmails(dataContext, rows.Select(r => r.CardId));
-                return rows.Select(r =>
-                {
-                    var e = EmailsOf(emails, r.CardId);
-                    return new PrintAdvicesEmailSummary
-                    {
-                        Id = r.Id, CardId = r.CardId, Payee = r.Name, ChequeNumber = r.Number, DateOccurred = r.Date, Amount = r.Amount, Uid = r.Uid,
-                        EmailAddress1 = e[0], EmailAddress2 = e[1], EmailAddress3 = e[2], EmailAddress4 = e[3], EmailAddress5 = e[4]
-                    };
-                }).Cast<IPrintAdvicesEmailSummary>().ToList();
+                var rows = GetAdviceRows(dataContext, eventTypeId, cardType, cardId, customListValue1, customListValue2, customListValue3, fromDate, toDate, identifiers, propertyName, propertyValue);
+                return SelectForDelivery(dataContext, rows, targetAction, !selectUnprintedOnly, chequeFromId, chequeToId);
             }
+        }
+
+        private static IEnumerable<IPrintAdvicesSummary> ToPrintAdvices(IEnumerable<DeliveryRow> rows)
+        {
+            return rows.Select(r => new PrintAdvicesSummary { Id = r.Id, CardId = r.CardId, Payee = r.Name, ChequeNumber = r.Number, DateOccurred = r.Date, Amount = r.Amount, Uid = r.Uid })
+                .Cast<IPrintAdvicesSummary>().ToList();
+        }
+
+        private static IEnumerable<IPrintAdvicesEmailSummary> ToEmailAdvices(IEnumerable<DeliveryRow> rows)
+        {
+            return rows.Select(r => new PrintAdvicesEmailSummary
+            {
+                Id = r.Id, CardId = r.CardId, Payee = r.Name, ChequeNumber = r.Number, DateOccurred = r.Date, Amount = r.Amount, Uid = r.Uid,
+                EmailAddress1 = r.Emails[0], EmailAddress2 = r.Emails[1], EmailAddress3 = r.Emails[2], EmailAddress4 = r.Emails[3], EmailAddress5 = r.Emails[4]
+            }).Cast<IPrintAdvicesEmailSummary>().ToList();
         }
 
         public IEnumerable<IPrintAdvicesSummary> GetPrintAdviceSummaryForPayBills(int? cardId, string chequeFromId, string chequeToId, int? customListValue1, int? customListValue2, int? customListValue3, DateTime? fromDate, DateTime? toDate, string identifiers, bool selectUnprintedOnly)
         {
-            return GetPrintAdvices(typeof(PPayBillEvent), cardId, chequeFromId, chequeToId, customListValue1, customListValue2, customListValue3, fromDate, toDate, identifiers, selectUnprintedOnly, null, null);
+            return ToPrintAdvices(GetAdvices(DocumentAction.Printed, PPayBillEvent.PPayBillEvent_TypeId, CardType.Supplier, cardId, chequeFromId, chequeToId, customListValue1, customListValue2, customListValue3, fromDate, toDate, identifiers, selectUnprintedOnly, null, null));
         }
 
         public IEnumerable<IPrintAdvicesSummary> GetPrintAdviceSummaryForRefunds(int? cardId, string chequeFromId, string chequeToId, int? customListValue1, int? customListValue2, int? customListValue3, DateTime? fromDate, DateTime? toDate, string identifiers, bool selectUnprintedOnly)
         {
-            return GetPrintAdvices(typeof(PPayRefundEvent), cardId, chequeFromId, chequeToId, customListValue1, customListValue2, customListValue3, fromDate, toDate, identifiers, selectUnprintedOnly, null, null);
+            return ToPrintAdvices(GetAdvices(DocumentAction.Printed, PPayRefundEvent.PPayRefundEvent_TypeId, CardType.Customer, cardId, chequeFromId, chequeToId, customListValue1, customListValue2, customListValue3, fromDate, toDate, identifiers, selectUnprintedOnly, null, null));
         }
 
         public IEnumerable<IPrintAdvicesSummary> GetPrintAdviceSummaryForCashPayments(int? cardId, string chequeFromId, string chequeToId, int? customListValue1, int? customListValue2, int? customListValue3, DateTime? fromDate, DateTime? toDate, string identifiers, bool selectUnprintedOnly, string propertyName, string propertyValue)
         {
-            return GetPrintAdvices(typeof(PCashPaymentEvent), cardId, chequeFromId, chequeToId, customListValue1, customListValue2, customListValue3, fromDate, toDate, identifiers, selectUnprintedOnly, propertyName, propertyValue);
+            return ToPrintAdvices(GetAdvices(DocumentAction.Printed, PCashPaymentEvent.PCashPaymentEvent_TypeId, null, cardId, chequeFromId, chequeToId, customListValue1, customListValue2, customListValue3, fromDate, toDate, identifiers, selectUnprintedOnly, propertyName, propertyValue));
         }
 
         public IEnumerable<IPrintAdvicesEmailSummary> GetPrintAdviceEmailSummaryForPayBills(int? cardId, string chequeFromId, string chequeToId, int? customListValue1, int? customListValue2, int? customListValue3, DateTime? fromDate, DateTime? toDate, string identifiers, bool selectUnprintedOnly)
         {
-            return GetEmailAdvices(typeof(PPayBillEvent), cardId, chequeFromId, chequeToId, customListValue1, customListValue2, customListValue3, fromDate, toDate, identifiers, selectUnprintedOnly, null, null);
+            return ToEmailAdvices(GetAdvices(DocumentAction.Emailed, PPayBillEvent.PPayBillEvent_TypeId, CardType.Supplier, cardId, chequeFromId, chequeToId, customListValue1, customListValue2, customListValue3, fromDate, toDate, identifiers, selectUnprintedOnly, null, null));
         }
 
         public IEnumerable<IPrintAdvicesEmailSummary> GetPrintAdviceEmailSummaryForRefunds(int? cardId, string chequeFromId, string chequeToId, int? customListValue1, int? customListValue2, int? customListValue3, DateTime? fromDate, DateTime? toDate, string identifiers, bool selectUnprintedOnly)
         {
-            return GetEmailAdvices(typeof(PPayRefundEvent), cardId, chequeFromId, chequeToId, customListValue1, customListValue2, customListValue3, fromDate, toDate, identifiers, selectUnprintedOnly, null, null);
+            return ToEmailAdvices(GetAdvices(DocumentAction.Emailed, PPayRefundEvent.PPayRefundEvent_TypeId, CardType.Customer, cardId, chequeFromId, chequeToId, customListValue1, customListValue2, customListValue3, fromDate, toDate, identifiers, selectUnprintedOnly, null, null));
         }
 
         public IEnumerable<IPrintAdvicesEmailSummary> GetPrintAdviceEmailSummaryForCashPayments(int? cardId, string chequeFromId, string chequeToId, int? customListValue1, int? customListValue2, int? customListValue3, DateTime? fromDate, DateTime? toDate, string identifiers, bool selectUnprintedOnly, string propertyName, string propertyValue)
         {
-            return GetEmailAdvices(typeof(PCashPaymentEvent), cardId, chequeFromId, chequeToId, customListValue1, customListValue2, customListValue3, fromDate, toDate, identifiers, selectUnprintedOnly, propertyName, propertyValue);
+            return ToEmailAdvices(GetAdvices(DocumentAction.Emailed, PCashPaymentEvent.PCashPaymentEvent_TypeId, null, cardId, chequeFromId, chequeToId, customListValue1, customListValue2, customListValue3, fromDate, toDate, identifiers, selectUnprintedOnly, propertyName, propertyValue));
         }
 
         #endregion
@@ -318,40 +300,25 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         {
             if (filter.FormType == InvoiceFormType.SaleQuote)
             {
-                return GetQuotes(dataContext, filter).Select(be => new DeliveryRow
-                {
-                    Id = be.RecordID, CardId = be.CardId ?? 0, Number = be.Description,
-                    Name = be.Card.IsIndividual ? be.Card.Name + " " + be.Card.Name2 : be.Card.CompanyName,
-                    Date = be.DateOccurred, Amount = be.CachedAmount + be.CachedTaxAmount,
-                    DeliveryAction = be.DeliveryAction, DeliveryIntention = be.DeliveryIntention, Uid = be.UID ?? Guid.Empty
-                }).ToList();
+                return GetQuotes(dataContext, filter).Select(be => Row(be.RecordID, be.CardId, be.Description, be.Card.IsIndividual, be.Card.Name, be.Card.Name2, be.Card.CompanyName,
+                    be.DateOccurred, be.CachedAmount + be.CachedTaxAmount, be.DeliveryAction, be.DeliveryIntention, be.UID)).ToList();
             }
 
             if (filter.FormType == InvoiceFormType.SaleOrder)
             {
-                return GetSaleOrders(dataContext, filter).Select(be => new DeliveryRow
-                {
-                    Id = be.RecordID, CardId = be.CardId ?? 0, Number = be.Description,
-                    Name = be.Card.IsIndividual ? be.Card.Name + " " + be.Card.Name2 : be.Card.CompanyName,
-                    Date = be.DateOccurred, Amount = be.CachedAmount + be.CachedTaxAmount,
-                    DeliveryAction = be.DeliveryAction, DeliveryIntention = be.DeliveryIntention, Uid = be.UID ?? Guid.Empty
-                }).ToList();
+                return GetSaleOrders(dataContext, filter).Select(be => Row(be.RecordID, be.CardId, be.Description, be.Card.IsIndividual, be.Card.Name, be.Card.Name2, be.Card.CompanyName,
+                    be.DateOccurred, be.CachedAmount + be.CachedTaxAmount, be.DeliveryAction, be.DeliveryIntention, be.UID)).ToList();
             }
 
-            return GetInvoices(dataContext, filter).Select(be => new DeliveryRow
-            {
-                Id = be.RecordID, CardId = be.CardId ?? 0, Number = be.Description,
-                Name = be.Card.IsIndividual ? be.Card.Name + " " + be.Card.Name2 : be.Card.CompanyName,
-                Date = be.DateOccurred, Amount = be.CachedAmount + be.CachedTaxAmount,
-                DeliveryAction = be.DeliveryAction, DeliveryIntention = be.DeliveryIntention, Uid = be.UID ?? Guid.Empty
-            }).ToList();
+            return GetInvoices(dataContext, filter).Select(be => Row(be.RecordID, be.CardId, be.Description, be.Card.IsIndividual, be.Card.Name, be.Card.Name2, be.Card.CompanyName,
+                be.DateOccurred, be.CachedAmount + be.CachedTaxAmount, be.DeliveryAction, be.DeliveryIntention, be.UID)).ToList();
         }
 
         public IEnumerable<IPrintInvoicesSummary> GetPrintSummaryForInvoices(IInvoiceSummaryFilter filter)
         {
             using (var dataContext = CreateEFDataContext())
             {
-                return SelectForDelivery(GetSaleRows(dataContext, filter), DocumentAction.Printed, !filter.UnprintedOrUnsentOnly, filter.InvoiceNumbersFrom, filter.InvoiceNumbersTo)
+                return SelectForDelivery(dataContext, GetSaleRows(dataContext, filter), DocumentAction.Printed, !filter.UnprintedOrUnsentOnly, filter.InvoiceNumbersFrom, filter.InvoiceNumbersTo)
                     .Select(r => new PrintInvoicesSummary { Id = r.Id, CardId = r.CardId, InvoiceNumber = r.Number, CustomerName = r.Name, DateOccurred = r.Date, Amount = r.Amount })
                     .Cast<IPrintInvoicesSummary>().ToList();
             }
@@ -361,17 +328,12 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         {
             using (var dataContext = CreateEFDataContext())
             {
-                var rows = SelectForDelivery(GetSaleRows(dataContext, filter), DocumentAction.Emailed, !filter.UnprintedOrUnsentOnly, filter.InvoiceNumbersFrom, filter.InvoiceNumbersTo);
-                var emails = GetCardEmails(dataContext, rows.Select(r => r.CardId));
-                return rows.Select(r =>
-                {
-                    var e = EmailsOf(emails, r.CardId);
-                    return new PrintInvoicesEmailSummary
+                return SelectForDelivery(dataContext, GetSaleRows(dataContext, filter), DocumentAction.Emailed, !filter.UnprintedOrUnsentOnly, filter.InvoiceNumbersFrom, filter.InvoiceNumbersTo)
+                    .Select(r => new PrintInvoicesEmailSummary
                     {
                         Id = r.Id, CardId = r.CardId, InvoiceNumber = r.Number, CustomerName = r.Name, DateOccurred = r.Date, Amount = r.Amount, Uid = r.Uid,
-                        EmailAddress1 = e[0], EmailAddress2 = e[1], EmailAddress3 = e[2], EmailAddress4 = e[3], EmailAddress5 = e[4]
-                    };
-                }).Cast<IPrintInvoicesEmailSummary>().ToList();
+                        EmailAddress1 = r.Emails[0], EmailAddress2 = r.Emails[1], EmailAddress3 = r.Emails[2], EmailAddress4 = r.Emails[3], EmailAddress5 = r.Emails[4]
+                    }).Cast<IPrintInvoicesEmailSummary>().ToList();
             }
         }
 
@@ -401,40 +363,25 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         {
             if (filter.FormType == PurchaseOrderFormType.PurchaseItemQuote)
             {
-                return GetPurchaseQuotes(dataContext, filter).Select(be => new DeliveryRow
-                {
-                    Id = be.RecordID, CardId = be.CardId ?? 0, Number = be.Description,
-                    Name = be.Card.IsIndividual ? be.Card.Name + " " + be.Card.Name2 : be.Card.CompanyName,
-                    Date = be.DateOccurred, Amount = be.CachedAmount + be.CachedTaxAmount,
-                    DeliveryAction = be.DeliveryAction, DeliveryIntention = be.DeliveryIntention, Uid = be.UID ?? Guid.Empty
-                }).ToList();
+                return GetPurchaseQuotes(dataContext, filter).Select(be => Row(be.RecordID, be.CardId, be.Description, be.Card.IsIndividual, be.Card.Name, be.Card.Name2, be.Card.CompanyName,
+                    be.DateOccurred, be.CachedAmount + be.CachedTaxAmount, be.DeliveryAction, be.DeliveryIntention, be.UID)).ToList();
             }
 
             if (filter.FormType == PurchaseOrderFormType.PurchaseItemOrder)
             {
-                return GetPurchaseOrders(dataContext, filter).Select(be => new DeliveryRow
-                {
-                    Id = be.RecordID, CardId = be.CardId ?? 0, Number = be.Description,
-                    Name = be.Card.IsIndividual ? be.Card.Name + " " + be.Card.Name2 : be.Card.CompanyName,
-                    Date = be.DateOccurred, Amount = be.CachedAmount + be.CachedTaxAmount,
-                    DeliveryAction = be.DeliveryAction, DeliveryIntention = be.DeliveryIntention, Uid = be.UID ?? Guid.Empty
-                }).ToList();
+                return GetPurchaseOrders(dataContext, filter).Select(be => Row(be.RecordID, be.CardId, be.Description, be.Card.IsIndividual, be.Card.Name, be.Card.Name2, be.Card.CompanyName,
+                    be.DateOccurred, be.CachedAmount + be.CachedTaxAmount, be.DeliveryAction, be.DeliveryIntention, be.UID)).ToList();
             }
 
-            return GetPurchases(dataContext, filter).Select(be => new DeliveryRow
-            {
-                Id = be.RecordID, CardId = be.CardId ?? 0, Number = be.Description,
-                Name = be.Card.IsIndividual ? be.Card.Name + " " + be.Card.Name2 : be.Card.CompanyName,
-                Date = be.DateOccurred, Amount = be.CachedAmount + be.CachedTaxAmount,
-                DeliveryAction = be.DeliveryAction, DeliveryIntention = be.DeliveryIntention, Uid = be.UID ?? Guid.Empty
-            }).ToList();
+            return GetPurchases(dataContext, filter).Select(be => Row(be.RecordID, be.CardId, be.Description, be.Card.IsIndividual, be.Card.Name, be.Card.Name2, be.Card.CompanyName,
+                be.DateOccurred, be.CachedAmount + be.CachedTaxAmount, be.DeliveryAction, be.DeliveryIntention, be.UID)).ToList();
         }
 
         public IEnumerable<IPrintPurchasesSummary> GetPrintSummaryForPurchaseOrders(IPurchaseSummaryFilter filter)
         {
             using (var dataContext = CreateEFDataContext())
             {
-                return SelectForDelivery(GetPurchaseRows(dataContext, filter), DocumentAction.Printed, !filter.UnprintedOrUnsentOnly, filter.PurchaseNumbersFrom, filter.PurchaseNumbersTo)
+                return SelectForDelivery(dataContext, GetPurchaseRows(dataContext, filter), DocumentAction.Printed, !filter.UnprintedOrUnsentOnly, filter.PurchaseNumbersFrom, filter.PurchaseNumbersTo)
                     .Select(r => new PrintPurchasesSummary { Id = r.Id, CardId = r.CardId, PurchaseNumber = r.Number, SupplierName = r.Name, DateOccurred = r.Date, Amount = r.Amount })
                     .Cast<IPrintPurchasesSummary>().ToList();
             }
@@ -444,17 +391,12 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         {
             using (var dataContext = CreateEFDataContext())
             {
-                var rows = SelectForDelivery(GetPurchaseRows(dataContext, filter), DocumentAction.Emailed, !filter.UnprintedOrUnsentOnly, filter.PurchaseNumbersFrom, filter.PurchaseNumbersTo);
-                var emails = GetCardEmails(dataContext, rows.Select(r => r.CardId));
-                return rows.Select(r =>
-                {
-                    var e = EmailsOf(emails, r.CardId);
-                    return new PrintPurchasesEmailSummary
+                return SelectForDelivery(dataContext, GetPurchaseRows(dataContext, filter), DocumentAction.Emailed, !filter.UnprintedOrUnsentOnly, filter.PurchaseNumbersFrom, filter.PurchaseNumbersTo)
+                    .Select(r => new PrintPurchasesEmailSummary
                     {
                         Id = r.Id, CardId = r.CardId, PurchaseNumber = r.Number, SupplierName = r.Name, DateOccurred = r.Date, Amount = r.Amount, Uid = r.Uid,
-                        EmailAddress1 = e[0], EmailAddress2 = e[1], EmailAddress3 = e[2], EmailAddress4 = e[3], EmailAddress5 = e[4]
-                    };
-                }).Cast<IPrintPurchasesEmailSummary>().ToList();
+                        EmailAddress1 = r.Emails[0], EmailAddress2 = r.Emails[1], EmailAddress3 = r.Emails[2], EmailAddress4 = r.Emails[3], EmailAddress5 = r.Emails[4]
+                    }).Cast<IPrintPurchasesEmailSummary>().ToList();
             }
         }
 
