@@ -58,6 +58,12 @@ namespace VALNEVIK.Huxley.Utilities
             period = is13Period ? 13 : (date.Month - lastFiscalMonth + 11) % 12 + 1;
         }
 
+        /// <summary>The date and time on the machine that runs the services.</summary>
+        public static DateTime NowForServices()
+        {
+            return DateTime.Now;
+        }
+
         /// <summary>Today's date (no time part) on the machine that runs the services.</summary>
         public static DateTime TodayForServices()
         {

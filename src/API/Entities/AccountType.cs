@@ -39,6 +39,9 @@ namespace VALNEVIK.Huxley.API.Entities
         CostOfSales = COS,
 
         /// <summary>A heading line of a report, which is no account of its own.</summary>
-        Header = 12
+        Header = 12,
+
+        /// <summary>An account that takes postings, as against a header account.</summary>
+        Detail = 13
     }
 }

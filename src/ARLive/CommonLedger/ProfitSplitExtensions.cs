@@ -32,6 +32,11 @@ namespace VALNEVIK.ARLive.CommonLedger
             Apply(accounts, companyFile, a => a.Id, a => a.Balance, (a, v) => a.Balance = v, profit, balanceAsAt, options);
         }
 
+        public static void ApplyProfitSplit(this IList<VALNEVIK.Huxley.Presentation.API.PresentationEntities.Export.IAccountDetails> accounts, ICompanyFile companyFile, decimal? profit = null, DateTime? balanceAsAt = null, ProfitSplitOptions options = ProfitSplitOptions.OnlyCurrentYear)
+        {
+            Apply(accounts, companyFile, a => a.AccountRecordId, a => a.CurrentBalance, (a, v) => a.CurrentBalance = v, profit, balanceAsAt, options);
+        }
+
         /// <summary>
         /// Takes the profit (by default the balance of the company's current year earnings
         /// account in the list) and moves each allocation's share of it, a percentage or a fixed

@@ -384,6 +384,54 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             return result;
         }
 
+        /// <summary>
+        /// True for the account types (as stored in Account.AcctType) whose balance stands on the
+        /// credit side.
+        /// </summary>
+        public static bool IsCreditAccount(short acctType)
+        {
+            return IsCredit((AccountType)acctType);
+        }
+
+        /// <summary>
+        /// The balance as at the date, debits less credits, of each of the accounts given, headers
+        /// included: a balance sheet account's running balance, a profit and loss account's
+        /// balance for its fiscal year to that month; a header account holds the sum of the
+        /// accounts under it. The option picks the ordinary and the period 13 amounts.
+        /// </summary>
+        public static IEnumerable<AccountBeginningBalance> GetAccountBeginningBalanceIncludeHeaders(IEFPresentationContext context, DateTime asAt, IQueryable<PAccount> accounts, Period13Options option)
+        {
+            IQueryable<PAccountingProperties> properties = context.GetTable<PAccountingProperties>();
+            var settings = properties.OrderBy(p => p.RecordID).Select(p => new { p.LastFiscalMonth, p.ConvertDate }).FirstOrDefault();
+            var lastFiscalMonth = settings?.LastFiscalMonth ?? 12;
+            var preConversion = settings == null ? int.MinValue : MonthKey(settings.ConvertDate.AddMonths(-1));
+            var toKey = MonthKey(asAt);
+            var fiscalYear = asAt.Month > lastFiscalMonth ? asAt.Year + 1 : asAt.Year;
+            var yearStart = MonthKey(new DateTime(fiscalYear - 1, lastFiscalMonth, 1).AddMonths(1));
+
+            var list = accounts.Select(a => new { a.RecordID, a.AcctType, a.IsHeader, a.ParentPtr, a.ConversionOpeningBalance }).ToList();
+            IQueryable<PAccountRegister> registers = context.GetTable<PAccountRegister>();
+            var rows = registers.Where(r => r.Year * 100 + r.Month <= toKey).ToList().ToLookup(r => r.AccountId);
+
+            var own = list.ToDictionary(a => a.RecordID, a =>
+            {
+                if (a.IsHeader)
+                {
+                    return decimal.Zero;
+                }
+
+                var fromKey = IsBalanceSheetAccount((AccountType)a.AcctType) ? int.MinValue : yearStart;
+                var natural = (preConversion >= fromKey && preConversion <= toKey ? a.ConversionOpeningBalance : decimal.Zero)
+                              + rows[a.RecordID].Where(r => r.Year * 100 + r.Month >= fromKey).Sum(r => Amount(r, option));
+                return IsCreditAccount(a.AcctType) ? -natural : natural;
+            });
+
+            var children = list.Where(a => a.ParentPtr.HasValue).ToLookup(a => a.ParentPtr.Value, a => a.RecordID);
+            decimal Total(int id) => own[id] + children[id].Sum(Total);
+
+            return list.Select(a => new AccountBeginningBalance { RecordID = a.RecordID, AcctType = a.AcctType, BalanceAsAt = Total(a.RecordID), AsAt = asAt }).ToList();
+        }
+
         #endregion
 
         #region Register reading

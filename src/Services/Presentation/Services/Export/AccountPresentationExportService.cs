@@ -4,9 +4,8 @@ using System.Linq;
 using VALNEVIK.ARLive.CommonLedger;
 using VALNEVIK.Huxley.API.Configuration;
 using VALNEVIK.Huxley.API.Core;
-using VALNEVIK.Huxley.API.Entities.ProfitSplit;
 using VALNEVIK.Huxley.API.Enums;
-using VALNEVIK.Huxley.API.Services.Helpers;
+using ImportExportService = VALNEVIK.Huxley.API.Services.Helpers.ImportExportService;
 using VALNEVIK.Huxley.BusinessLayer.Framework.Core;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Export;
@@ -76,10 +75,10 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
                 thirteenPeriodOption = (ImportExportService.ThirteenPeriodOptions)criterias[1];
             }
 
-            var period13Option = Period13Options.ExcludePeriod13;
+            var period13Option = Period13Options.NoPeriod13Entries;
             if (thirteenPeriodOption == ImportExportService.ThirteenPeriodOptions.OnlyThirteenthPeriod)
             {
-                period13Option = Period13Options.OnlyPeriod13;
+                period13Option = Period13Options.OnlyPeriod13Entries;
             }
             else if (thirteenPeriodOption == ImportExportService.ThirteenPeriodOptions.IncludeThirteenthPeriod)
             {

@@ -2,15 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using VALNEVIK.Huxley.BusinessLayer.Framework.Core;
-using VALNEVIK.Huxley.Presentation.API.Behaviour;
-using VALNEVIK.Huxley.Presentation.API.Exceptions;
 using VALNEVIK.Huxley.Presentation.API.Export;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities.Export;
 using VALNEVIK.Huxley.Presentation.Core;
-using VALNEVIK.Huxley.Services.Presentation.Helpers;
 using VALNEVIK.Huxley.API.Core;
-using VALNEVIK.Huxley.API.Services.HuxleyData;
-using VALNEVIK.Huxley.DataAccessLayer.Framework;
 using VALNEVIK.Huxley.ServiceModel;
 namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
 {

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using VALNEVIK.Huxley.BusinessLayer.Framework.Core;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.API.Behaviour;
-using VALNEVIK.Huxley.Presentation.API.Exceptions;
 using VALNEVIK.Huxley.Presentation.API.Export;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities.Export;
 using VALNEVIK.Huxley.Presentation.Core;

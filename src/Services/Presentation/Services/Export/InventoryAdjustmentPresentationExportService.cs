@@ -55,7 +55,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
 
 				// AccountId is overwritten with its formatted form; items are returned formatted,
 				// not raw.
-				adjustments.ForEach(i => i.AccountId = repository.GetFormattedAccountIdentifier(CompanyFile, i.AccountId, isBankFees: true));
+				adjustments.ForEach(i => i.AccountId = repository.GetFormattedAccountIdentifier(CompanyFile, i.AccountId, stripHyphen: true));
 				return adjustments;
 			}
         }
@@ -91,7 +91,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
 
 				// Formatting happens after filtering, so dates are filtered against the stored
 				// data and only the returned items are rewritten.
-				adjustmentsList.ForEach(i => i.AccountId = repository.GetFormattedAccountIdentifier(CompanyFile, i.AccountId, isBankFees: true));
+				adjustmentsList.ForEach(i => i.AccountId = repository.GetFormattedAccountIdentifier(CompanyFile, i.AccountId, stripHyphen: true));
 
 				return adjustmentsList;
 			}

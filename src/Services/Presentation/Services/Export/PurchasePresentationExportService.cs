@@ -44,7 +44,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
 										  .Concat(repository.GetPurchaseQuotes(context));
 				// Materialised before formatting, while the context is still open.
 				var allItemsList = allItems.ToList();
-				allItemsList.ForEach(item => item.AccountId = repository.GetFormattedAccountIdentifier(CompanyFile, item.AccountId, isBankFees: true));
+				allItemsList.ForEach(item => item.AccountId = repository.GetFormattedAccountIdentifier(CompanyFile, item.AccountId, stripHyphen: true));
 				return allItemsList;
 			}
         }
@@ -147,7 +147,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
 				// Materialised inside the using block. AccountId is then overwritten with its
 				// formatted form on the returned items only.
 				var resultsList = results.ToList();
-				resultsList.ForEach(item => item.AccountId = repository.GetFormattedAccountIdentifier(CompanyFile, item.AccountId, isBankFees: true));
+				resultsList.ForEach(item => item.AccountId = repository.GetFormattedAccountIdentifier(CompanyFile, item.AccountId, stripHyphen: true));
 
 				return resultsList;
 			}

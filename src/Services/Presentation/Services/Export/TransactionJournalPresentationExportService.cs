@@ -10,6 +10,7 @@ using VALNEVIK.Huxley.Presentation.API.Export;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities.Export;
 using VALNEVIK.Huxley.Presentation.Core;
 using VALNEVIK.Huxley.ServiceModel;
+using AccountType = VALNEVIK.Huxley.API.Entities.AccountType;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
 {
