@@ -10,9 +10,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
     public partial class PresentationExportRepository : BasePresentationRepository
     {
         /// <summary>
-        /// Every card in identifier order, with its first address, its custom list values (by the
-        /// list's index) and its tags (an empty list where it has none). The card type is written
-        /// as the stored number.
+        /// Every card in identifier order, with its first address (empty fields where it has none),
+        /// its custom list values (by the list's index) and its tags (an empty list where it has
+        /// none). The card type is written as the stored number.
         /// </summary>
         public IEnumerable<ICardDetail> GetCards(IEFPresentationContext dataContext)
         {
@@ -34,10 +34,10 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
                                 FirstName = c.Name2,
                                 IsIndividual = c.IsIndividual ? "Y" : "N",
                                 IsInactive = c.IsVisible ? "N" : "Y",
-                                Address1Street = a.Address.Street,
-                                Address1City = a.Address.City,
-                                Address1Postcode = a.Address.PostalCode,
-                                Address1Email = a.Address.Email,
+                                Address1Street = a.Address.Street ?? string.Empty,
+                                Address1City = a.Address.City ?? string.Empty,
+                                Address1Postcode = a.Address.PostalCode ?? string.Empty,
+                                Address1Email = a.Address.Email ?? string.Empty,
                                 Notes = c.Notes
                             }
                         }).ToList();
