@@ -55,12 +55,21 @@ namespace Brivodex.Services.Presentation.Tests
             Event(105, 10, new DateTime(2025, 9, 6), "IJ0001", null, (4, 1, -10m, "Damaged"), (4, 1, 5m, "Found"));
             Fixture.Execute("UPDATE \"BusinessEvent\" SET \"CachedAmount\" = 400, \"CachedTaxAmount\" = 40, \"AppliedAmount\" = 0 WHERE \"RecordID\" = 103");
             Fixture.Execute("UPDATE \"BusinessEvent\" SET \"CachedAmount\" = 100, \"CachedTaxAmount\" = 10, \"AppliedAmount\" = 110, \"CachedDateClosed\" = '2025-09-20' WHERE \"RecordID\" = 104");
-            Insert("EventProperty", new { RecordID = 1, Type = 1, Name = "Layout", ValueInt = 0, BusinessEventId = 103 });
+            Insert("EventProperty", new { RecordID = 1, Type = 1, Name = "Layout", ValueInt = 3, BusinessEventId = 103 });
             Insert("EventProperty", new { RecordID = 2, Type = 1, Name = "Layout", ValueInt = 4, BusinessEventId = 104 });
             Insert("SaleOrder", new { RecordID = 201, DateOccurred = new DateTime(2025, 9, 7), Description = "00000002", CardId = 11, CachedAmount = 150m, CachedTaxAmount = 15m, AllocatedAmount = 50m });
             Insert("SaleOrderLine", new { RecordID = 2001, Type = 1, ParentSaleOrderId = 201, LineNumber = 1, AccountId = 3, Amount = 150m });
             Insert("SaleQuote", new { RecordID = 301, DateOccurred = new DateTime(2025, 9, 8), Description = "00000003", CardId = 11, CachedAmount = -20m, CachedTaxAmount = -2m });
-            Insert("SaleQuoteLine", new { RecordID = 3001, Type = 1, ParentSaleQuoteId = 301, LineNumber = 1, AccountId = 3, Amount = -20m });
+            // The quote is of the service layout (3), entered tax inclusive, with a taxed freight line.
+            Insert("TaxCode", new { RecordID = 1, Code = "GST", Rate = 10.0 });
+            Insert("TaxTransaction", new { RecordID = 1, Date = new DateTime(2025, 9, 8), TaxCodeId = 1 });
+            Insert("TaxTransactionComponent", new { RecordID = 1, Type = 1, TaxTransactionId = 1, TaxCodeId = 1, Amount = -2m });
+            Insert("TaxTransaction", new { RecordID = 2, Date = new DateTime(2025, 9, 8), TaxCodeId = 1 });
+            Insert("TaxTransactionComponent", new { RecordID = 2, Type = 1, TaxTransactionId = 2, TaxCodeId = 1, Amount = 1.5m });
+            Insert("SaleQuoteLine", new { RecordID = 3001, Type = 4, ParentSaleQuoteId = 301, LineNumber = 1, AccountId = 3, Amount = -20m, TaxTransactionId = 1 });
+            Insert("SaleQuoteLine", new { RecordID = 3002, Type = 6, ParentSaleQuoteId = 301, LineNumber = 2, Amount = 15m, TaxTransactionId = 2 });
+            Insert("SaleQuoteProperty", new { RecordID = 1, Type = 1, Name = "Layout", ValueInt = 3, SaleQuoteId = 301 });
+            Insert("SaleQuoteProperty", new { RecordID = 2, Type = 4, Name = "IsTaxInclusiveOnScreen", ValueBool = true, SaleQuoteId = 301 });
             Insert("PurchaseOrder", new { RecordID = 401, DateOccurred = new DateTime(2025, 9, 9), Description = "00000012", CardId = 12, CachedAmount = 60m, CachedTaxAmount = 6m });
             Insert("PurchaseOrderLine", new { RecordID = 4001, Type = 1, ParentPurchaseOrderId = 401, LineNumber = 1, AccountId = 4, Amount = 60m });
             Insert("PurchaseQuote", new { RecordID = 501, DateOccurred = new DateTime(2025, 9, 10), Description = "00000013", CardId = 12, CachedAmount = -30m, CachedTaxAmount = -3m });
@@ -129,7 +138,7 @@ namespace Brivodex.Services.Presentation.Tests
             Assert.Equal(new[] { ("00000011", "B", "61000", 100m), ("00000012", "O", "61000", 60m), ("00000013", "Q", "61000", -30m) }, purchases.Select(p => (p.PurchaseNumber, p.PurchaseStatus, p.AccountId, p.Amount)));
 
             var sales = _file.Service<ISalePresentationExportService>().GetAllItems().ToList();
-            Assert.Equal(new[] { ("00000001", "I", 400m, 0m), ("00000002", "O", 150m, 50m), ("00000003", "Q", -20m, 0m) }, sales.Select(s => (s.SaleNumber, s.SaleStatus, s.Amount, s.AppliedAmount)));
+            Assert.Equal(new[] { ("00000001", "I", "41000", 400m, 0m), ("00000002", "O", "41000", 150m, 50m), ("00000003", "Q", "41000", -20m, 0m) }, sales.Select(s => (s.SaleNumber, s.SaleStatus, s.AccountId, s.Amount, s.AppliedAmount)));
 
             var journals = _file.Service<ITransactionJournalPresentationExportService>().GetAllItems().ToList();
             Assert.Equal(new[] { ("CHQ100", "6-1000", "N", (int?)4), ("CHQ100", "1-1100", "Y", 4), ("DEP001", "1-1100", "N", 5), ("DEP001", "4-1000", "Y", 5) }, journals.Select(j => (j.EventId, j.AccountId, j.IsCredit, j.SourceJournal)));
@@ -184,6 +193,16 @@ namespace Brivodex.Services.Presentation.Tests
             Assert.Equal(new[] { "00000001", "00000002", "00000003" }, Sales("All Sales", "N/A", "A"));
             Assert.Empty(Sales("All Sales", "N/A", "B"));
             Assert.Equal(new[] { "00000002" }, Sales("Orders", "N/A", "N/A", "2025-09-05", "2025-09-07"));
+            Assert.Equal(new[] { "00000001", "00000003" }, Sales("All Sales", "Service"));
+        }
+
+        [Fact]
+        public void AQuoteLineTakesItsLayoutTaxInclusiveFlagTaxAndFreightFromTheQuote()
+        {
+            var quote = _file.Service<ISalePresentationExportService>().GetItems(new object[] { "Quotes" }).Single();
+
+            // A non-inventory line of a service layout quote keeps its kind and has no item.
+            Assert.Equal((4, "", "X", -2m, 15m, 1.5m, 1), (quote.SaleLayout, quote.ActivityId, quote.Inclusive, quote.EffectiveTaxAmount, quote.FreightAmount, quote.FreightTaxAmount, quote.FreightTaxCodeId));
         }
 
         [Fact]

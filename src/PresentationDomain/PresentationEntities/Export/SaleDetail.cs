@@ -37,5 +37,17 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities.Export
         public decimal CachedTaxAmount { get; set; }
 
         public decimal AppliedAmount { get; set; }
+
+        public decimal? EffectiveTaxAmount { get; set; }
+
+        public string Inclusive { get; set; }
+
+        public string ActivityId { get; set; }
+
+        public decimal FreightAmount { get; set; }
+
+        public decimal FreightTaxAmount { get; set; }
+
+        public int? FreightTaxCodeId { get; set; }
     }
 }

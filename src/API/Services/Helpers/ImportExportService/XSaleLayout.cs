@@ -1,18 +1,19 @@
 namespace VALNEVIK.Huxley.API.Services.Helpers.ImportExportService
 {
     /// <summary>
-    /// The layout of a sale order or quote, as stored in its "Layout" property.
+    /// The layout of a line of a sale order or quote, named by the kind of line (its stored
+    /// Type): a service layout's lines are non-inventory lines.
     /// </summary>
     public enum XSaleLayout
     {
-        Service = 1,
+        Service = 4,
 
-        Item = 2,
+        TimeBilling = 7,
 
-        Professional = 3,
+        Item = 8,
 
-        TimeBilling = 4,
+        Miscellaneous = 11,
 
-        Miscellaneous = 5
+        Professional = 12
     }
 }

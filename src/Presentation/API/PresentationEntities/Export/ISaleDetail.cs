@@ -36,5 +36,17 @@ namespace VALNEVIK.Huxley.Presentation.API.PresentationEntities.Export
         decimal CachedTaxAmount { get; set; }
 
         decimal AppliedAmount { get; set; }
+
+        decimal? EffectiveTaxAmount { get; set; }
+
+        string Inclusive { get; set; }
+
+        string ActivityId { get; set; }
+
+        decimal FreightAmount { get; set; }
+
+        decimal FreightTaxAmount { get; set; }
+
+        int? FreightTaxCodeId { get; set; }
     }
 }

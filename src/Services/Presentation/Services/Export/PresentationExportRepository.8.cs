@@ -5,16 +5,12 @@ using System.Data;
 using System.Linq;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Entities;
-using VALNEVIK.Huxley.BusinessLayer.Utilities.Reporting;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.Core;
 using VALNEVIK.Huxley.Presentation.Entities;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
-using VALNEVIK.Huxley.Presentation.Optimisation.Domain;
-using VALNEVIK.Huxley.Presentation.Reporting.Common;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities.Export;
-using VALNEVIK.Huxley.Services.Presentation.Services.Export.Queries;
 using VALNEVIK.Huxley.Utilities;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
@@ -52,7 +48,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
 
             // The account id and effective tax amount are set on every line, even one with no
             // event record id. Only the fields after the early return depend on the sale quote.
-            presentationSaleDetails.Each(x =>
+            presentationSaleDetails.ForEach(x =>
             {
                 x.SaleDetail.AccountId = GetFormattedAccountIdentifier(CompanyFile, x.SaleDetail.AccountId, true);
                 x.SaleDetail.EffectiveTaxAmount = GetEffectiveTaxAmount(x.SaleQuoteLine_TaxTransactionId);
@@ -71,11 +67,11 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
                 // The line type is kept only for a non-inventory line whose sale quote has a
                 // layout property of 3. Every other line, including one with no type, is exported
                 // as an item line.
-                x.SaleDetail.SaleLayout = x.SaleQuoteLine_Type.GetValueOrDefault() == (int)SaleQuoteLineType.NonInventory && saleQuoteProperties(x.SaleDetail.EventRecordId.Value, Layout, PSaleQuotePropertyInt.PSaleQuotePropertyInt_TypeId).Any(y => y.Int.GetValueOrDefault() == 3) ? x.SaleQuoteLine_Type : (int?)SaleQuoteLineType.Item;
+                x.SaleDetail.SaleLayout = x.SaleQuoteLine_Type.GetValueOrDefault() == (int)SaleQuoteLineTypes.NonInventory && saleQuoteProperties(x.SaleDetail.EventRecordId.Value, Layout, PSaleQuotePropertyInt.PSaleQuotePropertyInt_TypeId).Any(y => y.Int.GetValueOrDefault() == 3) ? x.SaleQuoteLine_Type : (int?)SaleQuoteLineTypes.Item;
                 // An activity line takes its activity identifier. A non-inventory line under
                 // layout 3 gets an empty string, and all other lines get the item number. The
                 // layout test must stay the same as the one above.
-                x.SaleDetail.ActivityId = x.SaleQuoteLine_Type.GetValueOrDefault() == (int)SaleQuoteLineType.Activity ? x.SaleQuoteLine_Activity_Identifier : x.SaleQuoteLine_Type.GetValueOrDefault() == (int)SaleQuoteLineType.NonInventory && saleQuoteProperties(x.SaleDetail.EventRecordId.Value, Layout, PSaleQuotePropertyInt.PSaleQuotePropertyInt_TypeId).Any(y => y.Int.GetValueOrDefault() == 3) ? string.Empty : x.SaleQuoteLine_Item_ItemNumber;
+                x.SaleDetail.ActivityId = x.SaleQuoteLine_Type.GetValueOrDefault() == (int)SaleQuoteLineTypes.Activity ? x.SaleQuoteLine_Activity_Identifier : x.SaleQuoteLine_Type.GetValueOrDefault() == (int)SaleQuoteLineTypes.NonInventory && saleQuoteProperties(x.SaleDetail.EventRecordId.Value, Layout, PSaleQuotePropertyInt.PSaleQuotePropertyInt_TypeId).Any(y => y.Int.GetValueOrDefault() == 3) ? string.Empty : x.SaleQuoteLine_Item_ItemNumber;
                 // Freight values are read per sale quote, so lines of the same quote all get the
                 // same freight figures.
                 x.SaleDetail.FreightAmount = GetFreightAmount(x.SaleDetail.EventRecordId.Value);
