@@ -6,7 +6,7 @@ namespace VALNEVIK.Huxley.API.Entities
     public enum DefaultAccountSettingType
     {
         TrackingClearing,
-        AccountRounding,
+        AccountRounding = 11,
         CurrentYearEarnings = 1,
         RetainedEarnings = 2,
         AccountsReceivable = 3,
