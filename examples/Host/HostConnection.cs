@@ -7,13 +7,13 @@ using VALNEVIK.Huxley.Services.API.Core;
 namespace Host
 {
     /// <summary>
-    /// The host's connection to a company file kept in PostgreSQL. The first context gets a new
-    /// connection (and disposes it); contexts made while it is cached share it.
+    /// The host's connection to a company file kept in PostgreSQL. Each context gets a connection
+    /// of its own (and disposes it): PostgreSQL runs one command at a time on a connection, so a
+    /// context opened while another one reads must not share its connection.
     /// </summary>
     public class HostConnection : ISAPIConnection
     {
         private readonly string _connectionString;
-        private NpgsqlConnection _cachedConnection;
 
         public HostConnection(string connectionString)
         {
@@ -30,20 +30,12 @@ namespace Host
 
         public bool GetCachedConnection(out IDbConnection connection)
         {
-            if (_cachedConnection != null)
-            {
-                connection = _cachedConnection;
-                return false;
-            }
-
-            _cachedConnection = new NpgsqlConnection(_connectionString);
-            connection = _cachedConnection;
+            connection = new NpgsqlConnection(_connectionString);
             return true;
         }
 
         public void RemoveCachedConnection()
         {
-            _cachedConnection = null;
         }
 
         public void OpenDbConnection(DbConnection connection)
