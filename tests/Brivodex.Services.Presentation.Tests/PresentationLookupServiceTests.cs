@@ -104,6 +104,20 @@ namespace Brivodex.Services.Presentation.Tests
         }
 
         [Fact]
+        public void ListsPayrollCategoriesOfTheKindsAsked()
+        {
+            const string category = "INSERT INTO \"PayrollCategory\" (\"RecordID\", \"Description\", \"Type\", \"WageType\", \"IsSystem\", \"StpCategory\", \"Stp2Category\", \"LastModified\") "
+                + "VALUES (@Id, @Name, @Type, @WageType, false, 0, 0, now())";
+            _fixture.Execute(category, new { Id = 1, Name = "Base Hourly", Type = 2, WageType = 1 });
+            _fixture.Execute(category, new { Id = 2, Name = "Union fees", Type = 3, WageType = 0 });
+            _fixture.Execute(category, new { Id = 3, Name = "PAYG Withholding", Type = 7, WageType = 0 });
+
+            Assert.Equal(new[] { 1, 2, 3 }, Service.GetAllPayrollCategoriesLookups().Select(c => c.Id).OrderBy(id => id));
+            Assert.Equal(new[] { 2 }, Service.GetDeductionPayrollCategoryLookups().Select(c => c.Id));
+            Assert.Equal(new[] { 3 }, Service.GetTaxPayrollCategoryLookups().Select(c => c.Id));
+        }
+
+        [Fact]
         public void ListsTaxCodesTypedAndAsWholeRows()
         {
             const string taxCode = "INSERT INTO \"TaxCode\" (\"RecordID\", \"ChangeCtr\", \"Code\", \"Description\", \"Rate\", \"TaxCodeType\", \"Threshold\", \"IncludeInGstReturn\", "

@@ -157,11 +157,11 @@ namespace VALNEVIK.Huxley.Services.Presentation.Helper
 
 		/// <summary>
 		/// Only these three superannuation type IDs carry a ContributionBasis; every other payroll
-		/// category type leaves it null in PFPayrollCategoryToLookup. Because this array is read
+		/// category type leaves it null in PFPayrollCategoryToLookup. Because this list is read
 		/// through Contains inside an expression, the LINQ provider sees it as a constant list, and
 		/// a type added here will change which rows return a basis.
 		/// </summary>
-		private static int[] ContributionBasisCategories =
+		private static System.Collections.Generic.List<int> ContributionBasisCategories = new System.Collections.Generic.List<int>
 			{
 				PSuperannuationDeductionBeforeTaxPayrollCategory.PSuperannuationDeductionBeforeTaxPayrollCategory_TypeId,
 				PSuperannuationDeductionAfterTaxPayrollCategory.PSuperannuationDeductionAfterTaxPayrollCategory_TypeId,

@@ -347,7 +347,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             {
                 return
                     context.GetTable<PAccount>()
-                        .Where(account => !account.IsHeader && subTypes.Contains(account.SubAcctType))
+                        .Where(account => !account.IsHeader && subTypes.ToList().Contains(account.SubAcctType))
                         .Select(account => new AccountLookup
                         {
                             Id = account.RecordID,
@@ -820,56 +820,56 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         {
             // The payroll category type codes are matched against the Type column of the flat
             // table. Each method below selects a different subset of these codes.
-            var categories = new[] { 2, 3, 4, 5, 6, 7, 8, 9, 10, 11 };
+            var categories = new List<int> { 2, 3, 4, 5, 6, 7, 8, 9, 10, 11 };
 
             return GetManyFlat(LookupProjectionHelperExtensions.PFPayrollCategoryToLookup(), _ => categories.Contains(_.Type));
         }
 
         public IEnumerable<IPayrollCategoriesLookup> GetAllPayrollCategoriesExceptGroupsLookups()
         {
-            var categories = new[] { 2, 3, 4, 5, 7, 8, 9, 10 };
+            var categories = new List<int> { 2, 3, 4, 5, 7, 8, 9, 10 };
 
             return GetManyFlat(LookupProjectionHelperExtensions.PFPayrollCategoryToLookup(), _ => categories.Contains(_.Type));
         }
 
         public IEnumerable<IPayrollCategoriesLookup> GetDeductionPayrollCategoryLookups()
         {
-            var categories = new[] { 3 };
+            var categories = new List<int> { 3 };
 
           return  GetManyFlat(LookupProjectionHelperExtensions.PFPayrollCategoryToLookup(), _ => categories.Contains(_.Type));
         }
 
         public IEnumerable<IPayrollCategoriesLookup> GetExpensePayrollCategoryLookups()
         {
-            var categories = new[] { 5 };
+            var categories = new List<int> { 5 };
 
            return GetManyFlat(LookupProjectionHelperExtensions.PFPayrollCategoryToLookup(), _ => categories.Contains(_.Type));
         }
 
         public IEnumerable<IPayrollCategoriesLookup> GetSuperannuationPayrollCategoryLookups()
         {
-            var categories = new[] { 8, 9, 10 };
+            var categories = new List<int> { 8, 9, 10 };
 
            return GetManyFlat(LookupProjectionHelperExtensions.PFPayrollCategoryToLookup(), _ => categories.Contains(_.Type));
         }
 
         public IEnumerable<IPayrollCategoriesLookup> GetTaxPayrollCategoryLookups()
         {
-            var categories = new[] { 7 };
+            var categories = new List<int> { 7 };
 
            return GetManyFlat(LookupProjectionHelperExtensions.PFPayrollCategoryToLookup(), _ => categories.Contains(_.Type));
         }
 
         public IEnumerable<IPayrollCategoriesLookup> GetWagesSuperDeductionAndGroupsPayrollCategoriesLookups()
         {
-            var payrollCategoryTypes = new[] { 2, 3, 6, 8, 9 };
+            var payrollCategoryTypes = new List<int> { 2, 3, 6, 8, 9 };
 
            return GetManyFlat(LookupProjectionHelperExtensions.PFPayrollCategoryToLookup(), _ => payrollCategoryTypes.Contains(_.Type));
         }
 
         public IEnumerable<IPayrollCategoriesLookup> GetHourlySalaryWagesAndGroupsPayrollCategoriesLookups()
         {
-            var payrollCategoryTypes = new[] { 2, 6 };
+            var payrollCategoryTypes = new List<int> { 2, 6 };
 
             return GetManyFlat(LookupProjectionHelperExtensions.PFPayrollCategoryToLookup(), _ => payrollCategoryTypes.Contains(_.Type));
         }
@@ -878,7 +878,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         {
             using (var context = CreateEFFlatDataContext())
             {
-                var payrollCategoryTypes = new[] { 11 };
+                var payrollCategoryTypes = new List<int> { 11 };
 
 
                 // Returns type 11 rows plus wage categories whose wage type is hourly.
