@@ -23,6 +23,21 @@ namespace VALNEVIK.Huxley.Utilities
             return !string.IsNullOrEmpty(value) && value.All(char.IsDigit);
         }
 
+        /// <summary>
+        /// The line of the text with the number (1 for the first), without its line break; an empty
+        /// string when the text has fewer lines, null for a null text.
+        /// </summary>
+        public static string GetLineFromMultiLineString(string value, int lineNumber)
+        {
+            if (value == null)
+            {
+                return null;
+            }
+
+            var lines = value.Split(new[] { "\r\n", "\r", "\n" }, System.StringSplitOptions.None);
+            return lineNumber >= 1 && lineNumber <= lines.Length ? lines[lineNumber - 1] : string.Empty;
+        }
+
         public static bool IsEmpty(this string value)
         {
             return string.IsNullOrEmpty(value);

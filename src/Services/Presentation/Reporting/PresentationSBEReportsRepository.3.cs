@@ -69,9 +69,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             // ids.
             account1.RecordID = -99999;
             account1.Identifier = maxIdentifier + "9";
-            account1.AcctType = new short?(5);
-            account1.SubAcctType = new short?(13);
-            account1.ChartLevel = new short?(2);
+            account1.AcctType = 5;
+            account1.SubAcctType = 13;
+            account1.ChartLevel = 2;
             account1.IsHeader = false;
             account1.IsVisible = true;
             account1.ParentPtr = new int?(parentId);

@@ -2,7 +2,6 @@ using System;
 using VALNEVIK.Huxley.ServiceModel;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Enums;
-using VALNEVIK.Huxley.BusinessLayer.CompanyDiscovery;
 using VALNEVIK.Huxley.BusinessLayer.Framework;
 using VALNEVIK.Huxley.BusinessLayer.Framework.Core;
 using VALNEVIK.Huxley.Presentation.API.Reporting;
