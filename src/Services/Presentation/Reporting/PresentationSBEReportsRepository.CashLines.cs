@@ -7,6 +7,7 @@ using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.SBE;
+using VALNEVIK.Huxley.Utilities;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 {
@@ -199,7 +200,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             var events = GetCashEventsInRange(context, fromDate, toDate, option, eventType);
             var eventIds = events.Keys.ToList();
             IQueryable<PFBusinessEventLine> eventLines = context.GetTable<PFBusinessEventLine>();
-            var lines = eventLines.Where(l => lineTypes.Contains(l.Type) && l.AccountId != null && l.ParentBusinessEventId != null && eventIds.Contains(l.ParentBusinessEventId.Value))
+            var lines = LoadCashLines(eventLines.Where(l => lineTypes.Contains(l.Type) && l.AccountId != null && l.ParentBusinessEventId != null && eventIds.Contains(l.ParentBusinessEventId.Value)))
                 .OrderBy(l => l.ParentBusinessEventId).ThenBy(l => l.LineNumber)
                 .ToList();
             var taxes = GetLineTaxes(context, lines);
@@ -229,9 +230,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             var payments = GetCashEventsInRange(context, fromDate, toDate, option, payingType);
             var paymentIds = payments.Keys.ToList();
             IQueryable<PFBusinessEventLine> eventLines = context.GetTable<PFBusinessEventLine>();
-            var shares = eventLines.Where(l => l.Type == lineType && l.ParentBusinessEventId != null && paymentIds.Contains(l.ParentBusinessEventId.Value))
+            var shares = LoadCashLines(eventLines.Where(l => l.Type == lineType && l.ParentBusinessEventId != null && paymentIds.Contains(l.ParentBusinessEventId.Value)))
                 .OrderBy(l => l.RecordID)
-                .ToList()
                 .Select(l => new { Payment = payments[l.ParentBusinessEventId.Value], PaidId = paidEventOf(l, payments[l.ParentBusinessEventId.Value]), Amount = l.Amount.GetValueOrDefault() })
                 .Where(s => s.PaidId.HasValue && s.Amount != 0)
                 .ToList();
@@ -244,9 +244,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 .ToDictionary(e => e.RecordID);
             var paidEventIds = paid.Keys.ToList();
             var financialLineTypes = PSaleEventFinancialLine.PSaleEventFinancialLine_TypeIds.Concat(PPurchaseEventFinancialLine.PPurchaseEventFinancialLine_TypeIds).ToList();
-            var paidLines = eventLines.Where(l => financialLineTypes.Contains(l.Type) && l.AccountId != null && l.ParentBusinessEventId != null && paidEventIds.Contains(l.ParentBusinessEventId.Value))
+            var paidLines = LoadCashLines(eventLines.Where(l => financialLineTypes.Contains(l.Type) && l.AccountId != null && l.ParentBusinessEventId != null && paidEventIds.Contains(l.ParentBusinessEventId.Value)))
                 .OrderBy(l => l.LineNumber)
-                .ToList()
                 .ToLookup(l => l.ParentBusinessEventId.Value);
             var taxes = GetLineTaxes(context, paidLines.SelectMany(l => l));
             var stockAccounts = GetStockAccounts(context, paidLines.SelectMany(l => l));
@@ -270,7 +269,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     }
 
                     taxes.TryGetValue(line.TaxTransactionId ?? 0, out var tax);
-                    var value = GetDebitCreditValue(total, taxTotal, paidAmount, line.Amount, tax?.CalculatedAmount, line.TaxTransactionId, tax?.Rate ?? 0);
+                    // The share is rounded to cents, as the payment is.
+                    var value = GetDebitCreditValue(total, taxTotal, paidAmount, line.Amount, tax?.CalculatedAmount, line.TaxTransactionId, tax?.Rate ?? 0).RoundAwayFromZero(2);
                     var row = NewCashRow(accounts, accountId.Value, paidEvent, share.Payment, displayPayee);
                     row.Debit = isSale ? null : value;
                     row.Credit = isSale ? value : null;
@@ -358,6 +358,19 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 default:
                     return "GJ";
             }
+        }
+
+        /// <summary>The lines with the columns that the gatherings read (a line's other columns may be null where the entity has none).</summary>
+        private static List<PFBusinessEventLine> LoadCashLines(IQueryable<PFBusinessEventLine> lines)
+        {
+            return lines.Select(l => new { l.RecordID, l.Type, l.ParentBusinessEventId, l.LineNumber, l.AccountId, l.Amount, l.IsCredit, l.TaxTransactionId, l.ItemId, l.SaleEventId, l.PurchaseEventId })
+                .ToList()
+                .Select(l => new PFBusinessEventLine
+                {
+                    RecordID = l.RecordID, Type = l.Type, ParentBusinessEventId = l.ParentBusinessEventId, LineNumber = l.LineNumber, AccountId = l.AccountId, Amount = l.Amount,
+                    IsCredit = l.IsCredit, TaxTransactionId = l.TaxTransactionId, ItemId = l.ItemId, SaleEventId = l.SaleEventId, PurchaseEventId = l.PurchaseEventId
+                })
+                .ToList();
         }
 
         /// <summary>The business events of the type dated in the range (both days included) that the option lets through, by id.</summary>
