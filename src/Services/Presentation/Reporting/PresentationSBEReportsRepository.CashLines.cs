@@ -22,25 +22,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
     /// </summary>
     public partial class PresentationSBEReportsRepository
     {
-        private const int GeneralAccountingType = 2;
-        private const int CashPaymentType = 4;
-        private const int CashReceiptType = 5;
-        private const int ReceivePaymentType = 11;
-        private const int PayRefundType = 12;
-        private const int SettleSaleReturnType = 13;
-        private const int PayBillType = 14;
-        private const int ReceiveRefundType = 15;
-        private const int SettlePurchaseReturnType = 16;
-
-        private const int ReceivePaymentToSaleLineType = 43;
-        private const int PayRefundForSaleLineType = 45;
-        private const int SettleSaleReturnToSaleLineType = 46;
-        private const int PayBillToPurchaseLineType = 58;
-        private const int ReceiveRefundForPurchaseLineType = 60;
-        private const int SettlePurchaseReturnToPurchaseLineType = 61;
-
         /// <summary>The lines of a bill payment that pay no purchase: its finance charge.</summary>
-        private const int PayBillFinanceChargeLineType = 79;
+        private static readonly int PayBillFinanceChargeLineType = (int)BusinessEventTypes.PPayBillEventLineBase;
 
         /// <summary>The lines of a customer payment that pay no sale: its finance charge.</summary>
         private const int ReceivePaymentFinanceChargeLineType = 81;
@@ -48,8 +31,17 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
         /// <summary>The account that takes the raw material (stock) purchases under the simplified tax system.</summary>
         private const int RawMaterialAccountId = -99999;
 
-        private static readonly List<int> CashPaymentLineTypes = new List<int> { 7, 8, 33, 34 };
-        private static readonly List<int> CashReceiptLineTypes = new List<int> { 5, 6, 35, 36 };
+        private static readonly List<int> CashPaymentLineTypes = new List<int>
+        {
+            PCashPaymentEventFinanceChargeLine.PCashPaymentEventFinanceChargeLine_TypeId, PCashPaymentEventLine.PCashPaymentEventLine_TypeId,
+            PCashPaymentEventRoundingLine.PCashPaymentEventRoundingLine_TypeId, PCashPaymentEventAdjustmentLine.PCashPaymentEventAdjustmentLine_TypeId
+        };
+
+        private static readonly List<int> CashReceiptLineTypes = new List<int>
+        {
+            PCashReceiptEventFinanceChargeLine.PCashReceiptEventFinanceChargeLine_TypeId, PCashReceiptEventLine.PCashReceiptEventLine_TypeId,
+            PCashReceiptEventRoundingLine.PCashReceiptEventRoundingLine_TypeId, PCashReceiptEventAdjustmentLine.PCashReceiptEventAdjustmentLine_TypeId
+        };
 
         /// <summary>Which lines of a paid purchase a gathering takes.</summary>
         private enum StockLines
@@ -67,127 +59,127 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
         /// <summary>The share of each purchase that the bill payments of the range paid.</summary>
         private IEnumerable<RptAccountTransactionCash> GetPayBill(IEFFlatPresentationContext context, DateTime fromDate, DateTime toDate, Period13Options option, bool displayPayee)
         {
-            return GetPaidShares(context, fromDate, toDate, option, displayPayee, PayBillType, PayBillToPurchaseLineType, (line, payment) => line.PurchaseEventId, StockLines.None);
+            return GetPaidShares(context, fromDate, toDate, option, displayPayee, PPayBillEvent.PPayBillEvent_TypeId, PPayBillToPurchaseEventLine.PPayBillToPurchaseEventLine_TypeId, (line, payment) => line.PurchaseEventId, StockLines.None);
         }
 
         /// <summary>The share of each sale that the customer payments of the range paid.</summary>
         private IEnumerable<RptAccountTransactionCash> GetReceivePayment(IEFFlatPresentationContext context, DateTime fromDate, DateTime toDate, Period13Options option)
         {
-            return GetPaidShares(context, fromDate, toDate, option, false, ReceivePaymentType, ReceivePaymentToSaleLineType, (line, payment) => line.SaleEventId, StockLines.None);
+            return GetPaidShares(context, fromDate, toDate, option, false, PReceivePaymentEvent.PReceivePaymentEvent_TypeId, PReceivePaymentToSaleEventLine.PReceivePaymentToSaleEventLine_TypeId, (line, payment) => line.SaleEventId, StockLines.None);
         }
 
         /// <summary>The spend money lines dated in the range, in full.</summary>
         private IEnumerable<RptAccountTransactionCash> GetCashPayment(IEFFlatPresentationContext context, DateTime fromDate, DateTime toDate, Period13Options option, bool displayPayee)
         {
-            return GetWholeLines(context, fromDate, toDate, option, displayPayee, CashPaymentType, CashPaymentLineTypes, false);
+            return GetWholeLines(context, fromDate, toDate, option, displayPayee, PCashPaymentEvent.PCashPaymentEvent_TypeId, CashPaymentLineTypes, false);
         }
 
         /// <summary>The receive money lines dated in the range, in full.</summary>
         private IEnumerable<RptAccountTransactionCash> GetCashReceipt(IEFFlatPresentationContext context, DateTime fromDate, DateTime toDate, Period13Options option)
         {
-            return GetWholeLines(context, fromDate, toDate, option, false, CashReceiptType, CashReceiptLineTypes, true);
+            return GetWholeLines(context, fromDate, toDate, option, false, PCashReceiptEvent.PCashReceiptEvent_TypeId, CashReceiptLineTypes, true);
         }
 
         /// <summary>The share of each debit note (a purchase with a negative total) that the refunds received from suppliers in the range paid back.</summary>
         private IEnumerable<RptAccountTransactionCash> GetCreditRefund(IEFFlatPresentationContext context, DateTime fromDate, DateTime toDate, Period13Options option)
         {
-            return GetPaidShares(context, fromDate, toDate, option, false, ReceiveRefundType, ReceiveRefundForPurchaseLineType, (line, refund) => line.PurchaseEventId, StockLines.None);
+            return GetPaidShares(context, fromDate, toDate, option, false, PReceiveRefundEvent.PReceiveRefundEvent_TypeId, PReceiveRefundForPurchaseEventLine.PReceiveRefundForPurchaseEventLine_TypeId, (line, refund) => line.PurchaseEventId, StockLines.None);
         }
 
         /// <summary>The share of each credit note (a sale with a negative total) that the refunds paid to customers in the range paid out.</summary>
         private IEnumerable<RptAccountTransactionCash> GetDebitRefund(IEFFlatPresentationContext context, DateTime fromDate, DateTime toDate, Period13Options option, bool displayPayee)
         {
-            return GetPaidShares(context, fromDate, toDate, option, displayPayee, PayRefundType, PayRefundForSaleLineType, (line, refund) => line.SaleEventId, StockLines.None);
+            return GetPaidShares(context, fromDate, toDate, option, displayPayee, PPayRefundEvent.PPayRefundEvent_TypeId, PPayRefundForSaleEventLine.PPayRefundForSaleEventLine_TypeId, (line, refund) => line.SaleEventId, StockLines.None);
         }
 
         /// <summary>The finance charges of the bill payments dated in the range, in full.</summary>
         private IEnumerable<RptAccountTransactionCash> GetPayBillFinancialCharge(IEFFlatPresentationContext context, DateTime fromDate, DateTime toDate, Period13Options option, bool displayPayee)
         {
-            return GetWholeLines(context, fromDate, toDate, option, displayPayee, PayBillType, new List<int> { PayBillFinanceChargeLineType }, false);
+            return GetWholeLines(context, fromDate, toDate, option, displayPayee, PPayBillEvent.PPayBillEvent_TypeId, new List<int> { PayBillFinanceChargeLineType }, false);
         }
 
         /// <summary>The finance charges of the customer payments dated in the range, in full.</summary>
         private IEnumerable<RptAccountTransactionCash> GetReceivePaymentFinancialCharge(IEFFlatPresentationContext context, DateTime fromDate, DateTime toDate, Period13Options option, bool displayPayee)
         {
-            return GetWholeLines(context, fromDate, toDate, option, displayPayee, ReceivePaymentType, new List<int> { ReceivePaymentFinanceChargeLineType }, true);
+            return GetWholeLines(context, fromDate, toDate, option, displayPayee, PReceivePaymentEvent.PReceivePaymentEvent_TypeId, new List<int> { ReceivePaymentFinanceChargeLineType }, true);
         }
 
         /// <summary>The general journal lines dated in the range, in full, each on its own side.</summary>
         private IEnumerable<RptAccountTransactionCash> GetGeneralAccounting(IEFFlatPresentationContext context, DateTime fromDate, DateTime toDate, Period13Options option)
         {
-            return GetWholeLines(context, fromDate, toDate, option, false, GeneralAccountingType, PGeneralAccountingEventLine.PGeneralAccountingEventLine_TypeIds.ToList(), null);
+            return GetWholeLines(context, fromDate, toDate, option, false, PGeneralAccountingEvent.PGeneralAccountingEvent_TypeId, PGeneralAccountingEventLine.PGeneralAccountingEventLine_TypeIds.ToList(), null);
         }
 
         /// <summary>The share of each purchase that the debit note settlements of the range paid.</summary>
         private IEnumerable<RptAccountTransactionCash> GetSettledDebit(IEFFlatPresentationContext context, DateTime fromDate, DateTime toDate, Period13Options option)
         {
-            return GetPaidShares(context, fromDate, toDate, option, false, SettlePurchaseReturnType, SettlePurchaseReturnToPurchaseLineType, (line, settlement) => line.PurchaseEventId, StockLines.None);
+            return GetPaidShares(context, fromDate, toDate, option, false, PSettlePurchaseReturnEvent.PSettlePurchaseReturnEvent_TypeId, PSettlePurchaseReturnToPurchaseEventLine.PSettlePurchaseReturnToPurchaseEventLine_TypeId, (line, settlement) => line.PurchaseEventId, StockLines.None);
         }
 
         /// <summary>The share of each debit note that the settlements of the range applied to purchases.</summary>
         private IEnumerable<RptAccountTransactionCash> GetApplyDebit(IEFFlatPresentationContext context, DateTime fromDate, DateTime toDate, Period13Options option)
         {
-            return GetPaidShares(context, fromDate, toDate, option, false, SettlePurchaseReturnType, SettlePurchaseReturnToPurchaseLineType, (line, settlement) => settlement.PurchaseEventId, StockLines.None);
+            return GetPaidShares(context, fromDate, toDate, option, false, PSettlePurchaseReturnEvent.PSettlePurchaseReturnEvent_TypeId, PSettlePurchaseReturnToPurchaseEventLine.PSettlePurchaseReturnToPurchaseEventLine_TypeId, (line, settlement) => settlement.PurchaseEventId, StockLines.None);
         }
 
         /// <summary>The share of each sale that the credit note settlements of the range paid.</summary>
         private IEnumerable<RptAccountTransactionCash> GetSettledCredit(IEFFlatPresentationContext context, DateTime fromDate, DateTime toDate, Period13Options option)
         {
-            return GetPaidShares(context, fromDate, toDate, option, false, SettleSaleReturnType, SettleSaleReturnToSaleLineType, (line, settlement) => line.SaleEventId, StockLines.None);
+            return GetPaidShares(context, fromDate, toDate, option, false, PSettleSaleReturnEvent.PSettleSaleReturnEvent_TypeId, PSettleSaleReturnToSaleEventLine.PSettleSaleReturnToSaleEventLine_TypeId, (line, settlement) => line.SaleEventId, StockLines.None);
         }
 
         /// <summary>The share of each credit note that the settlements of the range applied to sales.</summary>
         private IEnumerable<RptAccountTransactionCash> GetApplyCredit(IEFFlatPresentationContext context, DateTime fromDate, DateTime toDate, Period13Options option)
         {
-            return GetPaidShares(context, fromDate, toDate, option, false, SettleSaleReturnType, SettleSaleReturnToSaleLineType, (line, settlement) => settlement.SaleEventId, StockLines.None);
+            return GetPaidShares(context, fromDate, toDate, option, false, PSettleSaleReturnEvent.PSettleSaleReturnEvent_TypeId, PSettleSaleReturnToSaleEventLine.PSettleSaleReturnToSaleEventLine_TypeId, (line, settlement) => settlement.SaleEventId, StockLines.None);
         }
 
         /// <summary>As <see cref="GetPayBill"/>, for the stock lines, posted to the items' cost of sales accounts.</summary>
         private IEnumerable<RptAccountTransactionCash> GetPayBillCostOfSales(IEFFlatPresentationContext context, DateTime fromDate, DateTime toDate, Period13Options option, bool displayPayee)
         {
-            return GetPaidShares(context, fromDate, toDate, option, displayPayee, PayBillType, PayBillToPurchaseLineType, (line, payment) => line.PurchaseEventId, StockLines.CostOfSales);
+            return GetPaidShares(context, fromDate, toDate, option, displayPayee, PPayBillEvent.PPayBillEvent_TypeId, PPayBillToPurchaseEventLine.PPayBillToPurchaseEventLine_TypeId, (line, payment) => line.PurchaseEventId, StockLines.CostOfSales);
         }
 
         /// <summary>As <see cref="GetSettledDebit"/>, for the stock lines, posted to the items' cost of sales accounts.</summary>
         private IEnumerable<RptAccountTransactionCash> GetSettledDebitCostOfSales(IEFFlatPresentationContext context, DateTime fromDate, DateTime toDate, Period13Options option)
         {
-            return GetPaidShares(context, fromDate, toDate, option, false, SettlePurchaseReturnType, SettlePurchaseReturnToPurchaseLineType, (line, settlement) => line.PurchaseEventId, StockLines.CostOfSales);
+            return GetPaidShares(context, fromDate, toDate, option, false, PSettlePurchaseReturnEvent.PSettlePurchaseReturnEvent_TypeId, PSettlePurchaseReturnToPurchaseEventLine.PSettlePurchaseReturnToPurchaseEventLine_TypeId, (line, settlement) => line.PurchaseEventId, StockLines.CostOfSales);
         }
 
         /// <summary>As <see cref="GetApplyDebit"/>, for the stock lines, posted to the items' cost of sales accounts.</summary>
         private IEnumerable<RptAccountTransactionCash> GetApplyDebitCostOfSales(IEFFlatPresentationContext context, DateTime fromDate, DateTime toDate, Period13Options option)
         {
-            return GetPaidShares(context, fromDate, toDate, option, false, SettlePurchaseReturnType, SettlePurchaseReturnToPurchaseLineType, (line, settlement) => settlement.PurchaseEventId, StockLines.CostOfSales);
+            return GetPaidShares(context, fromDate, toDate, option, false, PSettlePurchaseReturnEvent.PSettlePurchaseReturnEvent_TypeId, PSettlePurchaseReturnToPurchaseEventLine.PSettlePurchaseReturnToPurchaseEventLine_TypeId, (line, settlement) => settlement.PurchaseEventId, StockLines.CostOfSales);
         }
 
         /// <summary>As <see cref="GetCreditRefund"/>, for the stock lines, posted to the items' cost of sales accounts.</summary>
         private IEnumerable<RptAccountTransactionCash> GetCreditRefundCostOfSales(IEFFlatPresentationContext context, DateTime fromDate, DateTime toDate, Period13Options option)
         {
-            return GetPaidShares(context, fromDate, toDate, option, false, ReceiveRefundType, ReceiveRefundForPurchaseLineType, (line, refund) => line.PurchaseEventId, StockLines.CostOfSales);
+            return GetPaidShares(context, fromDate, toDate, option, false, PReceiveRefundEvent.PReceiveRefundEvent_TypeId, PReceiveRefundForPurchaseEventLine.PReceiveRefundForPurchaseEventLine_TypeId, (line, refund) => line.PurchaseEventId, StockLines.CostOfSales);
         }
 
         /// <summary>As <see cref="GetPayBill"/>, for the stock lines, posted to the raw material account.</summary>
         private IEnumerable<RptAccountTransactionCash> GetPayBillRawMaterialAccount(IEFFlatPresentationContext context, DateTime fromDate, DateTime toDate, Period13Options option, bool displayPayee)
         {
-            return GetPaidShares(context, fromDate, toDate, option, displayPayee, PayBillType, PayBillToPurchaseLineType, (line, payment) => line.PurchaseEventId, StockLines.RawMaterial);
+            return GetPaidShares(context, fromDate, toDate, option, displayPayee, PPayBillEvent.PPayBillEvent_TypeId, PPayBillToPurchaseEventLine.PPayBillToPurchaseEventLine_TypeId, (line, payment) => line.PurchaseEventId, StockLines.RawMaterial);
         }
 
         /// <summary>As <see cref="GetSettledDebit"/>, for the stock lines, posted to the raw material account.</summary>
         private IEnumerable<RptAccountTransactionCash> GetSettledDebitRawMaterialAccount(IEFFlatPresentationContext context, DateTime fromDate, DateTime toDate, Period13Options option)
         {
-            return GetPaidShares(context, fromDate, toDate, option, false, SettlePurchaseReturnType, SettlePurchaseReturnToPurchaseLineType, (line, settlement) => line.PurchaseEventId, StockLines.RawMaterial);
+            return GetPaidShares(context, fromDate, toDate, option, false, PSettlePurchaseReturnEvent.PSettlePurchaseReturnEvent_TypeId, PSettlePurchaseReturnToPurchaseEventLine.PSettlePurchaseReturnToPurchaseEventLine_TypeId, (line, settlement) => line.PurchaseEventId, StockLines.RawMaterial);
         }
 
         /// <summary>As <see cref="GetApplyDebit"/>, for the stock lines, posted to the raw material account.</summary>
         private IEnumerable<RptAccountTransactionCash> GetApplyDebitRawMaterialAccount(IEFFlatPresentationContext context, DateTime fromDate, DateTime toDate, Period13Options option)
         {
-            return GetPaidShares(context, fromDate, toDate, option, false, SettlePurchaseReturnType, SettlePurchaseReturnToPurchaseLineType, (line, settlement) => settlement.PurchaseEventId, StockLines.RawMaterial);
+            return GetPaidShares(context, fromDate, toDate, option, false, PSettlePurchaseReturnEvent.PSettlePurchaseReturnEvent_TypeId, PSettlePurchaseReturnToPurchaseEventLine.PSettlePurchaseReturnToPurchaseEventLine_TypeId, (line, settlement) => settlement.PurchaseEventId, StockLines.RawMaterial);
         }
 
         /// <summary>As <see cref="GetCreditRefund"/>, for the stock lines, posted to the raw material account.</summary>
         private IEnumerable<RptAccountTransactionCash> GetCreditRefundRawMaterialAccount(IEFFlatPresentationContext context, DateTime fromDate, DateTime toDate, Period13Options option)
         {
-            return GetPaidShares(context, fromDate, toDate, option, false, ReceiveRefundType, ReceiveRefundForPurchaseLineType, (line, refund) => line.PurchaseEventId, StockLines.RawMaterial);
+            return GetPaidShares(context, fromDate, toDate, option, false, PReceiveRefundEvent.PReceiveRefundEvent_TypeId, PReceiveRefundForPurchaseEventLine.PReceiveRefundForPurchaseEventLine_TypeId, (line, refund) => line.PurchaseEventId, StockLines.RawMaterial);
         }
 
         /// <summary>
@@ -325,21 +317,19 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
         /// <summary>The journal of an event: sales and customer payments, purchases and bill payments, spend money, receive money or general journal.</summary>
         private static SourceJournalType JournalTypeOf(int eventType)
         {
-            switch (eventType)
+            if (eventType == PSaleEvent.PSaleEvent_TypeId || eventType == PReceivePaymentEvent.PReceivePaymentEvent_TypeId)
             {
-                case 6:
-                case ReceivePaymentType:
-                    return SourceJournalType.Invoice;
-                case 7:
-                case PayBillType:
-                    return SourceJournalType.Purchase;
-                case CashPaymentType:
-                    return SourceJournalType.SpendMoney;
-                case CashReceiptType:
-                    return SourceJournalType.ReceiveMoney;
-                default:
-                    return SourceJournalType.GeneralJournal;
+                return SourceJournalType.Invoice;
             }
+
+            if (eventType == PPurchaseEvent.PPurchaseEvent_TypeId || eventType == PPayBillEvent.PPayBillEvent_TypeId)
+            {
+                return SourceJournalType.Purchase;
+            }
+
+            return eventType == PCashPaymentEvent.PCashPaymentEvent_TypeId ? SourceJournalType.SpendMoney
+                : eventType == PCashReceiptEvent.PCashReceiptEvent_TypeId ? SourceJournalType.ReceiveMoney
+                : SourceJournalType.GeneralJournal;
         }
 
         /// <summary>The journal code of a journal: SJ, PJ, CD, CR or GJ.</summary>
