@@ -1,5 +1,4 @@
 using System;
-using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
 
 namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Reports.Accounts
