@@ -7,5 +7,8 @@ namespace VALNEVIK.Huxley.API.Entities
     {
         /// <summary>The screen that created the event (an integer value).</summary>
         public const string CreatedByScreen = "CreatedByScreen";
+
+        /// <summary>Whether the event was entered with tax inclusive amounts (a boolean value).</summary>
+        public const string IsTaxInclusiveOnScreen = "IsTaxInclusiveOnScreen";
     }
 }
