@@ -18,7 +18,7 @@ namespace VALNEVIK.Huxley.Utilities
         }
 
         /// <summary>True for a text of digits only, such as an invoice number "00123".</summary>
-        public static bool IsDigit(string value)
+        public static bool IsDigit(this string value)
         {
             return !string.IsNullOrEmpty(value) && value.All(char.IsDigit);
         }

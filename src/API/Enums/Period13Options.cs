@@ -39,6 +39,9 @@ namespace VALNEVIK.Huxley.API.Enums
         Exclude13th = 7,
 
         /// <summary>The entries of period 13 only.</summary>
-        Only13th = 8
+        Only13th = 8,
+
+        /// <summary>The entries as they stand, of the twelve periods and of period 13 (as This12And13Year).</summary>
+        Actual = This12And13Year
     }
 }

@@ -106,6 +106,14 @@ namespace VALNEVIK.Huxley.Services.Presentation.Helper
             return card.ToRptCardSummary(string.Empty, taxFileNumber);
         }
         
+        /// <summary>
+        /// A card's name as "last, first" (a company by its company name); null for no card.
+        /// </summary>
+        public static string GetCardNameLastCommaFirst(this PCard card)
+        {
+            return card == null ? null : RepositoryHelper.GetCardNameLastCommaFirst2(card.IsIndividual, card.CompanyName, card.Name, card.Name2);
+        }
+
         public static RptCardSummary ToRptCardSummary(this PCard card)
         {
             // Returns the detail built from a PCard as a summary. In that detail, missing custom

@@ -12,21 +12,13 @@ using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards;
-using VALNEVIK.Huxley.Presentation.Core.Reporting.Cards;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Reports.Accounts;
-using VALNEVIK.Huxley.PresentationDomain.Reporting.Reports.Cards;
-using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Transactions;
-using VALNEVIK.Huxley.Presentation.Core.Reporting.Transactions;
 using VALNEVIK.Huxley.API.Enums;
-using VALNEVIK.Huxley.Presentation.API.Reporting.Repository;
 using Microsoft.EntityFrameworkCore;
 using VALNEVIK.Huxley.Utilities;
 using VALNEVIK.Huxley.PresentationDomain.Reporting;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Jobs;
-using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Transactions;
-using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Categories;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Jobs;
-using VALNEVIK.Huxley.PresentationDomain.Reporting.Helper;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 {
@@ -123,7 +115,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
                 // Sorting by the top ancestor's identifier, then depth, then identifier keeps each
                 // job family together with headers above their sub jobs.
-                return result.OrderBy(x => x.GrandParent).ThenBy(x => x.Level).ThenBy(x => x.Identifier).ToList<IRptJob>();
+                return result.OrderBy(x => x.TopParentIdentifier).ThenBy(x => x.Level).ThenBy(x => x.Identifier).ToList<IRptJob>();
             }
         }
 

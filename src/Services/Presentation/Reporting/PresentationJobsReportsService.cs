@@ -5,7 +5,6 @@ using VALNEVIK.Huxley.API.Services.Core;
 using System;
 using System.Collections.Generic;
 using VALNEVIK.Huxley.Presentation.API;
-using VALNEVIK.Huxley.Presentation.API.Reporting.Report.Request;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Jobs;
 using VALNEVIK.Huxley.Presentation.Core;
@@ -15,6 +14,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 {
     using BusinessLayer.Framework.Core;
     using VALNEVIK.Huxley.ServiceModel;
+    using Enums = VALNEVIK.Huxley.API.Enums;
 
     /// <summary>
     /// Registered as the implementation of IPresentationJobsReportsService for the default product

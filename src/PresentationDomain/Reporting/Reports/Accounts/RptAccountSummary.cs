@@ -10,6 +10,30 @@ namespace VALNEVIK.Huxley.PresentationDomain.Reporting.Reports.Accounts
     [Serializable]
     public class RptAccountSummary : IRptAccountSummary
     {
+        public RptAccountSummary()
+        {
+        }
+
+        /// <summary>
+        /// An account by its key, number, name, type, sub type and chart level, whether it is a
+        /// header and visible, its parent, and whether reports subtotal it.
+        /// </summary>
+        public RptAccountSummary(int id, string identifier, string accountName, int accountType, int subType, int level, bool isHeader,
+            bool isVisible, int? parentId, bool showReportSubTotal)
+        {
+            Id = id;
+            Identifier = identifier;
+            AccountName = accountName;
+            AccountType = (AccountType)accountType;
+            SubType = (SubAccountType)subType;
+            Level = level;
+            IsHeader = isHeader;
+            IsPostable = !isHeader;
+            IsVisible = isVisible;
+            ParentId = parentId;
+            ShowReportSubTotal = showReportSubTotal;
+        }
+
         public int Id { get; set; }
 
         public string Identifier { get; set; }

@@ -1,7 +1,7 @@
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Jobs;
 using System;
-using IEntity = VALNEVIK.Huxley.API.Core.IEntity;
+using IEntity = VALNEVIK.Huxley.IAPI.Entities.IEntity;
 
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Jobs

@@ -2,7 +2,7 @@ using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Jobs;
 using VALNEVIK.Huxley.Services.Presentation.BusinessDomainMappingRules;
 using System;
-using IEntity = VALNEVIK.Huxley.API.Core.IEntity;
+using IEntity = VALNEVIK.Huxley.IAPI.Entities.IEntity;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Jobs
 {
@@ -65,7 +65,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Jobs
             set;
         }
 
-        public API.Enums.SourceJournalTypes JournalType
+        public Huxley.API.Enums.SourceJournalTypes JournalType
         {
             get; 
             set;
