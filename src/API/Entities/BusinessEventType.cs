@@ -38,6 +38,21 @@ namespace VALNEVIK.Huxley.API.Entities
 
         Withdrawal = 107,
 
-        null_BusinessEventType = -1
+        null_BusinessEventType = -1,
+
+        /// <summary>A sale (as SaleInvoice).</summary>
+        Sales = SaleInvoice,
+
+        /// <summary>A purchase (as PurchaseInvoice).</summary>
+        Purchases = PurchaseInvoice,
+
+        /// <summary>A reversed (credit) sale, as the company file stores its type.</summary>
+        ReversedSales = 106,
+
+        /// <summary>A reversed (credit) purchase, as the company file stores its type.</summary>
+        ReversedPurchases = 107,
+
+        /// <summary>A time billing invoice, which the company file stores as a sale invoice.</summary>
+        TimeBilling = SaleInvoice
     }
 }

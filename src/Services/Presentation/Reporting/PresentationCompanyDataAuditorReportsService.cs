@@ -4,7 +4,6 @@ using VALNEVIK.Huxley.API.Configuration;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.API.Services.Core;
 using VALNEVIK.Huxley.BusinessLayer.Framework.Core;
-using VALNEVIK.Huxley.Domain.Core;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common;
@@ -14,6 +13,8 @@ using VALNEVIK.Huxley.ServiceModel;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 {
+    using API = VALNEVIK.Huxley.API;
+
     /// <summary>
     /// Registered for every product code; each check answers only whether exceptions exist, not
     /// what they are.
