@@ -219,11 +219,11 @@ namespace Brivodex.Services.Presentation.Tests
         [Fact]
         public void CashExceptionsTakeReceiptsDisbursementsOrBoth()
         {
-            IEnumerable<(string, string, bool)> Rows(SourceJournalTypes type) =>
-                Reports.GetJobExceptionsCashList(From, To, (int)type, Period13Options.IncludePeriod13).Select(r => (r.IdNumber, r.Account.Identifier, r.IsBalanceSheet));
+            IEnumerable<(string, string, bool, int)> Rows(SourceJournalTypes type) =>
+                Reports.GetJobExceptionsCashList(From, To, (int)type, Period13Options.IncludePeriod13).Select(r => (r.IdNumber, r.Account.Identifier, r.IsBalanceSheet, r.LineNumber));
 
-            Assert.Equal(new[] { ("CR000001", "1-1000", true) }, Rows(SourceJournalTypes.Receipts));
-            Assert.Equal(new[] { ("CD000001", "1-1000", true), ("CD000002", "6-1000", false), ("CD000002", "1-1000", true) }, Rows(SourceJournalTypes.Disbursements));
+            Assert.Equal(new[] { ("CR000001", "1-1000", true, 1) }, Rows(SourceJournalTypes.Receipts));
+            Assert.Equal(new[] { ("CD000001", "1-1000", true, 2), ("CD000002", "6-1000", false, 1), ("CD000002", "1-1000", true, 2) }, Rows(SourceJournalTypes.Disbursements));
             Assert.Equal(4, Rows(SourceJournalTypes.All).Count());
         }
     }

@@ -190,7 +190,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             public int JobId;
             public int AccountId;
             public int? BusinessEventId;
-            public int EventType;
+            public int? EventType;
             public int JournalType;
             public string EventIdentifier;
             public DateTime DateOccurred;
@@ -228,7 +228,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     JobId = jl.JobId.Value,
                     AccountId = jl.AccountRecordId.Value,
                     BusinessEventId = jl.JournalTransaction.BusinessEventId,
-                    EventType = jl.JournalTransaction.BusinessEvent.Type,
+                    EventType = (int?)jl.JournalTransaction.BusinessEvent.Type,
                     JournalType = jl.JournalTransaction.JournalType,
                     EventIdentifier = jl.JournalTransaction.EventIdentifier,
                     DateOccurred = jl.JournalTransaction.DateOccurred.Value,
@@ -396,7 +396,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
         /// <summary>
         /// The lines of the receipts and disbursements (transactionType Receipts or Disbursements
         /// takes that journal only, any other value both) dated in the range that the option lets
-        /// through and that name no job, balance sheet lines among them.
+        /// through and that name no job, balance sheet lines among them; each with its place among
+        /// the lines of its transaction and its amount signed (credits negative).
         /// </summary>
         public IEnumerable<IRptJobExceptionsCash> GetJobExceptionsCashList(DateTime fromDate, DateTime toDate, int transactionType, Period13Options option)
         {
@@ -414,6 +415,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     .Select(jl => new
                     {
                         jl.RecordID,
+                        TransactionId = jl.JournalTransactionRecordId.Value,
                         EventId = jl.JournalTransaction.BusinessEventId,
                         Date = jl.JournalTransaction.DateOccurred.Value,
                         IdNumber = jl.JournalTransaction.EventIdentifier,
@@ -429,6 +431,12 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     .OrderBy(l => l.Date).ThenBy(l => l.RecordID)
                     .ToList();
                 var cards = LoadFlatCards(context, lines.Where(l => l.CardId.HasValue).Select(l => l.CardId.Value));
+                var transactionIds = lines.Select(l => l.TransactionId).Distinct().ToList();
+                var lineNumbers = journalLines.Where(jl => transactionIds.Contains(jl.JournalTransactionRecordId.Value))
+                    .Select(jl => new { jl.RecordID, TransactionId = jl.JournalTransactionRecordId.Value }).ToList()
+                    .GroupBy(jl => jl.TransactionId)
+                    .SelectMany(g => g.OrderBy(jl => jl.RecordID).Select((jl, index) => (jl.RecordID, Number: index + 1)))
+                    .ToDictionary(jl => jl.RecordID, jl => jl.Number);
 
                 var id = 0;
                 return lines.Select(l =>
@@ -446,7 +454,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                             Memo = l.Memo,
                             IsP13 = l.Is13Period,
                             JournalType = (SourceJournalTypes)l.JournalType,
-                            LineNumber = l.RecordID,
+                            LineNumber = lineNumbers[l.RecordID],
                             CardId = l.CardId
                         };
                     })
@@ -734,7 +742,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                             JobName = job.Name,
                             Id = l.JournalLineId,
                             BusEventId = l.BusinessEventId.GetValueOrDefault(),
-                            BusEventType = l.EventType,
+                            BusEventType = l.EventType.GetValueOrDefault(),
                             JournalType = l.JournalType,
                             AccountId = l.AccountId,
                             CardId = l.CardId,
