@@ -114,6 +114,11 @@ namespace VALNEVIK.Huxley.Services.Presentation.Helper
             return card == null ? null : RepositoryHelper.GetCardNameLastCommaFirst2(card.IsIndividual, card.CompanyName, card.Name, card.Name2);
         }
 
+        public static string GetCardNameLastCommaFirst(this PFCard card)
+        {
+            return card == null ? null : RepositoryHelper.GetCardNameLastCommaFirst2(card.IsIndividual, card.CompanyName, card.Name, card.Name2);
+        }
+
         public static RptCardSummary ToRptCardSummary(this PCard card)
         {
             // Returns the detail built from a PCard as a summary. In that detail, missing custom

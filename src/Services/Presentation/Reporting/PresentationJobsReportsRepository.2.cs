@@ -5,14 +5,14 @@ using Microsoft.EntityFrameworkCore;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.Huxley.BusinessLayer.Utilities;
-using VALNEVIK.Huxley.Presentation.API;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Cards;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Common;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Jobs;
+using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
-using VALNEVIK.Huxley.Services.Presentation.BusinessDomainMappingRules;
-using VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Jobs;
 using VALNEVIK.Huxley.PresentationDomain.Reporting.Reports.Accounts;
+using VALNEVIK.Huxley.Services.Presentation.BusinessDomainMappingRules;
 using VALNEVIK.Huxley.Services.Presentation.Helper;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Cards;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Jobs;
@@ -47,14 +47,15 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             IQueryable<PAccount> accountTable = dataContext.GetTable<PAccount>();
 
             var budgets = budgetTable.Where(b => jobIds.Count == 0 || jobIds.Contains(b.JobId))
-                .Select(b => new { b.JobId, b.AccountId, b.Budget }).ToList();
-            var balances = balanceTable.Where(b => jobIds.Count == 0 || jobIds.Contains(b.JobId))
-                .Select(b => new { b.JobId, b.AccountId, b.CurrentBalance }).ToList();
+                .Select(b => new { b.JobId, b.AccountId, b.Budget }).ToList()
+                .GroupBy(b => (b.JobId, b.AccountId)).ToDictionary(g => g.Key, g => g.Sum(b => b.Budget));
+            var actuals = balanceTable.Where(b => jobIds.Count == 0 || jobIds.Contains(b.JobId))
+                .Select(b => new { b.JobId, b.AccountId, b.CurrentBalance }).ToList()
+                .GroupBy(b => (b.JobId, b.AccountId)).ToDictionary(g => g.Key, g => g.Sum(b => b.CurrentBalance));
             var jobs = jobTable.Include(j => j.ParentPtrJob).Include(j => j.Card).ToList().ToDictionary(j => j.RecordID);
             var accounts = accountTable.ToList().ToDictionary(a => a.RecordID);
 
-            var keys = budgets.Select(b => (b.JobId, b.AccountId))
-                .Union(balances.Select(b => (b.JobId, b.AccountId)))
+            var keys = budgets.Keys.Union(actuals.Keys)
                 .Where(k => !BalanceSheetTypes.Contains(accounts[k.AccountId].AcctType))
                 .ToList();
 
@@ -62,8 +63,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 {
                     var job = jobs[k.JobId];
                     var account = accounts[k.AccountId];
-                    var budget = budgets.Where(b => b.JobId == k.JobId && b.AccountId == k.AccountId).Sum(b => b.Budget);
-                    var actual = balances.Where(b => b.JobId == k.JobId && b.AccountId == k.AccountId).Sum(b => b.CurrentBalance);
+                    budgets.TryGetValue(k, out var budget);
+                    actuals.TryGetValue(k, out var actual);
                     var adjustedBudget = Math.Round(budget * (decimal)job.PercentCompleted / 100m, 2);
                     return new RptJobBudgetAnalysis
                     {
@@ -123,28 +124,30 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             IQueryable<PJob> jobTable = dataContext.GetTable<PJob>();
             IQueryable<PAccount> accountTable = dataContext.GetTable<PAccount>();
 
-            var registers = registerTable.Where(r => jobIds.Count == 0 || jobIds.Contains(r.JobId)).ToList();
+            var registers = registerTable.Where(r => jobIds.Count == 0 || jobIds.Contains(r.JobId)).ToList()
+                .ToLookup(r => (r.JobId, r.AccountId));
             var openings = balanceTable.Where(b => jobIds.Count == 0 || jobIds.Contains(b.JobId))
-                .Select(b => new { b.JobId, b.AccountId, b.OpeningBalance }).ToList();
+                .Select(b => new { b.JobId, b.AccountId, b.OpeningBalance }).ToList()
+                .GroupBy(b => (b.JobId, b.AccountId)).ToDictionary(g => g.Key, g => g.Sum(b => b.OpeningBalance));
             var jobs = jobTable.Include(j => j.ParentPtrJob).Include(j => j.Card).ToList().ToDictionary(j => j.RecordID);
             var accounts = accountTable.ToList().ToDictionary(a => a.RecordID);
 
-            var keys = registers.Select(r => (r.JobId, r.AccountId))
-                .Union(openings.Select(b => (b.JobId, b.AccountId)))
+            var keys = registers.Select(g => g.Key).Union(openings.Keys)
                 .Where(k => !BalanceSheetTypes.Contains(accounts[k.AccountId].AcctType))
                 .ToList();
 
             return keys.Select(k =>
                 {
                     var account = accounts[k.AccountId];
-                    var rows = registers.Where(r => r.JobId == k.JobId && r.AccountId == k.AccountId).ToList();
+                    var rows = registers[k];
+                    openings.TryGetValue(k, out var opening);
                     return new RptJobProfitAndLoss
                     {
                         Account = ToRptAccountSummary(account),
                         Job = PresentationDomainReportEntityFactory.CreateRptJob(jobs[k.JobId]),
                         SelectedPeriod = rows.Where(r => InMonths(r, fromDate, toDate)).Sum(r => RegisterAmount(r, (AccountType)account.AcctType, option)),
                         YearToDate = rows.Where(r => InMonths(r, firstDateOfFiscalYear, toDate)).Sum(r => RegisterAmount(r, (AccountType)account.AcctType, option)),
-                        BeginningBalance = openings.Where(b => b.JobId == k.JobId && b.AccountId == k.AccountId).Sum(b => b.OpeningBalance)
+                        BeginningBalance = opening
                     };
                 })
                 .Where(r => r.SelectedPeriod != 0 || r.YearToDate != 0 || r.BeginningBalance != 0)
@@ -316,7 +319,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     .Select(g => new RptJobActivitySummary
                     {
                         Account = accounts[g.Key.AccountId].ToRptAccountSummary(),
-                        Job = CreateRptJob(jobs[g.Key.JobId]),
+                        Job = PresentationDomainReportEntityFactory.CreateRptJob(jobs[g.Key.JobId]),
                         Debit = g.Where(l => !l.IsCredit).Sum(l => l.Amount),
                         Credit = g.Where(l => l.IsCredit).Sum(l => l.Amount),
                         Has13PeriodRecord = g.Any(l => l.Is13Period)
@@ -375,11 +378,11 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                             ForeignCurrencyId = l.ForeignCurrencyId,
                             ForeignCurrencyCode = l.ForeignCurrencyCode,
                             Account = accounts[l.AccountId].ToRptAccountSummary(),
-                            Job = CreateRptJob(jobs[l.JobId]),
+                            Job = PresentationDomainReportEntityFactory.CreateRptJob(jobs[l.JobId]),
                             CardId = l.CardId,
-                            CardName = card == null ? null : RepositoryHelper.GetCardNameLastCommaFirst2(card.IsIndividual, card.CompanyName, card.Name, card.Name2),
-                            Address = address == null ? string.Empty : GetAddress(address.Street, address.City, address.State, address.PostalCode, address.Country),
-                            ShippingAddress = card.GetCardAddress(2) is var shipping && shipping != null ? GetAddress(shipping.Street, shipping.City, shipping.State, shipping.PostalCode, shipping.Country) : string.Empty,
+                            CardName = card.GetCardNameLastCommaFirst(),
+                            Address = FormatAddress(address),
+                            ShippingAddress = FormatAddress(card.GetCardAddress(2)),
                             Phone = address?.Phone1,
                             Fax = address?.Fax,
                             Notes = card?.Notes
@@ -449,7 +452,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                             Date = l.Date,
                             IdNumber = l.IdNumber,
                             Account = accounts[l.AccountId].ToRptAccountSummary(),
-                            Name = card == null ? null : RepositoryHelper.GetCardNameLastCommaFirst2(card.IsIndividual, card.CompanyName, card.Name, card.Name2),
+                            Name = card.GetCardNameLastCommaFirst(),
                             Amount = l.Amount,
                             Memo = l.Memo,
                             IsP13 = l.Is13Period,
@@ -674,14 +677,14 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                         Date = l.Date,
                         IdNumber = l.IdNumber,
                         CardId = l.CardId.GetValueOrDefault(),
-                        CardName = card == null ? null : RepositoryHelper.GetCardNameLastCommaFirst2(card.IsIndividual, card.CompanyName, card.Name, card.Name2),
+                        CardName = card.GetCardNameLastCommaFirst(),
                         Amount = l.Amount.GetValueOrDefault(),
                         Memo = l.Memo,
                         JournalType = l.JournalType,
                         AccountType = (AccountType)accounts[l.AccountId].AcctType,
                         Status = l.Status,
                         ReferenceForCard = l.ReferenceForCard,
-                        SalesPerson = salesPerson == null ? null : RepositoryHelper.GetCardNameLastCommaFirst2(salesPerson.IsIndividual, salesPerson.CompanyName, salesPerson.Name, salesPerson.Name2),
+                        SalesPerson = salesPerson.GetCardNameLastCommaFirst(),
                         Comments = l.Comments,
                         ShippingMethod = shippingMethod,
                         PromisedDate = l.PromisedDate,
@@ -722,7 +725,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                         Address3 = c.Value.GetCardAddress(3),
                         Address4 = c.Value.GetCardAddress(4),
                         Address5 = c.Value.GetCardAddress(5),
-                        CardNameLastCommaFirst = RepositoryHelper.GetCardNameLastCommaFirst2(c.Value.IsIndividual, c.Value.CompanyName, c.Value.Name, c.Value.Name2),
+                        CardNameLastCommaFirst = c.Value.GetCardNameLastCommaFirst(),
                         Notes = c.Value.Notes
                     });
 
@@ -763,7 +766,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                             CustomerName = card?.CardNameLastCommaFirst,
                             ShipVia = l.ShippingMethodId.HasValue && shippingMethods.TryGetValue(l.ShippingMethodId.Value, out var shipping) ? shipping : null,
                             AllocationMemo = memo,
-                            ShippingAddress = card?.Address2 == null ? string.Empty : GetAddress(card.Address2.Street, card.Address2.City, card.Address2.State, card.Address2.PostalCode, card.Address2.Country),
+                            ShippingAddress = FormatAddress(card?.Address2),
                             BillingAddress = card?.Address1,
                             PaymentDetailsId = l.PaymentDetailsId,
                             Notes = card?.Notes,
@@ -829,13 +832,13 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                             Id = l.RecordID,
                             CardId = l.CardId,
                             JobId = l.JobId,
-                            CardName = card == null ? null : RepositoryHelper.GetCardNameLastCommaFirst2(card.IsIndividual, card.CompanyName, card.Name, card.Name2),
+                            CardName = card.GetCardNameLastCommaFirst(),
                             Description = l.Description,
                             DateInvoice = l.DateOccurred,
                             Cost = l.Amount,
                             JobIdentifier = job.Identifier,
                             JobName = job.Name,
-                            JobCardName = customer == null ? null : RepositoryHelper.GetCardNameLastCommaFirst2(customer.IsIndividual, customer.CompanyName, customer.Name, customer.Name2),
+                            JobCardName = customer.GetCardNameLastCommaFirst(),
                             IsReimburse = l.IsReimbursed,
                             IsActive = job.IsActive
                         };
@@ -870,12 +873,10 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 .ToList().ToDictionary(c => c.RecordID);
         }
 
-        /// <summary>A job of the flat context as the job reports show it, with its customer.</summary>
-        private static RptJob CreateRptJob(PFJob job)
+        /// <summary>An address on three lines; empty for no address.</summary>
+        private static string FormatAddress(IRptAddresses address)
         {
-            return CreateJobInstance(job.RecordID, job.Identifier, job.Name, job.Description, job.ParentPtrJob?.Identifier ?? string.Empty,
-                job.IsActive, job.PercentCompleted, job.IsTrackReimbursements, job.StartDate, job.EndDate, job.Manager, job.Contact,
-                job.CustomerCardId, job.Card?.IsIndividual, job.Card?.CompanyName, job.Card?.Name, job.Card?.Name2);
+            return address == null ? string.Empty : GetAddress(address.Street, address.City, address.State, address.PostalCode, address.Country);
         }
 
         #endregion
