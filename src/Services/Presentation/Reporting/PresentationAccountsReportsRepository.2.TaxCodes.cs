@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.API.Enums;
+using TaxCodeType = VALNEVIK.Huxley.API.Entities.TaxCodeType;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.GstSalesTax;
 using VALNEVIK.Huxley.Services.Presentation.BusinessDomainMappingRules;
+using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Accounts;
 using VALNEVIK.Huxley.Utilities;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Reporting
@@ -54,6 +56,31 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     .Where(a => a.ActualAccountBalanceAmount != decimal.Zero || a.ExpectedAccountBalanceAmount != decimal.Zero)
                     .ToList();
             }
+        }
+
+        /// <summary>
+        /// The parent row of one linked account: its actual balance, the balance its tax codes
+        /// expect (summed over every code linked to it) and the difference, expected less actual.
+        /// </summary>
+        private static IRptExceptionsTaxCodeReconciliationParent CreateExceptionsTaxCodeReconciliationParent(
+            IGrouping<int?, IRptTaxLinkedAccount> group, IDictionary<int, decimal> accountBalances,
+            DateTime fromDate, DateTime toDate, Period13Options option, RptTaxCodesUtility helper)
+        {
+            var account = group.First();
+            accountBalances.TryGetValue(group.Key.GetValueOrDefault(), out decimal actualAccountBalanceAmount);
+            decimal expectedAccountBalanceAmount = group.Sum(a => GetExpectedAccountBalanceAmount(fromDate, toDate, a, option, helper));
+            return new RptExceptionsTaxCodeReconciliationParent
+            {
+                AccountRecordID = group.Key,
+                AccountDescription = account.AccountDescription,
+                AccountName = account.AccountName,
+                Identifier = account.AccountIdentifier,
+                AccountType = account.AccountType,
+                EndDate = toDate,
+                ActualAccountBalanceAmount = actualAccountBalanceAmount,
+                ExpectedAccountBalanceAmount = expectedAccountBalanceAmount,
+                OutOfBalanceAmount = expectedAccountBalanceAmount - actualAccountBalanceAmount
+            };
         }
 
         private static decimal GetExpectedAccountBalanceAmount(DateTime fromDate, DateTime toDate,
