@@ -24,6 +24,8 @@ namespace Host
 
         public bool IsSqlAzureConnection => false;
 
+        public bool CanHandleComplexSQL => true;
+
         public int DatabaseOpenRetryCount => 3;
 
         public int DatabaseOpenRetryInterval => 10 * 1000;

@@ -6,5 +6,8 @@ namespace VALNEVIK.Huxley.API.Core
     public interface IConnection
     {
         DatabaseType DatabaseType { get; }
+
+        /// <summary>False where the database runs only simple SQL, so queries are grouped in memory instead.</summary>
+        bool CanHandleComplexSQL { get; }
     }
 }

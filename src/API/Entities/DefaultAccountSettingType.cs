@@ -19,5 +19,11 @@ namespace VALNEVIK.Huxley.API.Entities
         UndepositedFunds = 9,
         /// <summary>The bank account that electronic payments are paid from.</summary>
         Bank = 10,
+        /// <summary>The account that realised currency gains and losses post to.</summary>
+        CurrencyExchangeGainLoss = 11,
+        /// <summary>The account of combined sales and combined receipts.</summary>
+        CombinedSalesCombinedReceipts = 12,
+        /// <summary>The foreign-currency account of currency gains and losses.</summary>
+        CurrencyExchangeGainLossForeign = 13,
     }
 }

@@ -9,6 +9,8 @@ namespace VALNEVIK.Huxley.API.Entities
         Header = 0,
         BankAccount = 1,
         AccountsReceivable = 2,
+        /// <summary>A credit card (liability) account; the cash position counts it as overdraft.</summary>
+        CreditCard = 6,
         AccountsPayable = 7,
         Sales = 11,
         Income = 12,

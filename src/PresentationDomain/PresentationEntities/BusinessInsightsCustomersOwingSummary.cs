@@ -14,6 +14,10 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
 
         public int? ForeignCurrencyId { get; set; }
 
+        public string InvoiceNumber { get; set; }
+
+        public decimal CachedAmount { get; set; }
+
         public DateTime DateOccurred { get; set; }
 
         public DateTime DueDate { get; set; }

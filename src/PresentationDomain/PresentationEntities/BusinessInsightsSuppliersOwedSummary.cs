@@ -12,6 +12,10 @@ namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
 
         public string SupplierName { get; set; }
 
+        public string InvoiceNumber { get; set; }
+
+        public decimal CachedAmount { get; set; }
+
         public DateTime DateOccurred { get; set; }
 
         public DateTime DueDate { get; set; }

@@ -16,6 +16,12 @@ namespace VALNEVIK.Huxley.Presentation.API.PresentationEntities
         /// <summary>Null for a sale in the local currency.</summary>
         int? ForeignCurrencyId { get; }
 
+        /// <summary>The sale's number.</summary>
+        string InvoiceNumber { get; }
+
+        /// <summary>The sale's amount before tax; below zero for a credit.</summary>
+        decimal CachedAmount { get; }
+
         DateTime DateOccurred { get; }
 
         DateTime DueDate { get; }

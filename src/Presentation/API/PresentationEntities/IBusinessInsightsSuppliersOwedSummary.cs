@@ -13,6 +13,12 @@ namespace VALNEVIK.Huxley.Presentation.API.PresentationEntities
 
         string SupplierName { get; }
 
+        /// <summary>The purchase's number.</summary>
+        string InvoiceNumber { get; }
+
+        /// <summary>The purchase's amount before tax; below zero for a credit.</summary>
+        decimal CachedAmount { get; }
+
         DateTime DateOccurred { get; }
 
         DateTime DueDate { get; }

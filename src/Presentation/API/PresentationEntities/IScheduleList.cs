@@ -1,3 +1,5 @@
+using System;
+
 namespace VALNEVIK.Huxley.Presentation.API.PresentationEntities
 {
     /// <summary>
@@ -5,5 +7,14 @@ namespace VALNEVIK.Huxley.Presentation.API.PresentationEntities
     /// </summary>
     public interface IScheduleList
     {
+        string Name { get; }
+
+        /// <summary>Null once the schedule has no further occurrence.</summary>
+        DateTime? NextDue { get; }
+
+        /// <summary>The amount of the transaction the template makes.</summary>
+        decimal TemplateAmount { get; }
+
+        TemplateType TemplateType { get; }
     }
 }

@@ -6,6 +6,21 @@ namespace VALNEVIK.Huxley.Presentation.API.PresentationEntities
     public enum ScheduleFrequency
     {
         /// <summary>Recorded once and not again.</summary>
-        OneTimeOnly
+        OneTimeOnly,
+
+        Daily,
+
+        Weekly,
+
+        Fortnightly,
+
+        /// <summary>Twice a month, fifteen days apart.</summary>
+        TwiceAMonth,
+
+        Monthly,
+
+        Quarterly,
+
+        Yearly
     }
 }

@@ -14,6 +14,20 @@ namespace VALNEVIK.Huxley.Presentation.API.PresentationEntities
         SpendMoney,
         ReceiveMoney,
         TransferMoney,
-        GeneralJournalTransaction
+        GeneralJournalTransaction,
+
+        /// <summary>A sale with an amount below zero, or a purchase with one.</summary>
+        CreditNote,
+
+        /// <summary>A payment from a credit card account.</summary>
+        CreditCardPurchase,
+
+        /// <summary>A receipt into a credit card account.</summary>
+        CreditCardCredit,
+
+        Invoice = Sale,
+        Bill = Purchase,
+        Order = SaleOrder,
+        General = GeneralJournalTransaction
     }
 }

@@ -14,6 +14,8 @@ namespace VALNEVIK.Huxley.Services.API.Core
 
         public bool IsSqlAzureConnection => true;
 
+        public bool CanHandleComplexSQL => true;
+
         public int DatabaseOpenRetryCount { get; set; } = 3;
 
         public int DatabaseOpenRetryInterval { get; set; } = 10 * 1000;

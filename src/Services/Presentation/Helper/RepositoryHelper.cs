@@ -1,8 +1,10 @@
+using System;
 using System.Globalization;
 using System.Linq;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.API.ValueObjects;
 using VALNEVIK.Huxley.Presentation.API;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Payroll;
 using VALNEVIK.Huxley.Presentation.Flat.Entities.EF;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Helper
@@ -82,6 +84,27 @@ namespace VALNEVIK.Huxley.Services.Presentation.Helper
             }
 
             return string.IsNullOrEmpty(name2) ? name : name + ", " + name2;
+        }
+
+        /// <summary>
+        /// The pay date after lastPayDate for the pay frequency (a PayFrequency value); an unknown
+        /// frequency is paid monthly.
+        /// </summary>
+        internal static DateTime GetNextPayDate(int payFrequency, DateTime lastPayDate)
+        {
+            switch ((PayFrequency)payFrequency)
+            {
+                case PayFrequency.Weekly:
+                    return lastPayDate.AddDays(7);
+                case PayFrequency.Fortnightly:
+                    return lastPayDate.AddDays(14);
+                case PayFrequency.TwiceAMonth:
+                    return lastPayDate.AddDays(15);
+                case PayFrequency.Quarterly:
+                    return lastPayDate.AddMonths(3);
+                default:
+                    return lastPayDate.AddMonths(1);
+            }
         }
     }
 }

@@ -80,7 +80,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 			var toDate = int.Parse(today.AddMonths(1).ToString("yyyyMMdd"));
 
 			var result = (from ab in context.GetTable<Huxley.Presentation.Entities.EF.PAccountBudget>()
-						  where (ab.Year * 10000) + (ab.Month * 100) + 1 < toDate && (ab.Year * 10000) + (ab.Month * 100) + 1 >= fromDate && accountTypes.Contains(ab.Account.AcctType)
+						  where (ab.Year * 10000) + (ab.Month * 100) + 1 < toDate && (ab.Year * 10000) + (ab.Month * 100) + 1 >= fromDate && Enumerable.Contains(accountTypes, ab.Account.AcctType)
 						  group ab.Amount by new
 						  {
 							  ab.Year,

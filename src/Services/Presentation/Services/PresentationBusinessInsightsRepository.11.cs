@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using VALNEVIK.Huxley.DataAccessLayer;
+using VALNEVIK.Huxley.API.Entities;
 using System.Data;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
@@ -161,7 +162,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                     journalLine =>
                     journalLine.JournalTransaction.DateOccurred >= startDate &&
                     journalLine.JournalTransaction.DateOccurred < endDate &&
-                    accountTypes.Contains(journalLine.Account.AcctType))
+                    Enumerable.Contains(accountTypes, journalLine.Account.AcctType))
                 .Sum(journalLine =>
                     journalLine.IsCredit
                         ? journalLine.Amount
@@ -172,13 +173,13 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         {
             // Other revenue falls among the expenses and, with debits positive, its usual credit
             // balance lowers the total.
-            short[] accountTypes = { (short)AccountType.Expense, (short)AccountType.OtherExpense, (short)AccountType.OtherRevenue };
+            short[] accountTypes = { (short)AccountType.Expense, (short)AccountType.OtherExpense, (short)AccountType.OtherIncome };
             return
                 context.GetTable<PJournalLine>().Where(
                     journalLine =>
                     journalLine.JournalTransaction.DateOccurred >= startDate &&
                     journalLine.JournalTransaction.DateOccurred < endDate &&
-                    accountTypes.Contains(journalLine.Account.AcctType))
+                    Enumerable.Contains(accountTypes, journalLine.Account.AcctType))
                 .Sum(journalLine => journalLine.IsCredit ? -journalLine.Amount : journalLine.Amount);
         }
 
@@ -205,7 +206,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                     Convert.ToDateTime(new DateTime(b.Year, b.Month, 1)) >= startDate &&
                     Convert.ToDateTime(new DateTime(b.Year, b.Month, 1)) < endDate &&
                     (b.Account.AcctType == (short)AccountType.Expense ||
-                     b.Account.AcctType == (short)AccountType.OtherRevenue ||
+                     b.Account.AcctType == (short)AccountType.OtherIncome ||
                      b.Account.AcctType == (short)AccountType.OtherExpense))
                 .Sum(s => (decimal?)s.Amount);
 

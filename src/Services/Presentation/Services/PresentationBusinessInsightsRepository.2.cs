@@ -13,6 +13,7 @@ using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
 using VALNEVIK.Huxley.Report.API.Entities;
 using VALNEVIK.Huxley.Services.Presentation.Reporting;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Payroll;
+using VALNEVIK.Huxley.Services.Presentation.Helper;
 
 using SD.LLBLGen.Pro.ORMSupportClasses;
 using VALNEVIK.Huxley.Report.API;
@@ -88,8 +89,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             if (openingCashPosition == null)
             {
                 var cashPosition = GetCashPosition(context).ToList();
-                decimal cash = cashPosition.Where(s => s.SubType == SubAccountType.cash).Sum(s => s.Balance);
-                decimal overdraft = cashPosition.Where(s => s.SubType == SubAccountType.overdraft).Sum(s => s.Balance);
+                decimal cash = cashPosition.Where(s => s.SubType == SubAccountType.BankAccount).Sum(s => s.Balance);
+                decimal overdraft = cashPosition.Where(s => s.SubType == SubAccountType.CreditCard).Sum(s => s.Balance);
 
                 openingCashPosition = cash - overdraft;
             }
@@ -144,6 +145,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                         // GetEmpPayList expands that into the run of pay dates.
                         DateNextDue = fromDate,
                         LastPayAmount = lastPayAmount,
+                        PayFrequency = emp.PayFrequency,
                         EmployeeCardId = emp.EmployeeId,
                     }).ToList().SelectMany(paydetail => GetEmpPayList(paydetail, toDate));
         }

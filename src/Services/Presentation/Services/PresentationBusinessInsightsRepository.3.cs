@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Microsoft.EntityFrameworkCore;
 
 using PresentationDomain = VALNEVIK.Huxley.PresentationDomain;
 
@@ -50,8 +51,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 string sql = Regex.Replace(sqlOverdueDays, "\\bselect\\b",
                     " " + SqlEmbeddedQueries.Init(CompanyFile.Connection).Select_Balance_CustomerDataRecordId_ForeignCurrencyId_OverdueDays_As_Zero + " ", RegexOptions.IgnoreCase);
 
-                return ctx.GetQuery<PresentationDomain.PresentationEntities.BusinessInsightsCustomersOwingSummary>()
-                    .FromSql(sql, PSaleEvent.PSaleEvent_TypeId)
+                return ((DbSet<PresentationDomain.PresentationEntities.BusinessInsightsCustomersOwingSummary>)ctx.GetQuery<PresentationDomain.PresentationEntities.BusinessInsightsCustomersOwingSummary>())
+                    .FromSqlRaw(sql, PSaleEvent.PSaleEvent_TypeId)
                     .Where(x => x.DueDate < fromDate)
                     .OrderBy(x => x.OverdueDays)
                     .ToList();

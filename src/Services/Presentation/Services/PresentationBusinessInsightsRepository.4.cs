@@ -133,13 +133,13 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             {
                 // These payment types all treat the term number as a plain day count added to the
                 // invoice date, with the time dropped.
-                case TermsPaymentType.BeforeDayOfMonth:  // "Before Day Of Month"
-                case TermsPaymentType.Monthly:
-                case TermsPaymentType.AfterAnyDayOfMonth: //"After Any 'x' Day of Month"
+                case TermsPaymentType.Days:  // "Before Day Of Month"
+                case TermsPaymentType.DiscountWithinNumberOfDaysNetNumberOfDays:
+                case TermsPaymentType.CashOnDelivery: //"After Any 'x' Day of Month"
                     dueDate = dateOccurred.AddDays(t.NumberOfDaysForBalanceDue).Date;
                     break;
 
-                case TermsPaymentType.DaysAfterInvOnSpecificDayOfMonth: // "'x' days after Inv. on Specific Day of Month"
+                case TermsPaymentType.DayOfMonthAfterInvoice: // "'x' days after Inv. on Specific Day of Month"
                      // Day of month is compared with the term's day number: an invoice dated after
                      // that day falls due on that day of the next month, e.g. invoiced the 20th
                      // with day 15 gives the 15th of the following month.
@@ -160,12 +160,12 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
                     break;
 
-                case TermsPaymentType.XDaysAfterEOM: // "'x' days after (End of Month)" 
+                case TermsPaymentType.NextMonth: // "'x' days after (End of Month)" 
                     // The term number is added to the last day of the invoice month.
                     dueDate = monthEnd.AddDays(t.NumberOfDaysForBalanceDue);
                     break;
 
-                case TermsPaymentType.DaysEOMIfInvBeforeInv15thEoFIfInvAfter15th: // "'x' Days EOM (if inv. before 15th) or EOF(15th) (if inv. after 15th)"
+                case TermsPaymentType.DayOfNextMonth: // "'x' Days EOM (if inv. before 15th) or EOF(15th) (if inv. after 15th)"
                     // The term's day count is checked against the length of the month after the
                     // invoice month; e.g. invoiced in January with 30 days gives 30 days past the
                     // January month end when February is shorter, otherwise the next month end.

@@ -36,7 +36,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
                 // This stays a composed query. Nothing runs against the database until the ToList
                 // below, so the date filter is sent as part of the SQL.
-                var receivablesByOrderBillDate = context.GetQuery<BusinessInsightsCustomersOwingSummary>().FromSql((RawSqlString)receivablesSqlText,
+                var receivablesByOrderBillDate = ((DbSet<BusinessInsightsCustomersOwingSummary>)context.GetQuery<BusinessInsightsCustomersOwingSummary>()).FromSqlRaw(receivablesSqlText,
                     6);
 
                 // The date filter is applied only under daily ageing. Otherwise every row the raw
@@ -110,7 +110,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
                 // The due-date filter runs in SQL. Ordering by overdue days happens in memory
                 // after the first ToList, so the query is not affected.
-                return context.GetQuery<BusinessInsightsSuppliersOwedSummary>().FromSql((RawSqlString)paymentsSqlText, PPurchaseEvent.PPurchaseEvent_TypeId)
+                return ((DbSet<BusinessInsightsSuppliersOwedSummary>)context.GetQuery<BusinessInsightsSuppliersOwedSummary>()).FromSqlRaw(paymentsSqlText, PPurchaseEvent.PPurchaseEvent_TypeId)
                     .Where(s => s.DueDate < fromDate)
                     .ToList()
                     .OrderByDescending(s => s.OverdueDays)
@@ -129,7 +129,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 string paymentsSqlText = Regex.Replace(SqlQueries.Init(CompanyFile.Connection).SupplierDateDueQuery,
                     @"\bselect\b", " " + SqlEmbeddedQueries.Init(CompanyFile.Connection).Select_OverdueDays_SupplierDataRecordId_As_Zero + " ", RegexOptions.IgnoreCase);
 
-                var paymentsByOrderBillDate = context.GetQuery<BusinessInsightsSuppliersOwedSummary>().FromSql((RawSqlString)paymentsSqlText, PPurchaseEvent.PPurchaseEvent_TypeId);
+                var paymentsByOrderBillDate = ((DbSet<BusinessInsightsSuppliersOwedSummary>)context.GetQuery<BusinessInsightsSuppliersOwedSummary>()).FromSqlRaw(paymentsSqlText, PPurchaseEvent.PPurchaseEvent_TypeId);
 
                 // As with receivables, rows are cut by transaction date only under daily ageing.
                 if (useDailyAgeing)

@@ -89,7 +89,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 							.OrderBy(s => s.DateOccured)
 							.ToList(),
 
-						Actual = GetSales(context, fromDate, CompanyFile.Connection is SqlCeConnection)
+						Actual = GetSales(context, fromDate, !CompanyFile.Connection.CanHandleComplexSQL)
 							.ValidateSalesVSBudgetQuarterlyData(fromDate)
 							.OrderBy(s => s.DateOccured)
 							.ToList()

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using VALNEVIK.Huxley.API.Core;
 
 namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Payroll
@@ -26,5 +28,11 @@ namespace VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Payroll
         decimal? Hours { get; }
 
         IRptEmployeePayrollDetailsLine PayrollEmployeeDetails { get; }
+
+        /// <summary>The employee's next pay date: the one due, else the pay after the last pay.</summary>
+        DateTime PaymentDate { get; }
+
+        /// <summary>What this line adds to the employee's net pay.</summary>
+        IEnumerable<IRptStandardPayLineItem> LineItems { get; }
     }
 }

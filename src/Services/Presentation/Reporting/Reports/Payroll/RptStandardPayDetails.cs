@@ -1,9 +1,11 @@
 #region using
 
 using System;
+using System.Collections.Generic;
 using VALNEVIK.Huxley.API.Core;
 using VALNEVIK.Huxley.BusinessLayer.Utilities;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Payroll;
+using VALNEVIK.Huxley.Services.Presentation.Helper;
 
 #endregion
 
@@ -67,6 +69,30 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Payroll
 		public decimal? Hours { get; set; }
 
 		public IRptEmployeePayrollDetailsLine PayrollEmployeeDetails { get; set; }
+
+		public DateTime PaymentDate
+		{
+			get
+			{
+				var details = PayrollEmployeeDetails;
+				if (details?.DateNextDue != null)
+				{
+					return details.DateNextDue.Value;
+				}
+
+				return details?.LastPayDate != null ? RepositoryHelper.GetNextPayDate(details.PayFrequency, details.LastPayDate.Value) : DateTime.MinValue;
+			}
+		}
+
+		public IEnumerable<IRptStandardPayLineItem> LineItems
+		{
+			get
+			{
+				var amount = _amount.Value;
+				var netPay = PayrollCategoryType == "Wages" ? amount : PayrollCategoryType == "Deduction" ? -amount : decimal.Zero;
+				return new[] { new RptStandardPayLineItem(PayrollEmployeeDetails?.EmployeeName, netPay) };
+			}
+		}
 
 		#endregion
 	}

@@ -1,0 +1,9 @@
+namespace VALNEVIK.Huxley.Presentation.API.PresentationEntities
+{
+    /// <summary>
+    /// What is owed to one supplier, aged.
+    /// </summary>
+    public interface IBusinessInsightsAgedPayableBySupplierSummary : IBusinessInsightsAgedAnalysisByCardSummary
+    {
+    }
+}

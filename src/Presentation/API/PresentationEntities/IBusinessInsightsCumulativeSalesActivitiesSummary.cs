@@ -1,0 +1,14 @@
+using System;
+
+namespace VALNEVIK.Huxley.Presentation.API.PresentationEntities
+{
+    /// <summary>
+    /// A month of the sales activity graph: the month (dated by its first or earliest day) and its value.
+    /// </summary>
+    public interface IBusinessInsightsCumulativeSalesActivitiesSummary
+    {
+        DateTime DateOccured { get; }
+
+        decimal Value { get; }
+    }
+}

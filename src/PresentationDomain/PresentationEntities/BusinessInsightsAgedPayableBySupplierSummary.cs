@@ -1,0 +1,11 @@
+using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
+
+namespace VALNEVIK.Huxley.PresentationDomain.PresentationEntities
+{
+    /// <summary>
+    /// What is owed to one supplier, aged.
+    /// </summary>
+    public class BusinessInsightsAgedPayableBySupplierSummary : BusinessInsightsAgedAnalysisByCardSummary, IBusinessInsightsAgedPayableBySupplierSummary
+    {
+    }
+}
