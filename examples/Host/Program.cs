@@ -129,7 +129,15 @@ namespace Host
 
             return string.Join(" ", type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
                 .Where(p => p.GetIndexParameters().Length == 0)
-                .Select(p => $"{p.Name}={System.Convert.ToString(p.GetValue(value), CultureInfo.InvariantCulture)}"));
+                .Select(p => $"{p.Name}={FormatProperty(p.GetValue(value))}"));
+        }
+
+        /// <summary>A list as [{item}; {item}], each item as Format gives it; anything else as it is.</summary>
+        private static string FormatProperty(object value)
+        {
+            return value is IEnumerable items && !(value is string)
+                ? "[" + string.Join("; ", items.Cast<object>().Select(item => "{" + Format(item) + "}")) + "]"
+                : System.Convert.ToString(value, CultureInfo.InvariantCulture);
         }
     }
 }

@@ -8,19 +8,19 @@ namespace VALNEVIK.Huxley.Presentation.API.PresentationEntities
         /// <summary>Recorded once and not again.</summary>
         OneTimeOnly,
 
-        Daily,
-
         Weekly,
 
         Fortnightly,
-
-        /// <summary>Twice a month, fifteen days apart.</summary>
-        TwiceAMonth,
 
         Monthly,
 
         Quarterly,
 
-        Yearly
+        Yearly,
+
+        Daily,
+
+        /// <summary>Twice a month, fifteen days apart.</summary>
+        TwiceAMonth
     }
 }

@@ -186,7 +186,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         internal decimal GetIncomeBudget(IEFPresentationContext context, DateTime startDate, DateTime endDate)
         {
             decimal? income =
-                context.GetTable<PAccountBudget>().Where(
+                context.GetTable<PAccountBudget>().Select(b => new { b.Year, b.Month, b.Amount, b.Account }).AsEnumerable().Where(
                     b =>
                     Convert.ToDateTime(new DateTime(b.Year, b.Month, 1)) >= startDate &&
                     Convert.ToDateTime(new DateTime(b.Year, b.Month, 1)) < endDate &&
@@ -201,7 +201,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         internal decimal GetExpensesBudget(IEFPresentationContext context, DateTime startDate, DateTime endDate)
         {
             decimal? income =
-                context.GetTable<PAccountBudget>().Where(
+                context.GetTable<PAccountBudget>().Select(b => new { b.Year, b.Month, b.Amount, b.Account }).AsEnumerable().Where(
                     b =>
                     Convert.ToDateTime(new DateTime(b.Year, b.Month, 1)) >= startDate &&
                     Convert.ToDateTime(new DateTime(b.Year, b.Month, 1)) < endDate &&

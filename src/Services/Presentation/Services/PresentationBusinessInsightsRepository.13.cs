@@ -28,7 +28,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         {
             using (var context = this.CreateEFDataContext())
                 return context.GetTable<PAccount>()
-                       .Where(a => (short) a.SubAcctType == (short) subAccountTypes &&
+                       .Where(a => (short) a.SubAcctType == (short)(int) subAccountTypes &&
                                    (a.IsVisible == true || a.AccountBalance.CurrentBalance != 0) && a.IsHeader == false)
                        .Sum(s => s.AccountBalance.CurrentBalance);
         }

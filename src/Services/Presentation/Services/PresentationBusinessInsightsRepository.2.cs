@@ -109,17 +109,17 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 : suppliersOwed.Where(s => s.DueDate >= fromDate.AddMonths(numMonthsInAdvance) && s.DueDate < fromDate.AddMonths(numMonthsInAdvance + 1)).Sum(s => s.Balance);
 
             // These four template types are summed into RecurringIncome from the income list.
-            item.RecurringIncome += GetRecurringData(recurringIncomeList, TemplateType.Bill, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
+            item.RecurringIncome += GetRecurringData(recurringIncomeList, TemplateType.CreditNote, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
             item.RecurringIncome += GetRecurringData(recurringIncomeList, TemplateType.Invoice, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
-            item.RecurringIncome += GetRecurringData(recurringIncomeList, TemplateType.SpendMoney, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
+            item.RecurringIncome += GetRecurringData(recurringIncomeList, TemplateType.ReceiveMoney, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
             item.RecurringIncome += GetRecurringData(recurringIncomeList, TemplateType.General, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
             
             // These four template types are summed into RecurringExpenses from the expenditure
             // list.
             item.RecurringExpenses += GetRecurringData(recurringExpenditureList, TemplateType.CreditCardPurchase, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
-            item.RecurringExpenses += GetRecurringData(recurringExpenditureList, TemplateType.CreditNote, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
+            item.RecurringExpenses += GetRecurringData(recurringExpenditureList, TemplateType.Bill, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
             item.RecurringExpenses += GetRecurringData(recurringExpenditureList, TemplateType.CreditCardCredit, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
-            item.RecurringExpenses += GetRecurringData(recurringExpenditureList, TemplateType.ReceiveMoney, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
+            item.RecurringExpenses += GetRecurringData(recurringExpenditureList, TemplateType.SpendMoney, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
 
             item.MonthID = numMonthsInAdvance;
             // Payroll is taken from the pay dates that fall inside this month's window. It is zero
@@ -135,7 +135,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         {
             // Each employee's income lines are summed into one last-pay amount, which is null when
             // there are none. Employees terminated on or before toDate are excluded.
-            return (from emp in context.GetTable<PEmployeePayrollDetails>()
+            return (from emp in context.GetTable<PEmployeePayrollDetails>().Select(e => new { e.EmployeeId, e.PayFrequency, e.EmployeeTerminationDetails, e.Card, EmployeePayrollDetailsLine = e.EmployeePayrollDetailsLine.ToList() }).AsEnumerable()
                     from lastPayAmount in emp.EmployeePayrollDetailsLine.Where(x => x.Type == (byte)EmployeePayrollLineType.Income).GroupBy(x => 1, x => x.Amount, (x, y) => y.Sum()).DefaultIfEmpty()
                     where ((emp.EmployeeTerminationDetails == null || toDate < emp.EmployeeTerminationDetails.TerminationDate)
                     && (emp.Card.IsVisible || (emp.Card.IsVisible == false && emp.EmployeeTerminationDetails != null)))

@@ -25,11 +25,12 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         {
             var byCard = agedTransactions.OfType<AgedItem>().GroupBy(item => item.CardId).ToList();
             var cardIds = byCard.Select(card => card.Key).ToList();
+            var storedCardType = (short)cardType;
 
             using (var context = CreateEFDataContext())
             {
                 var cards = context.GetTable<PCard>()
-                    .Where(card => cardIds.Contains(card.RecordID) && card.CardType == (short)cardType)
+                    .Where(card => cardIds.Contains(card.RecordID) && card.CardType == storedCardType)
                     .Select(card => new { card.RecordID, card.IsIndividual, card.Name, card.Name2, card.CompanyName })
                     .ToList()
                     .ToDictionary(card => card.RecordID, card => card.IsIndividual ? card.Name + ", " + card.Name2 : card.CompanyName);
