@@ -119,6 +119,13 @@ namespace Brivodex.Services.Presentation.Tests
             Recurring(2, 15, 5, 250m, "Monthly receipt", "2025-03-20");
             Recurring(3, 9, 6, 600m, "Monthly invoice", "2025-03-28");
 
+            // An employee paid 2000 a month, last paid on 28 February.
+            Insert("Card", new { RecordID = 30, CardType = (short)17, CardIdentifier = "E30", Name = "Brown", Name2 = "Ann", IsIndividual = true, IsVisible = true });
+            Insert("PayrollCategory", new { RecordID = 1, Type = 2, Description = "Base Salary" });
+            Insert("EmployeePayrollDetails", new { RecordID = 1, EmployeeId = 30, PayFrequency = 4, WeeklyPayPeriodHours = 38m });
+            Insert("EmployeePayrollDetailsLine", new { RecordID = 1, Type = 1, EmployeePayrollDetailsId = 1, Amount = 2000m, PayrollCategoryId = 1 });
+            Insert("BusinessEvent", new { RecordID = 400, Type = 17, CardId = 30, DateOccurred = D("2025-02-28"), CachedAmount = 2000m });
+
             // The worksheet lists sales and purchases for the accounts these defaults name.
             Insert("CompanyDefaultAccount", new { RecordID = 1, AccountIndex = (int)DefaultAccountSettingType.CurrencyExchangeGainLoss, AccountRecordId = 1 });
             Insert("CompanyDefaultAccount", new { RecordID = 2, AccountIndex = (int)DefaultAccountSettingType.CombinedSalesCombinedReceipts, AccountRecordId = 1 });
@@ -160,17 +167,18 @@ namespace Brivodex.Services.Presentation.Tests
                 Service.GetCashPosition().Select(a => (a.AccountDescription, a.Balance, a.SubType)).ToList());
 
             var months = Service.GetCashPositionEstimateDetail(true, AsOf, AsOf.AddMonths(3)).OrderBy(m => m.MonthID).ToList();
-            Assert.Equal(new[] { (3800m, 1770m, 850m, 330m, 800m, 5290m), (5290m, 0m, 850m, 880m, 800m, 4460m), (4460m, 0m, 850m, 0m, 800m, 4510m) },
-                months.Select(m => (m.OpeningCashPosition, m.OutstandingInvoicesDue, m.RecurringIncome, m.OutstandingBillsDue, m.RecurringExpenses, m.ClosingCashPosition)).ToList());
+            Assert.Equal(new[] { (3800m, 1770m, 850m, 330m, 800m, 2000m, 3290m), (3290m, 0m, 850m, 880m, 800m, 2000m, 460m), (460m, 0m, 850m, 0m, 800m, 2000m, -1490m) },
+                months.Select(m => (m.OpeningCashPosition, m.OutstandingInvoicesDue, m.RecurringIncome, m.OutstandingBillsDue, m.RecurringExpenses, m.Payroll, m.ClosingCashPosition)).ToList());
 
             var estimate = Service.GetCashPositionEstimate(true, AsOf, AsOf.AddMonths(3)).Single();
-            Assert.Equal(new[] { 5290m, 4460m, 4510m }, estimate.NetCash.Select(p => p.Value).ToArray());
+            Assert.Equal(new[] { 3290m, 460m, -1490m }, estimate.NetCash.Select(p => p.Value).ToArray());
 
             var worksheet = Service.GetWorksheet(1, 30, AsOf).Select(r => (r.Description, r.MoneyIn, r.MoneyOut)).ToList();
             Assert.Contains(("Monthly rent", (decimal?)null, (decimal?)800m), worksheet);
             Assert.Contains(("Monthly receipt", (decimal?)250m, (decimal?)null), worksheet);
             Assert.Contains(("00101 - Smith, Jo", (decimal?)450m, (decimal?)null), worksheet);
             Assert.Contains(("B201 - Office Rent Ltd", (decimal?)null, (decimal?)880m), worksheet);
+            Assert.Contains(("Brown, Ann", (decimal?)null, (decimal?)2000m), worksheet);
         }
 
         [Fact]
@@ -262,9 +270,9 @@ namespace Brivodex.Services.Presentation.Tests
             Assert.Equal(rows.OrderBy(r => r.Date).Select(r => r.Date), rows.Select(r => r.Date));
             Assert.Equal(5000m, rows.Single(r => r.Description == "Current Balance").CashAvailable);
             Assert.Equal(250m + 1100m + 450m + 220m, rows.Sum(r => r.MoneyIn ?? 0));
-            Assert.Equal(800m + 330m + 880m, rows.Sum(r => r.MoneyOut ?? 0));
+            Assert.Equal(800m + 330m + 880m + 2000m, rows.Sum(r => r.MoneyOut ?? 0));
             Assert.All(rows.Where(r => r.Amount != null), r => Assert.Equal(r.Amount, (r.MoneyIn ?? 0) - (r.MoneyOut ?? 0)));
-            Assert.Equal(5010m, rows.Sum(r => (r.CashAvailable ?? 0) + (r.MoneyIn ?? 0) - (r.MoneyOut ?? 0)));
+            Assert.Equal(3010m, rows.Sum(r => (r.CashAvailable ?? 0) + (r.MoneyIn ?? 0) - (r.MoneyOut ?? 0)));
 
             // Each month's closing position opens the next one.
             var months = Service.GetCashPositionEstimateDetail(false, AsOf, AsOf.AddMonths(3)).OrderBy(m => m.MonthID).ToList();
