@@ -129,15 +129,24 @@ namespace Host
 
             return string.Join(" ", type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
                 .Where(p => p.GetIndexParameters().Length == 0)
-                .Select(p => $"{p.Name}={FormatProperty(p.GetValue(value))}"));
+                .Select(p => $"{p.Name}={FormatValue(p.GetValue(value))}"));
         }
 
-        /// <summary>A list as [{item}; {item}], each item as Format gives it; anything else as it is.</summary>
-        private static string FormatProperty(object value)
+        /// <summary>A list value as its items separated by commas, in brackets.</summary>
+        private static string FormatValue(object value)
         {
             return value is IEnumerable items && !(value is string)
-                ? "[" + string.Join("; ", items.Cast<object>().Select(item => "{" + Format(item) + "}")) + "]"
+                ? "[" + string.Join(",", items.Cast<object>().Select(FormatItem)) + "]"
                 : System.Convert.ToString(value, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>A scalar item as it is; any other item as {its public properties}.</summary>
+        private static string FormatItem(object item)
+        {
+            var type = item?.GetType();
+            return type == null || type.IsPrimitive || type.IsEnum || item is string || item is decimal || item is DateTime
+                ? System.Convert.ToString(item, CultureInfo.InvariantCulture)
+                : "{" + Format(item) + "}";
         }
     }
 }

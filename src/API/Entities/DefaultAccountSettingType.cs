@@ -6,7 +6,7 @@ namespace VALNEVIK.Huxley.API.Entities
     public enum DefaultAccountSettingType
     {
         TrackingClearing,
-        AccountRounding,
+        AccountRounding = 11,
         CurrentYearEarnings = 1,
         RetainedEarnings = 2,
         AccountsReceivable = 3,
@@ -20,10 +20,10 @@ namespace VALNEVIK.Huxley.API.Entities
         /// <summary>The bank account that electronic payments are paid from.</summary>
         Bank = 10,
         /// <summary>The account that realised currency gains and losses post to.</summary>
-        CurrencyExchangeGainLoss = 11,
+        CurrencyExchangeGainLoss = 12,
         /// <summary>The account of combined sales and combined receipts.</summary>
-        CombinedSalesCombinedReceipts = 12,
+        CombinedSalesCombinedReceipts = 13,
         /// <summary>The foreign-currency account of currency gains and losses.</summary>
-        CurrencyExchangeGainLossForeign = 13,
+        CurrencyExchangeGainLossForeign = 14,
     }
 }
