@@ -234,40 +234,35 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 var pending = new List<BusinessInsightsPendingSalesSummary>();
                 if (option != PendingSalesDisplayOptions.Quotes)
                 {
-                    pending.AddRange(context.GetTable<PSaleOrder>()
-                        .Where(order => order.Status == 0)
-                        .Select(order => new { order.RecordID, order.DateOccurred, order.ReferenceForCard, Value = order.CachedAmount + order.CachedTaxAmount, order.Card.IsIndividual, order.Card.Name, order.Card.Name2, order.Card.CompanyName })
+                    pending.AddRange(context.GetTable<PSaleOrder>().Where(order => order.Status == 0)
+                        .Select(order => new { order.RecordID, order.DateOccurred, order.ReferenceForCard, Value = order.CachedAmount + order.CachedTaxAmount, order.Card })
                         .ToList()
-                        .Select(order => new BusinessInsightsPendingSalesSummary
-                        {
-                            RecordId = order.RecordID,
-                            Description = orderLabel,
-                            CustomerName = order.IsIndividual ? order.Name + ", " + order.Name2 : order.CompanyName,
-                            DateOccurred = order.DateOccurred,
-                            ReferenceNumber = order.ReferenceForCard,
-                            Value = order.Value
-                        }));
+                        .Select(order => PendingSale(order.RecordID, orderLabel, order.Card, order.DateOccurred, order.ReferenceForCard, order.Value)));
                 }
 
                 if (option != PendingSalesDisplayOptions.Orders)
                 {
-                    pending.AddRange(context.GetTable<PSaleQuote>()
-                        .Where(quote => quote.Status == 0)
-                        .Select(quote => new { quote.RecordID, quote.DateOccurred, quote.ReferenceForCard, Value = quote.CachedAmount + quote.CachedTaxAmount, quote.Card.IsIndividual, quote.Card.Name, quote.Card.Name2, quote.Card.CompanyName })
+                    pending.AddRange(context.GetTable<PSaleQuote>().Where(quote => quote.Status == 0)
+                        .Select(quote => new { quote.RecordID, quote.DateOccurred, quote.ReferenceForCard, Value = quote.CachedAmount + quote.CachedTaxAmount, quote.Card })
                         .ToList()
-                        .Select(quote => new BusinessInsightsPendingSalesSummary
-                        {
-                            RecordId = quote.RecordID,
-                            Description = quoteLabel,
-                            CustomerName = quote.IsIndividual ? quote.Name + ", " + quote.Name2 : quote.CompanyName,
-                            DateOccurred = quote.DateOccurred,
-                            ReferenceNumber = quote.ReferenceForCard,
-                            Value = quote.Value
-                        }));
+                        .Select(quote => PendingSale(quote.RecordID, quoteLabel, quote.Card, quote.DateOccurred, quote.ReferenceForCard, quote.Value)));
                 }
 
                 return pending.OrderBy(sale => sale.DateOccurred).ThenBy(sale => sale.RecordId).Take(10).ToList();
             }
+        }
+
+        private static BusinessInsightsPendingSalesSummary PendingSale(int recordId, string label, PCard card, DateTime dateOccurred, string referenceNumber, decimal value)
+        {
+            return new BusinessInsightsPendingSalesSummary
+            {
+                RecordId = recordId,
+                Description = label,
+                CustomerName = card == null ? string.Empty : card.IsIndividual ? card.Name + ", " + card.Name2 : card.CompanyName,
+                DateOccurred = dateOccurred,
+                ReferenceNumber = referenceNumber,
+                Value = value
+            };
         }
     }
 }
