@@ -136,8 +136,17 @@ namespace Host
         private static string FormatValue(object value)
         {
             return value is IEnumerable items && !(value is string)
-                ? "[" + string.Join(",", items.Cast<object>().Select(i => System.Convert.ToString(i, CultureInfo.InvariantCulture))) + "]"
+                ? "[" + string.Join(",", items.Cast<object>().Select(FormatItem)) + "]"
                 : System.Convert.ToString(value, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>A scalar item as it is; any other item as {its public properties}.</summary>
+        private static string FormatItem(object item)
+        {
+            var type = item?.GetType();
+            return type == null || type.IsPrimitive || type.IsEnum || item is string || item is decimal || item is DateTime
+                ? System.Convert.ToString(item, CultureInfo.InvariantCulture)
+                : "{" + Format(item) + "}";
         }
     }
 }

@@ -13,6 +13,7 @@ using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
 using VALNEVIK.Huxley.Report.API.Entities;
 using VALNEVIK.Huxley.Services.Presentation.Reporting;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Payroll;
+using VALNEVIK.Huxley.Services.Presentation.Helper;
 
 using SD.LLBLGen.Pro.ORMSupportClasses;
 using VALNEVIK.Huxley.Report.API;
@@ -88,8 +89,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             if (openingCashPosition == null)
             {
                 var cashPosition = GetCashPosition(context).ToList();
-                decimal cash = cashPosition.Where(s => s.SubType == SubAccountType.cash).Sum(s => s.Balance);
-                decimal overdraft = cashPosition.Where(s => s.SubType == SubAccountType.overdraft).Sum(s => s.Balance);
+                decimal cash = cashPosition.Where(s => s.SubType == SubAccountType.BankAccount).Sum(s => s.Balance);
+                decimal overdraft = cashPosition.Where(s => s.SubType == SubAccountType.CreditCard).Sum(s => s.Balance);
 
                 openingCashPosition = cash - overdraft;
             }
@@ -108,17 +109,17 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 : suppliersOwed.Where(s => s.DueDate >= fromDate.AddMonths(numMonthsInAdvance) && s.DueDate < fromDate.AddMonths(numMonthsInAdvance + 1)).Sum(s => s.Balance);
 
             // These four template types are summed into RecurringIncome from the income list.
-            item.RecurringIncome += GetRecurringData(recurringIncomeList, TemplateType.Bill, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
+            item.RecurringIncome += GetRecurringData(recurringIncomeList, TemplateType.CreditNote, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
             item.RecurringIncome += GetRecurringData(recurringIncomeList, TemplateType.Invoice, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
-            item.RecurringIncome += GetRecurringData(recurringIncomeList, TemplateType.SpendMoney, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
+            item.RecurringIncome += GetRecurringData(recurringIncomeList, TemplateType.ReceiveMoney, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
             item.RecurringIncome += GetRecurringData(recurringIncomeList, TemplateType.General, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
             
             // These four template types are summed into RecurringExpenses from the expenditure
             // list.
             item.RecurringExpenses += GetRecurringData(recurringExpenditureList, TemplateType.CreditCardPurchase, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
-            item.RecurringExpenses += GetRecurringData(recurringExpenditureList, TemplateType.CreditNote, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
+            item.RecurringExpenses += GetRecurringData(recurringExpenditureList, TemplateType.Bill, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
             item.RecurringExpenses += GetRecurringData(recurringExpenditureList, TemplateType.CreditCardCredit, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
-            item.RecurringExpenses += GetRecurringData(recurringExpenditureList, TemplateType.ReceiveMoney, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
+            item.RecurringExpenses += GetRecurringData(recurringExpenditureList, TemplateType.SpendMoney, fromDate.AddMonths(numMonthsInAdvance), fromDate.AddMonths(numMonthsInAdvance + 1));
 
             item.MonthID = numMonthsInAdvance;
             // Payroll is taken from the pay dates that fall inside this month's window. It is zero
@@ -134,7 +135,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         {
             // Each employee's income lines are summed into one last-pay amount, which is null when
             // there are none. Employees terminated on or before toDate are excluded.
-            return (from emp in context.GetTable<PEmployeePayrollDetails>()
+            return (from emp in context.GetTable<PEmployeePayrollDetails>().Select(e => new { e.EmployeeId, e.PayFrequency, e.EmployeeTerminationDetails, e.Card, EmployeePayrollDetailsLine = e.EmployeePayrollDetailsLine.ToList() }).AsEnumerable()
                     from lastPayAmount in emp.EmployeePayrollDetailsLine.Where(x => x.Type == (byte)EmployeePayrollLineType.Income).GroupBy(x => 1, x => x.Amount, (x, y) => y.Sum()).DefaultIfEmpty()
                     where ((emp.EmployeeTerminationDetails == null || toDate < emp.EmployeeTerminationDetails.TerminationDate)
                     && (emp.Card.IsVisible || (emp.Card.IsVisible == false && emp.EmployeeTerminationDetails != null)))
@@ -144,6 +145,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                         // GetEmpPayList expands that into the run of pay dates.
                         DateNextDue = fromDate,
                         LastPayAmount = lastPayAmount,
+                        PayFrequency = emp.PayFrequency,
                         EmployeeCardId = emp.EmployeeId,
                     }).ToList().SelectMany(paydetail => GetEmpPayList(paydetail, toDate));
         }
