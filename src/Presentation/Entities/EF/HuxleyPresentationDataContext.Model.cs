@@ -1392,8 +1392,6 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 .HasValue<PSaleOrderPropertyFloat>(3)
                 .HasValue<PSaleOrderPropertyInt>(1)
                 .HasValue<PSaleOrderPropertyString>(2);
-            // Type 5 (PSaleQuoteFinancialLine_TypeIds) has no class: EF Core 3.1 maps one value per class,
-            // so rows of that type are not read through this hierarchy.
             modelBuilder.Entity<PSaleQuoteLineBase>().HasDiscriminator(e => e.Type)
                 .HasValue<PSaleQuoteLineBase>(1)
                 .HasValue<PSaleQuoteFinancialLine>(4)
