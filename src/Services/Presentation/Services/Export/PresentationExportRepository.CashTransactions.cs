@@ -17,12 +17,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
         /// </summary>
         public IEnumerable<ICashPaymentDetail> GetCashPayments(IEFFlatPresentationContext dataContext)
         {
-            IQueryable<PFBusinessEventLine> lines = dataContext.GetTable<PFBusinessEventLine>();
-            return lines
-                .Where(l => l.BusinessEvent.Type == PCashPaymentEvent.PCashPaymentEvent_TypeId && l.AccountId != null)
-                .OrderBy(l => l.BusinessEvent.DateOccurred)
-                .ThenBy(l => l.ParentBusinessEventId)
-                .ThenBy(l => l.LineNumber)
+            return AllocationLines(dataContext, PCashPaymentEvent.PCashPaymentEvent_TypeId)
                 .Select(l => new CashPaymentDetail
                 {
                     AccountId = l.BusinessEvent.Account.Identifier,
@@ -46,12 +41,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
         /// </summary>
         public IEnumerable<ICashReceiptDetail> GetCashReceipts(IEFFlatPresentationContext dataContext)
         {
-            IQueryable<PFBusinessEventLine> lines = dataContext.GetTable<PFBusinessEventLine>();
-            return lines
-                .Where(l => l.BusinessEvent.Type == PCashReceiptEvent.PCashReceiptEvent_TypeId && l.AccountId != null)
-                .OrderBy(l => l.BusinessEvent.DateOccurred)
-                .ThenBy(l => l.ParentBusinessEventId)
-                .ThenBy(l => l.LineNumber)
+            return AllocationLines(dataContext, PCashReceiptEvent.PCashReceiptEvent_TypeId)
                 .Select(l => new CashReceiptDetail
                 {
                     AccountId = l.BusinessEvent.Account.Identifier,
@@ -66,6 +56,17 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
                 })
                 .Cast<ICashReceiptDetail>()
                 .ToList();
+        }
+
+        /// <summary>The allocation lines (lines with an account) of one kind of transaction, in date, transaction and line order.</summary>
+        private static IQueryable<PFBusinessEventLine> AllocationLines(IEFFlatPresentationContext dataContext, int eventType)
+        {
+            IQueryable<PFBusinessEventLine> lines = dataContext.GetTable<PFBusinessEventLine>();
+            return lines
+                .Where(l => l.BusinessEvent.Type == eventType && l.AccountId != null)
+                .OrderBy(l => l.BusinessEvent.DateOccurred)
+                .ThenBy(l => l.ParentBusinessEventId)
+                .ThenBy(l => l.LineNumber);
         }
     }
 }
