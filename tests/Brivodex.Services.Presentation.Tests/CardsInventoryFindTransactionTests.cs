@@ -123,6 +123,34 @@ namespace Brivodex.Services.Presentation.Tests
             Assert.Empty(service.GetWorkProgActivitySlipSummary(2, 4, 1, false, false));
         }
 
+        [Fact]
+        public void CardFileListsTheCardsOfATypeAndReadsOneCard()
+        {
+            var service = _rows.CompanyFile.Application.CreateService<IPresentationCardFileService>(_rows.CompanyFile);
+
+            Assert.Equal(new[] { "CUS001", "CUS002" }, service.GetCardSummaries(VALNEVIK.Huxley.API.Entities.CardType.Customer).Select(c => c.Identifier).OrderBy(i => i));
+            Assert.Equal("SUP001", service.GetCard(3).Identifier);
+            Assert.True(service.IsCardExistByType(17));
+        }
+
+        [Fact]
+        public void CardsReportsListTheCardsOfATypeAndTheCardTransactions()
+        {
+            var service = _rows.CompanyFile.Application.CreateService<IPresentationCardsReportsService>(_rows.CompanyFile);
+
+            Assert.Equal(new[] { "CUS001", "CUS002" }, service.GetCardListSummaryByType(new[] { 1, 2, 3 }, null, null, VALNEVIK.Huxley.API.Entities.CardType.Customer).Select(c => c.CardIdentifier).OrderBy(i => i));
+            Assert.Equal(new[] { "00000001", "P0000001" }, service.GetCardTransactions(new DateTime(2024, 3, 1), new DateTime(2024, 3, 31), null).Select(t => t.EventIdentifier).OrderBy(i => i));
+        }
+
+        [Fact]
+        public void TimeBillingReportsListTheActivitiesAndTheSlipsOfADateRange()
+        {
+            var service = _rows.CompanyFile.Application.CreateService<IPresentationTimeBillingReportsService>(_rows.CompanyFile);
+
+            Assert.Equal(3, service.GetActivityList().Count());
+            Assert.Equal(new[] { "S001", "S002" }, service.GetTimeBillingSummary(new DateTime(2024, 5, 1), new DateTime(2024, 5, 2)).Select(s => s.SlipID).OrderBy(i => i));
+        }
+
         /// <summary>
         /// A fresh company file with three cards and five transactions: sales 1 to 3 (3 in period
         /// 13) and 5 (two financial lines) of customers, purchase 4 of a supplier; four items, two
