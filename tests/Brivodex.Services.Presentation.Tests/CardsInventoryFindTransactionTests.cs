@@ -108,6 +108,16 @@ namespace Brivodex.Services.Presentation.Tests
         }
 
         [Fact]
+        public void NewItemsAreThoseWithNoInventoryTransaction()
+        {
+            var service = _rows.CompanyFile.Application.CreateService<IPresentationInventoryService>(_rows.CompanyFile);
+
+            Assert.Equal(new[] { 1, 2 }, service.CheckNewItem(new[] { 1, 2 }.ToList()));
+            _rows.Execute("INSERT INTO \"InventoryTransaction\" (\"RecordID\",\"TransactionDate\",\"Quantity\",\"UnitAmount\",\"InventoryPoolId\",\"ItemId\",\"Type\",\"AdjustmentType\") VALUES (1,'2024-03-01',5,10,1,1,0,0)");
+            Assert.Equal(new[] { 2 }, service.CheckNewItem(new[] { 1, 2 }.ToList()));
+        }
+
+        [Fact]
         public void ActivitySlipsAreCompletedWhenNothingIsLeftToBillElseInProgress()
         {
             var service = _rows.CompanyFile.Application.CreateService<IPresentationTimeBillingService>(_rows.CompanyFile);
@@ -218,6 +228,8 @@ INSERT INTO ""ActivitySlip"" (""RecordID"",""ProviderCardId"",""Identifier"",""D
             }
 
             public Host.HostCompanyFile CompanyFile => _fixture.CompanyFile;
+
+            public void Execute(string sql) => _fixture.Execute(sql);
 
             public void Dispose()
             {

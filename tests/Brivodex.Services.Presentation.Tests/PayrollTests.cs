@@ -133,9 +133,11 @@ namespace Brivodex.Services.Presentation.Tests
     public class PayrollReportTests : IClassFixture<CompanyFileFixture>
     {
         private readonly IPresentationPayrollService _service;
+        private readonly CompanyFileFixture _fixture;
 
         public PayrollReportTests(CompanyFileFixture fixture)
         {
+            _fixture = fixture;
             _service = fixture.CompanyFile.Application.CreateService<IPresentationPayrollService>(fixture.CompanyFile);
             fixture.Execute("DELETE FROM \"BusinessEvent\"; DELETE FROM \"EmployeePaymentEventLine\"; DELETE FROM \"Card\"; DELETE FROM \"EmployeePayrollDetails\"; DELETE FROM \"PayrollCategory\"; DELETE FROM \"SuperannuationFund\"");
             PayrollRows.Fund(fixture, 1, "Alpha Super");
@@ -179,6 +181,18 @@ namespace Brivodex.Services.Presentation.Tests
             Assert.Equal(("CHQ1002", "Brown, Tom", "tom@example.test"), (emailed.EventIdentifier, emailed.CardName, emailed.EmailAddress));
             Assert.Equal(new[] { "CHQ1002" }, _service.GetEmployeePaySlipsToBePrinted(null, null, null, null, null, null, from, to, null, true).Select(p => p.EventIdentifier));
             Assert.Empty(_service.GetEmployeePaySlipsToBePrinted(null, "CHQ1002", "CHQ1009", null, null, null, from, to, null, false));
+        }
+
+        [Fact]
+        public void ListsTheEmployeesWithTheirSuperFundsActiveOnlyUnlessAsked()
+        {
+            Assert.Equal(new[] { ("Brown, Tom", "Alpha Super", "MEM-2"), ("Smith, Jane", "Alpha Super", "MEM-1") },
+                _service.GetEmployeeSuperFundSummary(null, null, null, null, null, false).Select(e => (e.EmployeeName, e.SuperannuationFundName, e.SuperannuationFundMembershipNumber)));
+            Assert.Equal(new[] { 1 }, _service.GetEmployeeSuperFundSummary(1, null, null, null, null, false).Select(e => e.CardId));
+
+            _fixture.Execute("UPDATE \"Card\" SET \"IsVisible\" = false WHERE \"RecordID\" = 2");
+            Assert.Equal(new[] { 1 }, _service.GetEmployeeSuperFundSummary(null, null, null, null, null, false).Select(e => e.CardId));
+            Assert.Equal(new[] { 2, 1 }, _service.GetEmployeeSuperFundSummary(null, null, null, null, null, true).Select(e => e.CardId));
         }
     }
 

@@ -454,7 +454,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             {
                 var myList = itemIdList.ToList();
 
-                var invTransList = (from t in dataContext.GetTable<PInventoryTransaction>().Where(a => myList.Contains(a.ItemId))
+                var invTransList = (from t in dataContext.GetTable<PInventoryTransaction>().Where(a => myList.Contains(a.ItemId)).ToList()
                                     group t by t.ItemId);
 
                 if (invTransList.Count() <= 0) return itemIdList;
