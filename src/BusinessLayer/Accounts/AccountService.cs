@@ -12,16 +12,12 @@ namespace VALNEVIK.Huxley.BusinessLayer.Accounts
     /// Reads the accounts of a company file from its Account records.
     /// </summary>
     [RegisterProfiledType(typeof(IAccountService))]
-    public class AccountService : IAccountService
+    public class AccountService : PresentationServiceBase, IAccountService
     {
         public AccountService(ICompanyFile companyFile)
+            : base(companyFile)
         {
-            CompanyFile = companyFile;
         }
-
-        public IApplication Application => CompanyFile.Application;
-
-        public ICompanyFile CompanyFile { get; private set; }
 
         /// <summary>The account whose stored identifier is the one given; null when none is.</summary>
         public IAccount GetAccountByIdentifier(string identifier)

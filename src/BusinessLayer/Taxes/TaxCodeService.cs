@@ -13,16 +13,12 @@ namespace VALNEVIK.Huxley.BusinessLayer.Taxes
     /// Reads the tax codes of a company file from its TaxCode records.
     /// </summary>
     [RegisterProfiledType(typeof(ITaxCodeService))]
-    public class TaxCodeService : ITaxCodeService
+    public class TaxCodeService : PresentationServiceBase, ITaxCodeService
     {
         public TaxCodeService(ICompanyFile companyFile)
+            : base(companyFile)
         {
-            CompanyFile = companyFile;
         }
-
-        public IApplication Application => CompanyFile.Application;
-
-        public ICompanyFile CompanyFile { get; private set; }
 
         /// <summary>Every tax code, in code order.</summary>
         public IEnumerable<ITaxCode> GetAllItems()

@@ -14,19 +14,12 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
     /// Reads the preferences of a company file from its CompanyPreferences record.
     /// </summary>
     [RegisterProfiledType(typeof(ICompanyPreferencesService))]
-    public class CompanyPreferencesService : ICompanyPreferencesService
+    public class CompanyPreferencesService : PresentationServiceBase, ICompanyPreferencesService
     {
         public CompanyPreferencesService(ICompanyFile companyFile)
+            : base(companyFile)
         {
-            CompanyFile = companyFile;
         }
-
-        public IApplication Application
-        {
-            get { return CompanyFile.Application; }
-        }
-
-        public ICompanyFile CompanyFile { get; private set; }
 
         /// <summary>The preferences; a company file without its preferences record is not usable.</summary>
         public ICompanyPreferences GetPreferences()
