@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using VALNEVIK.Huxley.BusinessLayer.Framework.Core;
 
 namespace Host
 {
@@ -30,19 +31,30 @@ namespace Host
                 return 2;
             }
 
-            var method = contract.GetMethods().Concat(contract.GetInterfaces().SelectMany(i => i.GetMethods()))
-                .FirstOrDefault(m => m.Name == args[1] && m.GetParameters().Length == args.Length - 2);
+            // After the method's arguments, ". Method [args...]" calls a method of the result.
+            var end = Array.IndexOf(args, ".", 2);
+            var arguments = args.Skip(2).Take((end < 0 ? args.Length : end) - 2).ToArray();
+            var method = FindMethod(contract, args[1], arguments);
             if (method == null)
             {
-                Console.Error.WriteLine($"{contract.Name} has no method {args[1]} with {args.Length - 2} parameters.");
                 return 2;
             }
 
-            var arguments = method.GetParameters().Select((p, i) => Convert(args[i + 2], p.ParameterType)).ToArray();
             object result;
             try
             {
-                result = method.Invoke(application.CreateService(contract, companyFile), arguments);
+                result = method.Invoke(application.CreateService(contract, companyFile), method.GetParameters().Select((p, i) => Convert(arguments[i], p.ParameterType)).ToArray());
+                if (end >= 0)
+                {
+                    arguments = args.Skip(end + 2).ToArray();
+                    method = FindMethod(method.ReturnType, args[end + 1], arguments);
+                    if (method == null)
+                    {
+                        return 2;
+                    }
+
+                    result = method.Invoke(result, method.GetParameters().Select((p, i) => Convert(arguments[i], p.ParameterType)).ToArray());
+                }
             }
             catch (TargetInvocationException e)
             {
@@ -70,6 +82,31 @@ namespace Host
             return 0;
         }
 
+        /// <summary>
+        /// The method of the type or its interfaces with the name and as many parameters as arguments;
+        /// of two such, the one that takes a list where an argument holds a comma.
+        /// </summary>
+        private static MethodInfo FindMethod(Type type, string name, string[] arguments)
+        {
+            var method = type.GetMethods().Concat(type.GetInterfaces().SelectMany(i => i.GetMethods()))
+                .Where(m => m.Name == name && m.GetParameters().Length == arguments.Length)
+                .OrderByDescending(m => m.GetParameters().Where((p, i) => arguments[i].Contains(',') && ElementType(p.ParameterType) != null).Count())
+                .FirstOrDefault();
+            if (method == null)
+            {
+                Console.Error.WriteLine($"{type.Name} has no method {name} with {arguments.Length} parameters.");
+            }
+
+            return method;
+        }
+
+        /// <summary>The item type of an array, IEnumerable, IList, ICollection or IReadOnlyList type; else null.</summary>
+        private static Type ElementType(Type type)
+        {
+            return type.IsArray ? type.GetElementType()
+                : type.IsGenericType && new[] { typeof(IEnumerable<>), typeof(IList<>), typeof(ICollection<>), typeof(IReadOnlyList<>) }.Contains(type.GetGenericTypeDefinition()) ? type.GetGenericArguments()[0] : null;
+        }
+
         private static object Convert(string value, Type type)
         {
             if (value == "null")
@@ -88,9 +125,16 @@ namespace Host
                 return DateTime.Parse(value, CultureInfo.InvariantCulture);
             }
 
+            // An object is given as "TypeName:value" (a System type or a type of the services assembly) to be that type.
+            var parts = value.Split(':', 2);
+            var named = type == typeof(object) && parts.Length == 2 ? Type.GetType("System." + parts[0]) ?? typeof(RegisterProfiledTypeAttribute).Assembly.GetTypes().FirstOrDefault(t => t.Name == parts[0]) : null;
+            if (named != null)
+            {
+                return Convert(parts[1], named);
+            }
+
             // A list is given as its items separated by commas.
-            var element = type.IsArray ? type.GetElementType()
-                : type.IsGenericType && type.GetGenericTypeDefinition() == typeof(IEnumerable<>) ? type.GetGenericArguments()[0] : null;
+            var element = ElementType(type);
             if (element != null)
             {
                 var items = value.Split(',', StringSplitOptions.RemoveEmptyEntries).Select(v => Convert(v, element)).ToArray();
@@ -114,7 +158,7 @@ namespace Host
         }
 
         /// <summary>A scalar as it is; anything else as its public properties, name=value.</summary>
-        private static string Format(object value)
+        private static string Format(object value, bool nested = false)
         {
             if (value == null)
             {
@@ -129,24 +173,27 @@ namespace Host
 
             return string.Join(" ", type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
                 .Where(p => p.GetIndexParameters().Length == 0)
-                .Select(p => $"{p.Name}={FormatValue(p.GetValue(value))}"));
+                .Select(p => $"{p.Name}={FormatValue(p.GetValue(value), nested)}"));
         }
 
-        /// <summary>A list value as its items separated by commas, in brackets.</summary>
-        private static string FormatValue(object value)
+        /// <summary>
+        /// A list value as its items separated by commas, in brackets; an object as {its public
+        /// properties}, but one within another as it is (navigation properties lead back).
+        /// </summary>
+        private static string FormatValue(object value, bool nested)
         {
             return value is IEnumerable items && !(value is string)
-                ? "[" + string.Join(",", items.Cast<object>().Select(FormatItem)) + "]"
-                : System.Convert.ToString(value, CultureInfo.InvariantCulture);
+                ? "[" + string.Join(",", items.Cast<object>().Select(i => FormatItem(i, nested))) + "]"
+                : nested || value is ValueType ? System.Convert.ToString(value, CultureInfo.InvariantCulture) : FormatItem(value, true);
         }
 
         /// <summary>A scalar item as it is; any other item as {its public properties}.</summary>
-        private static string FormatItem(object item)
+        private static string FormatItem(object item, bool nested)
         {
             var type = item?.GetType();
             return type == null || type.IsPrimitive || type.IsEnum || item is string || item is decimal || item is DateTime
                 ? System.Convert.ToString(item, CultureInfo.InvariantCulture)
-                : "{" + Format(item) + "}";
+                : "{" + Format(item, nested) + "}";
         }
     }
 }
