@@ -43,7 +43,7 @@ namespace Host
             object result;
             try
             {
-                result = method.Invoke(application.CreateService(contract, companyFile), method.GetParameters().Select((p, i) => Convert(arguments[i], p.ParameterType)).ToArray());
+                result = Invoke(method, application.CreateService(contract, companyFile), arguments);
                 if (end >= 0)
                 {
                     arguments = args.Skip(end + 2).ToArray();
@@ -53,7 +53,7 @@ namespace Host
                         return 2;
                     }
 
-                    result = method.Invoke(result, method.GetParameters().Select((p, i) => Convert(arguments[i], p.ParameterType)).ToArray());
+                    result = Invoke(method, result, arguments);
                 }
             }
             catch (TargetInvocationException e)
@@ -100,6 +100,12 @@ namespace Host
             return method;
         }
 
+        /// <summary>Calls the method with the arguments converted to its parameter types.</summary>
+        private static object Invoke(MethodInfo method, object target, string[] arguments)
+        {
+            return method.Invoke(target, method.GetParameters().Select((p, i) => Convert(arguments[i], p.ParameterType)).ToArray());
+        }
+
         /// <summary>The item type of an array, IEnumerable, IList, ICollection or IReadOnlyList type; else null.</summary>
         private static Type ElementType(Type type)
         {
@@ -125,9 +131,12 @@ namespace Host
                 return DateTime.Parse(value, CultureInfo.InvariantCulture);
             }
 
-            // An object is given as "TypeName:value" (a System type or a type of the services assembly) to be that type.
+            // An object given as "TypeName:value" (a System type or a type of the services assembly)
+            // is that type; any other stays a string.
             var parts = value.Split(':', 2);
-            var named = type == typeof(object) && parts.Length == 2 ? Type.GetType("System." + parts[0]) ?? typeof(RegisterProfiledTypeAttribute).Assembly.GetTypes().FirstOrDefault(t => t.Name == parts[0]) : null;
+            var named = type == typeof(object) && parts.Length == 2
+                ? Type.GetType("System." + parts[0]) ?? typeof(RegisterProfiledTypeAttribute).Assembly.GetTypes().FirstOrDefault(t => t.Name == parts[0])
+                : null;
             if (named != null)
             {
                 return Convert(parts[1], named);
