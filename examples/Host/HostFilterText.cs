@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 
@@ -6,7 +7,8 @@ namespace Host
 {
     /// <summary>
     /// Fills a filter from its command-line form "Name=value;Name=value" (property names, enum
-    /// values by name, dates as yyyy-MM-dd); properties not named keep their defaults.
+    /// values by name, dates as yyyy-MM-dd, id lists as ids separated by commas); properties not
+    /// named keep their defaults.
     /// </summary>
     public static class HostFilterText
     {
@@ -26,6 +28,7 @@ namespace Host
                 object converted = text == "null" ? null
                     : type.IsEnum ? Enum.Parse(type, text, true)
                     : type == typeof(DateTime) ? DateTime.Parse(text, CultureInfo.InvariantCulture)
+                    : typeof(IEnumerable<int>).IsAssignableFrom(type) ? text.Split(',', StringSplitOptions.RemoveEmptyEntries).Select(i => int.Parse(i, CultureInfo.InvariantCulture)).ToList()
                     : Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
                 property.SetValue(filter, converted);
             }
