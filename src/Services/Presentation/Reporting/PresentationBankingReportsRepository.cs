@@ -168,12 +168,12 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
         }
 
         /// <summary>
-        /// Returns 0 when there is no key or no totals at all. Credit-natured account types are
+        /// Returns 0 when there is no key or the totals hold none for it. Credit-natured account types are
         /// negated so they read as positive balances.
         /// </summary>
         private static decimal GetBalance(Dictionary<int, decimal> totals, int? key, short acctType, bool setToZeroAfterFetch)
         {
-            if (!key.HasValue || !totals.Any())
+            if (!key.HasValue || !totals.ContainsKey(key.Value))
             {
                 return 0m;
             }

@@ -100,17 +100,20 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 // Unknown and Other leave pay frequency unfiltered, so every frequency passes.
                 if (paymentFrequency != EmployeePaymentFrequency.Unknown && paymentFrequency != EmployeePaymentFrequency.Other)
                 {
-                    payrollDetails = payrollDetails.Where(_ => _.PayFrequency == (int)paymentFrequency);
+                    var storedPayFrequency = (int)paymentFrequency;
+                    payrollDetails = payrollDetails.Where(_ => _.PayFrequency == storedPayFrequency);
                 }
 
                 if (employmentType != PayrollEmploymentType.Unknown)
                 {
-                    payrollDetails = payrollDetails.Where(_ => _.EmploymentBasis == (int)employmentType);
+                    var storedEmploymentType = (int)employmentType;
+                    payrollDetails = payrollDetails.Where(_ => _.EmploymentBasis == storedEmploymentType);
                 }
 
                 if (employmentStatus != PayrollEmploymentStatus.Unknown)
                 {
-                    payrollDetails = payrollDetails.Where(_ => _.EmploymentStatus == (int)employmentStatus);
+                    var storedEmploymentStatus = (int)employmentStatus;
+                    payrollDetails = payrollDetails.Where(_ => _.EmploymentStatus == storedEmploymentStatus);
                 }
 
                 // A null or empty classification filter leaves classification unfiltered.

@@ -39,6 +39,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.TimeBilling
             UnitType = activity.UnitType;
             UnitDescription = activity.UnitDescription;
             RateToUse = activity.RateToUse;
+            IsChargeable = activity.Chargeable;
+            UseDescriptionOnSales = activity.UseDescriptionOnSales;
         }
 
         /// <summary>
@@ -60,6 +62,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.TimeBilling
             UnitType = activity.UnitType;
             UnitDescription = activity.UnitDescription;
             RateToUse = activity.RateToUse;
+            IsChargeable = activity.Chargeable;
+            UseDescriptionOnSales = activity.UseDescriptionOnSales;
         }
 
         /// <summary>
@@ -83,9 +87,6 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.TimeBilling
         public string Name { get; private set; }
         public string Description { get; private set; }
         public bool IsVisible { get; private set; }
-        /// <summary>
-        /// No constructor shown sets these two, so they stay false.
-        /// </summary>
         public bool UseDescriptionOnSales { get; private set; }
         public bool IsChargeable { get; private set; }
         public decimal? Rate { get; private set; }
