@@ -78,7 +78,7 @@ namespace Brivodex.Services.Presentation.Tests
             Insert("CompanySettings", new { RecordID = 1, CurrencyFormatCode = "AUD", CurrencyFormatName = "Australian Dollar" });
             Insert("CompanyPreferences", new { RecordID = 1, DisplayPayee = false });
             Insert("User", new { RecordID = 1, UserName = "Administrator", IsInactive = false });
-            foreach (var (id, identifier, name, type, subType) in new[] { (1, "1-1110", "Cheque Account", 1, 1), (2, "1-1120", "Undeposited Funds", 1, 1), (3, "1-1180", "Electronic Clearing", 1, 1), (4, "4-1000", "Sales", 4, 11), (5, "6-1000", "Office Expenses", 6, 15), (6, "2-1200", "Trade Creditors", 2, 7) })
+            foreach (var (id, identifier, name, type, subType) in new[] { (1, "1-1110", "Cheque Account", 1, 1), (2, "1-1120", "Undeposited Funds", 1, 1), (3, "1-1180", "Electronic Clearing", 1, 1), (4, "4-1000", "Sales", 4, 11), (5, "6-1000", "Office Expenses", 6, 15), (6, "2-1200", "Trade Creditors", 2, 7), (7, "1-1130", "Petty Cash", 1, 1) })
             {
                 Insert("Account", new { RecordID = id, Identifier = identifier, AccountName = name, AcctType = (short)type, SubAcctType = (short)subType, IsVisible = true });
             }
@@ -193,12 +193,12 @@ namespace Brivodex.Services.Presentation.Tests
         }
 
         [Fact]
-        public void ReconciliationShowsTheReconciledAndTheOutstandingLines()
+        public void ReconciliationShowsTheReconciledAndTheOutstandingLinesAndOneRowForAnAccountWithoutLines()
         {
-            var rows = _file.Service<IPresentationBankingReportsService>().GetReconciliation(new[] { 1 }, new DateTime(2024, 4, 30), false).Cast<RptReconciliation>().ToList();
+            var rows = _file.Service<IPresentationBankingReportsService>().GetReconciliation(new[] { 1, 7 }, new DateTime(2024, 4, 30), false).Cast<RptReconciliation>().ToList();
 
-            Assert.Equal(new[] { ("DEP001", 1, 550m, -749m), ("CHQ100", 2, 0m, 0m), ("EFT001", 2, 0m, 0m) },
-                rows.Select(r => (r.Identifier, r.ReconcileType, r.OpeningBalance.Value, r.GroupAmount.Value)));
+            Assert.Equal(new[] { (1, "DEP001", 1, 550m, -749m), (1, "CHQ100", 2, 0m, 0m), (1, "EFT001", 2, 0m, 0m), (7, null, 0, 0m, 0m) },
+                rows.Select(r => (r.AccountID.Value, r.Identifier, r.ReconcileType, r.OpeningBalance.Value, r.GroupAmount.Value)));
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using VALNEVIK.Huxley.API;
 using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
+using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.TimeBilling;
 using Xunit;
 
 namespace Brivodex.Services.Presentation.Tests
@@ -157,7 +158,8 @@ namespace Brivodex.Services.Presentation.Tests
         {
             var service = _rows.CompanyFile.Application.CreateService<IPresentationTimeBillingReportsService>(_rows.CompanyFile);
 
-            Assert.Equal(3, service.GetActivityList().Count());
+            Assert.Equal(new[] { ("ADMIN", false, false), ("CONSULT", true, true), ("TRAVEL", true, false) },
+                service.GetActivityList().Cast<RptActivitySummary>().OrderBy(a => a.Identifier).Select(a => (a.Identifier, a.IsChargeable, a.UseDescriptionOnSales)));
             Assert.Equal(new[] { "S001", "S002" }, service.GetTimeBillingSummary(new DateTime(2024, 5, 1), new DateTime(2024, 5, 2)).Select(s => s.SlipID).OrderBy(i => i));
         }
 
@@ -214,7 +216,7 @@ INSERT INTO ""Card"" (""RecordID"",""CardType"",""Name"",""Name2"",""CardIdentif
  (4,17,'Nguyen','Lan','EMP001',true,true,NULL,false,now(),now());
 INSERT INTO ""TaxCode"" (""RecordID"",""Rate"",""Threshold"",""TaxCodeType"",""Code"",""Description"",""IncludeInGstReturn"",""IsSystem"",""CollectedBehaviour"",""PayedBehaviour"",""LastModified"") VALUES (1,10,0,1,'GST','Goods and services tax',true,false,0,0,now());
 INSERT INTO ""Activity"" (""RecordID"",""Identifier"",""Name"",""IsVisible"",""UseDescriptionOnSales"",""Chargeable"",""Rate"",""SoldTaxCodeId"",""UnitType"",""RateToUse"",""LastModified"") VALUES
- (1,'CONSULT','Consulting',true,false,true,120,1,0,0,now()),
+ (1,'CONSULT','Consulting',true,true,true,120,1,0,0,now()),
  (2,'TRAVEL','Travel',true,false,true,1.50,1,1,0,now()),
  (3,'ADMIN','Admin',true,false,false,0,1,0,0,now());
 INSERT INTO ""Job"" (""RecordID"",""OpenIncome"",""OpenCosts"",""OpenExpenses"",""PercentCompleted"",""CustomerCardId"",""IsTrackReimbursements"",""IsHeader"",""Identifier"",""IsActive"",""Name"",""CachedTotalBudget"",""CachedBudgetedAmountCompleted"",""LastModified"") VALUES

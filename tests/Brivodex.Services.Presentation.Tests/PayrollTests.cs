@@ -184,6 +184,16 @@ namespace Brivodex.Services.Presentation.Tests
         }
 
         [Fact]
+        public void EmployeesByPayFrequencyAreFilteredByFrequencyEmploymentBasisAndStatus()
+        {
+            _fixture.Execute("UPDATE \"EmployeePayrollDetails\" SET \"PayFrequency\" = 4, \"EmploymentBasis\" = 1 WHERE \"EmployeeId\" = 2");
+
+            Assert.Equal(new[] { 1 }, _service.GetEmployeeIdsByPaymentFrequency((EmployeePaymentFrequency)1, PayrollEmploymentType.Unknown, PayrollEmploymentStatus.Unknown, null, null, null, null, null, true));
+            Assert.Equal(new[] { 2 }, _service.GetEmployeeIdsByPaymentFrequency((EmployeePaymentFrequency)4, (PayrollEmploymentType)1, (PayrollEmploymentStatus)0, null, null, null, null, null, true));
+            Assert.Empty(_service.GetEmployeeIdsByPaymentFrequency((EmployeePaymentFrequency)1, (PayrollEmploymentType)1, PayrollEmploymentStatus.Unknown, null, null, null, null, null, true));
+        }
+
+        [Fact]
         public void ListsTheEmployeesWithTheirSuperFundsActiveOnlyUnlessAsked()
         {
             Assert.Equal(new[] { ("Brown, Tom", "Alpha Super", "MEM-2"), ("Smith, Jane", "Alpha Super", "MEM-1") },
