@@ -1,0 +1,11 @@
+using VALNEVIK.Huxley.API.Entities.Lines;
+
+namespace VALNEVIK.Huxley.BusinessLayer.Accounting.Lines
+{
+    /// <summary>
+    /// A new, unsaved line of a customer payment that pays an invoice.
+    /// </summary>
+    public class ReceivePaymentToSaleEventLine : IReceivePaymentToSaleEventLine
+    {
+    }
+}
