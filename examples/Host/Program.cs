@@ -187,13 +187,13 @@ namespace Host
 
         /// <summary>
         /// A list value as its items separated by commas, in brackets; an object as {its public
-        /// properties}, but one within another as it is (navigation properties lead back).
+        /// properties}, but a type, or one object within another, as it is (navigation properties lead back).
         /// </summary>
         private static string FormatValue(object value, bool nested)
         {
             return value is IEnumerable items && !(value is string)
                 ? "[" + string.Join(",", items.Cast<object>().Select(i => FormatItem(i, nested))) + "]"
-                : nested || value is ValueType ? System.Convert.ToString(value, CultureInfo.InvariantCulture) : FormatItem(value, true);
+                : nested || value is ValueType || value is Type ? System.Convert.ToString(value, CultureInfo.InvariantCulture) : FormatItem(value, true);
         }
 
         /// <summary>A scalar item as it is; any other item as {its public properties}.</summary>

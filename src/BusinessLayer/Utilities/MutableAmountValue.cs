@@ -1,3 +1,4 @@
+using System.Globalization;
 using VALNEVIK.Huxley.API.Core;
 
 namespace VALNEVIK.Huxley.BusinessLayer.Utilities
@@ -13,5 +14,10 @@ namespace VALNEVIK.Huxley.BusinessLayer.Utilities
 
         /// <summary>Always null: the amount is in the local currency.</summary>
         public int? ForeignCurrencyId => null;
+
+        public override string ToString()
+        {
+            return Value.ToString(CultureInfo.InvariantCulture);
+        }
     }
 }
