@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Host;
+using VALNEVIK.Huxley.API.Enums;
 using VALNEVIK.Huxley.Presentation.API;
 using Xunit;
 
@@ -32,7 +33,9 @@ namespace Brivodex.Services.Presentation.Tests
                 TestRows.Insert(_fixture, "BusinessEvent", new { RecordID = id, Type = type, CardId = (int?)cardId, DateOccurred = date, TaxablePaymentsReporting = (bool?)true });
                 TestRows.Insert(_fixture, "TaxTransaction", new { RecordID = id, Date = date, TaxCodeId = taxCodeId });
                 TestRows.Insert(_fixture, "BusinessEventLine", new { RecordID = id, Type = 11, LineNumber = 1, ParentBusinessEventId = (int?)id, Amount = (decimal?)amount, TaxTransactionId = (int?)id });
-                TestRows.Insert(_fixture, "TaxTransactionComponent", new { RecordID = id, TaxTransactionId = id, TaxCodeId = taxCodeId, Amount = tax, CalculatedTaxAmount = tax });
+                // The no-ABN withholding is a tax credit on the payment; the GST is tax paid.
+                var componentType = taxCodeId == 2 ? TaxTransactionComponentType.TaxCredit : TaxTransactionComponentType.Paid;
+                TestRows.Insert(_fixture, "TaxTransactionComponent", new { RecordID = id, Type = (int)componentType, TaxTransactionId = id, TaxCodeId = taxCodeId, Amount = tax, CalculatedTaxAmount = tax });
             }
 
             var service = _fixture.CompanyFile.Application.CreateService<IContractorPaymentsService>(_fixture.CompanyFile);
@@ -41,8 +44,8 @@ namespace Brivodex.Services.Presentation.Tests
             var records = Enumerable.Range(0, file.Length / 704).Select(i => file.Substring(i * 704, 704)).ToList();
             Assert.Equal(8, records.Count);
             Assert.StartsWith("704IDENTITY53004085616", records[3]);
-            // Each payee's ABN, then gross paid (no-ABN withholding included), tax withheld and GST.
-            Assert.Equal(new[] { ("51824753556", "00000000110", "00000000000", "00000000010"), ("00000000000", "00000000388", "00000000094", "00000000000") },
+            // Each payee's ABN, then gross paid (the amount paid plus the no-ABN withholding), tax withheld and GST.
+            Assert.Equal(new[] { ("51824753556", "00000000110", "00000000000", "00000000010"), ("00000000000", "00000000200", "00000000094", "00000000000") },
                 records.Where(r => r.Substring(3, 6) == "DPAIVS").Select(r => (r.Substring(9, 11), r.Substring(640, 11), r.Substring(651, 11), r.Substring(662, 11))));
         }
     }
