@@ -113,7 +113,8 @@ namespace Host
                 : type.IsGenericType && new[] { typeof(IEnumerable<>), typeof(IList<>), typeof(ICollection<>), typeof(IReadOnlyList<>) }.Contains(type.GetGenericTypeDefinition()) ? type.GetGenericArguments()[0] : null;
         }
 
-        private static object Convert(string value, Type type)
+        /// <summary>A command-line argument or filter value converted to the type.</summary>
+        internal static object Convert(string value, Type type)
         {
             if (value == "null")
             {
