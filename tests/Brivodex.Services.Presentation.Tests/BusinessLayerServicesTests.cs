@@ -34,7 +34,7 @@ namespace Brivodex.Services.Presentation.Tests
             Insert("CompanyPreferences", new { RecordID = 1, UseDailyAging = true, DaysInFirstAgePeriod = 30, DaysInSecondAgePeriod = 60, DaysInThirdAgePeriod = 90 });
             Insert("Card", new { RecordID = 10, CardType = (short)15, CardIdentifier = "CUS010", Name = "Smith", Name2 = "Jo", IsIndividual = true, IsVisible = true });
             Insert("Card", new { RecordID = 20, CardType = (short)16, CardIdentifier = "SUP020", CompanyName = "Paper Co", IsVisible = true });
-            Insert("CustomerSellingDetails", new { RecordID = 1, CustomerId = 10, IsOnHold = true });
+            Insert("CustomerSellingDetails", new { RecordID = 1, CustomerId = 10, IsOnHold = false });
             Insert("CardBalanceAndHistory", new { RecordID = 1, CardId = 10, CurrentBalance = 1650m, HistoryTotalDaysToPay = 90, HistoryTotalNumberPaid = 4 });
             Insert("CardBalanceAndHistory", new { RecordID = 2, CardId = 20, CurrentBalance = 550m });
             Event(100, 6, 10, "2025-03-21", 1000m, 100m);
@@ -57,7 +57,7 @@ namespace Brivodex.Services.Presentation.Tests
         {
             var analysis = CardFile.GetAgedReceivableAnalysis(10, AsOf, false);
 
-            Assert.Equal(("Smith, Jo", "CUS010", 1650m, 22, true), (analysis.CardName, analysis.CardIdentifier, analysis.CurrentBalance, analysis.AverageDaysToPay, analysis.IsOnCreditHold));
+            Assert.Equal(("Smith, Jo", "CUS010", 1650m, 22, false), (analysis.CardName, analysis.CardIdentifier, analysis.CurrentBalance, analysis.AverageDaysToPay, analysis.IsOnCreditHold));
             Assert.Equal(new[] { (550m, 0m, 550m), (1100m, 1100m, 0m) }, analysis.Transactions.Select(t => (t.BalanceDue, t.Period1, t.Period2)));
             Assert.Throws<NullReferenceException>(() => CardFile.GetAgedReceivableAnalysis(999, AsOf, false));
         }
@@ -79,7 +79,7 @@ namespace Brivodex.Services.Presentation.Tests
             var summary = sales.GetCardSaleSummary(10, null, null, InvoiceStatus.All);
 
             var card = (ICustomer)summary.Card;
-            Assert.Equal((CardType.Customer, "Smith", true), (card.Type, card.Name, card.SellingDetails.IsOnHold));
+            Assert.Equal((CardType.Customer, "Smith", false), (card.Type, card.Name, card.SellingDetails.IsOnHold));
             Assert.Equal(new[] { 100, 101 }, summary.SaleOpenInvoicesSummary.Select(s => s.Id));
             Assert.Equal(new[] { 1 }, summary.SaleOrdersSummary.Select(s => s.Id));
             Assert.Equal((1, 1), (summary.NewReceivePaymentToSaleEventLines.Count(), summary.NewReceivePaymentToSaleOrderLines.Count()));

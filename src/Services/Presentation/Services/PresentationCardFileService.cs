@@ -109,7 +109,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 AverageDaysToPay = balanceAndHistory.AverageDaysToPay,
                 CardIdentifier = card.Identifier,
                 CurrentBalance = balanceAndHistory.CurrentBalance,
-                IsOnCreditHold = sellingDetails != null && (card.Type != VALNEVIK.Huxley.API.Entities.CardType.Employee || sellingDetails.IsOnHold),
+                IsOnCreditHold = sellingDetails != null && (card.Type != VALNEVIK.Huxley.API.Entities.CardType.Employee && sellingDetails.IsOnHold),
                 Transactions = repository.GetAgedReceivableTransactions(cardId, asOfDate, isUseTransactionTerms, (IIntCompanyPreferences)companyPreferences)
             };
         }
