@@ -11,50 +11,6 @@ using Xunit;
 
 namespace Brivodex.Services.Presentation.Tests
 {
-    /// <summary>
-    /// Inserts rows into a company file with the values given; the other columns that may not be
-    /// null get an empty value of their type.
-    /// </summary>
-    internal static class BusinessInsightsRows
-    {
-        internal static void Insert(CompanyFileFixture fixture, string table, object values)
-        {
-            var row = values.GetType().GetProperties().ToDictionary(p => p.Name, p => p.GetValue(values));
-            List<(string Name, string Type)> required;
-            using (var connection = new NpgsqlConnection(fixture.ConnectionString))
-            {
-                required = connection.Query<(string Name, string Type)>(
-                    "SELECT column_name, data_type FROM information_schema.columns WHERE table_name = @table " +
-                    "AND is_nullable = 'NO' AND column_default IS NULL AND is_identity = 'NO'", new { table }).ToList();
-            }
-
-            foreach (var column in required.Where(c => !row.ContainsKey(c.Name)))
-            {
-                row[column.Name] = column.Type switch
-                {
-                    "boolean" => false,
-                    "smallint" => (short)0,
-                    "integer" => 0,
-                    "numeric" => 0m,
-                    "double precision" => 0d,
-                    "uuid" => Guid.NewGuid(),
-                    _ when column.Type.StartsWith("timestamp") => new DateTime(2025, 1, 1),
-                    _ => (object)string.Empty
-                };
-            }
-
-            var parameters = new DynamicParameters();
-            var names = row.Keys.ToList();
-            for (var i = 0; i < names.Count; i++)
-            {
-                parameters.Add("p" + i, row[names[i]]);
-            }
-
-            fixture.Execute($"INSERT INTO \"{table}\" ({string.Join(", ", names.Select(n => $"\"{n}\""))}) " +
-                            $"VALUES ({string.Join(", ", names.Select((n, i) => "@p" + i))})", parameters);
-        }
-    }
-
     public class BusinessInsightsTests : IClassFixture<CompanyFileFixture>
     {
         private static readonly DateTime AsOf = new DateTime(2025, 3, 15);
@@ -284,7 +240,7 @@ namespace Brivodex.Services.Presentation.Tests
 
         private static DateTime D(string date) => DateTime.Parse(date, System.Globalization.CultureInfo.InvariantCulture);
 
-        private void Insert(string table, object values) => BusinessInsightsRows.Insert(_fixture, table, values);
+        private void Insert(string table, object values) => TestRows.Insert(_fixture, table, values);
 
         private void Account(int id, string identifier, string name, short type, short subType, decimal balance)
         {

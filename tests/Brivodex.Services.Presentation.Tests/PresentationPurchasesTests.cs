@@ -234,44 +234,7 @@ namespace Brivodex.Services.Presentation.Tests
             }
         }
 
-        /// <summary>
-        /// Inserts a row with the given values; the other columns that may not be null get an
-        /// empty value of their type.
-        /// </summary>
-        private void Insert(string table, object values)
-        {
-            var row = values.GetType().GetProperties().ToDictionary(p => p.Name, p => p.GetValue(values));
-            var required = Query<(string Name, string Type)>(
-                "SELECT column_name, data_type FROM information_schema.columns WHERE table_name = @table " +
-                "AND is_nullable = 'NO' AND column_default IS NULL AND is_identity = 'NO'", new { table });
-            foreach (var column in required.Where(c => !row.ContainsKey(c.Name)))
-            {
-                row[column.Name] = column.Type switch
-                {
-                    "boolean" => false,
-                    "smallint" => (short)0,
-                    "integer" => 0,
-                    "bigint" => 0L,
-                    "numeric" => 0m,
-                    "double precision" => 0d,
-                    "real" => 0f,
-                    "bytea" => new byte[0],
-                    "uuid" => Guid.NewGuid(),
-                    _ when column.Type.StartsWith("timestamp") || column.Type == "date" => DateTime.Now,
-                    _ => (object)string.Empty
-                };
-            }
-
-            var parameters = new DynamicParameters();
-            var names = row.Keys.ToList();
-            for (var i = 0; i < names.Count; i++)
-            {
-                parameters.Add("p" + i, row[names[i]]);
-            }
-
-            _fixture.Execute($"INSERT INTO \"{table}\" ({string.Join(", ", names.Select(n => $"\"{n}\""))}) " +
-                             $"VALUES ({string.Join(", ", names.Select((n, i) => "@p" + i))})", parameters);
-        }
+        private void Insert(string table, object values) => TestRows.Insert(_fixture, table, values);
 
         private class FormFilter : IFormFilterParameters
         {
