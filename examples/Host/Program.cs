@@ -175,13 +175,12 @@ namespace Host
                 return "null";
             }
 
-            var type = value.GetType();
-            if (type.IsPrimitive || type.IsEnum || value is string || value is decimal || value is DateTime)
+            if (IsScalar(value))
             {
                 return System.Convert.ToString(value, CultureInfo.InvariantCulture);
             }
 
-            return string.Join(" ", type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
+            return string.Join(" ", value.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
                 .Where(p => p.GetIndexParameters().Length == 0)
                 .Select(p => $"{p.Name}={FormatValue(p.GetValue(value), nested)}"));
         }
@@ -200,10 +199,15 @@ namespace Host
         /// <summary>A scalar item as it is; any other item as {its public properties}.</summary>
         private static string FormatItem(object item, bool nested)
         {
-            var type = item?.GetType();
-            return type == null || type.IsPrimitive || type.IsEnum || item is string || item is decimal || item is DateTime
+            return item == null || IsScalar(item)
                 ? System.Convert.ToString(item, CultureInfo.InvariantCulture)
                 : "{" + Format(item, nested) + "}";
+        }
+
+        /// <summary>Whether the value prints as it is: a primitive, an enum, a string, a decimal or a date.</summary>
+        private static bool IsScalar(object value)
+        {
+            return value.GetType().IsPrimitive || value.GetType().IsEnum || value is string || value is decimal || value is DateTime;
         }
     }
 }
