@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Host;
 using VALNEVIK.Huxley.API.Entities;
 using VALNEVIK.Huxley.API.Enums.Payroll;
 using VALNEVIK.Huxley.Presentation.API;
@@ -255,7 +256,7 @@ namespace Brivodex.Services.Presentation.Tests
             Assert.Empty(contractors.RunReport(new DateTime(2020, 3, 1), new DateTime(2020, 3, 31)));
 
             var reportable = _fixture.CompanyFile.Application.CreateService<IPresentationReportablePaymentsService>(_fixture.CompanyFile);
-            var march = new Filter { FromDate = new DateTime(2025, 3, 1), ToDate = new DateTime(2025, 3, 31), ShowUnpaidPurchases = true };
+            var march = new HostReviewReportableTransactionsFilter { FromDate = new DateTime(2025, 3, 1), ToDate = new DateTime(2025, 3, 31), ShowUnpaidPurchases = true };
             Assert.Equal(new[] { ("P0001", 1100m, 30), ("SM0001", 500m, 31), ("P0002", 88m, 31) },
                 reportable.GetReportableTransactions(march).Select(r => (r.Number, r.Amount.Value, r.CardId)));
             march.ReportableTransactions = ReportableTransactionOptions.Taxable;
@@ -282,21 +283,6 @@ namespace Brivodex.Services.Presentation.Tests
             var empty = new PayrollCategoriesReport(new DateTime(2020, 5, 1), new DateTime(2020, 5, 31));
             empty.RunReport(() => DataContextFactory.GetEFFlatContext(_fixture.CompanyFile));
             Assert.False(empty.HasActivity());
-        }
-
-        private class Filter : IReviewReportableTransactionsFilter
-        {
-            public ReportSupplierOptions ReportSupplierOptions { get; set; }
-
-            public ReportableTransactionOptions ReportableTransactions { get; set; }
-
-            public int? CardId { get; set; }
-
-            public DateTime? FromDate { get; set; }
-
-            public DateTime? ToDate { get; set; }
-
-            public bool ShowUnpaidPurchases { get; set; }
         }
     }
 

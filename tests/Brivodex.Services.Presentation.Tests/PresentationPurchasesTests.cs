@@ -2,12 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Dapper;
+using Host;
 using Npgsql;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms;
-using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Invoices.Base;
-using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.PurchaseOrders;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Purchases;
 using Xunit;
 
@@ -193,7 +192,7 @@ namespace Brivodex.Services.Presentation.Tests
 
         private static DateTime D(string date) => DateTime.Parse(date, System.Globalization.CultureInfo.InvariantCulture);
 
-        private static IFormFilterParameters Forms(params int[] ids) => new FormFilter { FormIds = ids };
+        private static IFormFilterParameters Forms(params int[] ids) => new HostFormFilterParameters { FormIds = ids };
 
         private void Card(int id, string name)
         {
@@ -235,14 +234,5 @@ namespace Brivodex.Services.Presentation.Tests
         }
 
         private void Insert(string table, object values) => TestRows.Insert(_fixture, table, values);
-
-        private class FormFilter : IFormFilterParameters
-        {
-            public int[] FormIds { get; set; }
-
-            public InvoiceFormType InvoiceFormType { get; set; }
-
-            public PurchaseOrderFormType PurchaseOrderFormType { get; set; }
-        }
     }
 }
