@@ -293,7 +293,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     // The column is SQL datetime, which holds a narrower range than DateTime. For
                     // example, DateTime.MinValue (year 1) would be refused here and not later at
                     // save time.
-                    if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+                    if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
                     {
                         // The check runs before the change events, so a refused date leaves the
                         // field and all listeners unchanged.
