@@ -184,7 +184,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					// The column is SQL Server datetime, which spans 1753-01-01 to 9999-12-31.
 					// DateTime.MinValue (year 1) is rejected here instead of failing at save. The
 					// check runs only when the value differs from the current one.
-					if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+					if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
 					{
 						throw new HuxleyDataException(ExceptionCodes.InvalidDate, "Invalid Date", value);
 					}
