@@ -34,7 +34,7 @@ public class PSaleQuotePropertyDateTime : PSaleQuoteProperty
         // The column is SQL datetime, which holds only values from 1753-01-01 through 9999-12-31.
         // A default DateTime (0001-01-01) is rejected here, and the check runs before any event is
         // raised.
-        if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+        if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
         {
           throw new HuxleyDataException(ExceptionCodes.ER10012, "Invalid Date", new object[] { value });
         }
