@@ -256,7 +256,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
                     // The SQL "DateTime" type only covers 1753-01-01 to 9999-12-31. For example,
                     // default(DateTime), year 1, is rejected here instead of failing later when
                     // the row is saved. The check only runs when the value actually changes.
-                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                     {
                         throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.ParameterDateOutOfRange, "Invalid Date", value);
                     }

@@ -84,7 +84,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     // raised or the field changes. DateTime.MinValue (year 1) is an example, since
                     // it falls before the SqlDateTime minimum of 1753-01-01. A value equal to the
                     // current one skips this check entirely.
-                    if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+                    if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.DateOccurredInvalidDateFormat, "Invalid Date", value);
                     }
