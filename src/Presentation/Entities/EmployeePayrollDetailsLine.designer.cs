@@ -618,6 +618,14 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 				{
 					this.SendPropertyChanging();
 					this._PayrollCategory.Entity = value;
+					if (value != null)
+					{
+						this._EntitlementPayrollCategoryId = value.RecordID;
+					}
+					else
+					{
+						this._EntitlementPayrollCategoryId = default(int);
+					}
 					this.SendPropertyChanged("PayrollCategory");
 				}
 			}
