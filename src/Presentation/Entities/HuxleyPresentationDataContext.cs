@@ -40,13 +40,11 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 		}
 
 		/// <summary>
-		/// Chains to the IDbConnection constructor first, which already calls OnCreated once before
-		/// _cxn, _mustDisposeConnection and the retry action are assigned, so that first run opens
-		/// the connection without _cxn and with the default retry; OnCreated then runs a second
-		/// time here with the fields set.
+		/// Chains directly to the base DataContext constructor, so OnCreated runs only once, here,
+		/// after _cxn, _mustDisposeConnection and the retry action are assigned.
 		/// </summary>
 		public HuxleyPresentationDataContext(ISAPIConnection cxn, IDbConnection connection, bool mustDisposeConnection, IRetryAction retryDbAction)
-			: this(connection)
+			: base(connection, mappingSource)
 		{
 			this._cxn = cxn;
 			this._connection = connection;

@@ -26,7 +26,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		}
 
 		public HuxleyPresentationDataContext(ISAPIConnection cxn, IDbConnection connection, DbContextOptions dbContextOptions, 
-			bool mustDisposeConnection, IRetryAction retryDbAction) : this(dbContextOptions)
+			bool mustDisposeConnection, IRetryAction retryDbAction) : base(dbContextOptions)
 		{
 			// Queries run without change tracking because the entity sets here are only read.
 			ChangeTracker.QueryTrackingBehavior = QueryTrackingBehavior.NoTracking;
