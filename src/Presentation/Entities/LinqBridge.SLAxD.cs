@@ -124,8 +124,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities {
 			{
 				if ((this._ForeignCurrencyId != value))
 				{
-					// The key is locked once Currency is loaded or assigned, yet the Currency
-					// setter does not copy the currency's RecordID back into this key.
+					// The key is locked once Currency is loaded or assigned, so it has to be
+					// changed through Currency.
 					if (this._Currency.HasLoadedOrAssignedValue)
 					{
 						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
@@ -257,12 +257,20 @@ namespace VALNEVIK.Huxley.Presentation.Entities {
 			set
 			{
 				PCurrency previousValue = this._Currency.Entity;
-				// This setter updates neither ForeignCurrencyId nor any collection on the
-				// currency, so the key keeps its earlier value when the reference changes.
+				// This setter updates no collection on the currency; the key is copied from the
+				// new currency, or set to zero when there is none.
 				if ((previousValue != value))
 				{
 					this.SendPropertyChanging();
 					this._Currency.Entity = value;
+					if ((value != null))
+					{
+						this._ForeignCurrencyId = value.RecordID;
+					}
+					else
+					{
+						this._ForeignCurrencyId = default(int);
+					}
 				    this.SendPropertyChanged("Currency");
 				}
 			}
