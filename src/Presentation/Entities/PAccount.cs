@@ -881,13 +881,21 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 			}
 			set
 			{
-				// This setter only replaces the referenced currency. It does not write
-				// ForeignCurrencyId or touch any collection on PCurrency, unlike TaxCode and
-				// ParentPtrAccount.
+				// This setter replaces the referenced currency and copies its key into
+				// ForeignCurrencyId. It does not touch any collection on PCurrency, unlike TaxCode
+				// and ParentPtrAccount.
 				if ((this._Currency.Entity != value))
 				{
 					this.SendPropertyChanging();
 					this._Currency.Entity = value;
+					if ((value != null))
+					{
+						this._ForeignCurrencyId = value.RecordID;
+					}
+					else
+					{
+						this._ForeignCurrencyId = default(Nullable<int>);
+					}
 					this.SendPropertyChanged("Currency");
 				}
 			}
