@@ -263,11 +263,19 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 			set
 			{
 				PCurrency previousValue = this._Currency.Entity;
-				// Only the reference changes here; ForeignCurrencyId keeps its old value.
+				// The reference and ForeignCurrencyId change together.
 				if ((previousValue != value))
 				{
 					this.SendPropertyChanging();
 					this._Currency.Entity = value;
+					if ((value != null))
+					{
+						this._ForeignCurrencyId = value.RecordID;
+					}
+					else
+					{
+						this._ForeignCurrencyId = default(int);
+					}
 					this.SendPropertyChanged("Currency");
 				}
 			}
