@@ -867,12 +867,20 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 			set
 			{
 				PPayrollCategory previousValue = this._PayrollCategory.Entity;
-				// This setter only swaps the referenced entity. It updates no collection on the
-				// category and does not write HourlySalaryPayrollCategoryId.
+				// This setter swaps the referenced entity and keeps HourlySalaryPayrollCategoryId in
+				// step. It updates no collection on the category.
 				if ((previousValue != value))
 				{
 					this.SendPropertyChanging();
 					this._PayrollCategory.Entity = value;
+					if ((value != null))
+					{
+						this._HourlySalaryPayrollCategoryId = value.RecordID;
+					}
+					else
+					{
+						this._HourlySalaryPayrollCategoryId = default(Nullable<int>);
+					}
 					this.SendPropertyChanged("PayrollCategory");
 				}
 			}
