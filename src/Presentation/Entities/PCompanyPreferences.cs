@@ -2149,8 +2149,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 
 		/// <summary>
 		/// The association uses DefaultSendEmailProfileId as its key and the profile's RecordID as
-		/// the other key. The key and the reference are two separate writes through two separate
-		/// setters.
+		/// the other key. Assigning the reference also copies the profile's RecordID into the key.
 		/// </summary>
 		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="FK_CompanyPreferences_DefaultSendEmailProfile", Storage="_DefaultSendEmailProfile", ThisKey="DefaultSendEmailProfileId", OtherKey="RecordID", IsForeignKey=true)]
 		public PCompanySendEmailProfile DefaultSendEmailProfile
@@ -2161,13 +2160,21 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 			}
 			set
 			{
-				// Only the entity reference is written here. DefaultSendEmailProfileId and any
-				// collection on the profile are not touched by this setter, unlike the tax-code
-				// and price-level associations, so the key field keeps its earlier value.
+				// The entity reference and the DefaultSendEmailProfileId backing field are written
+				// here. No collection on the profile is touched by this setter, unlike the tax-code
+				// and price-level associations.
 				if ((this._DefaultSendEmailProfile.Entity != value))
 				{
 					this.SendPropertyChanging();
 					this._DefaultSendEmailProfile.Entity = value;
+					if ((value != null))
+					{
+						this._DefaultSendEmailProfileId = value.RecordID;
+					}
+					else
+					{
+						this._DefaultSendEmailProfileId = default(Nullable<int>);
+					}
 					this.SendPropertyChanged("DefaultSendEmailProfile");
 				}
 			}
