@@ -80,8 +80,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 		}
 
         /// <summary>
-        /// Unlike the superannuation lines, this setter only stores the object; it neither copies
-        /// RecordID into PayrollCategoryId nor adds this line to the category's collection.
+        /// Unlike the superannuation lines, this setter stores the object and copies RecordID into
+        /// PayrollCategoryId, but does not add this line to the category's collection.
         /// </summary>
         [Association(Name="FK_EmployeePaymentEventLine_PayrollCategory", Storage="_PayrollCategory", ThisKey="PayrollCategoryId", OtherKey="RecordID", IsForeignKey=true)]
 		public PPayrollCategory PayrollCategory
@@ -99,6 +99,14 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 				{
 					this.SendPropertyChanging();
 					this._PayrollCategory.Entity = value;
+					if ((value != null))
+					{
+						this._PayrollCategoryId = value.RecordID;
+					}
+					else
+					{
+						this._PayrollCategoryId = default(int);
+					}
 					this.SendPropertyChanged("PayrollCategory");
 				}
 			}
