@@ -232,6 +232,14 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 				{
 					this.SendPropertyChanging();
 					this._PayrollCategory.Entity = value;
+					if ((value != null))
+					{
+						this._PayrollCategoryId = value.RecordID;
+					}
+					else
+					{
+						this._PayrollCategoryId = default(int);
+					}
 					this.SendPropertyChanged("PayrollCategory");
 				}
 			}
