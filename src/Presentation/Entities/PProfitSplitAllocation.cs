@@ -270,12 +270,13 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 			set
 			{
 				PAccount previousValue = this._RetainedEarningsAccount.Entity;
-				// Compares by reference; assigning the entity does not update
+				// Compares by reference; assigning the entity also updates
 				// RetainedEarningsAccountRecordId, as the parent setter does for its key.
 				if ((previousValue != value))
 				{
 					this.SendPropertyChanging();
 					this._RetainedEarningsAccount.Entity = value;
+					this._RetainedEarningsAccountRecordId = (value != null) ? value.RecordID : default(System.Nullable<int>);
 					this.SendPropertyChanged("RetainedEarningsAccount");
 				}
 			}
@@ -295,12 +296,13 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 			set
 			{
 				PAccount previousValue = this._CurrentEarningsAccount.Entity;
-				// Same as RetainedEarningsAccount: the key field is left untouched when the entity
+				// Same as RetainedEarningsAccount: the key field follows the entity when it
 				// changes.
 				if ((previousValue != value))
 				{
 					this.SendPropertyChanging();
 					this._CurrentEarningsAccount.Entity = value;
+					this._CurrentEarningsAccountRecordId = (value != null) ? value.RecordID : default(System.Nullable<int>);
 					this.SendPropertyChanged("CurrentEarningsAccount");
 				}
 			}
