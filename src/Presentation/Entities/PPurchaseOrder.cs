@@ -1039,13 +1039,21 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 			set
 			{
 				PCurrency previousValue = this._Currency.Entity;
-				// Unlike the other references, this setter neither updates ForeignCurrencyId nor
-				// touches a collection on PCurrency. It only replaces the entity and raises the
+				// Unlike the other references, this setter does not touch a collection on
+				// PCurrency. It replaces the entity, keeps ForeignCurrencyId in step and raises the
 				// change events.
 				if ((previousValue != value))
 				{
 					this.SendPropertyChanging();
 					this._Currency.Entity = value;
+					if ((value != null))
+					{
+						this._ForeignCurrencyId = value.RecordID;
+					}
+					else
+					{
+						this._ForeignCurrencyId = default(Nullable<int>);
+					}
 					this.SendPropertyChanged("Currency");
 				}
 			}
