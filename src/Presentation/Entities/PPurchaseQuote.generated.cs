@@ -804,13 +804,14 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 			}
 			set
 			{
-				// This setter only replaces the entity. It neither writes ForeignCurrencyId nor
-				// touches any collection on the currency, and a repeat assignment of the same
-				// value raises no events.
+				// This setter replaces the entity and keeps ForeignCurrencyId in step with it. It
+				// does not touch any collection on the currency, and a repeat assignment of the
+				// same value raises no events.
 				if ((this._Currency.Entity != value))
 				{
 					this.SendPropertyChanging();
 					this._Currency.Entity = value;
+					this._ForeignCurrencyId = (value != null) ? value.RecordID : default(Nullable<int>);
 					this.SendPropertyChanged("Currency");
 				}
 			}
