@@ -561,6 +561,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 				{
 					this.SendPropertyChanging();
 					this._Currency.Entity = value;
+					this._ForeignCurrencyId = (value != null) ? value.RecordID : default(Nullable<int>);
 					this.SendPropertyChanged("Currency");
 				}
 			}
