@@ -225,13 +225,20 @@ namespace VALNEVIK.Huxley.Presentation.Entities
             }
             set
             {
-                // Unlike the other references, this setter neither updates GainLossAccountId nor
-                // touches any collection on the account; callers must keep the key consistent
-                // themselves.
+                // Unlike the other references, this setter does not touch any collection on the
+                // account; it keeps GainLossAccountId in step with the assigned account.
                 if ((this._GainLossAccount.Entity != value))
                 {
 					this.SendPropertyChanging();
 					this._GainLossAccount.Entity = value;
+					if ((value != null))
+					{
+						this._GainLossAccountId = value.RecordID;
+					}
+					else
+					{
+						this._GainLossAccountId = default(Nullable<int>);
+					}
 					this.SendPropertyChanged("GainLossAccount");
 				}
             }
