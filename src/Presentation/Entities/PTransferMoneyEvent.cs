@@ -135,12 +135,20 @@ namespace VALNEVIK.Huxley.Presentation.Entities
             }
             set
             {
-                // This setter does not copy the account's RecordID into AccountId. AccountId is
-                // filled only if LINQ to SQL resolves the reference on submit.
+                // This setter copies the account's RecordID into AccountId, or clears it when the
+                // account is null.
                 if (this._Account.Entity != value)
                 {
                     this.SendPropertyChanging();
                     this._Account.Entity = value;
+                    if (value != null)
+                    {
+                        this._AccountId = value.RecordID;
+                    }
+                    else
+                    {
+                        this._AccountId = default(Nullable<int>);
+                    }
                     this.SendPropertyChanged("Account");
                 }
             }
