@@ -554,13 +554,21 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 			get { return this._Currency.Entity; }
 			set
 			{
-				// This setter only swaps the reference and raises events. Unlike the other
-				// association setters, it neither writes ForeignCurrencyId nor touches any
+				// This setter swaps the reference, keeps ForeignCurrencyId in step and raises
+				// events. Unlike the other association setters, it does not touch any
 				// collection on PCurrency.
 				if ((this._Currency.Entity != value))
 				{
 					this.SendPropertyChanging();
 					this._Currency.Entity = value;
+					if ((value != null))
+					{
+						this._ForeignCurrencyId = value.RecordID;
+					}
+					else
+					{
+						this._ForeignCurrencyId = default(int?);
+					}
 					this.SendPropertyChanged("Currency");
 				}
 			}
