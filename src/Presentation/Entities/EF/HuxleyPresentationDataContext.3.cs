@@ -96,7 +96,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 
 		public IEnumerable<TResult> ExecuteDynamicQuery<TResult>(string query, params object[] parameters)
 		{
-			return this.ExecuteQuery<TResult>(query, parameters);
+			object parameterObject = parameters == null || parameters.Length == 0 ? null : parameters.Length == 1 ? parameters[0] : (object)parameters;
+			return this.ExecuteQuery<TResult>(query, parameterObject);
 		}
 
 

@@ -54,13 +54,13 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
         /// Read-only query type for the customers-owing summary. It is exposed publicly, unlike the
         /// private entity sets below.
         /// </summary>
-        public DbQuery<BusinessInsightsCustomersOwingSummary> BusinessInsightsCustomersOwingSummary { get; }
+        public DbQuery<BusinessInsightsCustomersOwingSummary> BusinessInsightsCustomersOwingSummary => Query<BusinessInsightsCustomersOwingSummary>();
 
         /// <summary>
         /// Read-only query type for the suppliers-owed summary, in the same form as the
         /// customers-owing summary.
         /// </summary>
-        public DbQuery<BusinessInsightsSuppliersOwedSummary> BusinessInsightsSuppliersOwedSummary { get; }
+        public DbQuery<BusinessInsightsSuppliersOwedSummary> BusinessInsightsSuppliersOwedSummary => Query<BusinessInsightsSuppliersOwedSummary>();
 
         /// <summary>
         /// Generic entry point used through IDynamicQueryContext. It returns Query&lt;TEntity&gt;,

@@ -98,9 +98,10 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 
         public IEnumerable<TResult> ExecuteDynamicQuery<TResult>(string query, params object[] parameters)
         {
-            // The parameter array is passed as a single object, and the result is materialised
-            // before it is returned.
-            return ExecuteQuery<TResult>(query, (object)parameters).ToList();
+            // A single parameter object is passed through as is, no parameters pass null, and the
+            // result is materialised before it is returned.
+            object parameterObject = parameters == null || parameters.Length == 0 ? null : parameters.Length == 1 ? parameters[0] : (object)parameters;
+            return ExecuteQuery<TResult>(query, parameterObject).ToList();
         }
 
         [Conditional("DEBUG_SQL_QUERIES")]
@@ -108,7 +109,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
         {
         }
 
-        public DbQuery<UnProcessedElectronicPaymentQuery> UnProcessedElectronicPayment { get; }
+        public DbQuery<UnProcessedElectronicPaymentQuery> UnProcessedElectronicPayment => Query<UnProcessedElectronicPaymentQuery>();
         public IQueryable<TEntity> GetQuery<TEntity>() where TEntity : class => Query<TEntity>();
     }
 }
