@@ -122,7 +122,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 				{
 					// SQL datetime holds only 1753 to 9999, so DateTime.MinValue or an unset value
 					// fails here instead of at save time.
-					if(value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+					if(value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
 					{
 						throw new HuxleyDataException(ExceptionCodes.InvalidDateInDataSet, "Invalid Date", value);
 					}
