@@ -86,7 +86,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					// DateTime.MinValue (year 1) is rejected here with a HuxleyDataException
 					// instead of failing later when saved; the check runs only when the value
 					// actually changes.
-					if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+					if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
 					{
 						throw new HuxleyDataException(ExceptionCodes.CannotProcess, "Invalid Date", value);
 					}
