@@ -56,14 +56,11 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
         }
 
         /// <summary>
-        /// The chained constructor runs OnCreated before any field below is set. That first pass
-        /// sees _cxn as null, so it opens a closed connection through the default retry action.
-        /// After the fields are assigned, OnCreated runs again and this time hands the connection
-        /// to _cxn. If the first pass throws, the context is already disposed and these assignments
-        /// never run.
+        /// The fields below are assigned before OnCreated runs, so the connection is opened once,
+        /// through _cxn when it is present, or else through the supplied retry action.
         /// </summary>
         public HuxleyFlatPresentationDataContext(ISAPIConnection cxn, IDbConnection connection, bool mustDisposeConnection, IRetryAction retryDbAction)
-            : this(connection)
+            : base(connection, mappingSource)
         {
             this._cxn = cxn;
             this._connection = connection;
@@ -115,7 +112,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
                     }
                     else if (cxn.State == ConnectionState.Closed)
                     {
-                        // Retries use the lazily created policy. When this runs from a chained
+                        // Retries use the lazily created policy. When no policy was passed to a
                         // constructor, _retryDbAction is still null, so the default count and
                         // interval apply.
                         this.RetryDbAction.Execute(cxn.Open);
@@ -243,8 +240,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
         public HuxleyFlatPresentationDataContext(IDbConnection connection) :
                 base(connection, mappingSource)
         {
-            // This constructor runs alone or as the first step of the four-argument constructor.
-            // Either way it opens the connection with _cxn still null.
+            // This constructor opens the connection with _cxn still null.
             OnCreated();
         }
 

@@ -34,7 +34,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
         }
 
         public HuxleyFlatPresentationDataContext(ISAPIConnection cxn, IDbConnection connection, DbContextOptions dbContextOptions, bool mustDisposeConnection, IRetryAction retryDbAction)
-            : this(dbContextOptions)
+            : base(dbContextOptions)
         {
             // Rows are read for reporting only, so no change tracking is kept.
             ChangeTracker.QueryTrackingBehavior = QueryTrackingBehavior.NoTracking;
