@@ -942,8 +942,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 		}
 		
 		/// <summary>
-		/// The currency side of FK_Account_ForeignCurrency. Unlike the other two references, this
-		/// setter does not change ForeignCurrencyId and does not touch any collection on
+		/// The currency side of FK_Account_ForeignCurrency. Like the other two references, this
+		/// setter updates ForeignCurrencyId, but unlike them it does not touch any collection on
 		/// PFCurrency. Once the reference has been assigned, though, the ForeignCurrencyId setter
 		/// throws.
 		/// </summary>
@@ -962,6 +962,14 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 				{
 					this.SendPropertyChanging();
 					this._Currency.Entity = value;
+					if ((value != null))
+					{
+						this._ForeignCurrencyId = value.RecordID;
+					}
+					else
+					{
+						this._ForeignCurrencyId = default(Nullable<int>);
+					}
 					this.SendPropertyChanged("Currency");
 				}
 			}
