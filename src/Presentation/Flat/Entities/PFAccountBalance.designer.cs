@@ -226,6 +226,14 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 				{
 					this.SendPropertyChanging();
 					this._Currency.Entity = value;
+					if ((value != null))
+					{
+						this._ForeignCurrencyId = value.RecordID;
+					}
+					else
+					{
+						this._ForeignCurrencyId = default(System.Nullable<int>);
+					}
 					this.SendPropertyChanged("Currency");
 				}
 			}
