@@ -247,12 +247,20 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 			set
 			{
 				PFCurrency previousValue = this._Currency.Entity;
-				// Unlike Account, this setter does not update ForeignCurrencyId or any collection
-				// on the currency; only the reference changes.
+				// Unlike Account, this setter does not update any collection on the currency;
+				// only the reference and ForeignCurrencyId change.
 				if ((previousValue != value))
 				{
 					this.SendPropertyChanging();
 					this._Currency.Entity = value;
+					if ((value != null))
+					{
+						this._ForeignCurrencyId = value.RecordID;
+					}
+					else
+					{
+						this._ForeignCurrencyId = default(System.Nullable<int>);
+					}
 					this.SendPropertyChanged("Currency");
 				}
 			}
