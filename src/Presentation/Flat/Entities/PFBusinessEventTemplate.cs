@@ -1004,10 +1004,19 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 			set
 			{
 				PFCurrency previousValue = this._Currency.Entity;
-				if ((previousValue != value))
+				if (((previousValue != value) 
+							|| (this._Currency.HasLoadedOrAssignedValue == false)))
 				{
 					this.SendPropertyChanging();
 					this._Currency.Entity = value;
+					if ((value != null))
+					{
+						this._ForeignCurrencyId = value.RecordID;
+					}
+					else
+					{
+						this._ForeignCurrencyId = default(Nullable<int>);
+					}
 					this.SendPropertyChanged("Currency");
 				}
 			}
