@@ -232,12 +232,19 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 			set
 			{
 				PFCurrency previousValue = this._Currency.Entity;
-				// Unlike Card, this setter leaves ForeignCurrencyId as it was and adds nothing to
-				// any collection on the currency.
+				// Unlike Card, this setter adds nothing to any collection on the currency.
 				if ((previousValue != value))
 				{
 					this.SendPropertyChanging();									
 					this._Currency.Entity = value;
+					if ((value != null))
+					{
+						this._ForeignCurrencyId = value.RecordID;
+					}
+					else
+					{
+						this._ForeignCurrencyId = default(int);
+					}
 					this.SendPropertyChanged("Currency");
 				}
 			}
