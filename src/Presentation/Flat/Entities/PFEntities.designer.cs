@@ -263,7 +263,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 			{
 				if ((this._NextDue != value))
 				{
-                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.InvalidDate, "Invalid Date", value);
                     }
@@ -291,7 +291,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 				{                    
                     if (value.HasValue)
                     {
-                        if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                        if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                         {
                             throw new HuxleyDataException(ExceptionCodes.InvalidDate, "Invalid Date", value);
                         }
@@ -318,7 +318,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 			{
 				if ((this._CreationDate != value))
 				{
-                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.InvalidDate, "Invalid Date", value);
                     }
@@ -367,7 +367,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 				{
                     if (value.HasValue)
                     {
-                        if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                        if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                         {
                             throw new HuxleyDataException(ExceptionCodes.InvalidDate, "Invalid Date", value);
                         }
@@ -396,7 +396,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 				{
                     if (value.HasValue)
                     {
-                        if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                        if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                         {
                             throw new HuxleyDataException(ExceptionCodes.InvalidDate, "Invalid Date", value);
                         }
@@ -425,7 +425,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 				{
                     if (value.HasValue)
                     {
-                        if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                        if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                         {
                             throw new HuxleyDataException(ExceptionCodes.InvalidDate, "Invalid Date", value);
                         }
@@ -517,7 +517,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 				{
                     if (value.HasValue)
                     {
-                        if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                        if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                         {
                             throw new HuxleyDataException(ExceptionCodes.InvalidDate, "Invalid Date", value);
                         }
@@ -588,7 +588,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 				{
                     if (value.HasValue)
                     {
-                        if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                        if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                         {
                             throw new HuxleyDataException(ExceptionCodes.InvalidDate, "Invalid Date", value);
                         }
