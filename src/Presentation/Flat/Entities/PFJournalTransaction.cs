@@ -464,8 +464,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 			{
 				if ((this._ForeignCurrencyId != value))
 				{
-					// Once Currency is loaded or assigned, changing the id throws. Note that the
-					// Currency setter never writes ForeignCurrencyId back.
+					// Once Currency is loaded or assigned, changing the id throws. The Currency
+					// setter writes ForeignCurrencyId itself.
 					if (this._Currency.HasLoadedOrAssignedValue)
 					{
 						throw new System.Data.Linq.ForeignKeyReferenceAlreadyHasValueException();
@@ -579,13 +579,22 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 			}
 			set
 			{
-				// Unlike the other references, this setter neither updates ForeignCurrencyId nor
-				// keeps any back collection on PFCurrency in step. Only the entity reference is
+				// Unlike the other references, this setter does not keep any back collection on
+				// PFCurrency in step. Only the entity reference and ForeignCurrencyId are
 				// changed.
-				if ((this._Currency.Entity != value))
+				if (((this._Currency.Entity != value) 
+							|| (this._Currency.HasLoadedOrAssignedValue == false)))
 				{
 					this.SendPropertyChanging();
 					this._Currency.Entity = value;
+					if ((value != null))
+					{
+						this._ForeignCurrencyId = value.RecordID;
+					}
+					else
+					{
+						this._ForeignCurrencyId = default(Nullable<int>);
+					}
 					this.SendPropertyChanged("Currency");
 				}
 			}
