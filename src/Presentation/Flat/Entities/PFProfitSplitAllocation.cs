@@ -285,10 +285,11 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 				if ((previousValue != value))
 				{
 					this.SendPropertyChanging();
-					// Unlike ProfitSplit, this setter does not copy the account's RecordID into
-					// CurrentEarningsAccountRecordId, and PFAccount keeps no collection of lines
+					// Like ProfitSplit, this setter copies the account's RecordID into
+					// CurrentEarningsAccountRecordId, but PFAccount keeps no collection of lines
 					// here to update.
 					this._CurrentEarningsAccount.Entity = value;
+					this._CurrentEarningsAccountRecordId = ((value != null) ? (System.Nullable<int>)value.RecordID : default(System.Nullable<int>));
 					this.SendPropertyChanged("CurrentEarningsAccount");
 				}
 			}
@@ -307,9 +308,10 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 				if ((previousValue != value))
 				{
 					this.SendPropertyChanging();
-					// As with the current earnings account, the foreign key field is not updated
+					// As with the current earnings account, the foreign key field is updated
 					// by this setter.
 					this._RetainedEarningsAccount.Entity = value;
+					this._RetainedEarningsAccountRecordId = ((value != null) ? (System.Nullable<int>)value.RecordID : default(System.Nullable<int>));
 					this.SendPropertyChanged("RetainedEarningsAccount");
 				}
 			}
