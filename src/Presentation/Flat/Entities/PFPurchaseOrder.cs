@@ -1100,13 +1100,13 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 			set
 			{
 				PFCurrency previousValue = this._Currency.Entity;
-				// This setter only swaps the referenced entity and raises notifications. It
-				// neither touches ForeignCurrencyId nor updates any collection on the currency, so
-				// keeping the two in step is up to the caller.
+				// This setter swaps the referenced entity, copies its key into ForeignCurrencyId
+				// and raises notifications. It does not update any collection on the currency.
 				if ((previousValue != value))
 				{
 					this.SendPropertyChanging();
 					this._Currency.Entity = value;
+					this._ForeignCurrencyId = (value != null) ? value.RecordID : default(Nullable<int>);
 					this.SendPropertyChanged("Currency");
 				}
 			}
