@@ -778,12 +778,13 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 			set
 			{
 				PFCurrency previousValue = this._Currency.Entity;
-				// This setter only swaps the entity. Unlike the other references, it neither
-				// updates ForeignCurrencyId nor touches any collection on the currency.
+				// This setter swaps the entity and copies or clears ForeignCurrencyId. Unlike the
+				// other references, it does not touch any collection on the currency.
 				if ((previousValue != value))
 				{
 					this.SendPropertyChanging();
 					this._Currency.Entity = value;
+					this._ForeignCurrencyId = (value != null) ? value.RecordID : default(Nullable<int>);
 					this.SendPropertyChanged("Currency");
 				}
 			}
