@@ -600,12 +600,21 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
             set
             {
                 PFCurrency previousValue = this._Currency.Entity;
-                // This setter changes only the referenced entity. It does not write
-                // ForeignCurrencyId or touch any collection on the currency.
-                if ((previousValue != value))
+                // This setter changes the referenced entity and ForeignCurrencyId. It does not
+                // touch any collection on the currency.
+                if (((previousValue != value) 
+                            || (this._Currency.HasLoadedOrAssignedValue == false)))
                 {
                     this.SendPropertyChanging();
                     this._Currency.Entity = value;
+                    if ((value != null))
+                    {
+                        _ForeignCurrencyId = value.RecordID;
+                    }
+                    else
+                    {
+                        _ForeignCurrencyId = default(Nullable<int>);
+                    }
                     this.SendPropertyChanged("Currency");
                 }
             }
