@@ -776,12 +776,18 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities {
             }
             set {
                 PFCurrency previousValue = this._Currency.Entity;
-                // Unlike the other references, this setter only swaps the object. It neither
-                // touches ForeignCurrencyId nor adds to or removes from any collection on the
-                // currency.
-                if ((previousValue != value)) {
+                // Unlike the other references, this setter does not add to or remove from any
+                // collection on the currency. It does keep ForeignCurrencyId in step.
+                if (((previousValue != value) 
+                            || (this._Currency.HasLoadedOrAssignedValue == false))) {
                     this.SendPropertyChanging();
                     this._Currency.Entity = value;
+                    if ((value != null)) {
+                        this._ForeignCurrencyId = value.RecordID;
+                    }
+                    else {
+                        this._ForeignCurrencyId = default(Nullable<int>);
+                    }
                     this.SendPropertyChanged("Currency");
                 }
             }
