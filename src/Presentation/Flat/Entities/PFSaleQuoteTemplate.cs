@@ -614,13 +614,20 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 			}
 			set
 			{
-				// Unlike the other references, this setter neither updates ForeignCurrencyId nor
-				// registers this template in a back-collection on the currency, so assigning a
-				// currency leaves the key column as it was.
+				// Unlike the other references, this setter does not register this template in a
+				// back-collection on the currency; it only keeps ForeignCurrencyId in step.
 				if (this._Currency.Entity != value)
 				{
 					this.SendPropertyChanging();
 					this._Currency.Entity = value;
+					if (value != null)
+					{
+						this._ForeignCurrencyId = new int?(value.RecordID);
+					}
+					else
+					{
+						this._ForeignCurrencyId = default(int?);
+					}
 					this.SendPropertyChanged("Currency");
 				}
 			}
