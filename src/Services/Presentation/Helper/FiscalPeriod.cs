@@ -77,11 +77,12 @@ namespace VALNEVIK.Huxley.Services.Presentation.Helper
                 fiscalEndDate = fiscalEndDate.AddYears(-1);
                 return;
             }
-            // Earlier dates move back by the difference in calendar years between the date and the
-            // current start.
+            // Earlier dates move back by whole years to the fiscal year that holds the date.
             if (date < _startOfFinancialYear.AddYears(-1))
             {
                 var yearOffset = date.Year - fiscalStartDate.Year;
+                if (date < fiscalStartDate.AddYears(yearOffset))
+                    yearOffset = yearOffset - 1;
                 fiscalStartDate = fiscalStartDate.AddYears(yearOffset);
                 fiscalEndDate = fiscalEndDate.AddYears(yearOffset);
             }
