@@ -202,5 +202,22 @@ namespace Brivodex.Services.Presentation.Tests
             Assert.Equal((850m, (decimal?)null), (trialBalance["1-1000"].Debit.Value, trialBalance["1-1000"].Credit));
             Assert.Equal(((decimal?)null, 500m), (trialBalance["4-1000"].Debit, trialBalance["4-1000"].Credit.Value));
         }
+
+        [Fact]
+        public void ProfitAndLossLastYearAnalysisGivesEachExpenseTheTotalOfTheExpenses()
+        {
+            // A second expense account, stationery with 100 in September, for this test only.
+            TestRows.Insert(_fixture, "Account", new { RecordID = 9, Identifier = "6-2000", AccountName = "Stationery", AcctType = (short)6, IsVisible = true });
+            TestRows.Insert(_fixture, "AccountRegister", new { RecordID = 9, AccountId = 9, Year = 2024, Month = 9, Activity = 100m });
+            try
+            {
+                var rows = Service<IPresentationAccountsReportsService>().GetProfitAndLossLastYearAnalysisList(new DateTime(2024, 7, 1), new DateTime(2024, 9, 30), Period13Options.This12And13Year);
+                Assert.Equal(new[] { 400m, 400m }, rows.Where(r => r.AccountType == AccountType.Expense).Select(r => r.CurrentYearBalance));
+            }
+            finally
+            {
+                _fixture.Execute("DELETE FROM \"AccountRegister\" WHERE \"RecordID\" = 9; DELETE FROM \"Account\" WHERE \"RecordID\" = 9");
+            }
+        }
     }
 }

@@ -65,14 +65,15 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
             // Every income and expense entry has its year-to-date balances overwritten with a sum
             // over all entries of its type, while the activity balances stay per account. The sums
-            // read from the same list the loop is updating, so the order entries are visited in
-            // can change the totals.
+            // read from a copy of the balances taken before the loop, so the order entries are
+            // visited in does not change the totals.
+            var balanceSnapshot = list.Select(a => new { a.AccountType, a.CurrentYearBalance, a.LastYearBalance }).ToList();
             foreach (var header in list.Where(a => a.AccountType == AccountType.Expense || a.AccountType == AccountType.Income).OrderByDescending(a=>a.AccountType))
             {
                 var headerToUpdate = header;
                 // This copies the matching entries to a list so the sums are taken over a fixed
                 // snapshot of the group, not a live query.
-                var groupedLines = list.Where(a => a.AccountType == headerToUpdate.AccountType).ToList();
+                var groupedLines = balanceSnapshot.Where(a => a.AccountType == headerToUpdate.AccountType).ToList();
                 header.CurrentYearBalance = groupedLines.Sum(a => a.CurrentYearBalance);
                 header.LastYearBalance = groupedLines.Sum(a => a.LastYearBalance);
             }
