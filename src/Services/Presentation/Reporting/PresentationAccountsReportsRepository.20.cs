@@ -388,7 +388,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     }
                 }
 
-                var detail = this.GetExceptionsTaxCodeReconciliationChildren((int)accounts[parentIndex].AccountRecordID, fromDate, toDate, searchValue, historical, Period13Options.Base, SessionContext.Access.Session.Is13ModeCY);
+                var detail = this.GetExceptionsTaxCodeReconciliationChildren(accounts[parentIndex].AccountRecordID ?? 0, fromDate, toDate, searchValue, historical, Period13Options.Base, SessionContext.Access.Session.Is13ModeCY);
                 if (isEnhanceTaxReconciliation == false)
                 {
                     children.AddRange(detail);
@@ -429,12 +429,14 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             // to view the currently-selected parent AccountName, Debit, Credit.
             combo.Parents = combo.Parents.OrderByDescending(_ => _.AccountDescription).ThenByDescending(_ => _.AccountName).ToList();
 
-            // Only the first parent's out-of-balance amount is recalculated, from the children's
+            // Only the selected parent's out-of-balance amount is recalculated, from the children's
             // credit and debit flags. CrossCheck is set to the negation of Item2.
             if (combo.Parents.Count > 0)
             {
-                var calculateResult = CalculatorHelper.CalculateReportBalance(combo.Parents[0].OutOfBalanceAmount, combo.Children.Select(c => c.IsCredit).ToList(), combo.Children.Select(c => c.IsDebit).ToList());
-                combo.Parents[0].OutOfBalanceAmount = calculateResult.Item3;
+                var selectedParent = accounts[parentIndex];
+                combo.ParentIndex = combo.Parents.IndexOf(selectedParent);
+                var calculateResult = CalculatorHelper.CalculateReportBalance(selectedParent.OutOfBalanceAmount, combo.Children.Select(c => c.IsCredit).ToList(), combo.Children.Select(c => c.IsDebit).ToList());
+                selectedParent.OutOfBalanceAmount = calculateResult.Item3;
                 combo.CrossCheck = !calculateResult.Item2;
             }
 
