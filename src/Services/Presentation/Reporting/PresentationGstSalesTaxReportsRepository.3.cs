@@ -110,7 +110,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                         FreightTaxCode = _._.bel.FreightTaxCode,
                         UseCardTaxCode = _._.bel.UseCardTaxCode,
                         Amount = _._.bel.LineAmount,
-                        Account = acctInfoDic[_._.bel.AccountId.GetValueOrDefault(0)].AccountCust,
+                        Account = acctInfoDic[_._.bel.LineAccountId].AccountCust,
                         EnteredCode = _._.taxTranCode,
                         DefaultAccountCode = _._.bel.DefaultAccountCode,
                         DefaultCode = defaultCodeType == 0 || !_._.bel.UseCardTaxCode ? _._.bel.DefaultAccountCode : _._.bel.CardTaxCode,
