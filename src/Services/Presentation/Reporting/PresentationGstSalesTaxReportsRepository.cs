@@ -182,7 +182,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                         // code and its account balance still show. The placeholder has ID 0,
                         // DateTime.MinValue, empty strings and -1.
                         var noTransOccured = new RptTaxInformationReconciliationDetail(0, card.TaxCodeID, card.Code, card.Description, card.Rate, card.CodeType, decimal.Zero, decimal.Zero, card.ActualAccountBalance,
-                        card.AccountRecordID, card.AccountIdentifier, card.AccountType, card.AccountName, card.Description, DateTime.MinValue, false, string.Empty, string.Empty, string.Empty, String.Empty, -1);
+                        card.AccountRecordID, card.AccountIdentifier, card.AccountType, card.AccountName, taxCode.AccountDescription, DateTime.MinValue, false, string.Empty, string.Empty, string.Empty, String.Empty, -1);
 
                         list.Add(noTransOccured);
                     }

@@ -101,7 +101,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     rptTaxInformationReconciliation.AccountIdentifier,
                     rptTaxInformationReconciliation.AccountType,
                     rptTaxInformationReconciliation.AccountName,
-                    rptTaxInformationReconciliation.Description,
+                    rptTaxInformationReconciliation.AccountDescription,
                     firstRow.DateOccurred,
                     firstRow.DateOccurredIs13Period,
                     firstRow.Name,
