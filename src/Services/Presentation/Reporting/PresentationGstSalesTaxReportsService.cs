@@ -123,7 +123,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             // one month past its end. With a fiscal year of 2024 ending in March, it runs from 1
             // April 2023 to 30 April 2024, so the extra month allows for a 13th period.
             var fyStart = new DateTime(fiscalYear, lastFiscalMonth, 1).AddMonths(-11);
-            var fyEnd = new DateTime(fiscalYear, lastFiscalMonth, 1).AddMonths(13).AddDays(-1);
+            var fyEnd = new DateTime(fiscalYear, lastFiscalMonth, 1).AddMonths(2).AddDays(-1);
 
             // The start is checked against the computed from date, but the end is checked against
             // the raw last reporting date rather than the month end.
