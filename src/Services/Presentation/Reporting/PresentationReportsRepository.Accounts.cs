@@ -146,12 +146,26 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
             return registers;
         }
 
+        private static IReadOnlyList<AccountBalanceTotalSummary> SumByAccount(IEnumerable<AccountBalanceTotalSummary> rows)
+        {
+            return rows.GroupBy(x => x.AccountId)
+                       .Select(g => new AccountBalanceTotalSummary
+                       {
+                           AccountId = g.Key,
+                           BalanceType = g.First().BalanceType,
+                           AccountType = g.First().AccountType,
+                           Amount = g.Sum(x => x.Amount)
+                       })
+                       .ToList();
+        }
+
         /// <summary>
         /// The list is materialised with ToList so that the header objects updated here are the
         /// same objects returned and referenced as children.
         /// </summary>
         private IEnumerable<IRptBalanceSheetLastYearAnalysis> AddLastYearHeaders(IEnumerable<RptBalanceSheetLastYearAnalysis> reportCategories)
         {
+            reportCategories = reportCategories.ToList();
             var headers = reportCategories.Where(x => x.IsHeader).ToList();
             foreach (var header in headers)
             {
@@ -182,7 +196,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                                        ((x.Period == fiscalPeriod && x.YearBalancing <= fiscalYear)
                                        || (period13Option != Period13Options.UseDates && x.YearBalancing < fiscalYear)
                                        ))
-                                .Select(x => new { x.AccountPtr, x.Amount });
+                                .GroupBy(x => x.AccountPtr)
+                                .Select(g => new { AccountPtr = g.Key, Amount = g.Sum(x => x.Amount) });
 
             var lastYearBalances = retriveBalanceTotalSummary(asAt.AddYears(-1), period13Option);
 
@@ -192,11 +207,11 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                          join reg in registers on account.RecordID equals reg.AccountPtr into regs
                          from register in regs.DefaultIfEmpty()
                          join total in
-                             retriveBalanceTotalSummary(asAt, period13Option)
+                             SumByAccount(retriveBalanceTotalSummary(asAt, period13Option))
                              on account.RecordID equals total.AccountId into totals
                          from balance in totals.DefaultIfEmpty()
                          join prevtotal in
-                             retriveBalanceTotalSummary(asAt.AddYears(-1), period13Option)
+                             SumByAccount(retriveBalanceTotalSummary(asAt.AddYears(-1), period13Option))
                              on account.RecordID equals prevtotal.AccountId into prevtotals
                          from prevBalance in prevtotals.DefaultIfEmpty()
                          join bankDet in dbContext.Set<PAccountBankDetail>() on account.RecordID equals bankDet.PAccountRecordID into bankDetails
@@ -507,12 +522,12 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
             var helper = new ReportAccountBalanceHelper(this);
             var genLed = new BusinessService(this.institutionCode).GetGeneralLedgerSettings();
-            var headers = reportCategories.Where(x => x.IsHeader);
+            var headers = reportCategories.Where(x => x.IsHeader).ToList();
 
             foreach (var header in headers.ToList())
             {
                 var headerId = header.Id;
-                var mappedAccounts = reportCategories.Where(x => x.ParentId == headerId); 
+                var mappedAccounts = reportCategories.Where(x => x.ParentId == headerId).ToList(); 
                 foreach (var mappedAccount in mappedAccounts.ToList())
                 {
                     switch (mappedAccount.SubType)
@@ -663,7 +678,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     PercentageOfTotal = (totalSummary.Where(x => x.AccountId == account.RecordID).Sum(x => x.Amount) * ((account.SubAcctType == (short)SubAccountType.Income || account.AcctType == (short)AccountType.CurrentEarning) ? -1 : 1))
                         / ((account.AcctType == (short)AccountType.CostOfSales || account.AcctType == (short)AccountType.Expense
                         || account.AcctType == (short)AccountType.OtherExpense)
-                        ? (totalSummary.Where(b => b.AccountType == AccountType.Revenue).Sum(x => x.Amount) * -1)
+                        ? (totalIncome == 0 ? 1 : totalIncome * -1)
                         : (totalIncome == 0 ? 1 : totalIncome))
                 });
 
@@ -858,9 +873,10 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 {
                     var mappedAccounts = reportCategories.Where(x => x.ParentId == header.Id);
 
-                    // Periods can be null, as it is for header rows in the multi-year report. The
-                    // null-conditional then makes the loop run zero times and leaves the header's
-                    // Periods null.
+                    // Periods can be null, as it is for header rows in the multi-year report. It is
+                    // then sized from the first child that has periods; if no child has any, the
+                    // null-conditional makes the loop run zero times and leaves Periods null.
+                    header.Periods = header.Periods ?? mappedAccounts.FirstOrDefault(c => c.Periods != null)?.Periods.ToArray();
                     for (int i = 0; i < header.Periods?.Length; i++)
                     {
                         // The lambda captures this per-iteration copy rather than the shared loop
