@@ -102,8 +102,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                                      TaxType = (from m in g where m.TaxTransactionTaxCodeType == 6 && m.TaxTransactionTaxCodeThreshold > m.LineAmount select m.TaxTransactionTaxCodeType).FirstOrDefault(),
                                      TaxThreshold = (from m in g where m.TaxTransactionTaxCodeType == 6 && m.TaxTransactionTaxCodeThreshold > m.LineAmount select m.TaxTransactionTaxCodeThreshold).FirstOrDefault(),
                                      TaxRate = (from m in g where m.TaxTransactionTaxCodeType == 6 && m.TaxTransactionTaxCodeThreshold > m.LineAmount select m.TaxTransactionRate).FirstOrDefault(),
-                                 }) let grossReimbursableRate = e.InvoiceTotalAmount != null && e.InvoiceTotalTaxAmount != null ? e.TaxType == 6 && e.TaxThreshold != null ? e.ForeignTotalAmount / (e.InvoiceTotalAmount - e.InvoiceTotalTaxAmount + e.InvoiceTotalTaxAmount * ((100 + e.TaxRate) / 100)) : e.ForeignTotalAmount / (e.InvoiceTotalAmount + e.InvoiceTotalTaxAmount) : null
-                             let reimbursableRate = e.InvoiceTotalAmount != null && e.InvoiceTotalTaxAmount != null ? grossReimbursableRate * (e.InvoiceTotalAmount - e.InvoiceTotalTaxAmount + e.InvoiceTotalTaxAmount * ((100 + e.TaxRate) / 100)) : null
+                                 }) let grossReimbursableRate = e.InvoiceTotalAmount != null && e.InvoiceTotalTaxAmount != null ? e.TaxType == 6 && e.TaxThreshold != null ? (e.InvoiceTotalAmount - e.InvoiceTotalTaxAmount + e.InvoiceTotalTaxAmount * ((100 + e.TaxRate) / 100)) == 0 ? null : e.ForeignTotalAmount / (e.InvoiceTotalAmount - e.InvoiceTotalTaxAmount + e.InvoiceTotalTaxAmount * ((100 + e.TaxRate) / 100)) : (e.InvoiceTotalAmount + e.InvoiceTotalTaxAmount) == 0 ? null : e.ForeignTotalAmount / (e.InvoiceTotalAmount + e.InvoiceTotalTaxAmount) : null
+                             let reimbursableRate = e.InvoiceTotalAmount != null && e.InvoiceTotalTaxAmount != null ? e.TaxType == 6 && e.TaxThreshold != null ? grossReimbursableRate * (e.InvoiceTotalAmount - e.InvoiceTotalTaxAmount + e.InvoiceTotalTaxAmount * ((100 + e.TaxRate) / 100)) : grossReimbursableRate * (e.InvoiceTotalAmount + e.InvoiceTotalTaxAmount) : null
                              select new
                              {
                                  // Amounts are grossed up here. On the threshold path the tax is
@@ -124,7 +124,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                                  e.EmailAddress,
                                  InvoiceTotalAmount = e.InvoiceTotalAmount == null ? null : e.TaxType == 6 && e.TaxThreshold != null ? e.InvoiceTotalAmount - e.InvoiceTotalTaxAmount + (e.InvoiceTotalTaxAmount * ((100 + e.TaxRate) / 100)) : e.InvoiceTotalAmount + e.InvoiceTotalTaxAmount,
                                  InvoiceTotalTaxAmount = 0,
-                                 ForeignTotalAmount = e.ForeignTotalAmount == null || e.ForeignTotalTaxAmount == null ? null : e.TaxType == 6 && e.TaxThreshold != null ? e.ForeignTotalAmount + (e.ForeignTotalTaxAmount * ((100 + e.TaxRate) / 100)) : e.ForeignTotalAmount + e.ForeignTotalTaxAmount,
+                                 ForeignTotalAmount = e.ForeignTotalAmount == null || e.ForeignTotalTaxAmount == null ? null : e.TaxType == 6 && e.TaxThreshold != null ? e.ForeignTotalAmount - e.ForeignTotalTaxAmount + (e.ForeignTotalTaxAmount * ((100 + e.TaxRate) / 100)) : e.ForeignTotalAmount + e.ForeignTotalTaxAmount,
                                  ForeignTotalTaxAmount = 0,
                                  e.RetentionPercentage,
                                  e.RetentionAmount,
