@@ -205,7 +205,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                           let paylineAmount = g.Select(s => s.Line.PaylineAmount).FirstOrDefault()
                           let lineAmount = g.Select(s => s.Line.LineAmount).FirstOrDefault()
                           let taxTransactionId = g.Key.TaxTransactionId
-                          let totalPayedExpensedRate = g.Sum(s => s.Line.TotalPayedExpensedRate)
+                          let totalPayedExpensedRate = g.Select(s => s.Line.TotalPayedExpensedRate).FirstOrDefault()
                           let totalPayedExpensedAmount = g.Select(s => s.Line.TotalPayedExpensedAmount).FirstOrDefault()
                           let taxCodeCollectedBehaviour = (int?)prefs["TaxCodeCollectedBehaviour"]
                           let taxCodeType = g.Select(s => s.Line.TaxCodeType).FirstOrDefault()
