@@ -144,10 +144,14 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     // group's first row supplies LineAmount. A missing summed tax or stored amount
                     // counts as zero.
                     var amountToStore = Math.Abs((listOfLinesAndTaxes.g.First().LineAmount + taxObject.TotalTaxAmount.GetValueOrDefault() - (listOfLinesAndTaxes.taxAmount == null ? 0 : listOfLinesAndTaxes.taxAmount.GetValueOrDefault())) - (taxObject.PayLineAmount.GetValueOrDefault()));
-                    // This only changes the tax object fetched for this group. Nothing in this
-                    // method saves it back or copies it into taxAndPayLineCollection, which was
-                    // filled beforehand from a separate query.
+                    // The adjusted total is set on the fetched tax object and copied onto the
+                    // matching entries of taxAndPayLineCollection, which the wrapper returns.
                     taxObject.TotalTaxAmount = amountToStore;
+                    foreach (var taxAndPayLine in taxAndPayLineCollection)
+                    {
+                        if (taxAndPayLine.TaxTransactionId == taxTransactionId)
+                            taxAndPayLine.TotalTaxAmount = amountToStore;
+                    }
                 }
 
                 // The wrapper keeps references, not copies. The totals below are still added to
