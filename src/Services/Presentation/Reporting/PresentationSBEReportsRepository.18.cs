@@ -161,7 +161,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     AspectID = x.First().groups.First().AspectId,
                     PayCodeBehaviour = x.First().groups.First().PayCodeBehaviour,
                     LowestPayCode = x.First().groups.First().LowestPayCode,
-                    TotalQuantity = x.Sum(line => line.groups.Sum(s => s.Quantity)),
+                    TotalQuantity = x.Sum(line => line.groups.First().Quantity),
                     TotalLineAmount = x.Sum(line => line.lineAmount),
                     TotalGrossAmount = x.Sum(line => line.taxAmount == line.payCachedTaxAmount && line.cachedAmount == line.payLineAmount ? line.lineAmount : GetGrossEarnings(line.lineAmount, line.taxAmount, line.payTaxAmount, false))
                 }).Union(lines.Where(x => x.groups.First().PayCodeGroupId != 2)
@@ -179,7 +179,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                         AspectID = x.First().groups.First().AspectId,
                         PayCodeBehaviour = x.First().groups.First().PayCodeBehaviour,
                         LowestPayCode = x.First().groups.First().LowestPayCode,
-                        TotalQuantity = x.Sum(line => line.groups.Sum(s => s.Quantity)),
+                        TotalQuantity = x.Sum(line => line.groups.First().Quantity),
                         TotalLineAmount = x.Sum(line => line.lineAmount),
                         TotalGrossAmount = x.Sum(line => line.taxAmount == line.payCachedTaxAmount && line.cachedAmount == line.payLineAmount ? line.lineAmount : GetGrossEarnings(line.lineAmount, line.taxAmount, line.payTaxAmount, false))
                     })).ToList();
