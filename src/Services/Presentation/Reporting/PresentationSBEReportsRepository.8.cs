@@ -163,23 +163,23 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
                 // Per Transaction Tax Calculations (Tax group, Tax rate)
                 var taxableAndTakingsAccountsNamedPTTC = taxableAndTakingsAccountsNamed
-                    .Select(x => x.Line.CachedTaxAmount).First();
+                    .Select(x => x.Line.CachedTaxAmount).FirstOrDefault();
 
                 // Cached amount
                 var taxableAndTakingsAccountsNamedCA = taxableAndTakingsAccountsNamed
-                    .Select(x => x.Line.CachedAmount).First();
+                    .Select(x => x.Line.CachedAmount).FirstOrDefault();
 
                 // Pay Line Amount
                 var taxableAndTakingsAccountsNamedPLA = taxableAndTakingsAccountsNamed
-                    .Select(x => x.Line.PayLineAmount).First();
+                    .Select(x => x.Line.PayLineAmount).FirstOrDefault();
 
                 // Amount excluding Taxes
                 var taxableAndTakingsAccountsNamedAET = taxableAndTakingsAccountsNamed
-                    .Select(x => x.Line.LineAmount).First();
+                    .Select(x => x.Line.LineAmount).FirstOrDefault();
 
                 // Returns first Tax transaction id
                 var paymentTrackingId = taxableAndTakingsAccountsNamed
-                    .Select(x => x.Line.TaxTransactionId).First();
+                    .Select(x => x.Line.TaxTransactionId).FirstOrDefault();
 
                 /// <summary>
                 /// CASE 1
@@ -296,7 +296,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                                 x =>
                                     x.Line.TaxTransactionTaxableOrExempt != 2 && x.Line.TaxTransactionTaxCodeType != 6 &&
                                     x.Line.TaxCodeTaxRatePercent == null).Sum(x => x.Line.LineAmount) +
-                            (decimal)taxableAndTakingsAccountsNamedAET);
+                            Convert.ToDecimal(taxableAndTakingsAccountsNamedAET));
 
                 /// <summary>
                 /// OVERSEAS ALLOWANCE - NON DEPRECIABALE
@@ -305,7 +305,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                 sbeReportMatrix.Add(OVERSEASALLOWANCENONDEPR, s => s.B = 0);
                 // Only column D carries a value for category 13. It is the first line's cached tax
                 // amount minus the non-manual tax total. Example: 5 - 7 gives -2.
-                sbeReportMatrix.Add(OVERSEASALLOWANCENONDEPR, s => s.D = (decimal)taxableAndTakingsAccountsNamedPTTC - manualMinusNonManual);
+                sbeReportMatrix.Add(OVERSEASALLOWANCENONDEPR, s => s.D = Convert.ToDecimal(taxableAndTakingsAccountsNamedPTTC) - manualMinusNonManual);
                 sbeReportMatrix.Add(OVERSEASALLOWANCENONDEPR, s => s.E = 0);
                 sbeReportMatrix.Add(OVERSEASALLOWANCENONDEPR, s => s.F = 0);
 
