@@ -47,8 +47,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                                     h.card.IsVisible,
                                     h.card.Notes,
                                     h.card.ForeignCurrencyId,
-                                    cardadd.AddressIndex,
-                                    Address = cardadd.Address.ToRptAddresses()
+                                    AddressIndex = cardadd != null ? (int?)cardadd.AddressIndex : null,
+                                    Address = cardadd != null ? cardadd.Address.ToRptAddresses() : null
                                 });
 
                 // This is simplistic way of splitting the query to result up to 1500 elements per IN-clause.
@@ -86,7 +86,10 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
                         // Dictionary.Add throws if the same AddressIndex reaches one card twice,
                         // including when a card ID is repeated in cardIds.
-                        cp.Addresses.Add(c.AddressIndex, c.Address);
+                        if (c.AddressIndex.HasValue)
+                        {
+                            cp.Addresses.Add(c.AddressIndex.Value, c.Address);
+                        }
                     }
                 }
             }
