@@ -155,6 +155,17 @@ namespace Brivodex.Services.Presentation.Tests
             }
         }
 
+        [Fact]
+        public void TheInvoiceListShowsAnOrderPaidInTwoPaymentsOnce()
+        {
+            Card(1000, "Deposit Customer");
+            Insert("SaleOrder", new { RecordID = 1000, CardId = 1000, DateOccurred = D("2025-03-14"), Description = "SO1000", CachedAmount = 80m, CachedTaxAmount = 8m, AllocatedAmount = 50m, AllocatedAmountForeign = 0m });
+            Insert("BusinessEventLine", new { RecordID = 10001, Type = 44, LineNumber = 1, SaleOrderId = 1000, Amount = 20m });
+            Insert("BusinessEventLine", new { RecordID = 10002, Type = 44, LineNumber = 2, SaleOrderId = 1000, Amount = 30m });
+
+            Assert.Single(ReportsService.GetSalesInvoiceList(), t => t.InvoiceNo == "SO1000");
+        }
+
         private IEnumerable<T> Query<T>(string sql, object parameters = null)
         {
             using (var connection = new NpgsqlConnection(_fixture.ConnectionString))

@@ -57,7 +57,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
                 // Composite join keys must have matching property names and types, so RecordID is
                 // cast to int? to match SaleOrderId. A sale order with several payment lines joins
-                // once per line and is listed once for each.
+                // once per line, and is reduced to a single entry when added to the list.
                 var joinedCollection = saleOrders.Join(lines,
                     order => new { SaleOrderId = (int?)order.RecordID, Type = PReceivePaymentToSaleOrderLine.PReceivePaymentToSaleOrderLine_TypeId },
                     line => new { line.SaleOrderId, line.Type },
@@ -77,7 +77,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                                     }).ToList();
 
                 // Sale order entries are always flagged as charges and leave EventId unset.
-                list.AddRange(onSaleOrders.Select(t => new RptSalesInvoiceTransactions
+                list.AddRange(onSaleOrders.GroupBy(t => t.Id).Select(g => g.First()).Select(t => new RptSalesInvoiceTransactions
                 {
                     Card = t.Card,
                     Id = t.Id,
