@@ -69,7 +69,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 				return y.Trim().ToUpper().CompareTo(x.Trim().ToUpper());
 
 			//else compare the null
-			return y.CompareTo(x);
+			return String.Compare(y, x);
 		}
 
 		private IDictionary<int, IAmount> GetCardTotalSalesLookup(IEFFlatPresentationContext dataContext, CardType cardType, DateTime fromDate, DateTime toDate)
