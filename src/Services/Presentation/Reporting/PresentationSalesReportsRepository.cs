@@ -322,7 +322,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                         OriginalAmount = new AmountValue(invoice.OriginalAmount, invoice.OriginalAmountForeign,
                             cardSummary.ForeignCurrencyId),
                         TaxAmount = new AmountValue(invoice.TaxAmount, invoice.TaxAmountForeign, cardSummary.ForeignCurrencyId),
-                        FreightAmount = new AmountValue(freightAmount.Amount, invoice.FreightAmountForeign, cardSummary.ForeignCurrencyId),
+                        FreightAmount = new AmountValue(freightAmount.Amount, freightAmount.AmountForeign, cardSummary.ForeignCurrencyId),
                         PromisedDate = invoice.PromisedDate,
                         ReferenceForCard = invoice.ReferenceForCard,
                         Period1 = new AmountValue(invoice.Period1, invoice.Period1Foreign, cardSummary.ForeignCurrencyId),
