@@ -148,7 +148,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
                 headersLinq.AsParallel().ForAll(summary =>
                 {
-                    var cardId = GetAggregatedMappings(summary.CardRecordId, mapping);
+                    var cardId = GetAggregatedMappings(summary.CustomerDetails.Id, mapping);
                     ((RptCardDetails)summary.CustomerDetails).Identifier = cardId;
                     var employeeId = GetAggregatedMappings(summary.EmployeeDetails.Id, mapping);
                     ((RptCardDetails)summary.EmployeeDetails).Identifier = employeeId;
