@@ -430,9 +430,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                     }
                     else
                     {
-                        // Without a threshold element the full effective rate, including the
-                        // compound term, divides the amount.
-                        exclusiveValue = amount / (decimal)effectiveRate;
+                        // Without a threshold element the non-threshold rate divides the amount,
+                        // matching the inclusive calculation.
+                        exclusiveValue = amount / (decimal)(1.0 + (ConsolidatedNonThresholdRate(taxCodes) / 100.00));
                     }
             }
             else if (TaxCodeType.FeeExpense == (TaxCodeType)taxDetail.TaxCodeType)
