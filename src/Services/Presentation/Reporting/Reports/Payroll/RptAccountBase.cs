@@ -28,9 +28,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Payroll
             { AccountType.Expense, true },
             { AccountType.Income, true },
             { AccountType.OtherAsset, false },
-            { AccountType.OtherIncome, false },
+            { AccountType.OtherIncome, true },
             { AccountType.Cost, true },
-            { AccountType.Liability, false },
+            { AccountType.Liability, true },
         });
 
         /// <summary>
