@@ -7,6 +7,7 @@ using Npgsql;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Sales;
 using Xunit;
 
 namespace Brivodex.Services.Presentation.Tests
@@ -164,6 +165,16 @@ namespace Brivodex.Services.Presentation.Tests
             Insert("BusinessEventLine", new { RecordID = 10002, Type = 44, LineNumber = 2, SaleOrderId = 1000, Amount = 30m });
 
             Assert.Single(ReportsService.GetSalesInvoiceList(), t => t.InvoiceNo == "SO1000");
+        }
+
+        [Fact]
+        public void ASaleWithNoAllocatedAmountIsPaidByWhatWasApplied()
+        {
+            Card(1100, "Summary Customer");
+            Insert("BusinessEvent", new { RecordID = 1100, Type = 6, CardId = 1100, DateOccurred = D("2019-02-01"), Description = "INV1100", CachedAmount = 100m, CachedTaxAmount = 10m, AppliedAmount = 110m });
+
+            var sale = ReportsService.GetCustomerSaleSummary(D("2019-02-01"), D("2019-02-28"), SaleReportStatus.Invoice).Cast<dynamic>().Single();
+            Assert.Equal((SaleReportStatus.Paid, 0m), ((SaleReportStatus)sale.Status, (decimal)sale.BalanceDue.Value));
         }
 
         private IEnumerable<T> Query<T>(string sql, object parameters = null)

@@ -48,11 +48,11 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Sales
             ReferenceForCard = evt.ReferenceForCard;
             TaxAmount = new AmountValue(evt.CachedTaxAmount ?? 0, evt.CachedTaxAmountForeign);
             // Paid so far is applied minus allocated. With applied 150 and allocated 50, the
-            // result is 100; a null on either side gives 0 for the local value.
-            AppliedAmount = new AmountValue((evt.AppliedAmount - evt.AllocatedAmount) ?? 0, (evt.AppliedAmountForeign - evt.AllocatedAmountForeign));
-            // The total includes tax. With an amount of 200 and tax of 20, the total is 220; if
-            // either is null, the local total is 0.
-            TotalAmount = new AmountValue((evt.CachedAmount + evt.CachedTaxAmount) ?? 0,
+            // result is 100; a null allocated amount counts as 0, and a null applied amount gives 0 for the local value.
+            AppliedAmount = new AmountValue((evt.AppliedAmount - (evt.AllocatedAmount ?? 0)) ?? 0, (evt.AppliedAmountForeign - evt.AllocatedAmountForeign));
+            // The total includes tax. With an amount of 200 and tax of 20, the total is 220; a null
+            // tax counts as 0, and a null amount gives a local total of 0.
+            TotalAmount = new AmountValue((evt.CachedAmount + (evt.CachedTaxAmount ?? 0)) ?? 0,
                                                          (evt.CachedAmountForeign +
                                                          evt.CachedTaxAmountForeign));
             SalePersonId = evt.SalesPersonId ?? 0;
