@@ -50,6 +50,16 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
         {
             // Inverts CalculateTax above the threshold: inclusive = x + (x - t) * r, so x =
             // (inclusive + t * r) / (1 + r); e.g. 115 with t 100, r 0.1 gives 120.
+            if (taxInclusiveAmount.Abs() <= _threshold)
+            {
+                return taxInclusiveAmount;
+            }
+
+            if (taxInclusiveAmount < 0.0m)
+            {
+                return (taxInclusiveAmount - (_threshold * _rate) ) / (Decimal.One + _rate);
+            }
+
             return (taxInclusiveAmount + (_threshold * _rate) ) / (Decimal.One + _rate);
         }
     }
