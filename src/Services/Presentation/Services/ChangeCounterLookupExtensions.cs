@@ -171,13 +171,13 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             // TotalRowCount.
             rowVersionSummary.AddedRowCount = rowVersionInformation.TableRowCount;
 
-            // A second query runs only when maxRecordId is positive. Zero or a negative value
-            // keeps the total as the added count.
-            if (maxRecordId > 0)
+            // A second query runs only when maxRecordId is positive and the set type has a table
+            // mapping. Otherwise the total is kept as the added count.
+            if (maxRecordId > 0 && SingleTableMappings.ContainsKey(setType))
             {
                 // This path goes through SingleTableMappings even for set types that have a
-                // dedicated query above. Bill and Invoice have no entry there, so a positive id
-                // throws for them.
+                // dedicated query above. Bill and Invoice have no entry there, so they keep the
+                // total as the added count.
                 commandText = ChangeCounterLookupExtensions.GetAddedRowCountQuery(setType, maxRecordId, dataContext);
                 var addedRowCount = dataContext.ExecuteScalar<Int32>(commandText, null);
 
