@@ -102,19 +102,19 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
 					results = results.Where(j => j.Address1Postcode.Contains(criterias[2].ToString()));
 				}
 
-				// "0" as well as "N/A" means no custom list filter. These checks do not test for
+				// "0" as well as "N/A" means no custom list filter. These checks test for
 				// null first.
-				if (criterias.Count() > 3 && criterias[3].ToString() != "0" && criterias[3].ToString() != "N/A")
+				if (criterias.Count() > 3 && criterias[3] != null && criterias[3].ToString() != "0" && criterias[3].ToString() != "N/A")
 				{
 					results = results.Where(j => j.CustomList1 == criterias[3].ToString());
 				}
 
-				if (criterias.Count() > 4 && criterias[4].ToString() != "0" && criterias[4].ToString() != "N/A")
+				if (criterias.Count() > 4 && criterias[4] != null && criterias[4].ToString() != "0" && criterias[4].ToString() != "N/A")
 				{
 					results = results.Where(j => j.CustomList2 == criterias[4].ToString());
 				}
 
-				if (criterias.Count() > 5 && criterias[5].ToString() != "0" && criterias[5].ToString() != "N/A")
+				if (criterias.Count() > 5 && criterias[5] != null && criterias[5].ToString() != "0" && criterias[5].ToString() != "N/A")
 				{
 					results = results.Where(j => j.CustomList3 == criterias[5].ToString());
 				}
