@@ -168,6 +168,26 @@ namespace Brivodex.Services.Presentation.Tests
         }
 
         [Fact]
+        public void AnItemTakesItsPriceBreaksFromTheMatrixOfItsSellingDetails()
+        {
+            // The export needs the three item custom lists.
+            for (var index = 0; index < 3; index++)
+            {
+                TestRows.Insert(_file.Fixture, "CustomList", new { RecordID = 21 + index, ListType = 20, ListIndex = index });
+            }
+
+            // The selling details' id (7) is not the item's (1); six price levels make one break.
+            TestRows.Insert(_file.Fixture, "SoldItem", new { RecordID = 7, ItemId = 1, BaseSellingPrice = 12m });
+            for (var level = 1; level <= 6; level++)
+            {
+                TestRows.Insert(_file.Fixture, "SoldItemPriceMatrixLine", new { RecordID = level, SoldItemId = 7, PriceLevelId = level, Quantity = 10.0, PriceForQuantity = 12m - level });
+            }
+
+            var widget = _file.Service<IItemPresentationExportService>().GetAllItems().Single();
+            Assert.Equal(((double?)10.0, (decimal?)11m, (decimal?)6m), (widget.QuantityBreak1, widget.PriceLevelABreak1, widget.PriceLevelFBreak1));
+        }
+
+        [Fact]
         public void PurchasesAreSelectedByStatusAndLayout()
         {
             var service = _file.Service<IPurchasePresentationExportService>();

@@ -166,7 +166,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
                     // The full price matrix list is scanned again for every sold item, so the cost
                     // grows with the number of sold items times the number of matrix lines.
                     var itemPriceMatrixLines = priceMatrixResults
-                        .Where(pm => pm.SoldItemId.Equals(sold.ItemId))
+                        .Where(pm => pm.SoldItemId.Equals(sold.RecordID))
                         .OrderBy(x => x.Quantity)
                         .ThenBy(x => x.PriceLevelId).ToList();
 
