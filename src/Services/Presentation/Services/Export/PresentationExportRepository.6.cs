@@ -224,8 +224,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
                 }
                 else
                 {
-                    // Only the first row is used. items must be non-null here, or indexing throws.
-                    ret.Add(template, GetUnknownValue(items[0].Item2, items[0].Item3, dataContext, null, CompanyAccount.DataFileId));
+                    // Only the first row is used. With no rows, NullString is written.
+                    ret.Add(template, fieldIsNull ? NullString : GetUnknownValue(items[0].Item2, items[0].Item3, dataContext, null, CompanyAccount.DataFileId));
                 }
             }
 
@@ -400,8 +400,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
                 }
                 else
                 {
-                    // Uses the first row and needs at least one matching row.
-                    ret.Add(template, GetUnknownValue(items[0].Item2, items[0].Item3, dataContext, null, CompanyAccount.DataFileId));
+                    // Uses the first row, or NullString when no rows match.
+                    ret.Add(template, fieldIsNull ? NullString : GetUnknownValue(items[0].Item2, items[0].Item3, dataContext, null, CompanyAccount.DataFileId));
                 }
             }
 
@@ -566,8 +566,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
                 }
                 else
                 {
-                    // Uses the first row, so items must contain at least one row.
-                    ret.Add(template, GetUnknownValue(items[0].Name, items[0].Type, dataContext, null, CompanyAccount.DataFileId));
+                    // Uses the first row, or NullString when there are no rows.
+                    ret.Add(template, fieldIsNull ? NullString : GetUnknownValue(items[0].Name, items[0].Type, dataContext, null, CompanyAccount.DataFileId));
                 }
             }
 
