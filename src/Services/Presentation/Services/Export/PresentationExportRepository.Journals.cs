@@ -33,9 +33,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
                 // If there is no settings row, the file is treated as not the basic edition.
                 var isBasicEdition = this.CompanyFileContext.POSSettingsSpecs.FirstOrDefault()?.BasicEdition == true;
 
-                // The Select is deferred. The query and the account formatting run when the caller
-                // enumerates, after the scope below has been disposed and after ValidationResults
-                // is set.
+                // The Select is materialised here, so the query and the account formatting run
+                // inside the scope and before ValidationResults is set.
                 var journals = GetTransactionJournals(this.CompanyFileContext, isBasicEdition, startDate, endDate).Select(l => new TransactionJournalDetail
                 {
                     EventId = l.EventDescription,
@@ -55,7 +54,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
                     CurrencyId = l.CurrencyId,
                     Rate = l.CurrencyExchangeRate,
                     Is13Period = l.Is13Period
-                });
+                }).ToList();
 
                 ValidationResults = this.ConcurrencyResults;
 
