@@ -96,6 +96,10 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
 							break;
 					}
 				}
+				else
+				{
+					results = repository.GetPurchaseBills(context).Concat(repository.GetPurchaseOrders(context)).Concat(repository.GetPurchaseQuotes(context));
+				}
 
 				if (criterias.Count() > 1 && criterias[1] != null && criterias[1].ToString() != "N/A")
 				{

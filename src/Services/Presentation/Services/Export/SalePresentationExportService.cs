@@ -86,8 +86,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
             {
                 var repo = new PresentationExportRepository(CompanyFile);
                 IEnumerable<ISaleDetail> items = null;
-                // This check must match the one above. If criterias[0] is absent, null, "N/A" or
-                // unknown, items stays null and the layout or card filter below will throw.
+                // This check must match the one above. If criterias[0] is absent, null or "N/A",
+                // all registers are read. If it is unknown, items stays null and the layout or
+                // card filter below will throw.
                 if (criterias.Count() > 0 && criterias[0] != null && criterias[0].ToString() != "N/A")
                 {
                     switch (criterias[0].ToString())
@@ -122,6 +123,13 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services.Export
                             items = invoices1.Concat(orders1).Concat(quotes1);
                             break;
                     }
+                }
+                else
+                {
+                    var allInvoices = repo.GetSaleInvoices(context, from, to, type);
+                    var allOrders = repo.GetSaleOrders(context, from, to, type);
+                    var allQuotes = repo.GetSaleQuotes(context, from, to, type);
+                    items = allInvoices.Concat(allOrders).Concat(allQuotes);
                 }
 
                 // Invoices (status "I") are matched on SaleLayout values and all other statuses on
