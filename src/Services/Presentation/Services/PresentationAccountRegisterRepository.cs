@@ -152,7 +152,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                     }
 
                     // add the period 13 values for the date selected
-                    result.Add(GetAccountRegisterMonthlySummary(account.RecordID, date.Year, PAccountRegisterMonthsOfYear.Period13, total13, isBalanceSheet));
+                    result.Add(GetAccountRegisterMonthlySummary(account.RecordID, accountDateTo.Year, PAccountRegisterMonthsOfYear.Period13, total13, isBalanceSheet));
                 }
             }
 
