@@ -172,6 +172,14 @@ namespace Brivodex.Services.Presentation.Tests
             Assert.Equal(new Dictionary<int, int> { [1] = 1, [2] = 0 }, Service.GetUnallocatedTransactionCounts(D("2025-03-01"), D("2025-03-31"), new[] { 1, 2 }));
         }
 
+        [Fact]
+        public void MonthlySalesCountTheWholeOfTheOldestMonth()
+        {
+            // From 15 December the twelve months begin with January, whose sale is dated the 10th.
+            var months = Service.GetMonthlySales(D("2024-06-01"), D("2025-12-15")).Single().Invoice;
+            Assert.Equal(new[] { 1000m, 200m, 500m }, months.Take(3).Select(m => m.Value).ToArray());
+        }
+
         [Theory]
         [InlineData(ReceivablesAgingMethod.CustomerPO, new[] { "0-30", "31-60", "61-90", "Over 90" }, new[] { 670, 0, 1100, 0 })]
         [InlineData(ReceivablesAgingMethod.DueDate, new[] { "Current", "1-30", "31-60", "Over 60" }, new[] { 450, 220, 1100, 0 })]

@@ -15,12 +15,14 @@ public partial class PresentationBusinessInsightsRepository : BasePresentationRe
     {
         using var dataContext = CreateEFDataContext();
 
-        // The bounds keep fromDate's day of month. For a fromDate of 15 June, the window runs from
-        // 15 July a year earlier up to, but not including, 15 July.
+        // The bounds fall on the first day of a month. For a fromDate of 15 June, the window runs from
+        // 1 July a year earlier up to, but not including, 1 July.
+        var windowEnd = DateUtility.GetFirstDayOfThisMonth(fromDate).AddMonths(1);
+        var windowStart = windowEnd.AddMonths(-12);
         var customerInvoices = dataContext.GetTable<PBusinessEvent>()
             .OfType<PSaleEvent>()
-            .Where(sale => sale.DateOccurred < fromDate.AddMonths(1) &&
-                sale.DateOccurred >= fromDate.AddMonths(-11));
+            .Where(sale => sale.DateOccurred < windowEnd &&
+                sale.DateOccurred >= windowStart);
 
         var cumulative = customerInvoices
             .GroupBy(sale => new { sale.DateOccurred.Year, sale.DateOccurred.Month },
