@@ -43,7 +43,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 						line => line.ParentBusinessEventId,
 						(evt, line) => new { evt, line })
 					.Where(byd =>
-						byd.evt.DateOccurred > startOfFinancialYear &&
+						byd.evt.DateOccurred >= startOfFinancialYear &&
 						byd.evt.DateOccurred < startOfFinancialYear.AddMonths(12) &&
 						(includesInactiveItems || byd.line.Item.IsInactive == false))
 					.GroupBy(
