@@ -69,16 +69,13 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             var i = collection.Invoice.Cast<BusinessInsightsSalesActivitiesSummary>().ToArray();
             var c = collection.CreditNote.Cast<BusinessInsightsSalesActivitiesSummary>().ToArray();
 
-            // Taken once before the loop, so dividing i[0] and c[0] in the first pass does not
-            // change later sums.
-            var minus = i[0].Value + c[0].Value;
             // Each of the four lists needs at least four entries, or indexing throws.
             for (int n = 0; n < 4; n++)
             {
-                // Each month's total adds that month's quote and order to the first month's
-                // invoice and credit note. Example: 2 + 3 + 4 + 1 = 10, so a quote of 2 becomes
+                // Each month's total adds that month's quote, order, invoice and credit note.
+                // Example: 2 + 3 + 4 + 1 = 10, so a quote of 2 becomes
                 // 0.2.
-                var sum = q[n].Value + o[n].Value + minus;
+                var sum = q[n].Value + o[n].Value + i[n].Value + c[n].Value;
                 // A zero total would divide by zero; dividing by 1 leaves that month's values
                 // unchanged.
                 if (sum == 0) { sum = 1; }
