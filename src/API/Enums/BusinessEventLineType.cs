@@ -19,7 +19,7 @@ namespace VALNEVIK.Huxley.API.Enums
         RECEIVEPAYMENTTOSALEORDERLINE = 44,
 
         /// <summary>A refund paid to a customer for a sale.</summary>
-        PAYREFUNDFORSALEORDERLINE = 45,
+        PAYREFUNDFORSALEEVENTLINE = 45,
 
         SETTLESALERETURNTOSALEEVENTLINE = 46,
 

@@ -91,7 +91,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                         .InnerJoin(BusinessEventEntity.Relations.JournalTransactionEntityUsingBusinessEventId)
                         .LeftJoin(BusinessEventLineEntity.Relations.AccountEntityUsingAccountId))
                 .Where(BusinessEventFields.Type == BusinessEventType.PayRefund)
-                .AndWhere(BusinessEventLineFields.Type == BusinessEventLineType.PAYREFUNDFORSALEORDERLINE)
+                .AndWhere(BusinessEventLineFields.Type == BusinessEventLineType.PAYREFUNDFORSALEEVENTLINE)
                 .AndWhere(BusinessEventFields.CardId != DBNull.Value)
                 .AndWhere(whereClause)
                 .Having(havingClause)
