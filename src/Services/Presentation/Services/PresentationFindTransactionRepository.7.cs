@@ -98,8 +98,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 						JournalTransactionId = (int)row["JournalTransactionId"],
 						IsPeriod13 = (bool)row["IsPeriod13"],
 						SourceJournal = (SourceJournalType)row["SourceJournal"],
-						AccountType = (short)row["AccountType"],
-						AccountIdentifier = (string)row["Identifier"],
+						AccountType = row["AccountType"] as short? ?? default(short),
+						AccountIdentifier = row["Identifier"] as string,
 						DateOccurred = (DateTime)row["DateOccurred"],
 						EventIdentifier = (string)row["EventIdentifier"],
 						IsBusinessEventAllowChange = (bool)row["IsBusinessEventAllowChange"],
@@ -181,8 +181,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
 			var qf = new QueryFactory();
 			// AccountEntity is left joined, so a line without an account still appears; the
-			// projector then casts AcctType and Identifier from a null column, which these casts
-			// only survive when the account exists.
+			// projector then reads AcctType and Identifier from a null column as their defaults.
 			return qf
 					.Create()
 					.From(qf
@@ -221,8 +220,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 						JournalTransactionId = (int)row["JournalTransactionId"],
 						IsPeriod13 = (bool)row["IsPeriod13"],
 						SourceJournal = (SourceJournalType)row["SourceJournal"],
-						AccountType = (short)row["AccountType"],
-						AccountIdentifier = (string)row["Identifier"],
+						AccountType = row["AccountType"] as short? ?? default(short),
+						AccountIdentifier = row["Identifier"] as string,
 						DateOccurred = (DateTime)row["DateOccurred"],
 						EventIdentifier = (string)row["EventIdentifier"],
 						IsBusinessEventAllowChange = (bool)row["IsBusinessEventAllowChange"],
