@@ -54,6 +54,28 @@ namespace Brivodex.Services.Presentation.Tests
         }
 
         [Fact]
+        public void ALineWithoutAnAccountIsFoundWithNoAccount()
+        {
+            _rows.Execute(@"
+INSERT INTO ""BusinessEvent"" (""RecordID"",""Type"",""DateOccurred"",""Description"",""Memo"",""DateOccurredIs13Period"",""IsEditable"",""IsDeletable"",""IsSystem"",""IsExcludedFromReportablePayments"",""LastModified"",""AccountId"",""CardId"",""CachedAmount"",""CachedTaxAmount"",""AppliedAmount"") VALUES
+ (6,12,'2024-05-20','00000006','Refund; Acme',false,true,true,false,false,now(),NULL,1,15,0,0);
+INSERT INTO ""BusinessEventLine"" (""RecordID"",""Type"",""AccountId"",""Amount"",""LineNumber"",""ParentBusinessEventId"",""Description"") VALUES (7,45,NULL,15,1,6,'refund');
+INSERT INTO ""JournalTransaction"" (""RecordID"",""JournalType"",""Description"",""Is13Period"",""DateOccurred"",""BusinessEventId"",""Status"",""EventIdentifier"",""UserId"",""SessionId"",""AuditDateOccurred"",""AuditOperationType"",""LastModified"") VALUES
+ (6,3,'Refund; Acme',false,'2024-05-20',6,0,'00000006',1,'00000000-0000-0000-0000-000000000001',now(),0,now());");
+            try
+            {
+                var refund = FindTransactionService.FindTransactionsByCard(1, null, null, null, null, null, null, null, null, Period13Options.IncludePeriod13)
+                    .Cast<FindTransactionDebitCredit>()
+                    .Single(t => t.BusinessEventId == 6);
+                Assert.Equal((15m, 0m, (short)0, (string)null), (refund.Debit, refund.Credit, refund.AccountType, refund.AccountIdentifier));
+            }
+            finally
+            {
+                _rows.Execute(@"DELETE FROM ""JournalTransaction"" WHERE ""RecordID"" = 6; DELETE FROM ""BusinessEventLine"" WHERE ""RecordID"" = 7; DELETE FROM ""BusinessEvent"" WHERE ""RecordID"" = 6;");
+            }
+        }
+
+        [Fact]
         public void WhereClauseNarrowsByCardDatesJournalAndMemo()
         {
             Assert.Equal(new[] { 1, 2, 3, 4, 5 }, Find());

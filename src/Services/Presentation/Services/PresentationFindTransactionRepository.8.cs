@@ -311,8 +311,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 		private static VALNEVIK.Huxley.Presentation.API.PresentationEntities.IFindTransactionDebitCredit FromDebitTransaction(ProjectionRow row)
 		{
 			// A positive amount becomes a debit. For example, 100 gives Debit 100 and Credit 0,
-			// and -100 gives Debit 0 and Credit 100. The casts throw if a selected column comes
-			// back as DBNull, such as an account column from the left join.
+			// and -100 gives Debit 0 and Credit 100. The casts throw if a selected column other
+			// than the account columns from the left join comes back as DBNull.
 			return new FindTransactionDebitCredit
 			{
 				Debit = PositiveValues((decimal)row["Amount"]),
@@ -324,8 +324,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 				JournalTransactionId = (int)row["JournalTransactionId"],
 				IsPeriod13 = (bool)row["IsPeriod13"],
 				SourceJournal = (Huxley.API.SourceJournalType)row["SourceJournal"],
-				AccountType = (short)row["AccountType"],
-				AccountIdentifier = (string)row["Identifier"],
+				AccountType = row["AccountType"] == DBNull.Value ? default(short) : (short)row["AccountType"],
+				AccountIdentifier = row["Identifier"] as string,
 				DateOccurred = (DateTime)row["DateOccurred"],
 				EventIdentifier = (string)row["EventIdentifier"],
 				IsBusinessEventAllowChange = (bool)row["IsBusinessEventAllowChange"],
@@ -358,8 +358,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 				JournalTransactionId = (int)row["JournalTransactionId"],
 				IsPeriod13 = (bool)row["IsPeriod13"],
 				SourceJournal = (Huxley.API.SourceJournalType)row["SourceJournal"],
-				AccountType = (short)row["AccountType"],
-				AccountIdentifier = (string)row["Identifier"],
+				AccountType = row["AccountType"] == DBNull.Value ? default(short) : (short)row["AccountType"],
+				AccountIdentifier = row["Identifier"] as string,
 				DateOccurred = (DateTime)row["DateOccurred"],
 				EventIdentifier = (string)row["EventIdentifier"],
 				IsBusinessEventAllowChange = (bool)row["IsBusinessEventAllowChange"],
