@@ -40,7 +40,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
             int Qtr1payPeriodID = Huxley.Utilities.Base.DateTimeHelper.GetFiscalQuarterFromDate(FromDate);
             // The following quarters are taken as consecutive ids after the quarter of FromDate.
-            // Any change to how quarter one is keyed does not reach these three.
+            // They are set again below once quarter one is keyed.
             int Qtr2payPeriodID = Qtr1payPeriodID + 1;
             int Qtr3payPeriodID = Qtr2payPeriodID + 1;
             int Qtr4payPeriodID = Qtr3payPeriodID + 1;
@@ -50,9 +50,11 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             Huxley.Utilities.Base.DateTimeHelper.GetFiscalQuarterInfo(FromDate, ToDate, CompanyDayStartOnFriday, CompanyDayEndsOnTuesday, out year, out StartWeek, out Qtr2StartWeek, out Qtr3StartWeek, out Qtr4StartWeek, out StartDate, out EndDate);
 
             // Only the first quarter's id is rebuilt from the fiscal year through CreateKey and
-            // then reduced by one. The other three keep the plain quarter numbers computed above,
-            // because they were derived before this line runs.
+            // then reduced by one. The other three then follow it as consecutive keyed ids.
             Qtr1payPeriodID = Utilities.Entitlements.EntitlementPayrollUtilities.CreateKey(year, Qtr1payPeriodID) - 1;
+            Qtr2payPeriodID = Qtr1payPeriodID + 1;
+            Qtr3payPeriodID = Qtr2payPeriodID + 1;
+            Qtr4payPeriodID = Qtr3payPeriodID + 1;
 
             // Older database records are read only when the entitlement is not migrated. Otherwise
             // the merge below uses an empty list, so the report relies on the stored procedure
@@ -424,7 +426,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             // below.
             var q5 = OneCalled.Union(ddd).ToList().Select(q2 => new VALNEVIK.Huxley.PresentationDomain.Reporting.Entities.Cards.RptCardSummary(new CardSummaryImpl
             {
-                PayrollCategoryID = q2.PayrollCategory.Id,
+                PayrollCategoryID = q2.PayrollCategoryId,
                 CategoryTypeId = q2.PayrollCategory.Type,
                 CategoryTypeDescription = q2.PayrollCategory.PayrollReportGroup,
             })).ToList();
