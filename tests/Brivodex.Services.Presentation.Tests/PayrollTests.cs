@@ -195,6 +195,15 @@ namespace Brivodex.Services.Presentation.Tests
         }
 
         [Fact]
+        public void EmployeesByPayFrequencyKeepTheInactiveOnlyWhenTheyAreNotIgnored()
+        {
+            _fixture.Execute("UPDATE \"Card\" SET \"IsVisible\" = false WHERE \"RecordID\" = 2");
+
+            Assert.Equal(new[] { 1 }, _service.GetEmployeeIdsByPaymentFrequency((EmployeePaymentFrequency)1, PayrollEmploymentType.Unknown, PayrollEmploymentStatus.Unknown, null, null, null, null, null, true));
+            Assert.Equal(new[] { 1, 2 }, _service.GetEmployeeIdsByPaymentFrequency((EmployeePaymentFrequency)1, PayrollEmploymentType.Unknown, PayrollEmploymentStatus.Unknown, null, null, null, null, null, false).OrderBy(id => id));
+        }
+
+        [Fact]
         public void ListsTheEmployeesWithTheirSuperFundsActiveOnlyUnlessAsked()
         {
             Assert.Equal(new[] { ("Brown, Tom", "Alpha Super", "MEM-2"), ("Smith, Jane", "Alpha Super", "MEM-1") },

@@ -177,12 +177,11 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                                 );
                 }
 
-                // Either way only one group comes back: true keeps visible cards with no
-                // termination details, false keeps hidden or terminated ones. Active employees are
-                // never in the false result.
+                // True keeps visible cards with no termination details; false keeps every
+                // employee.
                 payrollDetails = ignoreInActiveAndTerminated
                     ? payrollDetails.Where(_ => _.Card.IsVisible && _.TerminationDetailsId == null)
-                    : payrollDetails.Where(_ => !_.Card.IsVisible || _.TerminationDetailsId != null);
+                    : payrollDetails;
 
                 // The tag and custom list joins can give one row per matching tag or list value,
                 // so Distinct keeps each employee id once.
