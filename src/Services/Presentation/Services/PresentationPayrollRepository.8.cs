@@ -164,9 +164,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                         weeklyAmount = details.WeeklyPayPeriodHours / 2; //2 weeks
                         break;
                     case (int)FrequencyOfPay.Monthly:
-                        // A monthly period is 12/52 = 6/13 of a week's share, so 173.33 period
-                        // hours give 173.33 × 6 / 13 = 80.00 weekly hours.
-                        weeklyAmount = details.WeeklyPayPeriodHours * (6M / 13M);
+                        // A monthly period is 12/52 = 3/13 of a week's share, so 173.33 period
+                        // hours give 173.33 × 3 / 13 = 40.00 weekly hours.
+                        weeklyAmount = details.WeeklyPayPeriodHours * (3M / 13M);
                         break;
                     case (int)FrequencyOfPay.Quarterly:
                         weeklyAmount = details.WeeklyPayPeriodHours * (3M / 13M);
