@@ -30,17 +30,16 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             // never treated as the created-by-screen marker, even when its name and value match.
             var excludeEventProperties = PEventProperty.PEventProperty_TypeIds
                 .Where(a => a != PEventPropertyInt.PEventPropertyInt_TypeId).ToList();
-            // Because && binds tighter than ||, the date range and the created-by-screen exclusion
-            // apply only to cash receipt events. Receive payment events are returned whatever
-            // their date or properties.
+            // The date range applies to both event types. The created-by-screen exclusion applies
+            // only to cash receipt events.
             return dataContext.GetTable<VALNEVIK.Huxley.Presentation.Flat.Entities.EF.PFBusinessEvent>()
                     .Where(be => 
                         (filter.ReceiptsDatedFrom == null || be.DateOccurred >= filter.ReceiptsDatedFrom) 
                         && (filter.ReceiptsDatedTo == null || be.DateOccurred <= filter.ReceiptsDatedTo) 
-                        && be.Type == PCashReceiptEvent.PCashReceiptEvent_TypeId 
+                        && ((be.Type == PCashReceiptEvent.PCashReceiptEvent_TypeId 
                         && !be.EventProperty.Any(@_ => @_.Name == EventPropertyKeys.CreatedByScreen 
                             && @_.ValueInt == 185 
-                            && !excludeEventProperties.Contains(@_.Type)) || be.Type == PReceivePaymentEvent.PReceivePaymentEvent_TypeId);
+                            && !excludeEventProperties.Contains(@_.Type))) || be.Type == PReceivePaymentEvent.PReceivePaymentEvent_TypeId));
         }
 
         /// <summary>
