@@ -108,8 +108,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 (
                     paybill.Amount,
                     paybill.AmountForeign,
-                    paybill.PropertyLotOrDevelopmentProjectStage.AccountNumber + "-" + paybill.PropertyLotOrDevelopmentProjectStage.PropertyLot.LotReference,
-                    paybill.PropertyLotOrDevelopmentProjectStage.PropertyLot.LotNumberReference.ToString(),
+                    paybill.PropertyLotOrDevelopmentProjectStage.PropertyLot != null ? paybill.PropertyLotOrDevelopmentProjectStage.AccountNumber + "-" + paybill.PropertyLotOrDevelopmentProjectStage.PropertyLot.LotReference : paybill.PropertyLotOrDevelopmentProjectStage.AccountNumber,
+                    paybill.PropertyLotOrDevelopmentProjectStage.PropertyLot?.LotNumberReference.ToString() ?? string.Empty,
                     paybill.PurchaseEvent != null ? paybill.PurchaseEvent.Description.ToString() : string.Empty,
                     paybill.CurrencyCode,
                     sumReturnTotalAmountByPurchaseEvent.ContainsKey(paybill.PayBillToPurchaseEvent_PurchaseEvent_Id) ? sumReturnTotalAmountByPurchaseEvent[paybill.PayBillToPurchaseEvent_PurchaseEvent_Id].Amounts : default(decimal?),
