@@ -182,6 +182,25 @@ namespace Brivodex.Services.Presentation.Tests
             Assert.Equal(new[] { ("E503", (decimal?)20m) }, refundLines);
         }
 
+        [Fact]
+        public void EachSpendMoneyLineOfARemittanceAdviceAddsOnlyItsOwnExpensedTax()
+        {
+            Card(600, "Remittance Supplier");
+            Insert("Account", new { RecordID = 600, AccountNumber = 61600, Identifier = "6-1600", AccountName = "Postage", AcctType = 6, ChartLevel = 2 });
+            Event(600, 4, 600, "2025-06-10", 330);
+            Insert("TaxTransaction", new { RecordID = 600, Date = D("2025-06-10") });
+            Insert("TaxTransaction", new { RecordID = 601, Date = D("2025-06-10") });
+            Insert("BusinessEventLine", new { RecordID = 6001, Type = 8, ParentBusinessEventId = 600, AccountId = 600, Amount = 100m, AmountForeign = 100m, Description = "Stamps", LineNumber = 1, TaxTransactionId = 600 });
+            Insert("BusinessEventLine", new { RecordID = 6002, Type = 8, ParentBusinessEventId = 600, AccountId = 600, Amount = 200m, AmountForeign = 200m, Description = "Parcels", LineNumber = 2, TaxTransactionId = 601 });
+            Insert("TaxTransactionComponent", new { RecordID = 600, Type = 4, TaxTransactionId = 600, AccountId = 600, Amount = 10m, AmountForeign = 10m });
+            Insert("TaxTransactionComponent", new { RecordID = 601, Type = 4, TaxTransactionId = 601, AccountId = 600, Amount = 20m, AmountForeign = 20m });
+
+            var advice = PurchasesService.GetRemittanceAdviceSpendMoney(Forms(600)).Cast<dynamic>().Single();
+            var lines = ((IEnumerable<dynamic>)advice.remittanceAdviceLine).Select(l => ((string)l.AllocationMemo, (decimal?)l.AllocationAmount)).ToList();
+            // Each line carries the expensed tax of its own tax transaction: 100 + 10 and 200 + 20.
+            Assert.Equal(new[] { ("Stamps", (decimal?)110m), ("Parcels", (decimal?)220m) }, lines);
+        }
+
         private IEnumerable<T> Query<T>(string sql, object parameters = null)
         {
             using (var connection = new NpgsqlConnection(_fixture.ConnectionString))

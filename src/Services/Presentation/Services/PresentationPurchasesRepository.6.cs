@@ -49,15 +49,16 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 					ttc.Type,
 					ttc.Amount,
 					ttc.AmountForeign,
-					ttc.AccountId
+					ttc.AccountId,
+					ttc.TaxTransactionId
 				})).ToList();
 
 				// Local and foreign amounts are each the line amount plus expensed and post-event
-				// tax; e.g. 100 + 5 + 2 = 107. The sums cover the components of every line in the
-				// payment.
+				// tax; e.g. 100 + 5 + 2 = 107. The sums cover only the components of that line's
+				// own tax transaction.
 				var allData = (rawData.Select(cpel => new FrmRemittanceAdviceLine(
-					cpel.Amount + ttcs.Where(a => a.Type == PExpensedComponent.PExpensedComponent_TypeId).Sum(s => s.Amount) + ttcs.Where((a => a.Type == PPostEventComponent.PPostEventComponent_TypeId)).Sum(s => s.Amount),
-					cpel.AmountForeign + ttcs.Where(a => a.Type == PExpensedComponent.PExpensedComponent_TypeId).Sum(s => s.AmountForeign) + ttcs.Where((a => a.Type == PPostEventComponent.PPostEventComponent_TypeId)).Sum(s => s.AmountForeign),
+					cpel.Amount + ttcs.Where(a => a.TaxTransactionId == cpel.TaxTransactionId && a.Type == PExpensedComponent.PExpensedComponent_TypeId).Sum(s => s.Amount) + ttcs.Where((a => a.TaxTransactionId == cpel.TaxTransactionId && a.Type == PPostEventComponent.PPostEventComponent_TypeId)).Sum(s => s.Amount),
+					cpel.AmountForeign + ttcs.Where(a => a.TaxTransactionId == cpel.TaxTransactionId && a.Type == PExpensedComponent.PExpensedComponent_TypeId).Sum(s => s.AmountForeign) + ttcs.Where((a => a.TaxTransactionId == cpel.TaxTransactionId && a.Type == PPostEventComponent.PPostEventComponent_TypeId)).Sum(s => s.AmountForeign),
 					accounts[cpel.AccountId.GetValueOrDefault()].AccountName,
 					accounts[cpel.AccountId.GetValueOrDefault()].Identifier,
 					(cpel.Description) ?? string.Empty,
