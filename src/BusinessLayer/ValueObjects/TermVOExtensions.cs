@@ -36,7 +36,7 @@ namespace VALNEVIK.Huxley.BusinessLayer.ValueObjects
 
                     if (days < date.Day)
                     {
-                        return monthEnd.AddDays(days);
+                        return monthEnd.AddDays(Math.Min(days, daysInNextMonth));
                     }
 
                     return date.AddDays(Math.Min(days, daysInMonth) - date.Day);

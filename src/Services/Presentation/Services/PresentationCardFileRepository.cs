@@ -604,7 +604,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 // When the day number has already passed this month, it rolls into next month:
                 // transaction on 20 Jan with day 15 gives 31 Jan plus 15, which is 15 Feb.
                 if (days < dateOccurred.Day)
-                    return occuredMonthEndDate.AddDays(days);
+                    return occuredMonthEndDate.AddDays(Math.Min(days, plusOneDaysInMonth));
                 // A day number beyond the length of the current month is capped to its last day,
                 // so day 31 in a 30-day month becomes the 30th.
                 if (days > currentDaysInMonth)

@@ -45,7 +45,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                     // with N = 10 gives 31 March + 10, which is 10 April.
                     if (dueNumberOfDays < dateOccurred.Day)
                     {
-                        return lastDayOfCurrentMonth.AddDays(dueNumberOfDays);
+                        return lastDayOfCurrentMonth.AddDays(Math.Min(dueNumberOfDays, daysInNextMonth));
                     }
 
                     if (dueNumberOfDays > daysInCurrentMonth)

@@ -85,7 +85,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                     {
                         // lastDayThisMonth plus date lands on that day of next month. For example,
                         // invoiced 20 March with date 5 gives 31 March + 5 = 5 April.
-                        return lastDayThisMonth.AddDays(date);
+                        return lastDayThisMonth.AddDays(Math.Min(date, dayInNextMonth));
                     }
                     else
                     {
