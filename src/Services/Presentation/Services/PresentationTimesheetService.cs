@@ -32,8 +32,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             IEnumerable<ITimesheetSummary> activities = new PresentationTimeBillingRepository(CompanyFile).GetTimesheetSummary(employeeId, initialDate, startDate, endDate);
             IEnumerable<ITimesheetSummary> payroll = new PresentationPayrollRepository(CompanyFile).GetTimesheetSummary(employeeId, initialDate, startDate, endDate);
 
-            // A null payroll result is handled only when activities is also null; otherwise it
-            // reaches Concat, which throws on a null argument.
+            // A null payroll result is treated as empty when activities is not null, so Concat
+            // never receives a null argument.
             if(activities == null)
             {
                 return payroll != null ? payroll.OrderBy(x => x.Date).ToList() : null;
@@ -41,7 +41,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
             // Entries with the same Date keep activities before payroll, because OrderBy is a
             // stable sort.
-            return activities.Concat(payroll).OrderBy(x => x.Date).ToList();
+            return activities.Concat(payroll ?? Enumerable.Empty<ITimesheetSummary>()).OrderBy(x => x.Date).ToList();
         }
 
         /// <summary>
