@@ -628,12 +628,20 @@ namespace VALNEVIK.Brivodex.Presentation.Entities
 			}
 			set
 			{
-				// Only the object is swapped. No collection on PCurrency is updated and
-				// ForeignCurrencyId is not written here.
+				// No collection on PCurrency is updated. ForeignCurrencyId follows the assigned
+				// currency, or becomes null when null is assigned.
 				if ((this._Currency.Entity != value))
 				{
 		            this.SendPropertyChanging();
 					this._Currency.Entity = value;
+					if ((value != null))
+					{
+						this._ForeignCurrencyId = value.RecordID;
+					}
+					else
+					{
+						this._ForeignCurrencyId = default(Nullable<int>);
+					}
 		            this.SendPropertyChanged("Currency");
 				}
 			}
