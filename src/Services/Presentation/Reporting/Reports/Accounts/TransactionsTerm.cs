@@ -32,9 +32,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Accounts
                 if (NumberOfDaysForDiscount == 31)
                     return "EOM";
 
-                // Adding one before taking the remainder shifts the suffix: 0 gives "0st", 1 gives
-                // "1nd", 2 gives "2rd", 10 gives "10st".
-                var dealValue = NumberOfDaysForDiscount + 1;
+                // The last digit picks the suffix; 11 to 13 take "th".
+                var dealValue = (NumberOfDaysForDiscount % 100) / 10 == 1 ? 0 : NumberOfDaysForDiscount;
                 int remainder;
                 Math.DivRem(dealValue, 10, out remainder);
                 if (remainder == 1)
@@ -55,7 +54,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Accounts
                 if (NumberOfDaysForBalanceDue == 31)
                     return "EOM";
 
-                var dealValue = NumberOfDaysForBalanceDue + 1;
+                var dealValue = (NumberOfDaysForBalanceDue % 100) / 10 == 1 ? 0 : NumberOfDaysForBalanceDue;
                 int remainder;
                 Math.DivRem(dealValue, 10, out remainder);
                 if (remainder == 1)
@@ -81,7 +80,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Accounts
                         break;
                     case TermsPaymentType.DiscountWithinNumberOfDaysNetNumberOfDays:
                         // "####0.##" drops trailing zeros: a discount of 2.50 with 10 and 30 days
-                        // gives "2.5% 10st Net 30st".
+                        // gives "2.5% 10th Net 30th".
                         term = string.Format("{0:####0.##}% {1} Net {2}", 
                                             DiscountForEarlyPayment,
                                             NumberOfDaysForDiscountText,
