@@ -219,7 +219,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 					// 1753-01-01. For example, default(DateTime) falls in year 1 and is rejected
 					// here, not when the row is written. The check only runs when the value
 					// changes, so a new instance still holds year 1 until Date is assigned.
-					if ((value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue))
+					if ((value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.CannotInsertPropertyValueExceedsMaxLength, "Invalid Date", value);
 					this.OnDateChanging(value);
 					this.SendPropertyChanging();
@@ -476,7 +476,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 				{
 					// This is the same SQL datetime range check as Date, with the same effect: an
 					// unset LastModified stays at year 1 until it is assigned.
-					if ((value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue))
+					if ((value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.CannotInsertPropertyValueExceedsMaxLength, "Invalid Date", value);
 					this.OnLastModifiedChanging(value);
 					this.SendPropertyChanging();

@@ -304,7 +304,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 				    // The .NET DateTime range is wider than SQL datetime (1753-01-01 to
 				    // 9999-12-31), so, for example, default(DateTime) of year 1 is rejected here
 				    // rather than at submit.
-				    if ((value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue))
+				    if ((value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value))
 				    {
 				        throw new API.HuxleyDataException(API.ExceptionCodes.GenericDBInvalidParameter, "Invalid Date", value);
 				    }

@@ -227,8 +227,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities
                     // SqlDateTime.MaxValue, which is narrower than DateTime. For example,
                     // default(DateTime), the first day of year 1, lies below that range and would
                     // throw here if assigned over a different value.
-                    if (((value < System.Data.SqlTypes.SqlDateTime.MinValue) 
-                                || (value > System.Data.SqlTypes.SqlDateTime.MaxValue)))
+                    if (((value < System.Data.SqlTypes.SqlDateTime.MinValue.Value) 
+                                || (value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)))
                     {
                         throw new HuxleyDataException(ExceptionCodes.TheEntityHasAnErrorPreventingDatabaseUpdate, "Invalid Date", value);
                     }
@@ -544,8 +544,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities
                     // SqlDateTime.MaxValue, which is narrower than DateTime. For example,
                     // default(DateTime), the first day of year 1, lies below that range and would
                     // throw here if assigned over a different value.
-                    if (((value < System.Data.SqlTypes.SqlDateTime.MinValue) 
-                                || (value > System.Data.SqlTypes.SqlDateTime.MaxValue)))
+                    if (((value < System.Data.SqlTypes.SqlDateTime.MinValue.Value) 
+                                || (value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)))
                     {
                         throw new HuxleyDataException(ExceptionCodes.TheEntityHasAnErrorPreventingDatabaseUpdate, "Invalid Date", value);
                     }

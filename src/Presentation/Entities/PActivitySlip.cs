@@ -212,7 +212,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 					// Values outside SqlDateTime's range (1753-01-01 to 9999-12-31) are rejected
 					// here rather than at submit. That includes default(DateTime), i.e.
 					// 0001-01-01. The field keeps its old value and no events fire.
-					if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+					if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 					{
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.DataBinding, "Invalid Date", value);
 					}
@@ -481,7 +481,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 				{
 					// Null is allowed and skips the range check. A non-null value must lie within
 					// SqlDateTime's range.
-					if (value.HasValue && (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue))
+					if (value.HasValue && (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
 					{
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.DataBinding, "Invalid Date", value);
 					}
@@ -505,7 +505,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 				{
 					// Null is allowed and skips the range check. A non-null value must lie within
 					// SqlDateTime's range.
-					if (value.HasValue && (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue))
+					if (value.HasValue && (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
 					{
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.DataBinding, "Invalid Date", value);
 					}
@@ -688,7 +688,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 				if ((this._LastModified != value))
 				{
 					// Same SqlDateTime range rule as Date.
-					if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+					if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 					{
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.DataBinding, "Invalid Date", value);
 					}

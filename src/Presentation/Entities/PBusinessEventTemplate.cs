@@ -162,7 +162,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
                     // DateTime.MinValue (the default for an unset DateTime) would fail at save
                     // time; rejecting it here raises HuxleyDataException before any change
                     // notification fires.
-                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                     {
                         throw new API.HuxleyDataException(API.ExceptionCodes.TEDateIsInvalid, "Invalid Date",
                             new object[] { value });

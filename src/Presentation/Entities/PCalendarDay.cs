@@ -81,7 +81,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 				{
 					// SQL DateTime covers 1753-01-01 to 9999-12-31. So default(DateTime), year 1,
 					// is rejected here, before anything is changed or notified.
-					if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+					if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 					{
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.PDALCode_FieldDataTruncated, "Invalid Date", value);
 					}

@@ -85,7 +85,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 				{
 					// Dates outside the SQL DateTime range, 1753-01-01 to 9999-12-31, are rejected
 					// before any notification, so a failed set leaves the old date in place.
-					if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+					if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 					{
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.PDALCode_FieldDataTruncated, "Invalid Date", value);
 					}

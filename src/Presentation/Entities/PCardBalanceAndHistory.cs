@@ -331,7 +331,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 						// SQL Server datetime covers a narrower range than System.DateTime. For
 						// example, DateTime.MinValue (year 1) falls below SqlDateTime.MinValue and
 						// is rejected here rather than failing later at save time.
-						if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+						if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 						{
 							// Send the Huxley Code
 							throw new HuxleyDataException(ExceptionCodes.HierarchicalDataManager_TryingToSetDecimalPropertyValueThatIsTooBig, "Invalid Date", value);
@@ -359,7 +359,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 					// Same datetime range check as HistoryLastTransaction. Null passes unchecked.
 					if (value.HasValue)
 					{
-						if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+						if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 						{
 							// Send the Huxley Code
 							throw new HuxleyDataException(ExceptionCodes.HierarchicalDataManager_TryingToSetDecimalPropertyValueThatIsTooBig, "Invalid Date", value);

@@ -225,8 +225,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 					// rejected here rather than failing at submit.
 					if (value.HasValue)
 					{
-						if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue ||
-						value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+						if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value ||
+						value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 						{		
 							throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.InvalidDateTime, "Invalid Date", value);
 						}

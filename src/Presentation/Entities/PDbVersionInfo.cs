@@ -120,8 +120,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 				    // SQL Server datetime cannot hold dates that System.DateTime allows, such as
 				    // DateTime.MinValue, year 1. Rejecting them here throws at assignment rather
 				    // than at submit, and the stored value and events stay untouched.
-				    if (value < System.Data.SqlTypes.SqlDateTime.MinValue
-				        || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+				    if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value
+				        || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 				        throw new HuxleyDataException(ExceptionCodes.Generic_InvalidDate, "Invalid Date", value);
                     
 					this.SendPropertyChanging();

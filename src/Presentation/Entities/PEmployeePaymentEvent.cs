@@ -96,8 +96,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 						// covers only 1753-01-01 to 9999-12-31. DateTime.MinValue (year 1) is
 						// rejected here instead of failing at submit. Null skips the check and is
 						// stored as is.
-						if (((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue) 
-									|| (value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue)))
+						if (((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value) 
+									|| (value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)))
 						{
 							throw new global::VALNEVIK.Huxley.API.HuxleyDataException(global::VALNEVIK.Huxley.API.ExceptionCodes.ValueOutRangeError, "Invalid Date", new object[] {
 									value});
@@ -127,8 +127,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 					if ((value.HasValue == true))
 					{
 						// Same SQL DateTime range check as PayPeriodStart. Null is allowed.
-						if (((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue) 
-									|| (value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue)))
+						if (((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value) 
+									|| (value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)))
 						{
 							throw new global::VALNEVIK.Huxley.API.HuxleyDataException(global::VALNEVIK.Huxley.API.ExceptionCodes.ValueOutRangeError, "Invalid Date", new object[] {
 									value});

@@ -88,8 +88,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 					// and other earlier values are rejected before they can fail the save. An
 					// unset TerminationDate, which is DateTime.MinValue, is not checked, because
 					// that value never reaches this setter as a change.
-					if (((value < System.Data.SqlTypes.SqlDateTime.MinValue) 
-								|| (value > System.Data.SqlTypes.SqlDateTime.MaxValue)))
+					if (((value < System.Data.SqlTypes.SqlDateTime.MinValue.Value) 
+								|| (value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)))
 					{
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.Db_RequiredRecordNotFound, "Invalid Date", new object[] {
 								value});

@@ -450,8 +450,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities
                     // Values outside SqlDateTime.MinValue..MaxValue are rejected here, before any
                     // change event fires. This way a bad date fails at the property instead of at
                     // SubmitChanges.
-                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue
-                        || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value
+                        || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.InvalidDate, "Invalid Date", value);
                     }

@@ -117,8 +117,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 					// SQL Server datetime only covers 1753 to 9999, so dates outside it are
 					// rejected here rather than failing at submit; for example default(DateTime),
 					// year 1, throws.
-					if (((value < System.Data.SqlTypes.SqlDateTime.MinValue)
-								|| (value > System.Data.SqlTypes.SqlDateTime.MaxValue)))
+					if (((value < System.Data.SqlTypes.SqlDateTime.MinValue.Value)
+								|| (value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)))
 					{
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.InvalidDate, "Invalid Date", value);
 					}

@@ -282,8 +282,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 					// rejected by the datetime column, so the setter throws here instead. The
 					// check runs before SendPropertyChanging, so a rejected value raises no
 					// notifications and leaves the field unchanged.
-					if (((value < global::System.Data.SqlTypes.SqlDateTime.MinValue) 
-								|| (value > global::System.Data.SqlTypes.SqlDateTime.MaxValue)))
+					if (((value < global::System.Data.SqlTypes.SqlDateTime.MinValue.Value) 
+								|| (value > global::System.Data.SqlTypes.SqlDateTime.MaxValue.Value)))
 					{
 						throw new HuxleyDataException(ExceptionCodes.DateNullOutOfRange, "Invalid Date", value);
 					}

@@ -132,7 +132,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 				{
 					// Rejects dates the SQL datetime type cannot hold, such as DateTime.MinValue,
 					// here rather than at submit; nothing changes and no event fires.
-					if(value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+					if(value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 					{
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.VALUEOUTOFRANGE, "Invalid Date", new object[] { value});
 					}

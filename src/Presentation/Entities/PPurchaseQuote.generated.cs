@@ -179,7 +179,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
                     // A DateTime column accepts only the SqlDateTime range, which begins far later
                     // than DateTime.MinValue. An out-of-range value throws here, before any event
                     // fires, and the field keeps its old value.
-                    if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+                    if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
                         throw new HuxleyDataException(ExceptionCodes.HUXLEY_ERROR_INVALID_DATE, "Invalid Date", value);
 
                     this.SendPropertyChanging();
@@ -481,7 +481,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 				{
                     // Null is allowed and skips the range check. Only a present date must fit
                     // SqlDateTime.
-                    if (value.HasValue && (value.Value < SqlDateTime.MinValue || value.Value > SqlDateTime.MaxValue))
+                    if (value.HasValue && (value.Value < SqlDateTime.MinValue.Value || value.Value > SqlDateTime.MaxValue.Value))
                         throw new HuxleyDataException(ExceptionCodes.HUXLEY_ERROR_INVALID_DATE, "Invalid Date", value);
 					this.SendPropertyChanging();
 					this._PromisedDate = value;
@@ -705,7 +705,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 			{
                 if ((this._LastModified != value))
                 {
-                    if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+                    if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
                         throw new HuxleyDataException(ExceptionCodes.HUXLEY_ERROR_INVALID_DATE, "Invalid Date", value);
 
                     this.SendPropertyChanging();

@@ -28,7 +28,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
                     // SQL datetime holds a smaller range than DateTime; for example,
                     // DateTime.MinValue is rejected here. Checking in the setter means no change
                     // is reported for a date that could not be saved.
-                    if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+                    if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.DataConversionError, "Invalid Date", value);
                     }                        

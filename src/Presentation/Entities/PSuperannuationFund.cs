@@ -327,7 +327,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
                     // DateTime.MinValue, the default for an unset DateTime, is rejected here
                     // rather than failing at submit. The check runs before any notification, so a
                     // rejected value leaves the object unchanged and raises no events.
-                    if ((value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)) throw new HuxleyDataException(ExceptionCodes.HU100012_DateTooLarge, "Invalid Date", new object[] {value});
+                    if ((value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)) throw new HuxleyDataException(ExceptionCodes.HU100012_DateTooLarge, "Invalid Date", new object[] {value});
                     this.SendPropertyChanging();
                     this._LastModified = value;
                     this.SendPropertyChanged("LastModified");

@@ -455,7 +455,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 					// The value must lie within the range of the SQL datetime type, which is
 					// narrower than System.DateTime. A default(DateTime) value falls outside that
 					// range and is rejected here.
-					if ((value < global::System.Data.SqlTypes.SqlDateTime.MinValue || value > global::System.Data.SqlTypes.SqlDateTime.MaxValue))
+					if ((value < global::System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > global::System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
 					{
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.DataInvalid, "Invalid Date", value);
 					}

@@ -150,7 +150,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 					// SqlDateTime covers only years 1753 to 9999, so DateTime.MinValue or a
 					// default DateTime is rejected here, before any change event, and not later by
 					// the database on submit. Null skips the check and is stored as NULL.
-					if (value.HasValue && (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue))
+					if (value.HasValue && (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.DataInvalidDate, "Invalid Date", value);
 					this.SendPropertyChanging();
 					this._UserSince = value;
@@ -206,7 +206,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 			{
 				if ((this._LastAccessDate != value))
 				{
-					if (value.HasValue && (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue))
+					if (value.HasValue && (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.DataInvalidDate, "Invalid Date", value);
 					this.SendPropertyChanging();
 					this._LastAccessDate = value;
@@ -301,7 +301,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 					// LastModified is not nullable, so every value is checked; a freshly built
 					// PUser still holds DateTime.MinValue, which is below this range, until the
 					// setter is called.
-					if ((value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue))
+					if ((value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.DataInvalidDate, "Invalid Date", value);
 					this.SendPropertyChanging();
 					this._LastModified = value;

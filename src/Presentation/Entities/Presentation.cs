@@ -264,7 +264,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 				    // The check runs only when the value differs from the current one. A new
 				    // session starts at default(DateTime), so assigning default(DateTime) again is
 				    // a no-op and is not rejected, although it lies below SqlDateTime.MinValue.
-				    if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+				    if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                         throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.HuxleyDataOutOfRange, "Invalid Date", value);
 					this.SendPropertyChanging();
 					this._StartTime = value;
@@ -286,7 +286,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 				{
 					// Uses the same range rule as StartTime. No ordering between StartTime and
 					// EndTime is enforced here.
-					if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+					if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                         throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.HuxleyDataOutOfRange, "Invalid Date", value);
 					this.SendPropertyChanging();
 					this._EndTime = value;

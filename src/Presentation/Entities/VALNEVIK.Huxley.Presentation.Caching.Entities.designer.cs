@@ -285,8 +285,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 			{
 				if ((this._Created != value))
 				{
-					if ((value < System.Data.SqlTypes.SqlDateTime.MinValue
-								|| value > System.Data.SqlTypes.SqlDateTime.MaxValue))
+					if ((value < System.Data.SqlTypes.SqlDateTime.MinValue.Value
+								|| value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
 					{
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.DATE_OUT_OF_RANGE, "Invalid Date", new object[] { value });
 					}
@@ -310,8 +310,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 				{
 					if ((value.HasValue == true))
 					{
-						if ((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue
-									|| value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue))
+						if ((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value
+									|| value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
 						{
 							throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.DATE_OUT_OF_RANGE, "Invalid Date", new object[] { value });
 						}
@@ -450,8 +450,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 			{
 				if ((this._LastReportingDate != value))
 				{
-					if ((value < System.Data.SqlTypes.SqlDateTime.MinValue
-								|| value > System.Data.SqlTypes.SqlDateTime.MaxValue))
+					if ((value < System.Data.SqlTypes.SqlDateTime.MinValue.Value
+								|| value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
 					{
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.DATE_OUT_OF_RANGE, "Invalid Date", new object[] { value });
 					}

@@ -122,8 +122,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     {
                         // Values outside the SQL datetime range are rejected here rather than at
                         // save time; a null date skips the check and is stored as null.
-                        if ((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue)
-                            || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                        if ((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value)
+                            || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                         {
                             throw new HuxleyDataException(ExceptionCodes.ConvertingNullableToNonNullable, "Invalid Date", value);
                         }

@@ -183,7 +183,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     // such as DateTime.MinValue are rejected here, before any event fires or the
                     // field changes. Because the check sits inside the inequality test, a default
                     // value already held is never rechecked.
-                    if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+                    if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.InvalidDate, "Invalid Date", value);
                     }
@@ -207,7 +207,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
             {
                 if(_LastTransactionDate != value)
                 {
-                    if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+                    if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.InvalidDate, "Invalid Date", value);
                     }
@@ -231,7 +231,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
             {
                 if(_ImportedDate != value)
                 {
-                    if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+                    if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.InvalidDate, "Invalid Date", value);
                     }

@@ -154,7 +154,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     // SqlDateTime range. Failing values throw before any event fires, and the held
                     // value stays unchanged. The setter does not check or convert the kind of
                     // DateTime it is given.
-                    if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+                    if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.InvalidDate, "Invalid Date", value);
                     }

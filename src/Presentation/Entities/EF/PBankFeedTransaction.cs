@@ -155,8 +155,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     // out-of-range value such as DateTime.MinValue (year 1) is rejected here
                     // rather than at save time. A field never set still holds year 1, because only
                     // this setter checks the range.
-                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue ||
-                        value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value ||
+                        value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.E10012, "Invalid Date", value);
                     }
@@ -383,8 +383,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
             {
                 if (_LastModified != value)
                 {
-                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue ||
-                        value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value ||
+                        value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.E10012, "Invalid Date", value);
                     }
@@ -408,8 +408,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     // A null value skips the range check and is stored as null.
                     if (value != null)
                     {
-                        if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue ||
-                            value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                        if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value ||
+                            value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                         {
                             throw new HuxleyDataException(ExceptionCodes.E10012, "Invalid Date", value);
                         }

@@ -146,7 +146,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF {
 					// Out-of-range values are rejected here, before any event fires or the field
 					// changes, so a failed set leaves the entity untouched. DateTime.MinValue, the
 					// default, falls below the range and is refused.
-					if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue) {throw new HuxleyDataException(ExceptionCodes.DataValidationError, "Invalid Date", value);}
+					if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value) {throw new HuxleyDataException(ExceptionCodes.DataValidationError, "Invalid Date", value);}
 					SendPropertyChanging();
 					_OccurredAt = value;
 					SendPropertyChanged("OccurredAt");

@@ -258,7 +258,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF {
 				{
 					// Null is allowed and skips the check; other values must fall within the SQL
 					// datetime range, or the field is left unchanged.
-					if (value != null) {if (value.Value < SqlDateTime.MinValue || value.Value > SqlDateTime.MaxValue) {throw new HuxleyDataException(ExceptionCodes.DataValidationError, "Invalid Date", value);}}
+					if (value != null) {if (value.Value < SqlDateTime.MinValue.Value || value.Value > SqlDateTime.MaxValue.Value) {throw new HuxleyDataException(ExceptionCodes.DataValidationError, "Invalid Date", value);}}
 					SendPropertyChanging();
 					_Date = value;
 					SendPropertyChanged("Date");

@@ -326,7 +326,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 						// The column is SQL datetime, whose range is narrower than DateTime's.
 						// default(DateTime) lies below SqlDateTime.MinValue and throws here, so
 						// use null for "no date".
-						if ( ((DateTime)value) < System.Data.SqlTypes.SqlDateTime.MinValue || ((DateTime)value) > System.Data.SqlTypes.SqlDateTime.MaxValue ) 
+						if ( ((DateTime)value) < System.Data.SqlTypes.SqlDateTime.MinValue.Value || ((DateTime)value) > System.Data.SqlTypes.SqlDateTime.MaxValue.Value ) 
 							throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.InvalidDecimalValue, "Invalid Date", value );
 					}
 
@@ -353,7 +353,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					{
 						// Same SQL datetime range as HistoryLastTransaction; a default DateTime
 						// throws.
-						if ( ((DateTime)value) < System.Data.SqlTypes.SqlDateTime.MinValue || ((DateTime)value) > System.Data.SqlTypes.SqlDateTime.MaxValue ) 
+						if ( ((DateTime)value) < System.Data.SqlTypes.SqlDateTime.MinValue.Value || ((DateTime)value) > System.Data.SqlTypes.SqlDateTime.MaxValue.Value ) 
 							throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.InvalidDecimalValue, "Invalid Date", value );
 					}
 

@@ -188,7 +188,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					// This range check runs before any events fire, so a rejected date leaves the
 					// field and listeners untouched. DateTime.MinValue falls below
 					// SqlDateTime.MinValue and throws.
-					if(value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+					if(value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
 					{
 						throw new HuxleyDataException(ExceptionCodes.SqlDateInvalid, "Invalid Date", value);
 					}

@@ -194,7 +194,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
           // Values outside the range of the SQL Server datetime type are rejected before any event
           // fires, and the field is left unchanged. For example, DateTime.MinValue (year 1) is
           // rejected, because the lowest date that type can store is 1 January 1753.
-          if ((value < SqlDateTime.MinValue) || (value > SqlDateTime.MaxValue))
+          if ((value < SqlDateTime.MinValue.Value) || (value > SqlDateTime.MaxValue.Value))
           {
             // The rejected value travels with the exception so that callers can report it.
             throw new HuxleyDataException(ExceptionCodes.InvalidDateTimeFormat,
@@ -245,7 +245,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
         {
           // Null skips the range check, so clearing the next contact date is always accepted.
           if (value != null)
-            if ((value.Value < SqlDateTime.MinValue) || (value.Value > SqlDateTime.MaxValue))
+            if ((value.Value < SqlDateTime.MinValue.Value) || (value.Value > SqlDateTime.MaxValue.Value))
             {
             throw new HuxleyDataException(ExceptionCodes.InvalidDateTimeFormat,
               "Invalid Date",

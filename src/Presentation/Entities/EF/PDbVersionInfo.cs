@@ -136,7 +136,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     // Rejects values outside the SQL datetime range with HuxleyDataException
                     // before any event fires, so the field and listeners keep the old value;
                     // DateTime.MinValue, the default, is below that range and is refused.
-                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 			        {
 						throw new HuxleyDataException(ExceptionCodes.InvalidData, "Invalid Date", value);
                     }

@@ -91,7 +91,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     // The column is SQL datetime, whose range starts at 1753-01-01;
                     // default(DateTime) (year 1) is below it, so an unset value cannot reach the
                     // database by this setter.
-                    if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+                    if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
                         throw new HuxleyDataException(ExceptionCodes.InvalidDateValue, "Invalid Date", value);
                     // Changing is raised before the field changes and Changed after, so listeners
                     // see old then new state.

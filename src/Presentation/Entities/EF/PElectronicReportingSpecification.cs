@@ -109,7 +109,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 {
                     // Same SQL datetime range check as other date columns; an unset EffectiveDate
                     // (DateTime.MinValue) is below the floor and would be rejected.
-                    if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+                    if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
                         throw new HuxleyDataException(ExceptionCodes.InvalidDateValue, "Invalid Date", value);
                     SendPropertyChanging();
                     _EffectiveDate = value;

@@ -121,7 +121,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     // values are rejected here rather than failing at save time. The check runs
                     // only when the value differs, so an unchanged out-of-range value is never
                     // tested.
-                    if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+                    if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.InvalidValue, "Invalid Date", new object[] { value });
                     }
@@ -168,7 +168,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 if (this._ProcessDate != value)
                 {
                     // Null is allowed and skips the range check, since the column is nullable.
-                    if (value.HasValue && (value.Value < SqlDateTime.MinValue || value.Value > SqlDateTime.MaxValue))
+                    if (value.HasValue && (value.Value < SqlDateTime.MinValue.Value || value.Value > SqlDateTime.MaxValue.Value))
                     {
                         throw new HuxleyDataException(ExceptionCodes.InvalidValue, "Invalid Date", new object[] { value });
                     }

@@ -124,7 +124,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
             			// The value must fit the SQL datetime range. DateTime.MinValue, the
             			// default for an unset DateTime, lies below SqlDateTime.MinValue and is
             			// rejected here. A null value skips the check and is stored as is.
-            			if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+            			if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
             				throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.DatabaseConversionError, "Invalid Date", value);
             		
             		}
@@ -154,7 +154,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
             		{
             			// The value must fit the SQL datetime range. DateTime.MinValue lies below
             			// SqlDateTime.MinValue and is rejected. A null value skips the check.
-            			if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+            			if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
             				throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.DatabaseConversionError, "Invalid Date", value);
             		
             		}

@@ -76,7 +76,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					{
 						// Range of SQL Server datetime, so dates before 1753 such as
 						// DateTime.MinValue are rejected.
-						if (value.Value < SqlDateTime.MinValue || value.Value > SqlDateTime.MaxValue)
+						if (value.Value < SqlDateTime.MinValue.Value || value.Value > SqlDateTime.MaxValue.Value)
 							throw new HuxleyDataException(ExceptionCodes.ReportDataCorrupted, "Invalid Date", value);
 					}
 					SendPropertyChanging();
@@ -100,7 +100,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 				{
 					if (value.HasValue)
 					{
-						if (value.Value < SqlDateTime.MinValue || value.Value > SqlDateTime.MaxValue)
+						if (value.Value < SqlDateTime.MinValue.Value || value.Value > SqlDateTime.MaxValue.Value)
 							throw new HuxleyDataException(ExceptionCodes.ReportDataCorrupted, "Invalid Date", value);
 					}
 					SendPropertyChanging();

@@ -75,7 +75,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					if (value.HasValue)
 					{
 						// Null passes; only dates outside the SQL Server datetime range throw.
-						if (value.Value < SqlDateTime.MinValue || value.Value > SqlDateTime.MaxValue)
+						if (value.Value < SqlDateTime.MinValue.Value || value.Value > SqlDateTime.MaxValue.Value)
 							throw new HuxleyDataException(ExceptionCodes.ReportDataCorrupted, "Invalid Date", value);
 					}
 					SendPropertyChanging();
@@ -101,7 +101,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					{
 						// Same datetime range check as StartDate; no order between StartDate and
 						// EndDate is enforced.
-						if (value.Value < SqlDateTime.MinValue || value.Value > SqlDateTime.MaxValue)
+						if (value.Value < SqlDateTime.MinValue.Value || value.Value > SqlDateTime.MaxValue.Value)
 							throw new HuxleyDataException(ExceptionCodes.ReportDataCorrupted, "Invalid Date", value);
 					}
 					SendPropertyChanging();

@@ -228,7 +228,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 if (_DateOfBirth != value)
                 {
                     // Check if the value being assinged is less than SQL min value or gretaer than SQL max value 
-                    if(value != null && (value.Value < SqlDateTime.MinValue || value.Value > SqlDateTime.MaxValue))
+                    if(value != null && (value.Value < SqlDateTime.MinValue.Value || value.Value > SqlDateTime.MaxValue.Value))
 					{
 						
 						throw new HuxleyDataException
@@ -276,7 +276,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 if (_StartDate != value)
                 {
                     // Check if the value being assinged is less than SQL min value or gretaer than SQL max value 
-                    if(value != null && (value.Value < SqlDateTime.MinValue || value.Value > SqlDateTime.MaxValue))
+                    if(value != null && (value.Value < SqlDateTime.MinValue.Value || value.Value > SqlDateTime.MaxValue.Value))
 					{
 						
 						throw new HuxleyDataException
@@ -962,7 +962,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 if (_LastModified != value)
                 {
                     // Check if the value being assinged is less than SQL min value or gretaer than SQL max value 
-                    if(value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+                    if(value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
 					{
 						
 						throw new HuxleyDataException

@@ -178,7 +178,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     // Rejects values SQL datetime cannot hold, such as DateTime.MinValue (year 1),
                     // before any event is raised, so a failed set leaves the field and listeners
                     // untouched.
-                    if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+                    if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.Data_DataOutOfRange, "Invalid Date", new object[] { value });
                     }

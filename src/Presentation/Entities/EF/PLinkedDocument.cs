@@ -182,7 +182,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					// A new record holds DateTime.MinValue, which this check rejects, so
 					// LastModified needs a date in the SQL datetime range before the record is
 					// saved.
-					if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+					if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
 					{
 						throw new HuxleyDataException(ExceptionCodes.DbInvalidDate, "Invalid Date", value);
 					}

@@ -114,7 +114,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 				{
 					// SQL Server datetime only holds 1753-01-01 to 9999-12-31, so a default
 					// DateTime (year 1) is rejected here rather than failing later at save time.
-					if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue) throw new HuxleyDataException(ExceptionCodes.SqlDateTimeOutOfRange_10012_InvalidDateError, "Invalid Date", new object[]{value});
+					if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value) throw new HuxleyDataException(ExceptionCodes.SqlDateTimeOutOfRange_10012_InvalidDateError, "Invalid Date", new object[]{value});
 					SendPropertyChanging(); this._Created = value; SendPropertyChanged("Created");((IEntityServices)this).ForceDetectChanges();
 				}
 			}
@@ -134,7 +134,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 				{
 					// A null LastAccessed is always accepted; only a present value is checked
 					// against the SQL Server datetime range.
-					if (value.HasValue == true && (value.Value < SqlDateTime.MinValue || value.Value > SqlDateTime.MaxValue)) throw new HuxleyDataException(ExceptionCodes.SqlDateTimeOutOfRange_10012_InvalidDateError, "Invalid Date", new object[]{value});
+					if (value.HasValue == true && (value.Value < SqlDateTime.MinValue.Value || value.Value > SqlDateTime.MaxValue.Value)) throw new HuxleyDataException(ExceptionCodes.SqlDateTimeOutOfRange_10012_InvalidDateError, "Invalid Date", new object[]{value});
 					SendPropertyChanging(); this._LastAccessed = value; SendPropertyChanged("LastAccessed");((IEntityServices)this).ForceDetectChanges();
 				}
 			}

@@ -77,7 +77,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 				{
 					// LastReportingDate is non-nullable, so a new options record must get a real
 					// date before it can be stored as SQL Server datetime.
-					if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue) throw new HuxleyDataException(ExceptionCodes.SqlDateTimeOutOfRange_10012_InvalidDateError, "Invalid Date", new object[]{value});
+					if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value) throw new HuxleyDataException(ExceptionCodes.SqlDateTimeOutOfRange_10012_InvalidDateError, "Invalid Date", new object[]{value});
 					SendPropertyChanging(); this._LastReportingDate = value; SendPropertyChanged("LastReportingDate");((IEntityServices)this).ForceDetectChanges();
 				}
 			}

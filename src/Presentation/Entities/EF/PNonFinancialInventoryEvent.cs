@@ -151,7 +151,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 				{
 					// Checked before any change notification, so a date outside the SQL datetime
 					// range leaves the entity and its listeners untouched.
-					if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+					if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 					{
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.InvalidDate, "Invalid Date", new object[]{value});
 					}

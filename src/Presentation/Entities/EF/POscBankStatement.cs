@@ -123,7 +123,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF {
 				{
 					// A datetime column cannot hold dates before SqlDateTime.MinValue. A default
 					// DateTime (year 1) fails here, so set a real date before saving.
-					if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+					if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
 					{
 						throw new HuxleyDataException(ExceptionCodes.FieldValueOutOfRange, "Invalid Date", value);
 					}

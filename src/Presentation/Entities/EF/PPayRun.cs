@@ -73,7 +73,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					// DateTime can hold dates outside the range of the SQL datetime column (1753
 					// to 9999). Out-of-range values are rejected here, before any change
 					// notification is sent.
-					if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+					if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
 					{
 						throw new HuxleyDataException(ExceptionCodes.HXlyDatabaseGeneralError, "Invalid Date", value);
 					}
@@ -97,7 +97,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			{
 				if (_PayPeriodStart != value)
 				{
-					if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+					if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
 					{
 						throw new HuxleyDataException(ExceptionCodes.HXlyDatabaseGeneralError, "Invalid Date", value);
 					}
@@ -121,7 +121,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			{
 				if (_PayPeriodEnd != value)
 				{
-					if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+					if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
 					{
 						throw new HuxleyDataException(ExceptionCodes.HXlyDatabaseGeneralError, "Invalid Date", value);
 					}

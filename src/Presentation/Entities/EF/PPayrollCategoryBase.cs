@@ -246,7 +246,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 				if (_LastModified != value)
 				{
 					//Value is outside the range considered valid by Sql. Throw an exception rather than crash elsewhere
-					if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+					if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
 					{
 						throw new HuxleyDataException(ExceptionCodes.InvalidDate, "Invalid Date", value);
 					}

@@ -184,7 +184,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     // The column is SQL datetime, which is narrower than .NET DateTime. For
                     // example, DateTime.MinValue (year 1) is earlier than SqlDateTime.MinValue
                     // (1753-01-01) and is rejected here before any change is raised.
-                    if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+                    if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
                         throw new HuxleyDataException(ExceptionCodes.ValidationFail, "Invalid Date", value);
                     SendPropertyChanging();
                     _DateOccurred = value;
@@ -468,7 +468,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                   // against the SQL datetime range.
                   if (value != null)
                   {
-                      if(value.Value < SqlDateTime.MinValue || value.Value > SqlDateTime.MaxValue)
+                      if(value.Value < SqlDateTime.MinValue.Value || value.Value > SqlDateTime.MaxValue.Value)
                         throw new HuxleyDataException(ExceptionCodes.ValidationFail, "Invalid Date", value);
                   }
                     SendPropertyChanging();
@@ -680,7 +680,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
             {
                 if (_LastModified != value)
                 {
-                    if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+                    if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
                         throw new HuxleyDataException(ExceptionCodes.ValidationFail, "Invalid Date", value);
                     SendPropertyChanging();
                     _LastModified = value;

@@ -137,7 +137,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					// below that range and throws when assigned. The check is skipped when the
 					// value equals the current one, so a fresh instance keeps its default without
 					// error.
-					if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue) throw new HuxleyDataException(ExceptionCodes.UnspecifiedError, "Invalid Date", value);
+					if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value) throw new HuxleyDataException(ExceptionCodes.UnspecifiedError, "Invalid Date", value);
                     SendPropertyChanging();
                     _DateCreated = value;
                     SendPropertyChanged("DateCreated");

@@ -235,7 +235,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     // The value must lie inside the SQL datetime range before it is stored.
                     // default(DateTime) is below that range, so assigning it throws. The field,
                     // the events and change detection are all left untouched when it throws.
-                    if(value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+                    if(value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.HuxleyDTException, "Invalid Date", value);
                     }
@@ -611,7 +611,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     // inside the SQL datetime range.
                     if(value != null)
                     {
-                        if(value.Value < SqlDateTime.MinValue || value.Value > SqlDateTime.MaxValue)
+                        if(value.Value < SqlDateTime.MinValue.Value || value.Value > SqlDateTime.MaxValue.Value)
                         {
                             throw new HuxleyDataException(ExceptionCodes.HuxleyDTException, "Invalid Date", value);
                         }
@@ -958,7 +958,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 {
                     // The same SQL datetime range check as for DateOccurred applies here. An
                     // out-of-range value throws before any event is raised.
-                    if(value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+                    if(value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.HuxleyDTException, "Invalid Date", value);
                     }

@@ -163,7 +163,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     // The SQL datetime column has a narrower range than DateTime, so out-of-range
                     // values are rejected here instead of failing at save time. An unset DateTime
                     // (DateTime.MinValue) falls below that range and throws.
-                    if(value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                    if(value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                     {
                         // The error code is the max-length one, even though this is a date range
                         // failure. Callers that filter on this code will see date errors too.

@@ -153,7 +153,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     // check runs before any event is raised, so a rejected value leaves the entity
                     // unchanged and notifies no listener. DateTime.MinValue, the default, is
                     // outside this range and is rejected.
-                    if (value < global::System.Data.SqlTypes.SqlDateTime.MinValue || value > global::System.Data.SqlTypes.SqlDateTime.MaxValue) { throw new HuxleyDataException(Huxley.API.ExceptionCodes.InvalidDate, "Invalid Date", value); }
+                    if (value < global::System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > global::System.Data.SqlTypes.SqlDateTime.MaxValue.Value) { throw new HuxleyDataException(Huxley.API.ExceptionCodes.InvalidDate, "Invalid Date", value); }
                     // Reached only after the range check passes.
                     this.SendPropertyChanging();
                     this._StartTime = value;
@@ -177,7 +177,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 {
                     // The same SQL datetime range check as StartTime. Nothing here requires
                     // EndTime to be later than StartTime.
-                    if (value < global::System.Data.SqlTypes.SqlDateTime.MinValue || value > global::System.Data.SqlTypes.SqlDateTime.MaxValue) { throw new HuxleyDataException(Huxley.API.ExceptionCodes.InvalidDate, "Invalid Date", value); }
+                    if (value < global::System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > global::System.Data.SqlTypes.SqlDateTime.MaxValue.Value) { throw new HuxleyDataException(Huxley.API.ExceptionCodes.InvalidDate, "Invalid Date", value); }
                     this.SendPropertyChanging();
                     this._EndTime = value;
                     this.SendPropertyChanged("EndTime");

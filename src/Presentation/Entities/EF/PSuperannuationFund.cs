@@ -345,7 +345,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                     // rejected here, before any event is raised. Rejecting them here keeps an
                     // invalid date out of the save. Note that default(DateTime), year 1, fails
                     // this check.
-                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                     {
                         throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.InvalidDate, "Invalid Date", value);
                     }

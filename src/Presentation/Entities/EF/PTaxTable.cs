@@ -96,7 +96,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 {
     				// For example, DateTime.MinValue, year 1, is below SqlDateTime.MinValue, 1
     				// January 1753, and throws here, so an uninitialised date cannot be set.
-    				if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+    				if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
     				{
     					throw new HuxleyDataException(ExceptionCodes.InvalidDateValue,"Invalid Date",new object[]{value});
     				}
@@ -139,7 +139,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 {
     				// The same SqlDateTime range check as RevisionDate; a failing value leaves the
     				// stored date unchanged.
-    				if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+    				if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
     				{
     					throw new HuxleyDataException(ExceptionCodes.InvalidDateValue,"Invalid Date",new object[]{value});
     				}

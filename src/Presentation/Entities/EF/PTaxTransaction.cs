@@ -118,7 +118,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 				{
 					// SQL datetime spans 1753-01-01 to 9999-12-31; a value outside that, such as
 					// default(DateTime), is rejected here rather than failing when saved.
-					if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+					if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
 						throw new HuxleyDataException(ExceptionCodes.HBS_DATE_INVALID, "Invalid Date", value);
 
 					SendPropertyChanging();

@@ -160,7 +160,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
         {
           // The column is SQL datetime, which covers less than DateTime, so DateTime.MinValue
           // (0001-01-01) is rejected here rather than failing on save.
-          if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+          if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
           {
             throw new HuxleyDataException(ExceptionCodes.HuxleyDataEntityPropertyValueOutOfRange, "Invalid Date", new object[] { value });
           }
@@ -330,7 +330,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
       {
         if (_LastModified != value)
         {
-          if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+          if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
           {
             throw new HuxleyDataException(ExceptionCodes.HuxleyDataEntityPropertyValueOutOfRange, "Invalid Date", new object[] { value });
           }

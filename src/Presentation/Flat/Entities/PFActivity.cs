@@ -509,7 +509,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 					// A .NET DateTime can hold dates the SQL DateTime column cannot, such as
 					// default(DateTime), which is year 1. Rejecting them here stops an unset date
 					// from reaching the database, where the insert or update would fail.
-					if ((value < global::System.Data.SqlTypes.SqlDateTime.MinValue || value > global::System.Data.SqlTypes.SqlDateTime.MaxValue))
+					if ((value < global::System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > global::System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
 					{
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.DataValueOutOfRange, "Invalid Date", new object[] { value });
 					}

@@ -146,7 +146,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 					// default(DateTime) falls below SqlDateTime.MinValue, so it is rejected here.
 					// The field's own initial default is never checked, because no setter runs for
 					// it.
-					if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+					if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 					{
 						throw new global::VALNEVIK.Huxley.API.HuxleyDataException(global::VALNEVIK.Huxley.API.ExceptionCodes.InvalidDateRange,"Invalid Date",new Object[] {value});
 					}
@@ -352,7 +352,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 					// A null start time skips the range check and is stored as NULL.
 					if (value.HasValue == true)
 					{
-						if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+						if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 						{
 							throw new global::VALNEVIK.Huxley.API.HuxleyDataException(global::VALNEVIK.Huxley.API.ExceptionCodes.InvalidDateRange,"Invalid Date",new Object[] {value});
 						}
@@ -380,7 +380,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 					// with StartTime.
 					if (value.HasValue == true)
 					{
-						if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+						if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 						{
 							throw new global::VALNEVIK.Huxley.API.HuxleyDataException(global::VALNEVIK.Huxley.API.ExceptionCodes.InvalidDateRange,"Invalid Date",new Object[] {value});
 						}
@@ -512,7 +512,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 				{
 					// Same range rule as Date. Only values assigned through this setter are
 					// checked.
-					if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+					if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 					{
 						throw new global::VALNEVIK.Huxley.API.HuxleyDataException(global::VALNEVIK.Huxley.API.ExceptionCodes.InvalidDateRange,"Invalid Date",new Object[] {value});
 					}

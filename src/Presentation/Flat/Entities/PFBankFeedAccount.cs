@@ -261,8 +261,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
                         // DateTime.MinValue (year 1) is rejected here instead of failing at
                         // submit. The check runs before SendPropertyChanging, so a rejected value
                         // leaves the field and listeners untouched.
-                        if (((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue) 
-                                    || (value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue)))
+                        if (((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value) 
+                                    || (value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)))
                         {
                             throw new HuxleyDataException(ExceptionCodes.DBERR_INVALID_DATETIME, "Invalid Date", new object[] {value});
                         }
@@ -305,8 +305,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
                 {
                     // The column is not nullable, so every assigned value is range-checked.
                     // Assigning default(DateTime), which is year 1, throws.
-                    if (((value < System.Data.SqlTypes.SqlDateTime.MinValue) 
-                                || (value > System.Data.SqlTypes.SqlDateTime.MaxValue)))
+                    if (((value < System.Data.SqlTypes.SqlDateTime.MinValue.Value) 
+                                || (value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)))
                     {
                         throw new HuxleyDataException(ExceptionCodes.DBERR_INVALID_DATETIME, "Invalid Date", new object[] {value});
                     }

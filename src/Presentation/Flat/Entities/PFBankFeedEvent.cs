@@ -138,8 +138,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
                     {
                         // Dates outside the SqlDateTime range, 1753 through 9999, are rejected
                         // before any change notice is raised.
-                        if (((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue) 
-                                    || (value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue)))
+                        if (((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value) 
+                                    || (value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)))
                         {
                             throw new HuxleyDataException(ExceptionCodes.DBERR_INVALID_DATETIME, "Invalid Date", new object[] {value});
                         }

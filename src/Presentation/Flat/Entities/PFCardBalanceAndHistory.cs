@@ -303,7 +303,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 						// SQL datetime only covers the years 1753 to 9999; a default
 						// DateTime.MinValue (year 1) is rejected here rather than failing at
 						// SubmitChanges.
-						if ((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue) || (value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue))
+						if ((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value) || (value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
 						{
 							throw new API.HuxleyDataException(API.ExceptionCodes.CONVERSION_FAILED, "Invalid Date", value);
 						}
@@ -331,7 +331,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 					{
 						// The same SQL datetime range applies to the last payment date; null
 						// passes unchecked.
-						if ((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue) || (value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue))
+						if ((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value) || (value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
 						{
 							throw new API.HuxleyDataException(API.ExceptionCodes.CONVERSION_FAILED, "Invalid Date", value);
 						}

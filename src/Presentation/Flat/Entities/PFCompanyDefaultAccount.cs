@@ -144,7 +144,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
                 {
 					// The check runs only when the value differs, and before any change event, so
 					// a rejected date leaves the record and its listeners untouched.
-					if ((value < global::System.Data.SqlTypes.SqlDateTime.MinValue || value > global::System.Data.SqlTypes.SqlDateTime.MaxValue)) {
+					if ((value < global::System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > global::System.Data.SqlTypes.SqlDateTime.MaxValue.Value)) {
 						throw new API.HuxleyDataException(API.ExceptionCodes.ERR_INVALID_DATE, "Invalid Date", new object[] {
                                 value});
 					}

@@ -195,8 +195,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 				{
 					if (value.HasValue)
 					{
-						if (((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue) 
-							|| (value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue)))
+						if (((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value) 
+							|| (value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)))
 						{
 							throw new global::VALNEVIK.Huxley.API.HuxleyDataException(global::VALNEVIK.Huxley.API.ExceptionCodes.InvalidDate, "Invalid Date", new object[] { value });
 						}

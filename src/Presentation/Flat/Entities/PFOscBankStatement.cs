@@ -133,8 +133,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
                     // Rejects dates outside the range of SQL Server datetime before any event is
                     // raised. DateTime.MinValue, the default, is below that range and is refused.
                     // A new entity that never had this setter run still holds that default.
-                    if (((value < System.Data.SqlTypes.SqlDateTime.MinValue)
-                                || (value > System.Data.SqlTypes.SqlDateTime.MaxValue)))
+                    if (((value < System.Data.SqlTypes.SqlDateTime.MinValue.Value)
+                                || (value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)))
                     {
                         throw new HuxleyDataException(ExceptionCodes.InvalidValue, "Invalid Date", value);
                     }

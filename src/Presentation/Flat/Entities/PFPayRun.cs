@@ -120,7 +120,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 				{
                     // SQL datetime holds only 1753-01-01 to 9999-12-31. An unset DateTime (year 1)
                     // is rejected here rather than failing later at SubmitChanges.
-                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.ErrValueTooLargeForMemberType, "Invalid Date", value);
                     }
@@ -144,7 +144,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 			{
 				if ((this._PayPeriodStart != value))
 				{
-                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.ErrValueTooLargeForMemberType, "Invalid Date", value);
                     }
@@ -166,7 +166,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 			{
 				if ((this._PayPeriodEnd != value))
 				{
-                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.ErrValueTooLargeForMemberType, "Invalid Date", value);
                     }

@@ -143,7 +143,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 					// SQL datetime covers 1 January 1753 to 31 December 9999, so DateTime.MinValue
 					// (year 1), the default for an unset DateTime, is rejected here rather than
 					// failing later on submit.
-					if(value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+					if(value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 					{
 						// The exception carries the rejected value; the field is left unchanged
 						// and no change events are raised.

@@ -322,7 +322,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 					// so a rejected value raises no events and leaves the stored value unchanged.
 					// It runs only when the setter receives a value different from the current
 					// one.
-					if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+					if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.InvalidInput, "Invalid Date", value);
 
 					this.SendPropertyChanging();

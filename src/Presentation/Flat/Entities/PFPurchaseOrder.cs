@@ -258,7 +258,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 					// DateTime.MinValue, for example, falls before SqlDateTime.MinValue, so it is
 					// rejected here with HUX0012 instead of failing later when the row is
 					// submitted. The comparison converts value to SqlDateTime implicitly.
-					if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+					if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 					{
 						throw new HuxleyDataException(ExceptionCodes.HUX0012, "Invalid Date", value);
 					}
@@ -493,8 +493,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 					// Server datetime, as with DateOccurred.
 					if (value != null)
 					{
-						if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue ||
-							value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+						if (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value ||
+							value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 						{
 							throw new HuxleyDataException(ExceptionCodes.HUX0012, "Invalid Date", value);
 						}
@@ -786,7 +786,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
 				{
 
 					// Same datetime range rule as DateOccurred.
-					if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+					if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 					{
 						throw new HuxleyDataException(ExceptionCodes.HUX0012, "Invalid Date", value);
 					}

@@ -140,7 +140,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
                     // DateTime.MinValue, the default for an unset date, is rejected here. The
                     // check runs before any change event is raised, so a rejected value leaves the
                     // object and its listeners untouched.
-                    if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+                    if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.HuxleyDatabase_InvalidArgument, "Invalid Date", value);
                     }

@@ -145,7 +145,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
                     // here, so a template created without setting DateCreated cannot be assigned
                     // that value. The check comes before SendPropertyChanging, so a rejected date
                     // raises no events.
-                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.ERR_DB_INVALID_DATE, "Invalid Date", new object[] { value });
                     }

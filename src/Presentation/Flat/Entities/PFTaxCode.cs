@@ -448,8 +448,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities
                     // or a default(DateTime) would be rejected by the database. Checking here
                     // keeps the failure at the point of assignment, and a rejected value is never
                     // stored or announced.
-                    if (((value < System.Data.SqlTypes.SqlDateTime.MinValue)
-                                || (value > System.Data.SqlTypes.SqlDateTime.MaxValue)))
+                    if (((value < System.Data.SqlTypes.SqlDateTime.MinValue.Value)
+                                || (value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)))
                     {
                         throw new global::VALNEVIK.Huxley.API.HuxleyDataException(ExceptionCodes.BadData, "Invalid Date", value);
                     }

@@ -742,7 +742,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					// check runs only when a value is assigned and differs from the current one. A
 					// fresh entity therefore still holds default(DateTime), which lies below the
 					// datetime range, until LastModified is set.
-					if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+					if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
 					{
 						throw new HuxleyDataException(ExceptionCodes.SqlTypeMismatch, "Invalid Date", new object[]{value});
 					}

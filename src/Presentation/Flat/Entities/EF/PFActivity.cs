@@ -349,7 +349,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                     // MaxValue. DateTime.MinValue, the default for an unset DateTime, lies below
                     // that range. Assigning it explicitly throws here rather than failing later at
                     // save time.
-                    if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+                    if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.NumericOverflowEx, "Invalid Date", new object[] { value });
                     }

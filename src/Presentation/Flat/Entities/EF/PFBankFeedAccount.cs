@@ -314,7 +314,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					//This check serves as a sanity check to ensure that the date
 					//is within SPs acceptable range. It does not however, 
 					//check the application (lexicon) min
-					if (value.HasValue && (value.Value < SqlDateTime.MinValue || value.Value > SqlDateTime.MaxValue))
+					if (value.HasValue && (value.Value < SqlDateTime.MinValue.Value || value.Value > SqlDateTime.MaxValue.Value))
 					{
 						// The exception is thrown before any notification, so the field and
 						// listeners are left unchanged.
@@ -367,7 +367,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					//This check serves as a sanity check to ensure that the date
 					//is within SPs acceptable range. It does not however, 
 					//check the application (lexicon) min
-					if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+					if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
 					{
 						throw new HuxleyDataException(ExceptionCodes.ArgumentOutOfRange, "Invalid Date", new object[] { value } );
 					}

@@ -92,8 +92,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF {
                     // Values outside the SQL datetime range are refused here, before any event
                     // fires, so an out-of-range date never reaches the field or the listeners.
                     if (((value 
-                                < System.Data.SqlTypes.SqlDateTime.MinValue)
-                                || (value > System.Data.SqlTypes.SqlDateTime.MaxValue))) {
+                                < System.Data.SqlTypes.SqlDateTime.MinValue.Value)
+                                || (value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))) {
                         throw new HuxleyDataException(ExceptionCodes.IncorrectDateValue, "Invalid Date", new object[] {
                                 value});
                     }

@@ -129,8 +129,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF {
                         // A null date is always accepted; only a present value has to fit the SQL
                         // datetime range.
                         if (((value.Value 
-                                    < System.Data.SqlTypes.SqlDateTime.MinValue)
-                                    || (value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue))) {
+                                    < System.Data.SqlTypes.SqlDateTime.MinValue.Value)
+                                    || (value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))) {
                             throw new HuxleyDataException(ExceptionCodes.IncorrectDateValue, "Invalid Date", new object[] {
                                     value});
                         }

@@ -173,7 +173,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 				{
 					// datetime columns only accept SqlDateTime's range, so DateTime.MinValue, the
 					// default, is rejected here rather than failing on save.
-					if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue) { throw new HuxleyDataException(ExceptionCodes.FieldValueOutOfBounds, "Invalid Date", value); }
+					if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value) { throw new HuxleyDataException(ExceptionCodes.FieldValueOutOfBounds, "Invalid Date", value); }
 					SendPropertyChanging();
 					_Date = value;
 					SendPropertyChanged("Date");
@@ -390,7 +390,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 			{
 				if (_LastModified != value)
 				{
-					if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue) { throw new HuxleyDataException(ExceptionCodes.FieldValueOutOfBounds, "Invalid Date", value); }
+					if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value) { throw new HuxleyDataException(ExceptionCodes.FieldValueOutOfBounds, "Invalid Date", value); }
 					SendPropertyChanging();
 					_LastModified = value;
 					SendPropertyChanged("LastModified");
@@ -409,7 +409,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 				if (_TransactionCreatedAt != value)
 				{
 					// A null value clears the column and skips the range check.
-					if (value != null && (value.Value < SqlDateTime.MinValue || value.Value > SqlDateTime.MaxValue)) { throw new HuxleyDataException(ExceptionCodes.FieldValueOutOfBounds, "Invalid Date", value); }
+					if (value != null && (value.Value < SqlDateTime.MinValue.Value || value.Value > SqlDateTime.MaxValue.Value)) { throw new HuxleyDataException(ExceptionCodes.FieldValueOutOfBounds, "Invalid Date", value); }
 					SendPropertyChanging();
 					_TransactionCreatedAt = value;
 					SendPropertyChanged("TransactionCreatedAt");

@@ -325,7 +325,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 						// SQL datetime has a narrower range than DateTime. DateTime.MinValue, for
 						// example, is below SqlDateTime.MinValue and is rejected here rather than
 						// when saving.
-						if (value.Value < SqlDateTime.MinValue || value.Value > SqlDateTime.MaxValue)
+						if (value.Value < SqlDateTime.MinValue.Value || value.Value > SqlDateTime.MaxValue.Value)
 						{
 							throw new HuxleyDataException(ExceptionCodes.BADDATA, "Invalid Date", value);
 						}

@@ -292,7 +292,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                     // turned away here rather than failing later at save time. The check runs
                     // before the changing event, so a rejected date leaves no half-raised
                     // notification.
-                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                         throw new HuxleyDataException(ExceptionCodes.DomainDateOutOfRangeError, "Invalid Date", value);
 
                     this.SendPropertyChanging();

@@ -103,7 +103,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 			{
 				if(_CalendarDate != value)
 				{
-					if(value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+					if(value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
 					{
 						throw new HuxleyDataException(ExceptionCodes.HE_10012_INVALID_DATETIME_VALUE, "Invalid Date", value);
 					}

@@ -517,7 +517,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					 // The column is datetime, whose range is narrower than DateTime; for example
 					 // DateTime.MinValue (year 1) is below SqlDateTime.MinValue and is rejected
 					 // here rather than failing at save.
-					 if ((value < SqlDateTime.MinValue) || (value > SqlDateTime.MaxValue)) {
+					 if ((value < SqlDateTime.MinValue.Value) || (value > SqlDateTime.MaxValue.Value)) {
 						 throw new HuxleyDataException(ExceptionCodes.InvalidFieldValue, "Invalid Date", value);
 					 }
 					SendPropertyChanging();

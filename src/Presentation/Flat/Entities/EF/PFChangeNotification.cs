@@ -103,7 +103,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 				{
 					 // The datetime column cannot hold dates outside the SqlDateTime range, so
 					 // they are rejected here before any event fires or the field changes.
-					 if ((value < SqlDateTime.MinValue) || (value > SqlDateTime.MaxValue)) {
+					 if ((value < SqlDateTime.MinValue.Value) || (value > SqlDateTime.MaxValue.Value)) {
 						 throw new HuxleyDataException(ExceptionCodes.InvalidFieldValue, "Invalid Date", value);
 					 }
 					SendPropertyChanging();

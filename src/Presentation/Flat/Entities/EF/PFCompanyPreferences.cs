@@ -1083,8 +1083,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 						// DateTime.MinValue (year 1) would pass in .NET but fail when saved.
 						// Values outside that range are refused here, before any change
 						// notification, so the old value stays in place.
-						if ((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue) ||
-							(value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue))
+						if ((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value) ||
+							(value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
 						{
 							// The rejected value is passed along with the exception so the caller
 							// can report it.
@@ -1154,8 +1154,8 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 						// SmallBusinessEntityConcessionDate. An out-of-range lock date throws
 						// HuxleyDataException before any event is raised, and the stored date does
 						// not change.
-						if ((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue) ||
-							(value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue))
+						if ((value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value) ||
+							(value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
 						{
 							// The rejected lock date is attached to the exception.
 							throw new HuxleyDataException(ExceptionCodes.SQLDataError, "Invalid Date", value);

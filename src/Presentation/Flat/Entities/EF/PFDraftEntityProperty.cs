@@ -263,7 +263,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					// Null is always accepted; a non-null value must lie within the SQL Server
 					// datetime range, so DateTime.MinValue (year 1) is rejected before any event
 					// fires and the stored value stays unchanged.
-					if (value != null && (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue))
+					if (value != null && (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
 					{
 						throw new HuxleyDataException(ExceptionCodes.InvalidDate, "Invalid Date", value);
 					}

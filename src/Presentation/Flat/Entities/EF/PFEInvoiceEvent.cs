@@ -172,7 +172,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					// DateOccurred is non-nullable, so an unset instance holds DateTime.MinValue,
 					// which is below the datetime range; setting that value again is skipped by
 					// the equality check, but any other out-of-range date throws.
-					if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+					if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 					{
 						throw new HuxleyDataException(ExceptionCodes.InvalidDate, "Invalid Date", value);
 					}

@@ -231,7 +231,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                     // The column is SQL datetime, whose range is narrower than DateTime. Dates
                     // before SqlDateTime.MinValue, such as default(DateTime), are rejected here so
                     // the failure does not happen later at save time. Null skips the check.
-                    if (value != null && (value.Value < SqlDateTime.MinValue || value.Value > SqlDateTime.MaxValue))
+                    if (value != null && (value.Value < SqlDateTime.MinValue.Value || value.Value > SqlDateTime.MaxValue.Value))
                         throw new HuxleyDataException(ExceptionCodes.IOValidationFieldValueIsOutOfRange, "Invalid Date", value);
                     SendPropertyChanging();
                     _StartDate = value;
@@ -253,7 +253,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
             {
                 if (_EndDate != value)
                 {
-                    if (value != null && (value.Value < SqlDateTime.MinValue || value.Value > SqlDateTime.MaxValue))
+                    if (value != null && (value.Value < SqlDateTime.MinValue.Value || value.Value > SqlDateTime.MaxValue.Value))
                         throw new HuxleyDataException(ExceptionCodes.IOValidationFieldValueIsOutOfRange, "Invalid Date", value);
                     SendPropertyChanging();
                     _EndDate = value;

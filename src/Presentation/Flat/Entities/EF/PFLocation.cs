@@ -271,7 +271,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					// instead of failing when the row is saved. The check runs only when the value
 					// actually changes: a new entity already holds default(DateTime), so assigning
 					// DateTime.MinValue to it is a no-op and does not throw.
-					if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+					if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 						throw new HuxleyDataException(ExceptionCodes.HE10012, "Invalid Date", value);
 					SendPropertyChanging();
 					_LastModified = value;

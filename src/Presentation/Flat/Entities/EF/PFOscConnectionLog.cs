@@ -108,7 +108,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					// default(DateTime) is below SqlDateTime.MinValue, so it is rejected. The
 					// check runs before any event, so a rejected value leaves the field and
 					// listeners untouched.
-					if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+					if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 					{
 						throw new HuxleyDataException(ExceptionCodes.InvalidDateEntered, "Invalid Date", value);
 					}

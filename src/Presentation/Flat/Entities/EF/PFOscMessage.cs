@@ -197,7 +197,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 				{
 					// The column is SQL datetime; values outside SqlDateTime's range, including
 					// default(DateTime), throw before any event fires.
-					if (value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+					if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
 					{
 						throw new HuxleyDataException(ExceptionCodes.InvalidDateEntered, "Invalid Date", value);
 					}

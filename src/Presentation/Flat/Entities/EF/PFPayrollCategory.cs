@@ -318,7 +318,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                     // default(DateTime) throws because it lies below SqlDateTime.MinValue. A new
                     // instance still holds that default until this setter is given an in-range
                     // value.
-                    if ( value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue )
+                    if ( value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value )
                     {
                         // The rejected value travels with the exception, and nothing is assigned
                         // or announced.

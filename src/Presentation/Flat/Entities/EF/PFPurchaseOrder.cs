@@ -180,7 +180,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					// SqlDateTime accepts only 1753-01-01 through 9999-12-31. default(DateTime),
 					// which is 0001-01-01, is rejected, so this property cannot be set back to
 					// default. The field itself starts at that value without being checked.
-					if ((value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue))
+					if ((value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
 					{
 						// show a better message than just "DataError"
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.Other_Invalid_Date__0_, "Invalid Date", value);
@@ -417,7 +417,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 				{
 					// Null is allowed and clears the date. Only a non-null value outside the
 					// SqlDateTime range is rejected.
-					if ((value.HasValue && (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue)))
+					if ((value.HasValue && (value.Value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value.Value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)))
 					{
 						// show a better message than just "DataError"
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.Other_Invalid_Date__0_, "Invalid Date", value.HasValue ? value.Value : default(System.DateTime));
@@ -703,7 +703,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 			{
 				if ((this._LastModified != value))
 				{
-					if ((value < System.Data.SqlTypes.SqlDateTime.MinValue || value > System.Data.SqlTypes.SqlDateTime.MaxValue))
+					if ((value < System.Data.SqlTypes.SqlDateTime.MinValue.Value || value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
 					{
 						// show a better message than just "DataError"
 						throw new VALNEVIK.Huxley.API.HuxleyDataException(VALNEVIK.Huxley.API.ExceptionCodes.Other_Invalid_Date__0_, "Invalid Date", value);

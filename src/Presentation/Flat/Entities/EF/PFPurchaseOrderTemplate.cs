@@ -143,13 +143,13 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                 {
                     // The SQL datetime type starts at 1 January 1753, so earlier values, including
                     // an unset default DateTime, are refused here rather than failing when saved.
-                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue)
+                    if (value < System.Data.SqlTypes.SqlDateTime.MinValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.SQLDatabaseException, "Invalid Date", value);
                     }
                     // Values past the SQL datetime upper bound are refused for the same reason;
                     // the field keeps its earlier value when either check throws.
-                    if (value > System.Data.SqlTypes.SqlDateTime.MaxValue)
+                    if (value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value)
                     {
                         throw new HuxleyDataException(ExceptionCodes.SQLDatabaseException, "Invalid Date", value);
                     }

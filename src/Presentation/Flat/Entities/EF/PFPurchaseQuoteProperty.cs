@@ -187,7 +187,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 						// SqlDateTime covers only 1753-01-01 to 9999-12-31, which matches the
 						// datetime column; DateTime.MinValue (year 1) would fail on save, so it is
 						// rejected here instead, before any change event fires.
-						if (value.Value < SqlDateTime.MinValue || value.Value > SqlDateTime.MaxValue)
+						if (value.Value < SqlDateTime.MinValue.Value || value.Value > SqlDateTime.MaxValue.Value)
 						{
 							throw new HuxleyDataException(ExceptionCodes.DateInvalidDate, "Invalid Date", value);
 						}

@@ -151,7 +151,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					// SqlDateTime spans 1753-01-01 to 9999-12-31, so a default DateTime (year 1)
 					// is rejected here; the check runs only when the value differs from the
 					// current one.
-					if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+					if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
 					{
 						throw new HuxleyDataException(ExceptionCodes.InvalidDate, "Invalid Date", value);
 					}

@@ -271,7 +271,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 					// The column is SQL datetime, which holds a narrower range than DateTime. A
 					// value such as DateTime.MinValue (year 1) is rejected here rather than at
 					// save time.
-					if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue) throw new HuxleyDataException(ExceptionCodes.UNSUPPORTED_LDAP_FILE_FORMAT, "Invalid Date", value);
+					if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value) throw new HuxleyDataException(ExceptionCodes.UNSUPPORTED_LDAP_FILE_FORMAT, "Invalid Date", value);
 					SendPropertyChanging();
 					_LastModified = value;
 					SendPropertyChanged("LastModified");

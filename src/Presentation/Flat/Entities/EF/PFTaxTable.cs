@@ -133,7 +133,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
           // The check runs before any event, so a rejected value changes nothing and notifies no
           // one. SqlDateTime allows 1753-01-01 to 9999-12-31, so default(DateTime), year 1, throws
           // here. It is tested only when the value differs from the current one.
-          if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue) throw new HuxleyDataException(ExceptionCodes.DatabaseOperation_InvalidDate, "Invalid Date", value);
+          if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value) throw new HuxleyDataException(ExceptionCodes.DatabaseOperation_InvalidDate, "Invalid Date", value);
           SendPropertyChanging();
           _RevisionDate = value;
           SendPropertyChanged("RevisionDate");
@@ -176,7 +176,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
         {
           // As for RevisionDate, dates outside the SqlDateTime range throw before any change is
           // made.
-          if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue) throw new HuxleyDataException(ExceptionCodes.DatabaseOperation_InvalidDate, "Invalid Date", value);
+          if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value) throw new HuxleyDataException(ExceptionCodes.DatabaseOperation_InvalidDate, "Invalid Date", value);
           SendPropertyChanging();
           _LastModified = value;
           SendPropertyChanged("LastModified");

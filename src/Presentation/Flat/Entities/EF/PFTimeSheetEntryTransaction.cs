@@ -191,7 +191,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
                     // SQL datetime accepts dates from 1753-01-01 through 9999-12-31.
                     // DateTime.MinValue, the default, falls below that range and is rejected here,
                     // but a new entity that is never assigned still holds it in the field.
-                    if (value < SqlDateTime.MinValue || value > SqlDateTime.MaxValue)
+                    if (value < SqlDateTime.MinValue.Value || value > SqlDateTime.MaxValue.Value)
                     {
                         // The bad value is passed along with the message, and the field and events
                         // are left untouched.

@@ -212,7 +212,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 				{
 					// Values outside the SQL datetime range are rejected before any event is
 					// raised, which keeps the entity unchanged. Null is always accepted.
-					if ((value.HasValue && ((value.Value < SqlDateTime.MinValue) || (value.Value > SqlDateTime.MaxValue))))
+					if ((value.HasValue && ((value.Value < SqlDateTime.MinValue.Value) || (value.Value > SqlDateTime.MaxValue.Value))))
 					{
 						// The rejected value is passed with the exception so that callers can
 						// report it.
