@@ -37,7 +37,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 // This stays a composed query. Nothing runs against the database until the ToList
                 // below, so the date filter is sent as part of the SQL.
                 var receivablesByOrderBillDate = ((DbSet<BusinessInsightsCustomersOwingSummary>)context.GetQuery<BusinessInsightsCustomersOwingSummary>()).FromSqlRaw(receivablesSqlText,
-                    6);
+                    PSaleEvent.PSaleEvent_TypeId);
 
                 // The date filter is applied only under daily ageing. Otherwise every row the raw
                 // query returns is listed.

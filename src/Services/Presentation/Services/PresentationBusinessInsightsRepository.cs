@@ -10,6 +10,7 @@ using VALNEVIK.Huxley.Services.Presentation.Core;
 using VALNEVIK.Huxley.Services.Presentation.DynamicQueries;
 using VALNEVIK.Huxley.Utilities;
 using VALNEVIK.Huxley.PresentationDomain.PresentationEntities;
+using VALNEVIK.Huxley.Presentation.Entities.EF;
 
 namespace VALNEVIK.Huxley.Services.Presentation.Services
 {
@@ -60,8 +61,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 var embeddedSupplierDateDueQuery = Regex.Replace(queries.SupplierDateDueQuery, @"\bselect\b", " " + embeddedQueries.Select_OverdueDays_SupplierDataRecordId_As_Zero + " ", RegexOptions.IgnoreCase);
                 // These lists stay as unexecuted queries, so each of the three cash-position calls
                 // below may run them against the database again while the context is open.
-                var customersOwingList = ((DbSet<BusinessInsightsCustomersOwingSummary>)efContext.GetQuery<BusinessInsightsCustomersOwingSummary>()).FromSqlRaw(embeddedCustomerDateDueQuery, 6);
-                var suppliersOwedList = ((DbSet<BusinessInsightsSuppliersOwedSummary>)efContext.GetQuery<BusinessInsightsSuppliersOwedSummary>()).FromSqlRaw(embeddedSupplierDateDueQuery, 7);
+                var customersOwingList = ((DbSet<BusinessInsightsCustomersOwingSummary>)efContext.GetQuery<BusinessInsightsCustomersOwingSummary>()).FromSqlRaw(embeddedCustomerDateDueQuery, PSaleEvent.PSaleEvent_TypeId);
+                var suppliersOwedList = ((DbSet<BusinessInsightsSuppliersOwedSummary>)efContext.GetQuery<BusinessInsightsSuppliersOwedSummary>()).FromSqlRaw(embeddedSupplierDateDueQuery, PPurchaseEvent.PPurchaseEvent_TypeId);
 
                 // Month offset 0 passes no opening balance, so the first month's opening position
                 // comes from the context; later months chain from the previous closing figure.
@@ -146,8 +147,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                     Regex.Replace(queries.SupplierDateDueQuery, @"\bselect\b", " " + embeddedQueries.Select_OverdueDays_SupplierDataRecordId_As_Zero + " ", RegexOptions.IgnoreCase);
                 // Unlike the chart path, the owing and owed rows are loaded once here, so all
                 // three months work from the same in-memory snapshot.
-                var customersOwingList = ((DbSet<BusinessInsightsCustomersOwingSummary>)efContext.GetQuery<BusinessInsightsCustomersOwingSummary>()).FromSqlRaw(embeddedCustomerDateDueQuery, 6).ToList();
-                var suppliersOwedList = ((DbSet<BusinessInsightsSuppliersOwedSummary>)efContext.GetQuery<BusinessInsightsSuppliersOwedSummary>()).FromSqlRaw(embeddedSupplierDateDueQuery, 7).ToList();
+                var customersOwingList = ((DbSet<BusinessInsightsCustomersOwingSummary>)efContext.GetQuery<BusinessInsightsCustomersOwingSummary>()).FromSqlRaw(embeddedCustomerDateDueQuery, PSaleEvent.PSaleEvent_TypeId).ToList();
+                var suppliersOwedList = ((DbSet<BusinessInsightsSuppliersOwedSummary>)efContext.GetQuery<BusinessInsightsSuppliersOwedSummary>()).FromSqlRaw(embeddedSupplierDateDueQuery, PPurchaseEvent.PPurchaseEvent_TypeId).ToList();
 
                 var payrollSummaryList = GeneratePayroll(efContext, fromDate, toDate);
                 var fromDateFirstDay = DateUtility.GetFirstDayOfThisMonth(fromDate);
