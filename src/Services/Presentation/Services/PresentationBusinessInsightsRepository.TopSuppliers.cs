@@ -19,13 +19,13 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
         {
             using (var entities = CreateEFFlatDataContext())
             {
-                // DefaultIfEmpty keeps purchases that have no type 16 line, and
+                // DefaultIfEmpty keeps purchases that have no freight line, and
                 // GetValueOrDefault(0) then subtracts nothing from them.
                 var query = entities.GetTable<PFBusinessEvent>()
                      .Where(purchase => purchase.DateOccurred >= startOfFinancialYear
                           && purchase.DateOccurred < startOfFinancialYear.AddMonths(12)
                           && purchase.Type == PPurchaseEvent.PPurchaseEvent_TypeId)
-  .SelectMany(purchase => purchase.BusinessEventLine.Where(x => x.Type == 16).DefaultIfEmpty(),
+  .SelectMany(purchase => purchase.BusinessEventLine.Where(x => x.Type == PPurchaseEventFreightLine.PPurchaseEventFreightLine_TypeId).DefaultIfEmpty(),
       (p, l) => new
       {
           p.CardId,
