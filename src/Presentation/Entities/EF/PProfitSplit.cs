@@ -100,7 +100,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
                 {
                     // The range check happens after the equality check, so an out-of-range value
                     // already equal to the field cannot throw.
-                    if (((DateTime)value < System.Data.SqlTypes.SqlDateTime.MinValue.Value) || ((DateTime)value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
+                    if ((value < System.Data.SqlTypes.SqlDateTime.MinValue.Value) || (value > System.Data.SqlTypes.SqlDateTime.MaxValue.Value))
                     {
                         throw new HuxleyDataException (ExceptionCodes.SQLDatabaseErrorInvalidDateTime, "Invalid Date", value); 
                     }

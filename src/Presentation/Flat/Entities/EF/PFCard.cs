@@ -282,7 +282,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 				{
 					// The check runs before PropertyChanging is raised. When it throws, the field
 					// keeps its old value and no events fire.
-					if(((DateTime?)value).HasValue && (((DateTime?)value).Value < (DateTime)SqlDateTime.MinValue || ((DateTime?)value).Value > (DateTime)SqlDateTime.MaxValue))
+					if(value.HasValue && (value.Value < (DateTime)SqlDateTime.MinValue || value.Value > (DateTime)SqlDateTime.MaxValue))
 					{
 						// The rejected value goes into the exception arguments so the caller can
 						// report it.
@@ -396,7 +396,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 				{
 					// The range is checked before any event is raised, so a value out of range
 					// leaves the entity untouched.
-					if(((DateTime)value) < (DateTime)SqlDateTime.MinValue || ((DateTime)value) > (DateTime)SqlDateTime.MaxValue)
+					if(value < (DateTime)SqlDateTime.MinValue || value > (DateTime)SqlDateTime.MaxValue)
 					{
 						throw new HuxleyDataException(ExceptionCodes.ValueDateIsNotLegal, "Invalid Date", new object[] { value});
 					}
@@ -421,7 +421,7 @@ namespace VALNEVIK.Huxley.Presentation.Flat.Entities.EF
 			{
 				if (_LastModified != value)
 				{
-					if(((DateTime)value) < (DateTime)SqlDateTime.MinValue || ((DateTime)value) > (DateTime)SqlDateTime.MaxValue)
+					if(value < (DateTime)SqlDateTime.MinValue || value > (DateTime)SqlDateTime.MaxValue)
 					{
 						throw new HuxleyDataException(ExceptionCodes.ValueDateIsNotLegal, "Invalid Date", new object[] { value});
 					}
