@@ -386,8 +386,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Helper
             // Tags are joined with no separator after sorting, so the order of the mapping rows
             // never changes the result. For example, tags "VIP" and "Aus" give "AusVIP". A card
             // with no tags gives "", and a repeated tag appears twice.
-            var identifier = tags.OrderBy(a => a).Aggregate("", (current, str) => current + str);
-            return identifier;
+            return tags.OrderBy(a => a).Aggregate("", (current, str) => current + str);
         }
     }
 }

@@ -121,8 +121,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
                 // The results are materialized here so the query runs before the context is
                 // disposed.
-                var results = query.ToList();
-                return results;
+                return query.ToList();
             }
         }
 

@@ -119,8 +119,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 			// The register sums whole months, so the part of the first and last month outside the
 			// range is subtracted here. For example, 1000 for the whole of March minus 250 sold
 			// from 1 to 9 March gives 750 for 10 to 31 March.
-			IAmount amount = new AmountValue(soldValue - blastedTotalSales.ValueInLocalCurrency, soldValue - blastedTotalSales.Value, card.ForeignCurrencyId);
-			return amount;
+			return new AmountValue(soldValue - blastedTotalSales.ValueInLocalCurrency, soldValue - blastedTotalSales.Value, card.ForeignCurrencyId);
 		}
 
 		private VALNEVIK.Huxley.Services.Presentation.Helper.FiscalPeriod FiscalPeriodHelper
@@ -298,8 +297,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
 		public static string GetIdentifierStringByCard(PFCard card)
 		{
-			var retString = GetIdentifierStringByCard(card.CardTagMapping.Select(x => x.Tag.Tag1));
-			return retString;
+			return GetIdentifierStringByCard(card.CardTagMapping.Select(x => x.Tag.Tag1));
 		}
 
 		public static string GetIdentifierStringByCard(IEnumerable<string> cardTagMappings)

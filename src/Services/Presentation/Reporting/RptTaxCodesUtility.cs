@@ -169,9 +169,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
             // The query runs against the flat context, so the result can still be composed further
             // before it is sent to the database.
-            var flatQuery = ((DbContext)_efFlatDataContext).Set<PFBusinessEvent>()
+            return ((DbContext)_efFlatDataContext).Set<PFBusinessEvent>()
                 .FromSqlRaw(sqlQuery);
-            return flatQuery;
         }
 
         private static IEnumerable<BusinessEventOfType> GetBusinessEvents()

@@ -106,8 +106,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 			// The function name is written into the SQL as given, so it must be a function the
 			// database provides.
 			var dbFunctionCall = new DbFunctionCall(function, fields);
-			var field = new EntityField2("calculated", dbFunctionCall);
-			return field;
+			return new EntityField2("calculated", dbFunctionCall);
 		}
 
 		/// <summary>
