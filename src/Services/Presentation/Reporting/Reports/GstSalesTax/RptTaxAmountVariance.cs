@@ -4,6 +4,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.GstSalesTax
 {
     using System;
     using VALNEVIK.Huxley.API.Entities;
+    using VALNEVIK.Huxley.Presentation.Entities.EF;
     using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
     using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.GstSalesTax;
 
@@ -62,27 +63,27 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.GstSalesTax
 
             // Maps the event type id to an event type and its journal source code. Any other id
             // gives null_BusinessEventType, and Source stays null.
-            if (eventTypeId == 2)
+            if (eventTypeId == PGeneralAccountingEvent.PGeneralAccountingEvent_TypeId)
             {
                 this.EventType = BusinessEventType.GeneralJournal;
                 this.Source = "GJ";
             }
-            else if (eventTypeId == 4)
+            else if (eventTypeId == PCashPaymentEvent.PCashPaymentEvent_TypeId)
             {
                 this.EventType = BusinessEventType.CashPayment;
                 this.Source = "CD";
             }
-            else if (eventTypeId == 5)
+            else if (eventTypeId == PCashReceiptEvent.PCashReceiptEvent_TypeId)
             {
                 this.EventType = BusinessEventType.CashReceipt;
                 this.Source = "CR";
             }
-            else if (eventTypeId == 6)
+            else if (eventTypeId == PSaleEvent.PSaleEvent_TypeId)
             {
                 this.EventType = BusinessEventType.Invoice;
                 this.Source = "SJ";
             }
-            else if (eventTypeId == 7)
+            else if (eventTypeId == PPurchaseEvent.PPurchaseEvent_TypeId)
             {
                 this.EventType = BusinessEventType.Bill;
                 this.Source = "PJ";
