@@ -39,27 +39,27 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 case InvoiceFormType.Invoice:
                     // The lines read here carry only their description, number and type. Their
                     // amounts stay null until the loop below fills in subtotals.
-                    queryable = dc.GetTable<PFBusinessEventLine>().Where<PFBusinessEventLine>((Expression<Func<PFBusinessEventLine, bool>>)(line => line.ParentBusinessEventId == businessEventId && ((int)line.Type == 20 || (int)line.Type == 21))).Select<PFBusinessEventLine, T>((Expression<Func<PFBusinessEventLine, T>>)(line => new T()
+                    queryable = dc.GetTable<PFBusinessEventLine>().Where<PFBusinessEventLine>((Expression<Func<PFBusinessEventLine, bool>>)(line => line.ParentBusinessEventId == businessEventId && (line.Type == 20 || line.Type == 21))).Select<PFBusinessEventLine, T>((Expression<Func<PFBusinessEventLine, T>>)(line => new T()
                     {
                         Description = line.Description,
                         LineNumber = line.LineNumber,
-                        LineType = PresentationSalesRepository.GetInvLineType((int)line.Type, invoiceFormType)
+                        LineType = PresentationSalesRepository.GetInvLineType(line.Type, invoiceFormType)
                     }));
                     break;
                 case InvoiceFormType.SaleOrder:
-                    queryable = dc.GetTable<PFSaleOrderLine>().Where<PFSaleOrderLine>((Expression<Func<PFSaleOrderLine, bool>>)(line => line.ParentSaleOrderId == businessEventId && ((int)line.Type == 2 || (int)line.Type == 3))).Select<PFSaleOrderLine, T>((Expression<Func<PFSaleOrderLine, T>>)(line => new T()
+                    queryable = dc.GetTable<PFSaleOrderLine>().Where<PFSaleOrderLine>((Expression<Func<PFSaleOrderLine, bool>>)(line => line.ParentSaleOrderId == businessEventId && (line.Type == 2 || line.Type == 3))).Select<PFSaleOrderLine, T>((Expression<Func<PFSaleOrderLine, T>>)(line => new T()
                     {
                         Description = line.Description,
                         LineNumber = line.LineNumber,
-                        LineType = PresentationSalesRepository.GetInvLineType((int)line.Type, invoiceFormType)
+                        LineType = PresentationSalesRepository.GetInvLineType(line.Type, invoiceFormType)
                     }));
                     break;
                 case InvoiceFormType.SaleQuote:
-                    queryable = dc.GetTable<PFSaleQuoteLine>().Where<PFSaleQuoteLine>((Expression<Func<PFSaleQuoteLine, bool>>)(line => line.ParentSaleQuoteId == businessEventId && ((int)line.Type == 2 || (int)line.Type == 3))).Select<PFSaleQuoteLine, T>((Expression<Func<PFSaleQuoteLine, T>>)(line => new T()
+                    queryable = dc.GetTable<PFSaleQuoteLine>().Where<PFSaleQuoteLine>((Expression<Func<PFSaleQuoteLine, bool>>)(line => line.ParentSaleQuoteId == businessEventId && (line.Type == 2 || line.Type == 3))).Select<PFSaleQuoteLine, T>((Expression<Func<PFSaleQuoteLine, T>>)(line => new T()
                     {
                         Description = line.Description,
                         LineNumber = line.LineNumber,
-                        LineType = PresentationSalesRepository.GetInvLineType((int)line.Type, invoiceFormType)
+                        LineType = PresentationSalesRepository.GetInvLineType(line.Type, invoiceFormType)
                     }));
                     break;
             }
