@@ -39,11 +39,6 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             obj_ComCardService.GetCompanyCalendarSettings(CompanyId, out CompanyDayStartOnFriday, out CompanyDayEndsOnTuesday);
 
             int Qtr1payPeriodID = Huxley.Utilities.Base.DateTimeHelper.GetFiscalQuarterFromDate(FromDate);
-            // The following quarters are taken as consecutive ids after the quarter of FromDate.
-            // They are set again below once quarter one is keyed.
-            int Qtr2payPeriodID = Qtr1payPeriodID + 1;
-            int Qtr3payPeriodID = Qtr2payPeriodID + 1;
-            int Qtr4payPeriodID = Qtr3payPeriodID + 1;
 
             int year, StartWeek, Qtr2StartWeek, Qtr3StartWeek, Qtr4StartWeek, StartDate, EndDate;
 
@@ -52,9 +47,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             // Only the first quarter's id is rebuilt from the fiscal year through CreateKey and
             // then reduced by one. The other three then follow it as consecutive keyed ids.
             Qtr1payPeriodID = Utilities.Entitlements.EntitlementPayrollUtilities.CreateKey(year, Qtr1payPeriodID) - 1;
-            Qtr2payPeriodID = Qtr1payPeriodID + 1;
-            Qtr3payPeriodID = Qtr2payPeriodID + 1;
-            Qtr4payPeriodID = Qtr3payPeriodID + 1;
+            int Qtr2payPeriodID = Qtr1payPeriodID + 1;
+            int Qtr3payPeriodID = Qtr2payPeriodID + 1;
+            int Qtr4payPeriodID = Qtr3payPeriodID + 1;
 
             // Older database records are read only when the entitlement is not migrated. Otherwise
             // the merge below uses an empty list, so the report relies on the stored procedure
