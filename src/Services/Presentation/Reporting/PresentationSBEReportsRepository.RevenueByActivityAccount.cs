@@ -53,8 +53,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
         #endregion
 
         #region Constructor
-        public PresentationSBEReportsRepository()
+        public PresentationSBEReportsRepository(IUtilityDataService utilityDataService)
         {
+            _utilityDataService = utilityDataService;
             _taxCodeRowMapper = new PresentationTaxCodeRowMapper();
             _taxGroupRowMapper = new PresentationTaxGroupRowMapper();
             _activityRowMapper = new PresentationActivityRowMapper();
