@@ -679,7 +679,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
                         / ((account.AcctType == (short)AccountType.CostOfSales || account.AcctType == (short)AccountType.Expense
                         || account.AcctType == (short)AccountType.OtherExpense)
                         ? (totalIncome == 0 ? 1 : totalIncome * -1)
-                        : (totalIncome == 0 ? 1 : totalIncome))
+                        : (totalIncome == 0 ? 1 : totalIncome)),
+                    PercentageAmount = (account.AcctType == (short)AccountType.CostOfSales || account.AcctType == (short)AccountType.Expense
+                        || account.AcctType == (short)AccountType.OtherExpense) ? totalIncome * -1 : totalIncome
                 });
 
 
@@ -757,9 +759,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
                     mappedAccount.Amount = profitAndLossReportHelper.GetAccountBalance(mappedAccount.AccountType, mappedAccount.Amount);
                     mappedAccount.PreviousAmount = profitAndLossReportHelper.GetAccountBalance(mappedAccount.AccountType, mappedAccount.PreviousAmount);
-                    // A zero PercentageAmount is first replaced by 1. The zero checks on the next
-                    // two lines therefore never trigger, and the percentages become Amount * 100
-                    // and PreviousAmount * 100.
+                    // PercentageAmount is the period's income, the divisor of the percentage of
+                    // sales; with no income it is replaced by 1, as above, so the zero checks on
+                    // the next two lines never trigger.
                     mappedAccount.PercentageAmount = mappedAccount.PercentageAmount == 0 ? 1 : mappedAccount.PercentageAmount;
                     mappedAccount.PercentageOfTotal = mappedAccount.PercentageAmount == 0 ? 0 : (mappedAccount.Amount / mappedAccount.PercentageAmount)*100;
                     mappedAccount.PercentagePreviousOfTotal = mappedAccount.PercentageAmount == 0 ? 0 : (mappedAccount.PreviousAmount / mappedAccount.PercentageAmount)*100;
