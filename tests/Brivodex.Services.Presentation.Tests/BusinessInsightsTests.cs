@@ -82,9 +82,10 @@ namespace Brivodex.Services.Presentation.Tests
             Insert("EmployeePayrollDetailsLine", new { RecordID = 1, Type = 1, EmployeePayrollDetailsId = 1, Amount = 2000m, PayrollCategoryId = 1 });
             Insert("BusinessEvent", new { RecordID = 400, Type = 17, CardId = 30, DateOccurred = D("2025-02-28"), CachedAmount = 2000m });
 
-            // The worksheet lists sales and purchases for the accounts these defaults name.
+            // The worksheet lists sales, purchases and payroll for the accounts these defaults name.
             Insert("CompanyDefaultAccount", new { RecordID = 1, AccountIndex = (int)DefaultAccountSettingType.CurrencyExchangeGainLoss, AccountRecordId = 1 });
             Insert("CompanyDefaultAccount", new { RecordID = 2, AccountIndex = (int)DefaultAccountSettingType.CombinedSalesCombinedReceipts, AccountRecordId = 1 });
+            Insert("CompanyDefaultAccount", new { RecordID = 3, AccountIndex = (int)DefaultAccountSettingType.CurrencyExchangeGainLossForeign, AccountRecordId = 1 });
         }
 
         private IPresentationBusinessInsightsService Service =>
@@ -242,6 +243,12 @@ namespace Brivodex.Services.Presentation.Tests
             var months = Service.GetCashPositionEstimateDetail(false, AsOf, AsOf.AddMonths(3)).OrderBy(m => m.MonthID).ToList();
             Assert.All(months, m => Assert.Equal(m.OpeningCashPosition + m.OutstandingInvoicesDue + m.RecurringIncome - m.OutstandingBillsDue - m.RecurringExpenses - m.Payroll, m.ClosingCashPosition));
             Assert.Equal(months.Take(2).Select(m => m.ClosingCashPosition), months.Skip(1).Select(m => m.OpeningCashPosition));
+        }
+
+        [Fact]
+        public void TheWorksheetOfAnAccountThatIsNoModulesDefaultHasOnlyItsBalance()
+        {
+            Assert.Equal(new[] { "Current Balance" }, Service.GetWorksheet(2, 30, AsOf).Select(r => r.Description).ToArray());
         }
 
         private static List<(string, decimal)> Bands(IEnumerable<IBusinessInsightsGraphableSummary> bands) => bands.Select(b => (b.Description, b.Value)).ToList();

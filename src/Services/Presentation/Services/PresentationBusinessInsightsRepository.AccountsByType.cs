@@ -94,8 +94,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 
         /// <summary>
         /// The schedule sequences are each copied to a list once before use, so a lazy source is
-        /// not enumerated more than once. The sales and purchase rows are added only when the
-        /// target account is that module's default account.
+        /// not enumerated more than once. The sales, purchase and payroll rows are added only when
+        /// the target account is that module's default account.
         /// </summary>
         public IEnumerable<IBusinessInsightsCashFlowWorksheetSummary> GetWorksheet(int targetAccountId, int? dayToLookAhead, IDefaultAccountSetting salesDefaultAccount, IDefaultAccountSetting purchaseDefaultAccount, IDefaultAccountSetting payrollDefaultAccount,
             IEnumerable<IScheduleList> recSpendMoney, IEnumerable<IScheduleList> recReceiveMoney, IEnumerable<IScheduleList> recTransferMoney, IEnumerable<IScheduleList> recGeneralJournal,
@@ -136,7 +136,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                     result.AddRange(GetPurchaseEventsSummary(fromDate, toDate));
 
                 //row 5 + 6 upcoming/overdue payroll
-                result.AddRange(GetPayrollSummary(payroll, payrollDefaultAccount, targetAccountId, fromDate, toDate));
+                if (targetAccountId == payrollDefaultAccount.AccountId)
+                    result.AddRange(GetPayrollSummary(payroll, payrollDefaultAccount, targetAccountId, fromDate, toDate));
 
                 // Every row, including the current balance, is sorted by Date alone, so the
                 // balance row dated fromDate sorts ahead of later rows but not ahead of overdue
