@@ -54,6 +54,17 @@ namespace Brivodex.Services.Presentation.Tests
         }
 
         [Fact]
+        public void ThePurchaseOfASupplierIsFoundAsCredits()
+        {
+            var found = FindTransactionService.FindTransactionsByCard(3, null, null, null, null, null, null, null, null, Period13Options.IncludePeriod13)
+                .Cast<FindTransactionDebitCredit>()
+                .Select(t => (t.BusinessEventId.Value, t.Credit, t.IsCredit))
+                .ToArray();
+
+            Assert.Equal(new[] { (4, 80m, true), (4, 8m, true) }, found);
+        }
+
+        [Fact]
         public void ALineWithoutAnAccountIsFoundWithNoAccount()
         {
             _rows.Execute(@"

@@ -345,13 +345,13 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
 		private static VALNEVIK.Huxley.Presentation.API.PresentationEntities.IFindTransactionDebitCredit FromCreditTransaction(ProjectionRow row)
 		{
 			// This mirrors the debit mapping with the sides swapped: 100 gives Credit 100 and -100
-			// gives Debit 100. IsCredit is still set to false here.
+			// gives Debit 100. IsCredit is set to true here.
 			return new FindTransactionDebitCredit
 			{
 				Debit = NegativeValues((decimal)row["Amount"]),
 				Credit = PositiveValues((decimal)row["Amount"]),
 				IsVoid = IsVoid((decimal)row["Amount"]),
-				IsCredit = false,
+				IsCredit = true,
 				Memo = (string)row["Memo"],
 				BusinessEventId = (int)row["BusinessEventId"],
 				JournalTransactionId = (int)row["JournalTransactionId"],
