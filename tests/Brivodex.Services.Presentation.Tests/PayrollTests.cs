@@ -8,6 +8,7 @@ using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Payroll;
 using VALNEVIK.Huxley.Presentation.Core;
 using VALNEVIK.Huxley.Services.Presentation.Helper;
+using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.Cheque.LaserCheque;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.PayrollCategories;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Reports.Payroll;
 using Xunit;
@@ -182,6 +183,15 @@ namespace Brivodex.Services.Presentation.Tests
             Assert.Equal(("CHQ1002", "Brown, Tom", "tom@example.test"), (emailed.EventIdentifier, emailed.CardName, emailed.EmailAddress));
             Assert.Equal(new[] { "CHQ1002" }, _service.GetEmployeePaySlipsToBePrinted(null, null, null, null, null, null, from, to, null, true).Select(p => p.EventIdentifier));
             Assert.Empty(_service.GetEmployeePaySlipsToBePrinted(null, "CHQ1002", "CHQ1009", null, null, null, from, to, null, false));
+        }
+
+        [Fact]
+        public void ThePayChequeNamesAnIndividualEmployeeByGivenNameThenSurname()
+        {
+            TestRows.Insert(_fixture, "CompanyPreferences", new { RecordID = 1 });
+
+            var cheque = (FrmLaserChequePayCheque)Assert.Single(_service.GetLaserChequePayChequeDetails(new HostFormFilterParameters { FormIds = new[] { 101 } }));
+            Assert.Equal(("Jane Smith", "Jane Smith"), (cheque.EmployeeName, cheque.ContactName));
         }
 
         [Fact]

@@ -107,7 +107,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 CompanyFax = CompanyFile.Company?.FaxNumber ?? string.Empty,
                 CompanyPhone = CompanyFile.Company?.PhoneNumber ?? string.Empty,
                 CompanyTradingName = CompanyFile.Company?.CompanyName ?? string.Empty,
-                ContactName = !employee.IsIndividual ? employee.GetCardAddress(1)?.ContactName ?? string.Empty : employee.Name + employee.Name2,
+                ContactName = !employee.IsIndividual ? employee.GetCardAddress(1)?.ContactName ?? string.Empty : string.IsNullOrEmpty(employee.Name2) ? employee.Name : (employee.Name2 + " " + employee.Name),
                 Country = employee.GetCardAddress(1)?.Country
             };
             // The form's AmountInNumeric field is set to an empty string rather than a value
