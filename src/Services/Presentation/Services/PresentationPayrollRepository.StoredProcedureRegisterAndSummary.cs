@@ -346,7 +346,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
             optionsBuilder.UseSqlServer(@"Data Source=dbserver.example\SQLINSTANCE;Initial Catalog=COMPANY_FILE_00000000-0000-0000-0000-000000000000;Integrated Security=True");
             var context = new AccountRightLiveDataSourceContext(optionsBuilder.Options);
             DbSet<PFEmployeePayrollDetails> PayrollDetails = context.Set<PFEmployeePayrollDetails>();
-            IQueryable<PFEmployeePayrollDetails> qPayrollDetails = PayrollDetails.AsQueryable<PFEmployeePayrollDetails>();
+            IQueryable<PFEmployeePayrollDetails> qPayrollDetails = PayrollDetails.FromSqlRaw(Query);
 
             DbSet<PFPayrollCategory> PayrollCategory = context.Set<PFPayrollCategory>();
             IQueryable<PFPayrollCategory> qPayrollCategory = PayrollCategory.AsQueryable<PFPayrollCategory>();
