@@ -411,10 +411,10 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                                         }).ToList();
 
 
-            // Only the non-type-4 entries of the union go forward, and every row built from the
-            // category type 4 lists drops out here. Rows from ddd have type taken from their
+            // Only the type-4 entries of the union go forward, so the hours rows summed from the
+            // category type 4 lists are kept here. Rows from ddd have type taken from their
             // source, so they are not filtered by this step.
-            var OneCalled = Union.Where(x => x.PayrollCategory.Type != 4);
+            var OneCalled = Union.Where(x => x.PayrollCategory.Type == 4);
 
             // Only the category id, type and report group are set on each summary. Employee,
             // description, wage type and UID are left at their defaults in the register rows built
