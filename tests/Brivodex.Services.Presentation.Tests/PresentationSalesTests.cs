@@ -177,6 +177,19 @@ namespace Brivodex.Services.Presentation.Tests
             Assert.Equal((SaleReportStatus.Paid, 0m), ((SaleReportStatus)sale.Status, (decimal)sale.BalanceDue.Value));
         }
 
+        [Fact]
+        public void TheCustomerAnalysisLeavesOutTheSalesOfTheMonthBeforeAndAfterTheRange()
+        {
+            Card(1200, "Analysis Customer");
+            Insert("CardRegister", new { CardId = 1200, Year = 2024, Month = 9, Activity = 1000m, Adjustment = 0m });
+            Sale(1200, 1200, "2024-09-05", 100, 0);
+            Sale(1201, 1200, "2024-09-15", 700, 0);
+            Sale(1202, 1200, "2024-09-25", 200, 0);
+
+            var analysis = ReportsService.GetCustomerAnalyseSales(D("2024-09-10"), D("2024-09-20")).Cast<dynamic>().Single(r => r.Id == 1200);
+            Assert.Equal(700m, (decimal)analysis.TotalSalesValue.ValueInLocalCurrency);
+        }
+
         private IEnumerable<T> Query<T>(string sql, object parameters = null)
         {
             using (var connection = new NpgsqlConnection(_fixture.ConnectionString))

@@ -75,6 +75,16 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 		private IDictionary<int, IAmount> GetCardTotalSalesLookup(IEFFlatPresentationContext dataContext, CardType cardType, DateTime fromDate, DateTime toDate)
 		{
 			IDictionary<int, IAmount> cardTotalSalesLookup = new Dictionary<int, IAmount>();
+			// The sales of a later part of the month are added to those already in the lookup.
+			void Add(IDictionary<int, IAmount> sales)
+			{
+				foreach (var sale in sales)
+				{
+					cardTotalSalesLookup[sale.Key] = cardTotalSalesLookup.TryGetValue(sale.Key, out var amount)
+						? new AmountValue(amount.ValueInLocalCurrency + sale.Value.ValueInLocalCurrency, amount.Value + sale.Value.Value, sale.Value.ForeignCurrencyId)
+						: sale.Value;
+				}
+			}
 
 			// need to blast the values from the beginning of month to fromDate(-1); if fromDate is 1st day then no extra blasting required
 			if (fromDate.Day != 1)
@@ -98,11 +108,11 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
 
 				if (cardType == CardType.Customer)
 				{
-					cardTotalSalesLookup = GetCustomerSales(dataContext, tmpDate, DateUtility.GetEndOfDay(DateUtility.GetLastDayOfThisMonth(toDate)));
+					Add(GetCustomerSales(dataContext, tmpDate, DateUtility.GetEndOfDay(DateUtility.GetLastDayOfThisMonth(toDate))));
 				}
 				else if (cardType == CardType.Employee)
 				{
-					cardTotalSalesLookup = GetSalesPersonSales(dataContext, tmpDate, DateUtility.GetEndOfDay(DateUtility.GetLastDayOfThisMonth(toDate)));
+					Add(GetSalesPersonSales(dataContext, tmpDate, DateUtility.GetEndOfDay(DateUtility.GetLastDayOfThisMonth(toDate))));
 				}
 			}
 
