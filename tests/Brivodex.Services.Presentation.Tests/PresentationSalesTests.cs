@@ -190,6 +190,17 @@ namespace Brivodex.Services.Presentation.Tests
             Assert.Equal(700m, (decimal)analysis.TotalSalesValue.ValueInLocalCurrency);
         }
 
+        [Fact]
+        public void AnImportedOrderShowsWhetherItIsOpenOrClosed()
+        {
+            Card(1300, "Import Customer");
+            Insert("SaleOrder", new { RecordID = 1300, CardId = 1300, DateOccurred = D("2024-10-01"), Description = "IMP1300", CachedAmount = 80m, CachedTaxAmount = 8m, AllocatedAmount = 0m, Status = 0 });
+            Insert("SaleOrder", new { RecordID = 1301, CardId = 1300, DateOccurred = D("2024-10-02"), Description = "IMP1300", CachedAmount = 50m, CachedTaxAmount = 5m, AllocatedAmount = 55m, Status = 2 });
+
+            var orders = SalesService.GetInvoiceSummary("IMP1300").Cast<dynamic>().Select(s => ((int)s.Id, (SaleRegisterStatus)s.Status));
+            Assert.Equal(new[] { (1300, SaleRegisterStatus.Open), (1301, SaleRegisterStatus.Closed) }, orders);
+        }
+
         private IEnumerable<T> Query<T>(string sql, object parameters = null)
         {
             using (var connection = new NpgsqlConnection(_fixture.ConnectionString))

@@ -6,6 +6,7 @@ using VALNEVIK.Huxley.PresentationDomain.PresentationEntities.MPS.ImportAssist;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities.MPS.ImportAssist;
+using VALNEVIK.Huxley.Presentation.Core.Enums;
 using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.Utilities.Context;
 
@@ -65,8 +66,8 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 // Orders come from PSaleOrder rows and use the same card join and eventId filter
                 // as invoices.
                 IEFCoreDataSource<PSaleOrder> pSaleOrders = dataContext.GetTable<PSaleOrder>();
-                // Unlike invoices, an order's BalanceDue subtracts only AllocatedAmount. Every
-                // order gets the fixed status Cancelled, whatever its amounts.
+                // Unlike invoices, an order's BalanceDue subtracts only AllocatedAmount. An order
+                // is Open while its status is open, and Closed after.
                 List<ImportAssistSaleSummary> orderSummaries = pSaleOrders.Join(pcards, saleorder => saleorder.CardId, card => card.RecordID, (saleorder, card) => new
                                                                                                                                                   {
                                                                                                                                                       saleorder,
@@ -86,7 +87,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                                                                                            CategoryId = t.saleorder.CategoryId,
                                                                                            CustomerName = t.card.IsIndividual ? t.card.Name + " " + t.card.Name2 : t.card.CompanyName,
                                                                                            SaleType = SaleRegisterType.Order,
-                                                                                           Status = SaleRegisterStatus.Cancelled
+                                                                                           Status = t.saleorder.Status == PStatus.Open ? SaleRegisterStatus.Open : SaleRegisterStatus.Closed
                                                                                        })
                                                                           .ToList();
 
