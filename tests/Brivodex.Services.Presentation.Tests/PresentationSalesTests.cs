@@ -7,6 +7,7 @@ using Npgsql;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.PresentationEntities;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Forms;
+using VALNEVIK.Huxley.Presentation.API.Reporting.Forms.Invoices.Base;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Sales;
 using Xunit;
 
@@ -199,6 +200,36 @@ namespace Brivodex.Services.Presentation.Tests
 
             var orders = SalesService.GetInvoiceSummary("IMP1300").Cast<dynamic>().Select(s => ((int)s.Id, (SaleRegisterStatus)s.Status));
             Assert.Equal(new[] { (1300, SaleRegisterStatus.Open), (1301, SaleRegisterStatus.Closed) }, orders);
+        }
+
+        [Fact]
+        public void ASubtotalLineSumsTheLinesAboveItSinceThePreviousSubtotal()
+        {
+            Card(1400, "Subtotal Customer");
+            Insert("TaxCode", new { RecordID = 1400, Code = "GST", Rate = 10.0, TaxCodeType = (short)1 });
+            Sale(1400, 1400, "2024-10-01", 90, 9);
+            Sale(1401, 1400, "2024-10-02", 20, 2);
+            // Service invoice 1400: two taxed lines, a subtotal, a taxed line, a subtotal; item
+            // invoice 1401: a taxed line and a subtotal.
+            foreach (var (line, parent, type, number, amount, tax) in new[] { (1400, 1400, 39, 1, 20m, 2m), (1401, 1400, 39, 2, 30m, 3m), (1402, 1400, 21, 3, 0m, 0m),
+                (1403, 1400, 39, 4, 40m, 4m), (1404, 1400, 21, 5, 0m, 0m), (1405, 1401, 19, 1, 20m, 2m), (1406, 1401, 21, 2, 0m, 0m) })
+            {
+                int? taxTransaction = tax == 0 ? null : line;
+                if (taxTransaction != null)
+                {
+                    Insert("TaxTransaction", new { RecordID = line, Date = D("2024-10-01"), TaxCodeId = 1400, IsCollected = true });
+                    Insert("TaxTransactionComponent", new { TaxTransactionId = line, TaxCodeId = 1400, Amount = tax, Rate = 10.0 });
+                }
+
+                Insert("BusinessEventLine", new { RecordID = line, Type = type, LineNumber = number, ParentBusinessEventId = parent, Amount = type == 21 ? (decimal?)null : amount, UnitCount = 1m, TaxTransactionId = taxTransaction });
+            }
+
+            static IEnumerable<(decimal?, decimal?, decimal?)> Subtotals(object lines) => ((IEnumerable<dynamic>)lines)
+                .Where(l => (InvLineType)l.LineType == InvLineType.SubTotal).Select(l => ((decimal?)l.ExAmount, (decimal?)l.IncAmount, (decimal?)l.LineTax)).ToList();
+            Assert.Equal(new (decimal?, decimal?, decimal?)[] { (50m, 55m, 5m), (40m, 44m, 4m) },
+                Subtotals(SalesService.GetServiceInvoice(Forms(1400)).Cast<dynamic>().Single().ServiceInvoiceLines));
+            Assert.Equal(new (decimal?, decimal?, decimal?)[] { (20m, 22m, 2m) },
+                Subtotals(SalesService.GetPrePrintedItemInvoice(Forms(1401)).Cast<dynamic>().Single().ItemInvoiceLines));
         }
 
         private IEnumerable<T> Query<T>(string sql, object parameters = null)

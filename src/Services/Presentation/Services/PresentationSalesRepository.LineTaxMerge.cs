@@ -74,14 +74,15 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 if (line.LineType == InvLineType.SubTotal)
                 {
                     int lineNum = line.LineNumber;
-                    // Sums every Goods line numbered after this subtotal. Freight and other
-                    // subtotal lines are not included, and a null amount counts as zero.
-                    line.ExAmount = new Decimal?(Enumerable.Sum<T>(Enumerable.Where<T>((IEnumerable<T>)dataList, (Func<T, bool>)(d => d.LineNumber > lineNum && d.LineType == InvLineType.Item)), (Func<T, Decimal>)(d => d.ExAmount ?? Decimal.Zero)));
-                    line.IncAmount = new Decimal?(Enumerable.Sum<T>(Enumerable.Where<T>((IEnumerable<T>)dataList, (Func<T, bool>)(d => d.LineNumber > lineNum && d.LineType == InvLineType.Item)), (Func<T, Decimal>)(d => d.IncAmount ?? Decimal.Zero)));
+                    // Sums the Goods lines numbered between the previous subtotal and this one.
+                    // Freight and other subtotal lines are not included, and a null amount counts
+                    // as zero.
+                    line.ExAmount = new Decimal?(Enumerable.Sum<T>(Enumerable.Where<T>((IEnumerable<T>)dataList, (Func<T, bool>)(d => d.LineNumber < lineNum && d.LineNumber > processedSubTotalLineNumber && d.LineType == InvLineType.Item)), (Func<T, Decimal>)(d => d.ExAmount ?? Decimal.Zero)));
+                    line.IncAmount = new Decimal?(Enumerable.Sum<T>(Enumerable.Where<T>((IEnumerable<T>)dataList, (Func<T, bool>)(d => d.LineNumber < lineNum && d.LineNumber > processedSubTotalLineNumber && d.LineType == InvLineType.Item)), (Func<T, Decimal>)(d => d.IncAmount ?? Decimal.Zero)));
                     SalesTaxLine salesTaxLine = new SalesTaxLine()
                     {
                         LineNumber = line.LineNumber,
-                        LineTax = Enumerable.Sum<SalesTaxLine>(Enumerable.Where<SalesTaxLine>((IEnumerable<SalesTaxLine>)taxes, (Func<SalesTaxLine, bool>)(t => t.LineNumber > lineNum && t.LineNumber < processedSubTotalLineNumber)), (Func<SalesTaxLine, Decimal>)(t => t.LineTax))
+                        LineTax = Enumerable.Sum<SalesTaxLine>(Enumerable.Where<SalesTaxLine>((IEnumerable<SalesTaxLine>)taxes, (Func<SalesTaxLine, bool>)(t => t.LineNumber < lineNum && t.LineNumber > processedSubTotalLineNumber)), (Func<SalesTaxLine, Decimal>)(t => t.LineTax))
                     };
                     merge(line, salesTaxLine);
                     // Lines are visited in ascending order, so this always holds the number of the
@@ -161,8 +162,9 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 T obj = line;
                 Decimal? nullable = line.IncAmount;
                 Decimal? lineTax = line.LineTax;
-                // IncAmount becomes null if either it or LineTax is null.
-                Decimal? nullable1 = nullable.HasValue & lineTax.HasValue ? new Decimal?(nullable.GetValueOrDefault() + lineTax.GetValueOrDefault()) : new Decimal?();
+                // IncAmount becomes null if either it or LineTax is null. Subtotal lines keep their
+                // IncAmount, because it already sums the lines above them with their tax.
+                Decimal? nullable1 = nullable.HasValue & lineTax.HasValue ? new Decimal?(nullable.GetValueOrDefault() + (line.LineType != InvLineType.SubTotal ? lineTax.GetValueOrDefault() : Decimal.Zero)) : new Decimal?();
                 obj.IncAmount = nullable1;
                 ref T local = ref line;
                 nullable1 = line.IncPrice;
@@ -246,7 +248,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Services
                 line.TaxCode = tax.TaxCode;
                 T obj = line;
                 Decimal? nullable = line.IncAmount;
-                // Subtotal lines keep their IncAmount, because it already sums the lines below
+                // Subtotal lines keep their IncAmount, because it already sums the lines above
                 // them. Other lines add their own tax. A null IncAmount stays null.
                 Decimal? nullable1 = nullable.HasValue ? new Decimal?(nullable.GetValueOrDefault() + (line.LineType != InvLineType.SubTotal ? tax.LineTax : Decimal.Zero)) : new Decimal?();
                 obj.IncAmount = nullable1;
