@@ -263,12 +263,20 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 			set
 			{
 				PCurrency previousValue = this._Currency.Entity;
-				// Unlike Account, this setter leaves ForeignCurrencyId and any back-link on the
-				// currency unchanged.
+				// The reference and ForeignCurrencyId change together; the currency holds no
+				// back-link.
 				if ((previousValue != value))
 				{
 					this.SendPropertyChanging();
 					this._Currency.Entity = value;
+					if ((value != null))
+					{
+						this._ForeignCurrencyId = value.RecordID;
+					}
+					else
+					{
+						this._ForeignCurrencyId = default(Nullable<int>);
+					}
 					this.SendPropertyChanged("Currency");
 				}
 			}
