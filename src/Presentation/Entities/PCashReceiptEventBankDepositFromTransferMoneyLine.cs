@@ -61,13 +61,21 @@ namespace VALNEVIK.Huxley.Presentation.Entities
             }
             set
             {
-                // Only the reference itself changes here: OriginalEventId and the event's line
-                // collections are left as they are, and assigning the current event again raises
-                // no notifications.
+                // The reference and OriginalEventId change together; the transfer event holds no
+                // line collection to update, and assigning the current event again raises no
+                // notifications.
                 if ((_OriginalEvent.Entity != value))
                 {
                     this.SendPropertyChanging();
                     _OriginalEvent.Entity = value;
+                    if ((value != null))
+                    {
+                        _OriginalEventId = value.RecordID;
+                    }
+                    else
+                    {
+                        _OriginalEventId = default(Nullable<int>);
+                    }
                     this.SendPropertyChanged("OriginalEvent");
                 }
             }
