@@ -7,6 +7,7 @@ using VALNEVIK.Huxley.API.Enums.Payroll;
 using VALNEVIK.Huxley.Presentation.API;
 using VALNEVIK.Huxley.Presentation.API.Reporting.Reports.Payroll;
 using VALNEVIK.Huxley.Presentation.Core;
+using VALNEVIK.Huxley.Presentation.Entities.EF;
 using VALNEVIK.Huxley.Services.Presentation.Helper;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.Forms.Cheque.LaserCheque;
 using VALNEVIK.Huxley.Services.Presentation.Reporting.PayrollCategories;
@@ -169,6 +170,20 @@ namespace Brivodex.Services.Presentation.Tests
             Assert.Empty(_service.GetRFEmployeesActivitySummary(empty, empty.AddDays(30)));
             Assert.Empty(_service.GetRFSuperannuationAccrualByFundDetail(empty, empty.AddDays(30)));
             Assert.Empty(_service.GetRFPayrollSummary(empty, empty.AddDays(30)));
+        }
+
+        [Fact]
+        public void ExpenseLinesWithoutAnExpenseAccountLoadWithNoKey()
+        {
+            _fixture.Execute("INSERT INTO \"EmployeePaymentEventLine\" (\"RecordID\", \"Type\", \"Amount\", \"EmployeePaymentEventId\", \"PayrollCategoryId\", \"IsLiabilityPaid\") VALUES (7, 5, 20, 101, 3, false)");
+            using (var context = DataContextFactory.GetEFContext(_fixture.CompanyFile))
+            {
+                var lines = context.GetTable<PEmployeePaymentEventLineBase>();
+                var superLines = lines.OfType<PEmployeePaymentEventSuperannuationExpenseLine>().ToList();
+                Assert.Equal(2, superLines.Count);
+                Assert.All(superLines, l => Assert.Null(l.ExpenseAccountId));
+                Assert.Null(Assert.Single(lines.OfType<PEmployeePaymentEventExpenseLine>().ToList()).ExpenseAccountId);
+            }
         }
 
         [Fact]

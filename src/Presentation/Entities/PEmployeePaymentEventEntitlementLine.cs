@@ -71,7 +71,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 	public class PEmployeePaymentEventExpenseLine : PEmployeePaymentEventFinancialLine
 	{	
 		private int _PayrollCategoryId;
-		private int _ExpenseAccountId;
+		private System.Nullable<int> _ExpenseAccountId;
 		private bool _IsLiabilityPaid;
 		private EntityRef<PAccount> _ExpenseAccount;
 		private EntityRef<PPayrollCategory> _PayrollCategory;
@@ -110,11 +110,10 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 		}
 		
 		/// <summary>
-		/// The column allows NULL but the property is a plain int, so a line with no account is
-		/// stored with 0 in memory.
+		/// The column allows NULL, and a line with no account holds null.
 		/// </summary>
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ExpenseAccountId", DbType="Int")]
-		public int ExpenseAccountId
+		public System.Nullable<int> ExpenseAccountId
 		{
 			get
 			{
@@ -183,12 +182,12 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 					if ((value != null))
 					{
 						value.EmployeePaymentEventExpenseLineExpenseAccount.Add(this);
-						// The key mirrors the account's RecordID; assigning null resets it to 0.
+						// The key mirrors the account's RecordID; assigning null resets it to null.
 						this._ExpenseAccountId = value.RecordID;
 					}
 					else
 					{
-						this._ExpenseAccountId = default(int);
+						this._ExpenseAccountId = default(System.Nullable<int>);
 					}
 					this.SendPropertyChanged("ExpenseAccount");
 				}

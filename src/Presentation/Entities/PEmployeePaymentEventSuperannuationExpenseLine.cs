@@ -12,7 +12,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 		
 		private int _PayrollCategoryId;
 		
-		private int _ExpenseAccountId;
+		private System.Nullable<int> _ExpenseAccountId;
 		
 		private bool _IsLiabilityPaid;
 		
@@ -26,7 +26,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 		partial void OnCreated();
 		partial void OnPayrollCategoryIdChanging(int value);
 		partial void OnPayrollCategoryIdChanged();
-		partial void OnExpenseAccountIdChanging(int value);
+		partial void OnExpenseAccountIdChanging(System.Nullable<int> value);
 		partial void OnExpenseAccountIdChanged();
 		partial void OnIsLiabilityPaidChanging(bool value);
 		partial void OnIsLiabilityPaidChanged();
@@ -71,10 +71,10 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 		}
 		
 		/// <summary>
-		/// The column allows null but the property is a plain int, so an unset account reads as 0.
+		/// The column allows null, and an unset account reads as null.
 		/// </summary>
 		[Column(Storage="_ExpenseAccountId", DbType="Int")]
-		public int ExpenseAccountId
+		public System.Nullable<int> ExpenseAccountId
 		{
 			get
 			{
@@ -190,9 +190,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 					}
 					else
 					{
-						// Assigning null sets the id to 0 rather than null, because the field is a
-						// plain int.
-						this._ExpenseAccountId = default(int);
+						// Assigning null sets the id to null.
+						this._ExpenseAccountId = default(System.Nullable<int>);
 					}
 					this.SendPropertyChanged("ExpenseAccount");
 				}

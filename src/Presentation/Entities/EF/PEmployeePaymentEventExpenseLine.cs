@@ -22,7 +22,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF {
 		public static int PEmployeePaymentEventExpenseLine_TypeId = 5;
 		
 		private int _PayrollCategoryId;
-		private int _ExpenseAccountId;
+		private int? _ExpenseAccountId;
 		private bool _IsLiabilityPaid;
 		
 		#region Navigation Fields
@@ -80,7 +80,7 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF {
 		/// </summary>
 		[Column("ExpenseAccountId"),
 		 Mapped]
-		public int ExpenseAccountId {
+		public int? ExpenseAccountId {
 			get => _ExpenseAccountId;
 
 			set {
@@ -141,8 +141,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF {
 						_ExpenseAccountId = ((IEntityServices)value).RealId;
 					}
 					else {
-						// Zeroes the foreign key when the account is cleared.
-						_ExpenseAccountId = 0;
+						// Clears the foreign key when the account is cleared.
+						_ExpenseAccountId = null;
 					}
 
 					SendPropertyChanged("ExpenseAccount");

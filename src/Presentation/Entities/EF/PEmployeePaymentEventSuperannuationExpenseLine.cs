@@ -25,8 +25,8 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 		public PEmployeePaymentEventSuperannuationExpenseLine()
 			: base()
 		{
-			// Starts with no category and no expense account; both key ids stay 0 until the
-			// references are assigned.
+			// Starts with no category and no expense account; the category key stays 0 and the
+			// account key null until the references are assigned.
 			_PayrollCategory = null;
 			_ExpenseAccount = null;
 			// Discriminator value shared with
@@ -131,13 +131,13 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 			}
 		}
 
-		private int _ExpenseAccountId;
+		private int? _ExpenseAccountId;
 		/// <summary>
 		/// Sets the Id for <see cref="ExpenseAccount"/> association
 		/// </summary>
 		[Mapped]
 		[Column("ExpenseAccountId")]
-		public int ExpenseAccountId
+		public int? ExpenseAccountId
 		{
 			get
 			{
@@ -219,13 +219,13 @@ namespace VALNEVIK.Huxley.Presentation.Entities.EF
 					if (value != null)
 					{
 						value.EmployeePaymentEventSuperannuationExpenseLine.Add(this);
-						// The account key comes from RealId, and clearing the account writes 0
-						// because the key column is non-nullable.
+						// The account key comes from RealId, and clearing the account writes null
+						// because the key column is nullable.
 						_ExpenseAccountId = (value as IEntityServices).RealId;
 					}
 					else
 					{
-						_ExpenseAccountId = default(int);
+						_ExpenseAccountId = default(int?);
 					}
 
 					SendPropertyChanged("ExpenseAccount");
