@@ -51,12 +51,20 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 			}
 			set
 			{
-				// Only the reference is replaced; PayrollCategoryId is not updated from the new
-				// entity and the category's collections are not touched.
+				// PayrollCategoryId follows the new entity; the category's collections are not
+				// touched.
 				if ((this._PayrollCategory.Entity != value))
 				{
 					this.SendPropertyChanging();
 					this._PayrollCategory.Entity = value;
+					if ((value != null))
+					{
+						this._PayrollCategoryId = value.RecordID;
+					}
+					else
+					{
+						this._PayrollCategoryId = default(int);
+					}
 					this.SendPropertyChanged("PayrollCategory");
 				}
 			}
@@ -207,6 +215,14 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 				{
 					this.SendPropertyChanging();
 					this._PayrollCategory.Entity = value;
+					if ((value != null))
+					{
+						this._PayrollCategoryId = value.RecordID;
+					}
+					else
+					{
+						this._PayrollCategoryId = default(int);
+					}
 					this.SendPropertyChanged("PayrollCategory");
 				}
 			}
@@ -791,6 +807,14 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 				{
 					this.SendPropertyChanging();
 					this._PayrollCategory.Entity = value;
+					if ((value != null))
+					{
+						this._PayrollCategoryId = value.RecordID;
+					}
+					else
+					{
+						this._PayrollCategoryId = default(int);
+					}
 					this.SendPropertyChanged("PayrollCategory");
 				}
 			}
@@ -805,12 +829,19 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 			}
 			set
 			{
-				// Only the reference changes; EntitlementPayrollCategoryId is not recomputed from
-				// the new entity.
+				// EntitlementPayrollCategoryId follows the new entity.
 				if ((this._EntitlementPayrollCategory.Entity != value))
 				{
 					this.SendPropertyChanging();
 					this._EntitlementPayrollCategory.Entity = value;
+					if ((value != null))
+					{
+						this._EntitlementPayrollCategoryId = value.RecordID;
+					}
+					else
+					{
+						this._EntitlementPayrollCategoryId = default(System.Nullable<int>);
+					}
 					this.SendPropertyChanged("EntitlementPayrollCategory");
 				}
 			}
@@ -862,6 +893,14 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 				{
 					this.SendPropertyChanging();
 					this._PayrollCategory.Entity = value;
+					if ((value != null))
+					{
+						this._PayrollCategoryId = value.RecordID;
+					}
+					else
+					{
+						this._PayrollCategoryId = default(int);
+					}
 					this.SendPropertyChanged("PayrollCategory");
 				}
 			}
