@@ -253,12 +253,20 @@ namespace VALNEVIK.Huxley.Presentation.Entities
 			}
 			set
 			{
-				// This setter neither copies the key from the new entity nor updates any
-				// collection on the other side, unlike EmployeePaymentSummary.
+				// This setter copies the key from the new entity but updates no collection on the
+				// other side, unlike EmployeePaymentSummary.
 				if ((this._ReportablePaymentSummaryField.Entity != value))
 				{
 					this.SendPropertyChanging();
 					this._ReportablePaymentSummaryField.Entity = value;
+					if ((value != null))
+					{
+						this._ReportablePaymentSummaryFieldId = value.RecordID;
+					}
+					else
+					{
+						this._ReportablePaymentSummaryFieldId = default(int);
+					}
 					this.SendPropertyChanged("ReportablePaymentSummaryField");
 				}
 			}
