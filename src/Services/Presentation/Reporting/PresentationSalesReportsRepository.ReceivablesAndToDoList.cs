@@ -135,28 +135,7 @@ namespace VALNEVIK.Huxley.Services.Presentation.Reporting
         /// </summary>
         private IDictionary<int, IAmount> GetExcludeCardActivities(IEFFlatPresentationContext context, DateTime fromDate, DateTime toDate)
         {
-            var result = new Dictionary<int, IAmount>();
-            void Add(IDictionary<int, IAmount> sales)
-            {
-                foreach (var sale in sales)
-                {
-                    result[sale.Key] = result.TryGetValue(sale.Key, out var amount)
-                        ? new AmountValue(amount.ValueInLocalCurrency + sale.Value.ValueInLocalCurrency, amount.Value + sale.Value.Value, sale.Value.ForeignCurrencyId)
-                        : sale.Value;
-                }
-            }
-
-            if (fromDate.Day != 1)
-            {
-                Add(GetCustomerSales(context, DateUtility.GetFirstDayOfThisMonth(fromDate), fromDate.AddDays(-1)));
-            }
-
-            if (!DateUtility.IsLastDayInMonth(toDate))
-            {
-                Add(GetCustomerSales(context, toDate.Date.AddDays(1), DateUtility.GetEndOfDay(DateUtility.GetLastDayOfThisMonth(toDate))));
-            }
-
-            return result;
+            return GetCardTotalSalesLookup(context, CardType.Customer, fromDate, toDate);
         }
 
         /// <summary>The sales (without tax) of each customer dated in the range, in its currency.</summary>
